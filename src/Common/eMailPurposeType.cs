@@ -1,0 +1,13 @@
+namespace Common
+{
+    /// <summary>
+    /// Event is 0, the default for an unset field of this type.
+    /// </summary>
+    public enum eMailPurposeType
+    {
+        Event,
+        Friend,
+        Check,
+        Tutorial,
+    };
+};

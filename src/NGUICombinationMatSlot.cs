@@ -1,0 +1,8 @@
+using UnityEngine;
+using DataSerializer;
+/// <summary>
+/// Inherits all of its behaviour from cUIScrollListBase.
+/// </summary>
+public class NGUICombinationMatSlot : cUIScrollListBase
+{
+}

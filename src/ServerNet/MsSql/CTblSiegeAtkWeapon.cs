@@ -1,0 +1,13 @@
+namespace ServerNet.MsSql
+{
+  /// <summary>
+  /// Siege attack weapon. Code, enchant and advance are sbyte.
+  /// </summary>
+  public class CTblSiegeAtkWeapon
+  {
+    public long siegeatkweapon_pk;
+    public sbyte siegeatkweapon_code;
+    public sbyte enchant;
+    public sbyte advance;
+  }
+}

@@ -1,0 +1,13 @@
+namespace ServerNet.MsSql
+{
+  /// <summary>
+  /// Siege defense weapon. Code, enchant and advance are sbyte.
+  /// </summary>
+  public class CTblSiegeDefWeapon
+  {
+    public long siegedefweapon_pk;
+    public sbyte siegedefweapon_code;
+    public sbyte enchant;
+    public sbyte advance;
+  }
+}
