@@ -2,34 +2,18 @@ using System;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Common;
-using ShopTable;
 using ServerNet.Protocol.Tcp;
 using ServerNet.Protocol.Core;
 using ServerNet.Protocol.Struct.Inner;
 using ServerNet.Protocol.Struct;
-using Application;
-using Relacation;
-using DataCell;
-using Match;
-using EquipInfo;
-using Account;
-using StoreInfo;
-using dataEvent;
-using Message;
 using ServerNet;
 using FenvirioCommon;
-using Battle;
 using ServerNet.Protocol.udp;
-using IFacebook;
-using DDonsooEvent;
-using NoticeWeb;
 using ServerNet.Protocol.Struct.Developer;
 using ServerNet.Protocol.Struct.Process.Account;
-using NoticeWeb.Notice;
 using ServerNet.Protocol.Struct.Thirdparty;
 using ServerNet.Protocol.Struct.Process.Connect;
 using ServerNet.Protocol.Struct.Process.Communication;
-using StarCall;
 
 /// <summary>
 /// Tracks seconds online and which of the five online-time rewards the server reports as claimed.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using FMOD_SeldaNo;
 using Common;
-using CInstance;
 
 public class CBattleManager
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 
-using DataModels.Battle;
 using Common;
 
 /// <summary>

@@ -2,13 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataSerializer;
-using DataSerializer2;
-using DataSerializer3;
-using DataModels;
-using DataModels.SerializerBuffer;
-using DataModels.SerializerBuffer.Packet_Relay;
-using DataModels.SerializerBuffer.Packet_Common;
 
 
 public class CGUIArenaFormationDefence : CGUIFormationBase

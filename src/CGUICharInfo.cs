@@ -1,11 +1,5 @@
 using UnityEngine;
 using System.Text;
-using Device;
-using DataCommon;
-using Data;
-using Packet;
-using Constant;
-using Coroutines;
 
 //캐릭터 정보창
 public class CGUICharInfo

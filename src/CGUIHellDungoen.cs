@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 
-using Global;
 
 /// <summary>
 /// Hell dungeon map window: shows one part map out of the loaded part-map prefabs, with the stage

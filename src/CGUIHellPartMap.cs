@@ -3,7 +3,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 
-using Global;
 /// <summary>
 /// Draws up to ten stage buttons of one hell part map, with stars, clear marks and the paid try
 /// reset button.

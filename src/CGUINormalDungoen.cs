@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Common;
-using DataContainer;
-using LOBBY;
 using CodeStage.AntiCheat.ObscuredTypes;
 public class CGUINormalDungoen : INGUIWin
 {

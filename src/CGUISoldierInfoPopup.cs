@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataSerialize;
 
 /// <summary>
 /// Popup showing one soldier's details. MemSelectSoldierData must be set, directly or through

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DataTable;
 
 /// <summary>
 /// Soldier growth window. It hosts four tab panes that share one scroll list and stages the 3D

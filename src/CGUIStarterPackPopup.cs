@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DataEnums;
 
 /// <summary>
 /// Widgets for one of the three packages, each with four reward icons and labels.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ServerNet.Protocol.Tcp;
 using ServerNet.Protocol.Tcp.Pk;
-using DbTable;
 using ServerNet.Protocol.Tcp.Enum;
 
 /// <summary>

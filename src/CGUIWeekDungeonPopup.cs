@@ -1,7 +1,5 @@
 using UnityEngine;
 using NSDefine;
-using NSEvent;
-using NSGameData;
 
 /// <summary>
 /// Popup listing the four levels of the current weekly dungeon type. Levels 0..MemClearLv are

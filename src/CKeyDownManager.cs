@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using System.Collections.Generic;
-using LOFGame.TCP_Network.Real;
-using LOFGame.TCP_Network.Fake;
 
 public class CKeyDownManager : CSingleton<CKeyDownManager>
 {	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataModels;
 
 public class CLoadAssetbundle_Map
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using Fenvirio.FenvirioSDK;
 using Fenvirio.FenvirioSDK.SAC;
 using ServerNet.Protocol.Tcp;
-using Datas;
 using ServerNet;
 using CodeStage.AntiCheat.ObscuredTypes;
 using LitJson;

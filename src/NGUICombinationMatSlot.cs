@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataSerializer;
 /// <summary>
 /// Inherits all of its behaviour from cUIScrollListBase.
 /// </summary>

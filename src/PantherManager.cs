@@ -1,5 +1,4 @@
 using System;
-using ClientCommon;
 using Common;
 using ServerNet.Protocol.Tcp;
 using UnityEngine;

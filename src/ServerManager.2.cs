@@ -7,11 +7,9 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 
 using Common;
-using ClientEnums;
 
 #region guild
 using ServerNet.Protocol.Tcp;
-using DataSheet;
 #endregion
 
 public partial class ServerManager : CSingleton<ServerManager>

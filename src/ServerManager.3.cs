@@ -6,7 +6,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Common;
 using Actoz.ActozSDK;
 using ActozCommon;
-using ServerCore;
 using ServerNet.Protocol.Tcp;
 
 public partial class ServerManager : CSingleton<ServerManager>

@@ -1,4 +1,3 @@
-using Battle;
 
 namespace Common
 {
