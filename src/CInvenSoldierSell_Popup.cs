@@ -4,16 +4,6 @@ using System.Collections.Generic;
 using System;
 
 /// <summary>
-/// One sellable entry in either tab; SerID is a soldier server id on the mercenary tab and an item
-/// key on the equipment tab, and BtnState is whether it is marked for sale.
-/// </summary>
-public class SellPopupInfo //판매
-{
-    public long SerID;
-    public bool BtnState;
-}
-
-/// <summary>
 /// Bulk-sell popup with a mercenary tab (MemTapIdx 1) and an equipment tab (MemTapIdx 2); confirmed
 /// sales drain one queue entry per server request in Update, then the window closes itself.
 /// </summary>

@@ -4,12 +4,6 @@ using System.Collections.Generic;
 public partial class CStringManager : CSingleton<CStringManager>
 {
     /// <summary>
-    /// Live lookup table read by the getters; the else branch of Init writes into it, so it must
-    /// already exist whenever a language's cache is filled.
-    /// </summary>
-    private Dictionary<int, _stStringValue> MemStrings = null;
-
-    /// <summary>
     /// One cache per language, indexed by eStringType; a null slot means that language has not been
     /// loaded yet.
     /// </summary>

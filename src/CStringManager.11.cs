@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Holds the game's on-screen text. Every entry is read by a fixed numeric index, so callers
 /// elsewhere depend on each slot keeping its meaning.
 /// </summary>
-public class CStringManager : CSingleton<CStringManager>
+public partial class CStringManager : CSingleton<CStringManager>
 {
     /// <summary>
     /// Fills MemStrings from index 0 to 1721 with an English text and a font size for each entry.

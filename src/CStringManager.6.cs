@@ -5,7 +5,7 @@ using System.Collections;
 /// Singleton that owns the English interface text table. Each slot in MemStrings pairs a message
 /// with the font size its label is drawn at, and the slot's position is the key every lookup uses.
 /// </summary>
-public class CStringManager :CSingleton<CStringManager>
+public partial class CStringManager :CSingleton<CStringManager>
 {
     /// <summary>
     /// Fills MemStrings[0] through MemStrings[1721] with fixed values, replacing whatever each slot

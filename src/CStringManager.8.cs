@@ -5,7 +5,7 @@ using UnityEngine;
 /// Singleton that owns the string table. Screens read entries by their fixed index, so an entry's
 /// position is its identity.
 /// </summary>
-public class CStringManager : CSingleton<CStringManager>
+public partial class CStringManager : CSingleton<CStringManager>
 {
 	/// <summary>
 	/// Fills MemStrings with the Japanese text for indices 0 to 1651. Each slot is overwritten in

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Data for one sell entry: an item serial id and a button state.
+/// One sellable entry in either tab of CInvenSoldierSell_Popup; SerID is a soldier server id on the
+/// mercenary tab and an item key on the equipment tab, and BtnState is whether it is marked for sale.
 /// </summary>
 public class SellPopupInfo
 {
