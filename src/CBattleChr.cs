@@ -1175,7 +1175,7 @@ public class CBattleChr : IEffect
 					}
 					// A Normal-effect skill with no coefficients deals no damage to enemies. -1 is
 					// the "no number" sentinel that Damege and IsDead_Damage turn into 0.
-					if (acRankData.BaseEffect == Common.eBaseEffect.Normal && acRankData.Coefficient1 == 0 && acRankData.Coefficient2 == 0 && cBattleChr.MemBattleInfo.AllyType != MemBattleInfo.AllyType)
+					if (acRankData.BaseEffect == (int)Common.eBaseEffect.Normal && acRankData.Coefficient1 == 0 && acRankData.Coefficient2 == 0 && cBattleChr.MemBattleInfo.AllyType != MemBattleInfo.AllyType)
 					{
 						MemAtkInfo.Target[num].Damage = -1f;
 					}

@@ -766,7 +766,7 @@ public class CBattleManager
             {
                 if (0 < CCharMngr.Get.MemCharData[tempAtk].MemChrStatus.MemHp
                     && false == CCharMngr.Get.MemCharData[tempAtk].MemBattleInfo.TypeTutorial
-                    && eTypeBattleObj.Soldier == CCharMngr.Get.MemCharData[tempAtk].MemBattleInfo.TypeBattleObj)
+                    && eTypeBattleObj.Mercenary == CCharMngr.Get.MemCharData[tempAtk].MemBattleInfo.TypeBattleObj)
                 {
                     // A unit marked to die gives up its action. It is still dequeued below so the
                     // turn can move on.
@@ -1475,7 +1475,7 @@ public class CBattleManager
     {
         foreach (var item in CCharMngr.Get.MemCharData)
         {
-            if ((eTypeBattleObj.Soldier == item.Value.MemBattleInfo.TypeBattleObj) &&
+            if ((eTypeBattleObj.Mercenary == item.Value.MemBattleInfo.TypeBattleObj) &&
                 item.Value.MemBattleInfo.AllyType == CBattleManager.Get.MemNowTurnType)
             {
                 // Cooldowns can drop below 0. Any value of 0 or less counts as ready in
@@ -1527,7 +1527,7 @@ public class CBattleManager
         {
             CBattleChr tempBattleChr = MemCounterAtkList[0];
 
-            if (eTypeBattleObj.Soldier == tempBattleChr.MemBattleInfo.TypeBattleObj)
+            if (eTypeBattleObj.Mercenary == tempBattleChr.MemBattleInfo.TypeBattleObj)
             {
                 var tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(tempBattleChr.MemChrStatus.MemDataID);
                 if (true == tempBattleChr.MemBuffSt.Action && true == tempBattleChr.MemBuffSt.NormalAtk)

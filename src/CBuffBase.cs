@@ -56,7 +56,7 @@ public class CBuffBase
     public CBuffBase()
     {
         BuffCode = 0;
-        BuffType = Common.eBuffType.buff;
+        BuffType = Common.eBuffType.Buff;
         // The default application is Dote; a loader that does not set it keeps that value.
         BuffApplication = Common.eBuffApplication.Dote;
         TurnTime = 0;

@@ -61,7 +61,7 @@ public class CBuffManager
 	{
 		// The type and HP checks index MemCharData before any ContainsKey, so serID_ must already
 		// be registered. Only the caster gets a ContainsKey check.
-		if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj) return;
+		if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj) return;
 
 		if (CCharMngr.Get.MemCharData[serID_].MemChrStatus.MemHp <= 0.0f) return;
 
@@ -586,7 +586,7 @@ public class CBuffManager
 			if (null == item.Value)
 				continue;
 
-			if (allyType_ == item.Value.MemBattleInfo.AllyType && 0.0f < item.Value.MemChrStatus.MemHp && eBattleObjType.eBattleCharacter  == item.Value.MemBattleInfo.TypeBattleObj)
+			if (allyType_ == item.Value.MemBattleInfo.AllyType && 0.0f < item.Value.MemChrStatus.MemHp && eTypeBattleObj.Mercenary  == item.Value.MemBattleInfo.TypeBattleObj)
 			{
 				// Each damage tick shows its number 0.2 seconds after the previous one. For
 				// example, three ticks show at 0, 0.2 and 0.4, and 0.6 is returned. Heals add no
@@ -720,7 +720,7 @@ public class CBuffManager
 			if (    allyType_ == eTeamType.Ally
 				&& allyType_ == item.Value.MemBattleInfo.AllyType
 				&& 0.0f < item.Value.MemChrStatus.MemHp
-				&& eBattleObjType.eBattleCharacter == item.Value.MemBattleInfo.TypeBattleObj)
+				&& eTypeBattleObj.Mercenary == item.Value.MemBattleInfo.TypeBattleObj)
 			{
 				float fPlusTime = 0.0f;
 				BuffBase buff = MemGuildBattle;
@@ -865,7 +865,7 @@ public class CBuffManager
 		}
 
 
-		if(eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[target_].MemBattleInfo.TypeBattleObj) return;
+		if(eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[target_].MemBattleInfo.TypeBattleObj) return;
 
 		// 각인코드
 		List<uint> EquipSkillCode = CSingleton< CItemInventoryDataMgr >.GetInst.EquipSkillBookCode(target_);
@@ -967,7 +967,7 @@ public class CBuffManager
     /// <param name="target_"></param>
     public void CleanDeBuff(long target_)
     {
-        if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[target_].MemBattleInfo.TypeBattleObj) return;
+        if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[target_].MemBattleInfo.TypeBattleObj) return;
 
         uint iMercenaryID = CCharMngr.Get.MemCharData[target_].MemChrStatus.MemDataID;
         MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(iMercenaryID);
@@ -1038,7 +1038,7 @@ public class CBuffManager
     /// <param name="target_"></param>
     public void CleanBuff(long target_)
     {
-        if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[target_].MemBattleInfo.TypeBattleObj) return;
+        if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[target_].MemBattleInfo.TypeBattleObj) return;
 
         List<BuffBase> cleanBuffList = new List<BuffBase>();
 
@@ -1082,7 +1082,7 @@ public class CBuffManager
 		{
 			if (0.0f < item.Value.MemChrStatus.MemHp)
 			{
-				if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[item.Key].MemBattleInfo.TypeBattleObj) return;
+				if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[item.Key].MemBattleInfo.TypeBattleObj) return;
 
 				uint iMercenaryID = CCharMngr.Get.MemCharData[item.Key].MemChrStatus.MemDataID;
 				MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(iMercenaryID);
@@ -1440,7 +1440,7 @@ public class CBuffManager
     /// </summary>
     public void EndAttackDamageBuff(long attack_)
     {
-		if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[attack_].MemBattleInfo.TypeBattleObj) return;
+		if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[attack_].MemBattleInfo.TypeBattleObj) return;
 		
 		uint iMercenaryID = CCharMngr.Get.MemCharData[attack_].MemChrStatus.MemDataID;
 		MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(iMercenaryID);
@@ -1634,7 +1634,7 @@ public class CBuffManager
 
 		// This check comes after the mercenary passive, so a non-character attacker can still
 		// receive it, but no item counter passives.
-		if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[attack_].MemBattleInfo.TypeBattleObj) return;
+		if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[attack_].MemBattleInfo.TypeBattleObj) return;
 
 		// 각인코드
 		List<uint> EquipSkillCode = CSingleton<CItemInventoryDataMgr>.GetInst.EquipSkillBookCode(target_);
@@ -2823,7 +2823,7 @@ public class CBuffManager
             }
         }
 
-		if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj) return;
+		if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj) return;
 
 
         // 각인코드
@@ -2988,7 +2988,7 @@ public class CBuffManager
 	/// </summary>
 	public void GuildSkill(long serID_)
 	{
-		if (eBattleObjType.eBattleCharacter != CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj) return;
+		if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj) return;
 
         if (eTeamType.Ally == CCharMngr.Get.MemCharData[serID_].MemBattleInfo.AllyType)
         {
@@ -3007,7 +3007,7 @@ public class CBuffManager
     /// </summary>
     public void SkillBuff(long serID_, uint skillCode_, long buffer_)
     {
-		if (eBattleObjType.eBattleCharacter == CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj)
+		if (eTypeBattleObj.Mercenary == CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj)
 		{
 			CActSkillData skillData = COtherXMLParser.GetInst.GetActSkillData(skillCode_);
 			AddBuff(serID_, skillCode_, buffer_, null, false);
@@ -3019,7 +3019,7 @@ public class CBuffManager
     /// </summary>
     public void SkillDeBuff(long serID_, uint skillCode_, long buffer_)
     {
-		if (eBattleObjType.eBattleCharacter == CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj)
+		if (eTypeBattleObj.Mercenary == CCharMngr.Get.MemCharData[serID_].MemBattleInfo.TypeBattleObj)
 		{
 			CActSkillData skillData = COtherXMLParser.GetInst.GetActSkillData(skillCode_);
 

@@ -1583,7 +1583,7 @@ class CFrameBattle : IFrameBattle
 			}
 			// Monster assets are keyed by their English name, while soldier assets are keyed by
 			// their data id.
-			if (Common.ePosType.Type_Monster == CharData.Value.MemBattleInfo.TypeBattleObj)
+			if (Common.eTypeBattleObj.Mercenary == CharData.Value.MemBattleInfo.TypeBattleObj)
 			{
 				MercenaryBase Base = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CharData.Value.MemChrStatus.MemDataID);
 				sCharAssetDestroy.Add(Base.MemEName);

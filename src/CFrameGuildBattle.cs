@@ -782,7 +782,7 @@ class CFrameGuildBattle : IFrameBattle
             }
             // Character assets are stored under the mercenary's English name, and other objects
             // under their data ID.
-            if (eBattleTypeObj.TYPE_CHR == Char.Value.MemBattleInfo.TypeBattleObj)
+            if (eTypeBattleObj.Mercenary == Char.Value.MemBattleInfo.TypeBattleObj)
             {
                 MercenaryBase Merce = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(Char.Value.MemChrStatus.MemDataID);
                 chrName.Add(Merce.MemEName);

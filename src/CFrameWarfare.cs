@@ -218,7 +218,7 @@ internal class CFrameWarfare : IFrameBattle
                 {
                     // Only living allied members that are more than 1 unit from their slot are
                     // moved back.
-                    if ((1f < pair8.Value.transform.parent.localPosition.magnitude) && (0f < pair8.Value.MemChrStatus.MemHp) && CBattleManager.Teamtype.MEMBER == pair8.Value.MemBattleInfo.AllyType)
+                    if ((1f < pair8.Value.transform.parent.localPosition.magnitude) && (0f < pair8.Value.MemChrStatus.MemHp) && Common.eTeamType.Ally == pair8.Value.MemBattleInfo.AllyType)
                     {
                         float time = 1f;
                         iTween.MoveTo(pair8.Value.transform.parent.gameObject, iTween.Hash(new object[] { "position", pair8.Value.transform.parent.parent.position, "time", time, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "StartMoveTo", "oncompletetarget", pair8.Value.gameObject }));
@@ -544,7 +544,7 @@ internal class CFrameWarfare : IFrameBattle
             int num = 0;
             foreach (KeyValuePair<long, CBattleChr> pair3 in CCharMngr.Get.MemCharData)
             {
-                if ((CBattleManager.Battletype.SOLDIER == pair3.Value.MemBattleInfo.TypeBattleObj) && (CBattleManager.Teamtype.MEMBER == pair3.Value.MemBattleInfo.AllyType))
+                if ((Common.eTypeBattleObj.Mercenary == pair3.Value.MemBattleInfo.TypeBattleObj) && (Common.eTeamType.Ally == pair3.Value.MemBattleInfo.AllyType))
                 {
                     if (0f >= pair3.Value.MemChrStatus.MemHp)
                     {
@@ -602,9 +602,9 @@ internal class CFrameWarfare : IFrameBattle
                 {
                     foreach (KeyValuePair<long, CBattleChr> pair7 in CCharMngr.Get.MemCharData)
                     {
-                        if (CBattleManager.Teamtype.MEMBER == pair7.Value.MemBattleInfo.AllyType)
+                        if (Common.eTeamType.Ally == pair7.Value.MemBattleInfo.AllyType)
                         {
-                            if (CBattleManager.Battletype.SOLDIER == pair7.Value.MemBattleInfo.TypeBattleObj)
+                            if (Common.eTypeBattleObj.Mercenary == pair7.Value.MemBattleInfo.TypeBattleObj)
                             {
                                 // In MemAllyPos, soldiers use FormationPos directly and other ally
                                 // objects use FormationPos + 9, so the two kinds stay in separate
@@ -993,9 +993,9 @@ internal class CFrameWarfare : IFrameBattle
                 iTween.MoveTo(CWarfareFormation.Get.MemRootCamera, iTween.Hash("islocal", (object)true, "position", (object)new Vector3(14.21f, 6.31f, 7.98f), "time", (object)1f, "easetype", (object)iTween.EaseType.easeInOutSine));
                 foreach (KeyValuePair<long, CBattleChr> pair2 in (IEnumerable<KeyValuePair<long, CBattleChr>>)CCharMngr.Get.MemCharData)
                 {
-                    if (CBattleManager.Teamtype.MEMBER == pair2.Value.MemBattleInfo.AllyType)
+                    if (Common.eTeamType.Ally == pair2.Value.MemBattleInfo.AllyType)
                     {
-                        if (CBattleManager.Battletype.SOLDIER == pair2.Value.MemBattleInfo.TypeBattleObj)
+                        if (Common.eTypeBattleObj.Mercenary == pair2.Value.MemBattleInfo.TypeBattleObj)
                             pair2.Value.transform.parent.parent = CWarfareFormation.Get.MemAllyPos[1, pair2.Value.MemBattleInfo.FormationPos].transform;
                         else
                             pair2.Value.transform.parent.parent = CWarfareFormation.Get.MemAllyPos[1, pair2.Value.MemBattleInfo.FormationPos + 9].transform;
@@ -1068,7 +1068,7 @@ internal class CFrameWarfare : IFrameBattle
                     UnityEngine.Object.Destroy(obj2);
                 }
             }
-            if (CBattleManager.Battletype.SOLDIER == pair.Value.MemBattleInfo.TypeBattleObj)
+            if (Common.eTypeBattleObj.Mercenary == pair.Value.MemBattleInfo.TypeBattleObj)
             {
                 MercenaryBase base2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(pair.Value.MemChrStatus.MemDataID);
                 list.Add(base2.MemEName);

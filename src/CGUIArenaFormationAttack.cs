@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Common;
 
 /// <summary>
 /// Arena attack formation screen. Five soldiers go on a 3x3 grid of slot indices 0..8, where index

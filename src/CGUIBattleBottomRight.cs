@@ -500,7 +500,7 @@ public class CGUIBattleBottomRight : INGUIWin
             // character that is not ranged has near attacks disabled. A ranged attacker ignores
             // the near-attack flag.
             if (!CCharMngr.Get.MemCharData[serID_].MemBuffSt.NormalAtk
-                || (Common.eAttackType.Range != Data.MemAttackType && !CCharMngr.Get.MemCharData[serID_].MemBuffSt.NearAtk))
+                || (Common.eDistance.Long != Data.MemAttackType && !CCharMngr.Get.MemCharData[serID_].MemBuffSt.NearAtk))
             {
                 MemSkillBtn.Impossible.gameObject.SetActive(true);
             }
@@ -665,7 +665,7 @@ public class CGUIBattleBottomRight : INGUIWin
             // 완전평타시석은 로드가 부족하면 취소한다.
             if (Frame.MemLoadLv == Common.eBattleProc.ATTACK_Wait
                 && CCharMngr.Get.MemCharData.ContainsKey(serID)
-                && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.TypeBattleObj
+                && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.ReserveDead
                 && CCharMngr.Get.MemCharData[serID].MemState != AniState.Tired)
             {
                 // A new reservation replaces any earlier one, so the last click before the attack
@@ -830,7 +830,7 @@ public class CGUIBattleBottomRight : INGUIWin
             // 완전평타시석은 로드가 부족하면 취소한다.
             if (Frame.MemLoadLv == Common.eBattleProc.ATTACK_Wait
                && CCharMngr.Get.MemCharData.ContainsKey(serID)
-               && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.TypeBattleObj
+               && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.ReserveDead
                && CCharMngr.Get.MemCharData[serID].MemState != AniState.Tired
                && 0f >= CCharMngr.Get.MemCharData[serID].MemCoolDownTime[actIdx - 1].MemSkill
                && true == CCharMngr.Get.MemCharData[serID].MemBuffSt.SkillAttack ) 
@@ -1168,7 +1168,7 @@ public class CGUIBattleBottomRight : INGUIWin
             // 완전평타시석은 로드가 부족하면 취소한다.
             if (Frame.MemLoadLv == Common.eBattleProc.ATTACK_Wait
                 && CCharMngr.Get.MemCharData.ContainsKey(serID)
-                && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.TypeBattleObj
+                && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.ReserveDead
                 && CCharMngr.Get.MemCharData[serID].MemState != AniState.Tired)
             {
                 CSkillManager.Get.MemReserveManual = new CSkillManager.ReserveManual();
@@ -1216,7 +1216,7 @@ public class CGUIBattleBottomRight : INGUIWin
             // 완전평타시석은 로드가 부족하면 취소한다.
             if (Frame.MemLoadLv == Common.eBattleProc.ATTACK_Wait
                && CCharMngr.Get.MemCharData.ContainsKey(serID)
-               && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.TypeBattleObj
+               && false == CCharMngr.Get.MemCharData[serID].MemBattleInfo.ReserveDead
                && CCharMngr.Get.MemCharData[serID].MemState != AniState.Tired
                && 0f >= CCharMngr.Get.MemCharData[serID].MemCoolDownTime[actIdx - 1].MemSkill
                && true == CCharMngr.Get.MemCharData[serID].MemBuffSt.SkillAttack)

@@ -965,7 +965,7 @@ public class CGUIBattleReadyWin : INGUIWin
 					{
 						// Repeat mode unlocks only once the last cleared dungeon id reaches this
 						// map id; below it a notice explains the requirement.
-						if (CSingleton<DungeonDataMgr>.GetInst.LastDungeon < (Common.eMapID)1101005)
+						if (CSingleton<DungeonDataMgr>.GetInst.LastDungeon < (uint)(Common.eMapID)1101005)
 						{
 							CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok,
 								CSingleton<CStringManager>.GetInst.GetString(1449), CSingleton<CStringManager>.GetInst.GetString(1671),

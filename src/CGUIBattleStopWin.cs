@@ -105,7 +105,7 @@ public class CGUIBattleStopWin : INGUIWin
 					List< long> touchlist = new List<long>();
 					foreach (KeyValuePair<long, CBattleChr> Chr in CCharMngr.Get.MemCharData)
 					{                 
-						if( Chr.Value.MemBattleInfo.AllyType == eAllyType.Ally  )
+						if( Chr.Value.MemBattleInfo.AllyType == eTeamType.Ally  )
 						{
 							touchlist.Add(Chr.Key );
 						}
@@ -126,7 +126,7 @@ public class CGUIBattleStopWin : INGUIWin
 					int dungeongIndex = (int)CSingleton<DungeonDataMgr>.GetInst.SelectDungeon;
 					foreach (KeyValuePair<long, CBattleChr> Chr in CCharMngr.Get.MemCharData)
 					{                 
-						if( Chr.Value.MemBattleInfo.AllyType == eAllyType.Ally  )
+						if( Chr.Value.MemBattleInfo.AllyType == eTeamType.Ally  )
 						{
 							touchlist.Add(Chr.Key );
 						}
@@ -202,7 +202,7 @@ public class CGUIBattleStopWin : INGUIWin
 
 					foreach (KeyValuePair<long, CBattleChr> Chr in CCharMngr.Get.MemCharData)
 					{                 
-						if( Chr.Value.MemBattleInfo.AllyType == eAllyType.Ally  )
+						if( Chr.Value.MemBattleInfo.AllyType == eTeamType.Ally  )
 						{
 							touchlist.Add(Chr.Key );
 						}

@@ -80,7 +80,7 @@ public class CGUIBottomItemPopup : CGUIItemPopups   // 인벤토리 하단 팝�
 
         // 팝업 오브젝트 설정
         // 아이템 정보 설정
-        if (data_.BaseItem.Grade != Common.eItemGrade.Legend)
+        if (data_.BaseItem.Grade != (uint)Common.eItemGrade.Legend)
         {
             if (data_.Level != 0)
             {
@@ -152,7 +152,7 @@ public class CGUIBottomItemPopup : CGUIItemPopups   // 인벤토리 하단 팝�
 
                 // 강화 버튼 보이기
                 // 상위 등급에서 강화 한계에 도달했거나 강화 한계가 없는 아이템은 강화버튼 사라지게
-                if (EquData.Grade >= Common.eItemGrade.Legend - 1 && data_.Level >= EquData.LimitEnchant || EquData.LimitEnchant == 0)
+                if (EquData.Grade >= (uint)Common.eItemGrade.Legend - 1 && data_.Level >= EquData.LimitEnchant || EquData.LimitEnchant == 0)
                 {
                     BtnPosition(2);
                 }
@@ -347,7 +347,7 @@ public class CGUIBottomItemPopup : CGUIItemPopups   // 인벤토리 하단 팝�
 
                 // An item at its enchant limit and below grade Legend - 1 opens the promotion tab;
                 // all other items open the strengthen tab.
-                if (itemdata.Level >= itData.LimitEnchant && itData.Grade < Common.eItemGrade.Legend - 1)
+                if (itemdata.Level >= itData.LimitEnchant && itData.Grade < (uint)Common.eItemGrade.Legend - 1)
                 {
                     // Nothing opens if the upgrade window is not registered.
                     if (INGUIWinMgr.GetInst.MemWinList.ContainsKey("NGUIItemUpgrade") == true)

@@ -55,7 +55,7 @@ public class CGUICenterItemPopup : CGUIItemPopups
         // 아이템 정보 설정
         string EnhancementResult = string.Empty;
 
-        if (data_.BaseItem.Grade != Common.eItemGrade.Legend)
+        if (data_.BaseItem.Grade != (uint)Common.eItemGrade.Legend)
         {
             if (data_.Level != 0)
             {

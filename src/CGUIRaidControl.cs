@@ -553,7 +553,7 @@ public class CGUIRaidControl : CSingleton< CGUIRaidControl >
 
 		//보스객체의 참조를 못찾으면	다른AI로 넘어간것일수있다.
 
-		long serverID = CCharMngr.Get.MemFormationID[ (int)Common.TEAM.eBLUE ][ 0 , 0 ] ;
+		long serverID = CCharMngr.Get.MemFormationID[ (int)Common.eTeamType.Ally ][ 0 , 0 ] ;
 
 		// The formation slot can hold a server ID that is no longer in MemCharData, for example
 		// when the boss has moved to another AI. In that case the boss HP, rage and damage panels

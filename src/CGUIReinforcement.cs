@@ -345,7 +345,7 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			// Soldiers with equipped items, or of the normal type, need confirmation before being
 			// used. Their PK is kept in popuppk_ until PopupOkDelegate adds or drops it.
 			if ((0 < SelectPK && CSingleton<CSoldierDataManager>.GetInst.CheckSoldierEquipItem(obj_.MemData.SerPK)) ||
-				(0 < SelectPK && CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(obj_.MemData.SerPK).MemMercenaryBase.MemSoldierType == (int)eMercenaryType.eNormal))
+				(0 < SelectPK && CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(obj_.MemData.SerPK).MemMercenaryBase.MemSoldierType == (int)Common.eSoldierType.normal))
 			{
 				popuppk_ = obj_.MemData.SerPK;
 

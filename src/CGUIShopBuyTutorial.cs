@@ -26,7 +26,7 @@ public class CGUIShopBuyTutorial : INGUIWin
         GameObject ScrollBar = MemWin.transform.FindChild("ShopScroll_Bar").gameObject;
 		
 		// Needs the main shop window loaded and at least three shop entries, or the index throws.
-		SHOP_INFO targetShopInfo = ( (CGUIMainShopWin)INGUIWinMgr.GetInst.MemWinList["CGUIMainShopWin"] ).GetShopList()[2] ;
+		CMainShopData targetShopInfo = ( (CGUIMainShopWin)INGUIWinMgr.GetInst.MemWinList["CGUIMainShopWin"] ).GetShopList()[2] ;
 		CGUIShopScroll_Bar shopScrollBar = ScrollBar.GetComponent<CGUIShopScroll_Bar>() ;
 
 		// Reuses the shop's own click delegate so tapping the tutorial bar acts like the real one;

@@ -131,10 +131,10 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
                 CSoldierDataBase data_ = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectPK[i]];
                 MemIcons[i].Icon.sellectTextureNum = data_.MemMercenaryBase.MemTexture;
 
-                if (data_.MemEnchant != eEnChantLv_Kind.eEnChant_Lv0) 
+                if (data_.MemEnchant != 0) 
                     MemIcons[i].Enchant.text = "+" + data_.MemEnchant.ToString();
 
-                if (data_.MemLevel != (eSoldierUpgradeLv)0) 
+                if (data_.MemLevel != 0) 
                     MemIcons[i].Level.text = CSingleton<CStringManager>.GetInst.GetString(1632) + data_.MemLevel.ToString();
                 count_++;
             }

@@ -613,7 +613,7 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
             MemRewardData.MemRewardGold = DungeonData_.EnterInfo.RewardValue;
             MemRewardData.MemRewardCode = 0;
         }
-        else if(MemRewardData.MemRewardType == (int)Common.eRewardType.Scroll)
+        else if(MemRewardData.MemRewardType == (int)Common.eRewardType.SkillBook)
         {
             MemRewardData.MemRewardGold = DungeonData_.EnterInfo.RewardCount;
             MemRewardData.MemRewardCode = (uint)DungeonData_.EnterInfo.RewardValue;
@@ -686,7 +686,7 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
         {
             MemRewardData.MemRewardGold = value;
         }
-        else if (type == (int)Common.eRewardType.Cash)
+        else if (type == (int)Common.eRewardType.Cache)
         {
             MemRewardData.MemRewardCash = value;
         }
@@ -694,7 +694,7 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
         {
             MemRewardData.MemRewardHonor = value;
         }
-        else if (type == (int)Common.eRewardType.Scroll)
+        else if (type == (int)Common.eRewardType.SkillBook)
         {
             MemRewardData.MemRewardGold = value;
         }

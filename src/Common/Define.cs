@@ -6,7 +6,7 @@ namespace Common
     /// Shared game-wide constants. Members declared static rather than const can be changed at run
     /// time and are not inlined into callers.
     /// </summary>
-    public class Define
+    public partial class Define
     {
         public const int MIN_MEMORY = 1600;
         public const string SERVER_IP = "203.0.113.34";

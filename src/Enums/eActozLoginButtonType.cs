@@ -1,0 +1,9 @@
+/// <summary>
+/// Which buttons the platform login window shows.
+/// </summary>
+public enum eActozLoginButtonType
+{
+    Both,
+    JustGuestLogin,
+    JustNormalLogin,
+}

@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// Base effect of an attack rank (CAcRank.BaseEffect).
+    /// </summary>
+    public enum eBaseEffect
+    {
+        Normal,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Common
+{
+    /// <summary>
+    /// Chat channel / message kind (CChatData.MemType, CChatManager.MemChatMode).
+    /// </summary>
+    public enum eChannelState
+    {
+        Normal,
+        Guild,
+        SystemNotice,
+        Private,
+    }
+}

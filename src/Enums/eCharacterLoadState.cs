@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// Character model loading state of a soldier list.
+    /// </summary>
+    public enum eCharacterLoadState
+    {
+        ON,
+        LOAD,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// Sort/text number of daily quests.
+    /// </summary>
+    public enum eDailyQuestTextNumber
+    {
+        DateQuest,
+    }
+}

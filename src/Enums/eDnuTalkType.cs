@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// Dungeon talk moments.
+    /// </summary>
+    public enum eDnuTalkType
+    {
+        FirstWave,
+        BossWave,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// Formation bonus name labels (array index).
+    /// </summary>
+    public enum eFormationHiddenBonusType
+    {
+        Vertical,
+        Over,
+    }
+}

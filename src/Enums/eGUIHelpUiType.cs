@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// Help image pages.
+    /// </summary>
+    public enum eGUIHelpUiType
+    {
+        FriendInvite,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// Item grade kinds.
+    /// </summary>
+    public enum eGradeType
+    {
+        eScrollBox,
+    }
+}

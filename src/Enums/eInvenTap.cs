@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// Inventory tabs (second and third tab).
+    /// </summary>
+    public enum eInvenTap
+    {
+        Tap2 = 1,
+        Tap3 = 2,
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Icon numbers of the hell part map.
+/// </summary>
+public enum eLobbyHellIconType
+{
+    PlayAble,
+    Boss,
+}

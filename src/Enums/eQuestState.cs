@@ -1,0 +1,9 @@
+/// <summary>
+/// Quest progress state as the server sends it.
+/// </summary>
+public enum eQuestState
+{
+    InProgress,
+    SatisfyCondition,
+    RewardComplete,
+}

@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// Item rarity; legend is the legend item grade.
+    /// </summary>
+    public enum eRarity
+    {
+        ELEGEND = 7,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// UI sound ids for FModManager.PlaySoundUI.
+    /// </summary>
+    public enum eSoundListUI
+    {
+        UI_Click = 6022,
+    }
+}

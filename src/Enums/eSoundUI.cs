@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// UI sound ids for FModManager.PlaySoundUI.
+    /// </summary>
+    public enum eSoundUI
+    {
+        BTN_CANCLE = 6022,
+        Click_Small = 6016,
+    }
+}
