@@ -290,7 +290,7 @@ public class CGUICollectionSoldierInfo : INGUIWin
 		{
             case "Close":
                 {
-                    FModManager.GetInstance.PlaySoundUI((uint)Common.eSoundUI.Click_Small);
+                    FModManager.GetInstance.PlaySoundUI((uint)Common_Enums.eSoundUI.Click_Small);
                     INGUIWinMgr.GetInst.ClouseWindow("CGUICollectionSoldierInfo");
                     break;
                 }
@@ -303,7 +303,7 @@ public class CGUICollectionSoldierInfo : INGUIWin
         switch ((string)data_)
         {
             case "Act1":
-                FModManager.GetInstance.PlaySoundUI((uint)Common.eSoundUI.Click_Small);
+                FModManager.GetInstance.PlaySoundUI((uint)Common_Enums.eSoundUI.Click_Small);
                 // Only Act1 checks for missing skill data. Act2 and Pass1 use the lookup result
                 // directly.
                 if (null != CSingleton<COtherXMLParser>.GetInst.GetActSkillData(MemDataConverter.MemActiveSkill[0]))
@@ -316,7 +316,7 @@ public class CGUICollectionSoldierInfo : INGUIWin
                 }
                 break;
             case "Act2":
-                FModManager.GetInstance.PlaySoundUI((uint)Common.eSoundUI.Click_Small);
+                FModManager.GetInstance.PlaySoundUI((uint)Common_Enums.eSoundUI.Click_Small);
                 CActSkillData szDa1 = CSingleton<COtherXMLParser>.GetInst.GetActSkillData(MemDataConverter.MemActiveSkill[1]);
                 MemToolTip.OpenToolTip(Common.eToolTipArrowType.eBottomLeft,
                 MemActiveSkill[1].gameObject,
@@ -324,7 +324,7 @@ public class CGUICollectionSoldierInfo : INGUIWin
                 CSingleton<COtherConverter>.GetInst.GetActSkillInfo(szDa1.Code, (uint)MemDataConverter.MemRank));
                 break;
             case "Pass1":
-                FModManager.GetInstance.PlaySoundUI((uint)Common.eSoundUI.Click_Small);
+                FModManager.GetInstance.PlaySoundUI((uint)Common_Enums.eSoundUI.Click_Small);
                 CPasSkillData szDa2 = CSingleton<COtherXMLParser>.GetInst.GetPasSkillData(MemDataConverter.MemPassiveSkill);
                 MemToolTip.OpenToolTip(Common.eToolTipArrowType.eBottomLeft,
                 MemPassiveSkill[0].gameObject,

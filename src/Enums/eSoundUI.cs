@@ -6,6 +6,5 @@ namespace Common
     public enum eSoundUI
     {
         BTN_CANCLE = 6022,
-        Click_Small = 6016,
     }
 }
