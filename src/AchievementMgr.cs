@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Facebook;
-using Facebook.MiniJSON;
 using ServerNet.Protocol.Tcp;
 
 

@@ -355,7 +355,7 @@ internal class CFrameTitle : IFrameBase
                     Auth.initAuth();
                     CSingleton<CSceneLoadingManager>.GetInst.OpenServerLoding();
 
-                    CSingleton<ServerManager>.GetInst.m_TryActozLogin = true;
+                    CSingleton<ServerManager>.GetInst.m_TryFenvirioLogin = true;
                     (CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameTitle).TryLogin = true;
                 }
 

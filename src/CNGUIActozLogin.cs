@@ -54,7 +54,7 @@ public class CNGUIActozLogin : INGUIWin {
 
 	private void LoginBtnDelegate(GameObject obj_, object data_)
 	{
-        CSingleton<ServerManager>.GetInst.m_TryActozLogin = true;
+        CSingleton<ServerManager>.GetInst.m_TryFenvirioLogin = true;
 		(CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameTitle).TryLogin = true;
 
 		Actoz.ActozSDK.Auth.showLoginView();
@@ -62,7 +62,7 @@ public class CNGUIActozLogin : INGUIWin {
 
     private void GuestBtnDelegate(GameObject obj, object data)
     {
-        CSingleton<ServerManager>.GetInst.m_TryActozLogin = true;
+        CSingleton<ServerManager>.GetInst.m_TryFenvirioLogin = true;
 		(CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameTitle).TryLogin = true;
 
         Actoz.ActozSDK.Auth.showGuestLoginView();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Fenvirio.FenvirioSDK;
-using Fenvirio.FenvirioSDK.SAC;
 using ServerNet.Protocol.Tcp;
 using ServerNet;
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boomlagoon.JSON;
 using System.IO.Compression;
 using System.Collections.Generic;  // for lists
 

@@ -154,7 +154,7 @@ public class CUIServerLoading {
 		{
 			if(CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Title && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Start && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Path && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Load)
 			{
-				if (CSingleton<ServerManager>.GetInst.m_TryBuyCash || CSingleton<ServerManager>.GetInst.m_TryActozLogin || CSingleton<ServerManager>.GetInst.m_TryActozLogout) {
+				if (CSingleton<ServerManager>.GetInst.m_TryBuyCash || CSingleton<ServerManager>.GetInst.m_TryFenvirioLogin || CSingleton<ServerManager>.GetInst.m_TryFenvirioLogout) {
 					m_fTimeCheck = 0.0f;
 				}
 				else {

@@ -1173,8 +1173,8 @@ public partial class ServerManager : CSingleton<ServerManager>
 									// At the title screen the pending store login, logout and
 									// purchase flags are cleared, so none of them carries over
 									// into the new session.
-									m_TryActozLogout = false;
-									m_TryActozLogin = false;
+									m_TryFenvirioLogout = false;
+									m_TryFenvirioLogin = false;
 									m_TryBuyCash = false;
 
 									CSingleton<CSceneLoadingManager>.GetInst.CloseRunLoading();
@@ -2988,7 +2988,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 
 						// A time scale of 0 freezes gameplay while the kick-out popup is shown.
 						Time.timeScale = 0;
-						m_TryActozLogout = true;
+						m_TryFenvirioLogout = true;
 					}
 					else
 					{
@@ -3001,7 +3001,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						CSingleton<CExitManager>.GetInst.SetCloseFlag(true);
 
 						Time.timeScale = 0;
-						m_TryActozLogout = true;
+						m_TryFenvirioLogout = true;
 					}
 				} break;
 
@@ -3197,7 +3197,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 				{
 					// The interlock login flag is cleared before decoding, so it is cleared
 					// whatever the result.
-					m_TryActozLogin = false;
+					m_TryFenvirioLogin = false;
 					C2G_ACCOUNT_INTERLOCK_ACK ack = Recive<C2G_ACCOUNT_INTERLOCK_ACK>(packetParam);
 
 					CSingleton<CSceneLoadingManager>.GetInst.CloseRunLoading();
