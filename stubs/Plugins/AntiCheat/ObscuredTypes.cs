@@ -342,12 +342,12 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 		public static implicit operator ObscuredString(string value)
 		{
-			return value == null ? null : new ObscuredString(value);
+			return (object)value == null ? null : new ObscuredString(value);
 		}
 
 		public static implicit operator string(ObscuredString value)
 		{
-			return value == null ? null : value.m_Value;
+			return (object)value == null ? null : value.m_Value;
 		}
 
 		public static bool operator ==(ObscuredString a, ObscuredString b)
