@@ -1,0 +1,226 @@
+// Part of the stand-in engine: Animator, AnimatorStateInfo, Animation and AnimationClip (state kept; time advances with the frames).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2, BasedOnRenderers = 1 }
+    public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1 }
+
+    /// <summary>The state an Animator layer is in: its name hash and how far it has played (in loops of its length).</summary>
+    public struct AnimatorStateInfo
+    {
+        internal int m_NameHash;
+        internal float m_NormalizedTime;
+        internal float m_Length;
+        internal int m_TagHash;
+        internal float m_Speed;
+
+        public bool IsName(string name) { return Animator.StringToHash(name) == m_NameHash || Animator.StringToHash("Base Layer." + name) == m_NameHash; }
+        public bool IsTag(string tag) { return Animator.StringToHash(tag) == m_TagHash; }
+        public int nameHash { get { return m_NameHash; } }
+        public int fullPathHash { get { return m_NameHash; } }
+        public int shortNameHash { get { return m_NameHash; } }
+        public int tagHash { get { return m_TagHash; } }
+        public float normalizedTime { get { return m_NormalizedTime; } }
+        public float length { get { return m_Length; } }
+        public float speed { get { return m_Speed; } }
+        public bool loop { get { return false; } }
+    }
+
+    public class RuntimeAnimatorController : Object { }
+
+    /// <summary>
+    /// An animator without a controller graph: Play/CrossFade switch the state, whose normalized time
+    /// grows with the scaled time (each state is StateLength seconds long); parameters are kept.
+    /// </summary>
+    public class Animator : Behaviour
+    {
+        /// <summary>The length given to every state, in seconds.</summary>
+        public static float StateLength = 1f;
+
+        readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
+        int m_State;
+        float m_StateStart;
+        float m_TimeOffset;
+
+        public float speed { get; set; } = 1f;
+        public bool applyRootMotion { get; set; }
+        public AnimatorCullingMode cullingMode { get; set; }
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public int layerCount { get { return 1; } }
+        public bool isInitialized { get { return true; } }
+
+        public static int StringToHash(string name)
+        {
+            unchecked
+            {
+                int h = (int)2166136261;
+                foreach (char c in name ?? "") h = (h ^ c) * 16777619;
+                return h;
+            }
+        }
+
+        public void Play(string stateName) { Play(StringToHash(stateName), -1, float.NegativeInfinity); }
+        public void Play(string stateName, int layer) { Play(StringToHash(stateName), layer, float.NegativeInfinity); }
+        public void Play(string stateName, int layer, float normalizedTime) { Play(StringToHash(stateName), layer, normalizedTime); }
+        public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
+        public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
+
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            if (stateNameHash == m_State && float.IsNegativeInfinity(normalizedTime)) return;
+            m_State = stateNameHash;
+            m_StateStart = Time.time;
+            m_TimeOffset = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
+        }
+
+        public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
+        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
+        public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            float elapsed = (Time.time - m_StateStart) * speed;
+            return new AnimatorStateInfo
+            {
+                m_NameHash = m_State,
+                m_Length = StateLength,
+                m_NormalizedTime = m_TimeOffset + elapsed / StateLength,
+                m_Speed = speed
+            };
+        }
+
+        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+        public bool IsInTransition(int layerIndex) { return false; }
+        public float GetLayerWeight(int layerIndex) { return layerIndex == 0 ? 1f : 0f; }
+        public void SetLayerWeight(int layerIndex, float weight) { }
+
+        T Get<T>(int id) { return m_Params.TryGetValue(id, out object v) && v is T t ? t : default(T); }
+
+        public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
+        public void SetTrigger(int id) { m_Params[id] = true; }
+        public void ResetTrigger(string name) { m_Params[StringToHash(name)] = false; }
+        public void ResetTrigger(int id) { m_Params[id] = false; }
+        public void SetBool(string name, bool value) { m_Params[StringToHash(name)] = value; }
+        public void SetBool(int id, bool value) { m_Params[id] = value; }
+        public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
+        public bool GetBool(int id) { return Get<bool>(id); }
+        public void SetInteger(string name, int value) { m_Params[StringToHash(name)] = value; }
+        public void SetInteger(int id, int value) { m_Params[id] = value; }
+        public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
+        public int GetInteger(int id) { return Get<int>(id); }
+        public void SetFloat(string name, float value) { m_Params[StringToHash(name)] = value; }
+        public void SetFloat(int id, float value) { m_Params[id] = value; }
+        public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(name, value); }
+        public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
+        public float GetFloat(int id) { return Get<float>(id); }
+
+        public void Rebind() { }
+        public void Update(float deltaTime) { m_StateStart -= deltaTime; }
+        public void StopPlayback() { }
+    }
+
+    public class AnimationClip : Object
+    {
+        public float length { get; set; } = 1f;
+        public float frameRate { get; set; } = 30f;
+        public WrapMode wrapMode { get; set; }
+        public bool legacy { get; set; } = true;
+    }
+
+    public class AnimationState
+    {
+        public AnimationClip clip { get; internal set; }
+        public string name { get; internal set; }
+        public float speed { get; set; } = 1f;
+        public float time { get; set; }
+        public float normalizedTime { get { return length > 0f ? time / length : 1f; } set { time = value * length; } }
+        public float length { get { return clip == null ? 0f : clip.length; } }
+        public float weight { get; set; } = 1f;
+        public bool enabled { get; set; }
+        public WrapMode wrapMode { get; set; }
+        public int layer { get; set; }
+    }
+
+    /// <summary>The legacy animation component: clips by name, and which one plays (its time follows the scaled time).</summary>
+    public class Animation : Behaviour, IEnumerable
+    {
+        readonly List<AnimationState> m_States = new List<AnimationState>();
+        AnimationState m_Playing;
+        float m_PlayStart;
+
+        public AnimationClip clip { get; set; }
+        public bool playAutomatically { get; set; } = true;
+        public WrapMode wrapMode { get; set; }
+        public bool animatePhysics { get; set; }
+        public AnimationCullingType cullingType { get; set; }
+
+        public AnimationState this[string name] { get { return m_States.Find(s => s.name == name); } }
+
+        public int GetClipCount() { return m_States.Count; }
+
+        public void AddClip(AnimationClip c, string newName)
+        {
+            if (c == null) return;
+            RemoveClip(newName);
+            m_States.Add(new AnimationState { clip = c, name = newName, wrapMode = c.wrapMode });
+        }
+
+        public void RemoveClip(string clipName)
+        {
+            m_States.RemoveAll(s => s.name == clipName);
+        }
+
+        public void RemoveClip(AnimationClip c) { m_States.RemoveAll(s => ReferenceEquals(s.clip, c)); }
+
+        public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
+
+        public bool isPlaying
+        {
+            get
+            {
+                if (m_Playing == null) return false;
+                if (m_Playing.wrapMode == WrapMode.Loop || m_Playing.wrapMode == WrapMode.PingPong) return true;
+                return (Time.time - m_PlayStart) * m_Playing.speed < m_Playing.length;
+            }
+        }
+
+        public bool IsPlaying(string name) { return isPlaying && m_Playing.name == name; }
+
+        public bool Play() { return Play(PlayMode.StopSameLayer); }
+
+        public bool Play(PlayMode mode)
+        {
+            if (clip == null) return m_States.Count > 0 && Play(m_States[0].name);
+            if (this[clip.name] == null) AddClip(clip, clip.name);
+            return Play(clip.name);
+        }
+
+        public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
+
+        public bool Play(string animation, PlayMode mode)
+        {
+            AnimationState s = this[animation];
+            if (s == null) return false;
+            m_Playing = s;
+            s.enabled = true;
+            s.time = 0f;
+            m_PlayStart = Time.time;
+            return true;
+        }
+
+        public void CrossFade(string animation) { Play(animation); }
+        public void CrossFade(string animation, float fadeLength) { Play(animation); }
+        public AnimationState PlayQueued(string animation) { Play(animation); return m_Playing; }
+
+        public void Stop() { if (m_Playing != null) m_Playing.enabled = false; m_Playing = null; }
+        public void Stop(string name) { if (m_Playing != null && m_Playing.name == name) Stop(); }
+        public void Sample() { }
+
+        public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
+    }
+}

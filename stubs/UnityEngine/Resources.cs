@@ -1,0 +1,101 @@
+// Part of the stand-in engine: Resources (blank placeholder assets, since no art is written) and TextAsset.
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Resources.Load: no art exists, so each path gives a blank placeholder asset, the same one for
+    /// the same path and type. An untyped load gives a prefab placeholder (a GameObject outside the
+    /// scene whose copies grow the children and components the code asks for), except under
+    /// "Textures/" (a blank Texture2D), "Sound/" (an AudioClip) and "EffectAnimation/" (an AnimationClip).
+    /// </summary>
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+
+        public static Object Load(string path)
+        {
+            return Load(path, GuessType(path));
+        }
+
+        static Type GuessType(string path)
+        {
+            string p = (path ?? "").Replace('\\', '/');
+            if (p.StartsWith("Textures/", StringComparison.OrdinalIgnoreCase)) return typeof(Texture2D);
+            if (p.StartsWith("Sound/", StringComparison.OrdinalIgnoreCase)) return typeof(AudioClip);
+            if (p.StartsWith("EffectAnimation/", StringComparison.OrdinalIgnoreCase)) return typeof(AnimationClip);
+            return typeof(GameObject);
+        }
+
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (string.IsNullOrEmpty(path)) return null;
+            Type type = systemTypeInstance ?? typeof(GameObject);
+            if (type == typeof(Object)) type = GuessType(path);
+            string key = type.FullName + "|" + path;
+            if (s_Cache.TryGetValue(key, out Object cached) && !Object.IsNull(cached)) return cached;
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            Object asset;
+            if (type == typeof(GameObject))
+            {
+                asset = new GameObject(name, true, true);
+            }
+            else if (typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject go = Load(path, typeof(GameObject)) as GameObject;
+                asset = go.GetComponent(type);
+            }
+            else if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type))
+            {
+                asset = (Object)Activator.CreateInstance(type, true);
+                asset.name = name;
+            }
+            else return null;
+            s_Cache[key] = asset;
+            return asset;
+        }
+
+        public static Object[] LoadAll(string path) { return new Object[0]; }
+        public static Object[] LoadAll(string path, Type systemTypeInstance) { return new Object[0]; }
+        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation { m_Done = true, m_Progress = 1f };
+        }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+
+        internal static void ClearCache() { s_Cache.Clear(); }
+    }
+
+    /// <summary>A text or binary data asset.</summary>
+    public class TextAsset : Object
+    {
+        byte[] m_Bytes = new byte[0];
+
+        public TextAsset() { }
+        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+
+        public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
+        public byte[] bytes { get { return m_Bytes; } }
+
+        /// <summary>Makes a data asset from bytes (for the asset loaders and tests).</summary>
+        public static TextAsset FromBytes(string name, byte[] data)
+        {
+            return new TextAsset { name = name, m_Bytes = data ?? new byte[0] };
+        }
+
+        public override string ToString() { return text; }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+        public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
+    }
+}
