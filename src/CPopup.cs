@@ -147,7 +147,7 @@ public class CPopup : INGUIWin
 		// The open types are tested with separate ifs, so exactly one branch is expected to match.
 		// A type matching none opens the window with whatever panel contents were left from the
 		// previous open.
-		if( popupdata.MemOpenType == Common.ePopupOpenType.OpenBtn )
+		if( popupdata.MemOpenType == Common.ePopupOpenType.OpenText )
         {
 			SetData( popupdata.MemBtnType, 
 			         popupdata.MemTitle, 
