@@ -224,7 +224,7 @@ public class CTriggerManager
 					// バフカメラの分岐
 					if (((Common.eSkillEnployCondition.None != _skilldata.SkillEmployCondition) &&
 						(Common.eSkillEnployCondition.BuffDispel != _skilldata.SkillEmployCondition)) ||
-						(Common.BuffType.None == _buffDataBase.BuffType))
+						(Common.eBuffType.None == _buffDataBase.BuffType))
 					{
 						if ((CBattleManager.Get.MemBattleType != Common.eBattleType.Warfare) &&
 							(CBattleManager.Get.MemBattleType != Common.eBattleType.Raid))
