@@ -1028,7 +1028,7 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
 			return;
 		if(INGUIWinMgr.GetInst.MemOpenLoadList.Count != 0)
 			return;
-		if(CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn != Common.eSelectDungeon.Nomal)
+		if(CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn != Common.eReturnLobby.None)
 			return;
 		if(INGUIWinMgr.GetInst.MemOpenList.Count != 0)
 			return;
