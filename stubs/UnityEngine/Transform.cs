@@ -144,6 +144,8 @@ namespace UnityEngine
 
         public int childCount { get { return m_Children.Count; } }
 
+        public int GetChildCount() { return m_Children.Count; }
+
         public Transform GetChild(int index) { return m_Children[index]; }
 
         public void SetParent(Transform p) { SetParent(p, true); }
