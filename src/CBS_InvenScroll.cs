@@ -175,7 +175,7 @@ public class GUIInvenScrollOne
 
         // Grade_A shows the separate plus star instead of the fill bar, and the fill values are
         // left as they were.
-        if (Common.eSoldierGrade.Grade_A != CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData.MemMercenaryBase.MemRank)
+        if ((uint)Common.eSoldierGrade.Grade_A != CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData.MemMercenaryBase.MemRank)
         {
             MemStar.gameObject.SetActive(true);
             MemStarPlus.gameObject.SetActive(false);
@@ -184,22 +184,22 @@ public class GUIInvenScrollOne
             // not listed leaves the previous fill in place.
             switch (CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData.MemMercenaryBase.MemRank)
             {
-                case Common.eSoldierGrade.Grade_G:
+                case (uint)Common.eSoldierGrade.Grade_G:
                     MemStar.fillAmount = 0.16f;
                     break;
-                case Common.eSoldierGrade.Grade_F:
+                case (uint)Common.eSoldierGrade.Grade_F:
                     MemStar.fillAmount = 0.33f;
                     break;
-                case Common.eSoldierGrade.Grade_E:
+                case (uint)Common.eSoldierGrade.Grade_E:
                     MemStar.fillAmount = 0.5f;
                     break;
-                case Common.eSoldierGrade.Grade_D:
+                case (uint)Common.eSoldierGrade.Grade_D:
                     MemStar.fillAmount = 0.66f;
                     break;
-                case Common.eSoldierGrade.Grade_C:
+                case (uint)Common.eSoldierGrade.Grade_C:
                     MemStar.fillAmount = 0.83f;
                     break;
-                case Common.eSoldierGrade.Grade_B:
+                case (uint)Common.eSoldierGrade.Grade_B:
                     MemStar.fillAmount = 1.0f;
                     break;
             }

@@ -858,7 +858,7 @@ public class CPopup : INGUIWin
 
 		MemTitle.text  = title_;
 
-		if( data_.BaseItem.Grade != Common.eGradeType.eScrollBox )
+		if( data_.BaseItem.Grade != (uint)Common.eGradeType.eScrollBox )
 		{
 			// NGUI colour tags: ScrollBox-grade items are shown in blue, everything else in
 			// orange. The name is picked by the current language index.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
 /// <summary>
@@ -11,12 +10,12 @@ public class BattleChrStatus
     public uint MemDataID;
     public int MemLV;
     public float MemExp;
-    public ObscuredFloat MemHp;
-    public ObscuredFloat MemMaxHp;
-    public ObscuredFloat MemOldHp;
-    public ObscuredFloat MemAtk;
-    public ObscuredFloat MemDef;
-    public ObscuredFloat MemAtkPenetrate;
+    public float MemHp;
+    public float MemMaxHp;
+    public float MemOldHp;
+    public float MemAtk;
+    public float MemDef;
+    public float MemAtkPenetrate;
     /// <summary>Damage already rolled for hits that have not landed yet.</summary>
     public float MemReserveDamage;
     public uint MemDropType;

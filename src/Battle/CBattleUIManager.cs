@@ -57,6 +57,9 @@ public class CBattleUIManager
         }
     }
 
+    private GameObject MemCenter;
+    private GameObject MemHpTop;
+
     private GameObject Root
     {
         get
@@ -67,6 +70,28 @@ public class CBattleUIManager
             }
             return MemRoot;
         }
+    }
+
+    private GameObject Child(ref GameObject obj_, string name_)
+    {
+        if (null == obj_)
+        {
+            obj_ = new GameObject(name_);
+            obj_.transform.parent = Root.transform;
+        }
+        return obj_;
+    }
+
+    /// <summary>Center anchor of the battle UI, for full-screen battle effects.</summary>
+    public GameObject MemAnchorCen
+    {
+        get { return Child(ref MemCenter, "Anchor-Center"); }
+    }
+
+    /// <summary>Holder of all HP bars, turned with the camera in raids.</summary>
+    public GameObject MemHpBarTop
+    {
+        get { return Child(ref MemHpTop, "HpBarTop"); }
     }
 
     private GameObject Make(string prefab_, string name_)
@@ -180,6 +205,7 @@ public class CBattleUIManager
         Delete(pk_);
         HpBar bar = new HpBar();
         bar.Obj = Make(prefab_, "HP_" + pk_);
+        bar.Obj.transform.parent = MemHpBarTop.transform;
         bar.Anchor = dummy_;
         bar.Offset = offset_;
         bar.Obj.transform.position = dummy_.position + offset_;
@@ -370,6 +396,8 @@ public class CBattleUIManager
             Object.Destroy(MemRoot);
         }
         MemRoot = null;
+        MemCenter = null;
+        MemHpTop = null;
         MemSkillTile = null;
         MemExpEffect = false;
     }

@@ -176,6 +176,7 @@ namespace Common
         {
             Dun01 = 0,
             Dun02 = 1,
+            ACCUM = 2,
         }
 
 
