@@ -250,9 +250,10 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
-        /// <summary>Calls the method of that name on every behaviour of this object.</summary>
+        /// <summary>Calls the method of that name on every behaviour of this object (inactive objects get no messages).</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
+            if (m_Destroyed || m_IsAsset || !activeInHierarchy) return;
             bool received = false;
             foreach (Component c in m_Components.ToArray())
             {
