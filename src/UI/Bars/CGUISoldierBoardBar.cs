@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// A post on a soldier's board: like, report, delete and more buttons carry the post.
+/// </summary>
+public class CGUISoldierBoardBar : MonoBehaviour
+{
+    public object MemData;
+
+    public void SetData(object data_, UIEventListener.VoidDelegate like_, UIEventListener.VoidDelegate report_, UIEventListener.VoidDelegate delete_, UIEventListener.VoidDelegate more_)
+    {
+        MemData = data_;
+        Bind("LikeBtn", like_);
+        Bind("ReportBtn", report_);
+        Bind("DeleteBtn", delete_);
+        Bind("MoreBtn", more_);
+    }
+
+    private void Bind(string child_, UIEventListener.VoidDelegate delegate_)
+    {
+        Transform btn = transform.FindChild(child_);
+        if (btn != null)
+        {
+            UIEventListener.Get(btn.gameObject).onClick = delegate_;
+            UIEventListener.Get(btn.gameObject).parameter = MemData;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CGUIServerSelect_PopupUI : INGUIWin
+{
+}
