@@ -1,0 +1,25 @@
+using Common;
+
+/// <summary>
+/// 장비 돌파 튜토리얼 (opened by clearing dungeon 1104010; tutorial bits 262144 begun, 524288
+/// done). Steps 2, 4 and 10 follow the talk before them; the others are reached from the item
+/// upgrade, promotion and reward windows.
+/// </summary>
+public class CItemEvolutionTutorialManager : CStepTutorialManager<CItemEvolutionTutorialManager, ItemEvolutionTutorial>
+{
+    public CItemEvolutionTutorialManager()
+    {
+        MemStartBit = 262144;
+        MemEndBit = 524288;
+        MemTalkBase = 1500;
+        MemAutoSteps = new int[] { 2, 4, 10 };
+    }
+
+    public void Tuto1() { GoStep(1); }
+    public void Tuto3() { GoStep(3); }
+    public void Tuto5() { GoStep(5); }
+    public void Tuto6() { GoStep(6); }
+    public void Tuto7() { GoStep(7); }
+    public void Tuto8() { GoStep(8); }
+    public void Tuto9() { GoStep(9); }
+}

@@ -1,0 +1,20 @@
+using Common;
+
+/// <summary>
+/// 장비 장착 튜토리얼 (tutorial bit 64 begun; 128 done, sent with 256 that begins the skill book
+/// tutorial): open an item, equip it, close the inventory.
+/// </summary>
+public class CItemTutorialManager : CStepTutorialManager<CItemTutorialManager, SetItemTutorial>
+{
+    public CItemTutorialManager()
+    {
+        MemStartBit = 64;
+        MemEndBit = 128 | 256;
+        MemTalkBase = 2100;
+    }
+
+    public void InitTutorial() { GoStep((int)SetItemTutorial.eEQUIP_ITEM_POPUP); }
+    public void NewStart_Lobby() { GoStep((int)SetItemTutorial.eEQUIP_ITEM_POPUP); }
+    public void EquipItem() { GoStep((int)SetItemTutorial.eEQUIP_ITEM); }
+    public void ExitItem() { GoStep((int)SetItemTutorial.eEXIT_EQUIP_ITEM); }
+}
