@@ -28,7 +28,7 @@ namespace UnityEngine
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroys = new List<KeyValuePair<Object, float>>();
         static readonly List<AsyncOperation> s_PendingLoads = new List<AsyncOperation>();
-        static readonly Dictionary<string, MethodInfo> s_MethodCache = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_MethodCache = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly Dictionary<string, Type> s_TypeCache = new Dictionary<string, Type>();
         static int s_Suspend;
 
@@ -304,7 +304,7 @@ namespace UnityEngine
 
         static MethodInfo FindMethod(Type type, string name, int maxArgs)
         {
-            string key = type.AssemblyQualifiedName + ":" + name + ":" + maxArgs;
+            var key = (type, name, maxArgs);
             lock (s_MethodCache)
             {
                 if (s_MethodCache.TryGetValue(key, out MethodInfo cached)) return cached;
