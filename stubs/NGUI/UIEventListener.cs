@@ -1,0 +1,61 @@
+// Part of the stand-in UI kit (NGUI): keeps an object's click/press/drag delegates; Click/Press/Drag deliver events to it.
+using UnityEngine;
+
+/// <summary>
+/// The host or a test clicks an object with UIEventListener.Click(go): it sends OnClick to every component
+/// of go (this listener, UIButton, UIToggle, ...), as the UI camera does on a touch. Calling
+/// UIEventListener.Get(go).onClick(go) directly runs only the listener's delegate.
+/// </summary>
+public class UIEventListener : MonoBehaviour
+{
+	public delegate void VoidDelegate(GameObject go);
+	public delegate void BoolDelegate(GameObject go, bool state);
+	public delegate void VectorDelegate(GameObject go, Vector2 delta);
+
+	public object parameter;
+
+	public VoidDelegate onClick;
+	public BoolDelegate onPress;
+	public VectorDelegate onDrag;
+
+	void OnClick() { if (onClick != null) onClick(gameObject); }
+	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+	void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
+
+	/// <summary>
+	/// The listener on go, added when there is none.
+	/// </summary>
+	public static UIEventListener Get(GameObject go)
+	{
+		UIEventListener listener = NGUITools.Find<UIEventListener>(go);
+		if (listener == null) listener = go.AddComponent<UIEventListener>();
+		return listener;
+	}
+
+	/// <summary>
+	/// Clicks go: sends OnClick to its components when it is active. Returns false when nothing was clicked.
+	/// </summary>
+	public static bool Click(GameObject go)
+	{
+		if (go == null || !go.activeInHierarchy) return false;
+		return NGUITools.Send(go, "OnClick", null, false);
+	}
+
+	/// <summary>
+	/// Presses (true) or releases (false) go.
+	/// </summary>
+	public static bool Press(GameObject go, bool isPressed)
+	{
+		if (go == null || !go.activeInHierarchy) return false;
+		return NGUITools.Send(go, "OnPress", isPressed, true);
+	}
+
+	/// <summary>
+	/// Drags over go by delta (screen pixels); a scroll view under a UIDragScrollView moves with it.
+	/// </summary>
+	public static bool Drag(GameObject go, Vector2 delta)
+	{
+		if (go == null || !go.activeInHierarchy) return false;
+		return NGUITools.Send(go, "OnDrag", delta, true);
+	}
+}
