@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Cheat window (test builds).
+/// </summary>
 public class CGUICheatManager : INGUIWin
-{
-}
+{}

@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Skill book tab of the collection window.
+/// </summary>
 public class CGUICollectionSkillBookTab : INGUIWin
-{
-}
+{}

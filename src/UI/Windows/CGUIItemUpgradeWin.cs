@@ -1,5 +1,34 @@
 using UnityEngine;
 
+/// <summary>
+/// Item upgrade part of the inventory window.
+/// </summary>
 public class CGUIItemUpgradeWin : INGUIWin
 {
+    public CItem MemItem;
+    public System.Collections.Generic.List<CItem> MemMaterial = new System.Collections.Generic.List<CItem>();
+
+    public void WindowRrenew(CItem data_)
+    {
+        MemItem = data_;
+        MemMaterial.Clear();
+    }
+
+    public void ExpBarRenew(CItem data_)
+    {
+        MemItem = data_;
+    }
+
+    public void MaterialItemSoltRenew()
+    {
+    }
+
+    public void ItemUpGradeDataAdd(CItem data_)
+    {
+        MemMaterial.Add(data_);
+    }
+
+    public void MaterialSlotEftOn_Start()
+    {
+    }
 }

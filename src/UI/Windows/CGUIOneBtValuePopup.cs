@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// One-button popup showing a value.
+/// </summary>
 public class CGUIOneBtValuePopup : INGUIWin
-{
-}
+{}

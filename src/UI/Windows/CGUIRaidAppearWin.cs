@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Raid boss appearance window.
+/// </summary>
 public class CGUIRaidAppearWin : INGUIWin
-{
-}
+{}

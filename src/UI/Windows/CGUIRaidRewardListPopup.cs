@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Raid reward list popup.
+/// </summary>
 public class CGUIRaidRewardListPopup : INGUIWin
-{
-}
+{}

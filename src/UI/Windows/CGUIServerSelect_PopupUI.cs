@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Server selection popup of the title screen.
+/// </summary>
 public class CGUIServerSelect_PopupUI : INGUIWin
-{
-}
+{}

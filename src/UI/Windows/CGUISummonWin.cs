@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Summon window.
+/// </summary>
 public class CGUISummonWin : INGUIWin
-{
-}
+{}

@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Week (daily) dungeon window.
+/// </summary>
 public class CGUIWeekDungeon : INGUIWin
-{
-}
+{}

@@ -1,5 +1,14 @@
 using UnityEngine;
 
+/// <summary>
+/// Guild info popup.
+/// </summary>
 public class CNGUIGuildInfoPopup : INGUIWin
 {
+    public CGuildInfo MemGuildInfo;
+
+    public void SetGuildData(CGuildInfo info_)
+    {
+        MemGuildInfo = info_;
+    }
 }

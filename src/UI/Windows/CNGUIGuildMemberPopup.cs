@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// Guild member popup.
+/// </summary>
 public class CNGUIGuildMemberPopup : INGUIWin
-{
-}
+{}

@@ -1,5 +1,7 @@
 using UnityEngine;
 
+/// <summary>
+/// System notice popup.
+/// </summary>
 public class CPopup_System : INGUIWin
-{
-}
+{}
