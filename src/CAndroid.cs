@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FenvirioCommon;
-using ServerNet.Protocol.Struct;
-using ServerNet.Protocol.Struct.Inner;
 
 
 /// <summary>

@@ -1,4 +1,3 @@
-using ServerNet.Protocol.Struct;
 using System;
 using UnityEngine;
 

@@ -3,17 +3,8 @@ using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Common;
 using ServerNet.Protocol.Tcp;
-using ServerNet.Protocol.Core;
-using ServerNet.Protocol.Struct.Inner;
-using ServerNet.Protocol.Struct;
 using ServerNet;
 using FenvirioCommon;
-using ServerNet.Protocol.udp;
-using ServerNet.Protocol.Struct.Developer;
-using ServerNet.Protocol.Struct.Process.Account;
-using ServerNet.Protocol.Struct.Thirdparty;
-using ServerNet.Protocol.Struct.Process.Connect;
-using ServerNet.Protocol.Struct.Process.Communication;
 
 /// <summary>
 /// Tracks seconds online and which of the five online-time rewards the server reports as claimed.

@@ -155,8 +155,8 @@ public class CGUIWeekDungeonPopup : INGUIWin
 
             // While either dungeon rate event is active, the key cost is shown as -0 instead of
             // being read from data.
-            if (!CEventManager.GetInst.CheckEvent((NSDefine.EVENT_TYPE)NSDefine.NsEventType.DungeonRateHalf) &&
-                !CEventManager.GetInst.CheckEvent((NSDefine.EVENT_TYPE)NSDefine.NsEventType.DungeonRateDouble))
+            if (!CEventManager.GetInst.CheckEvent((Common.EVENT_TYPE)NSDefine.NsEventType.DungeonRateHalf) &&
+                !CEventManager.GetInst.CheckEvent((Common.EVENT_TYPE)NSDefine.NsEventType.DungeonRateDouble))
             {
                 // Data IDs go in steps of 10 per level: level 0 is 7000111, level 3 is 7000141.
                 uint stringID = 7000111 + (10 * (uint)i);

@@ -5,6 +5,7 @@ using Common;
 /// <summary>
 /// One player-versus-player match result, seen from the user identified by user_pk.
 /// </summary>
+[ProtoBuf.ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllPublic)]
 public class SMatchRecord
 {
 	public long user_pk; //유저 pk
@@ -21,6 +22,7 @@ public class SMatchRecord
 	public sbyte AnotherUser_LeaderSoldier_Enchant; // 상대방 대표 유닛 강화 수치
 	public int AnotherUser_LeaderSoldier_Level; //상대방 대표 유닛 레벨
 	public int AnotherUser_LeaderSoldier_Code; //상대방 대표 유닛 코드,
+	[ProtoBuf.ProtoIgnore]
 	public CMatchDataAll MatchData = new CMatchDataAll ();
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using ServerNet.Protocol.Tcp;
 
 namespace ServerNet.Message
 {

@@ -3,6 +3,7 @@ namespace ServerNet.MsSql
   /// <summary>
   /// Daily clear counters for two dungeons, keyed by pk.
   /// </summary>
+  [ProtoBuf.ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllPublic)]
   public class CTblDailyDungeon
   {
     public long user_pk;

@@ -4,6 +4,7 @@ namespace ServerNet.MsSql
   /// Global skill row per user. The four press-skill slots are int. Every codenum field is an
   /// sbyte, so stored values must fit -128 to 127.
   /// </summary>
+  [ProtoBuf.ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllPublic)]
   public class CTblGlobalSkill
   {
     public long globalskill_pk;

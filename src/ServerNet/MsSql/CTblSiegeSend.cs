@@ -5,6 +5,7 @@ namespace ServerNet.MsSql
   /// <summary>
   /// Dispatch row per user, with start, end and cancel times. The gold counters are int.
   /// </summary>
+  [ProtoBuf.ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllPublic)]
   public class CTblSiegeSend
   {
     public long user_pk;

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ServerNet.MsSql;
+
+// Requests (C2G_..._REQ), answers (_ACK) and notifications (_NTF): Shop.
+namespace ServerNet.Protocol.Tcp
+{
+	[ProtoContract]
+	public class C2G_CARAT_ACCRUE_CHANGE_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int AccrueCarat;
+	}
+
+	[ProtoContract]
+	public class C2G_CARAT_ACCRUE_INIT_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int Accrue;
+		[ProtoMember(3)] public int Type;
+	}
+
+	[ProtoContract]
+	public class C2G_CARAT_ACCRUE_REWARD_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_CARAT_PACK_BUY_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int Carat;
+	}
+
+	[ProtoContract]
+	public class C2G_PANTER_RECEIPT_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int UpdateCash;
+		[ProtoMember(3)] public int UpdateGold;
+		[ProtoMember(4)] public int UpdateHonor;
+		[ProtoMember(5)] public List<SPanterReward> PanterRewardList = new List<SPanterReward>();
+		[ProtoMember(6)] public int GetNumber;
+		[ProtoMember(7)] public SSoldierData SoldierData;
+		[ProtoMember(8)] public SItemData ItemData;
+		[ProtoMember(9)] public SMaterialItemData MaterialItemData;
+		[ProtoMember(10)] public SPanterData PanterData;
+	}
+
+	[ProtoContract]
+	public class C2G_PAY_LOAD_PUBLISH_ACK
+	{
+		[ProtoMember(1)] public string payload;
+	}
+
+	[ProtoContract]
+	public class C2G_PAY_LOAD_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_PAY_VERIFICATION_ACK
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_PAY_VERIFICATION_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_PREMIUM_BUY_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int ShopIndex;
+	}
+
+	[ProtoContract]
+	public class C2G_SHOP_BUY_ACK
+	{
+		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public SShopTimeBuy ShopTimeBuy;
+	}
+
+	[ProtoContract]
+	public class C2G_SHOP_CASH_BUY_ACK
+	{
+		[ProtoMember(1)] public int Result;
+	}
+}
