@@ -33,7 +33,7 @@ public class CBMBattleLose
 		if(null != BMLose)
 		{
 			MemAniObj = GameObject.Instantiate(BMLose) as GameObject;
-			MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[UIAnchor.Side.Left]["Anchor-Center"].transform;
+			MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[(int)UIAnchor.Side.Left]["Anchor-Center"].transform;
 			// Reparenting changes local position and scale, so both are copied back from the
 			// prefab asset to keep its authored layout under the anchor.
 			MemAniObj.transform.localPosition = (BMLose as GameObject).transform.localPosition;

@@ -59,7 +59,7 @@ public class CFrameManager : CSingleton<CFrameManager> {
         return MemScene;
     }
 
-    public void ChangeSceneID(Common.eSceneID SceneID_, bool State_, Common.eSceneEffectType SceneEffect_, float FadeOutSpeed_, float FadeInSpeed_)
+    public void ChangeSceneID(Common.eSceneID SceneID_, bool State_, Common.eSceneEffectType SceneEffect_, float FadeOutSpeed_ = 0.1f, float FadeInSpeed_ = 0.0f)
     {
         ChangeSceneID(SceneID_, State_, SceneEffect_, FadeOutSpeed_, FadeInSpeed_, 0);
     }
@@ -106,7 +106,7 @@ public class CFrameManager : CSingleton<CFrameManager> {
     /// Like ChangeSceneID, but the handler is built here as a new T instead of picked by scene ID
     /// in ClassChange.
     /// </summary>
-    public void ChangeSceneClass<T>(Common.eSceneID SceneID_, bool State_, Common.eSceneEffectType SceneEffect_, float FadeOutSpeed_, float FadeInSpeed_) where T : IFrameBase, new()
+    public void ChangeSceneClass<T>(Common.eSceneID SceneID_, bool State_ = false, Common.eSceneEffectType SceneEffect_ = Common.eSceneEffectType.FideInOut, float FadeOutSpeed_ = 0.1f, float FadeInSpeed_ = 0.0f) where T : IFrameBase, new()
     {
         Time.timeScale = 1.0f;
         MemNextSceneCnt = 0;

@@ -246,6 +246,18 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     }
 
     /// <summary>
+    /// hideBelow_ false leaves the window below shown (a window opened over part of another).
+    /// </summary>
+    public void OpenWindow(string name_, object data_, int index_, bool hideBelow_)
+    {
+        MemHideBelow = hideBelow_;
+        OpenWindow(new INGUIWinData(name_, data_, index_));
+        MemHideBelow = true;
+    }
+
+    private bool MemHideBelow = true;
+
+    /// <summary>
     /// Which Open overload the opener asked for: with an index (0 or more), with a value, or none.
     /// </summary>
     private static int ArgCount(INGUIWinData data_)
@@ -275,7 +287,7 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     private void ShowWindow(string name_, INGUIWin win_, object data_, int index_, int argCount_)
     {
         // A new window hides the window open below it until it closes again.
-        if (win_.MemType == Common.eWinType.Window && MemOpenWindowList.Count > 0)
+        if (MemHideBelow && win_.MemType == Common.eWinType.Window && MemOpenWindowList.Count > 0)
         {
             string below = MemOpenWindowList[MemOpenWindowList.Count - 1];
             INGUIWin belowWin = FindWindow(below);
