@@ -50,7 +50,7 @@ private GameObject MemObj;
 
 			// The highlight effect is created here only when no tutorial is running. DataUpdate
 			// can still create it later if it is missing.
-			if (CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == eTutorial.NULL || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == eTutorial.End || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == eTutorial.FirstTutorialEnd)
+			if (CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == eTutorial.None || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == eTutorial.End || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == eTutorial.FirstTutorialEnd)
 			{
 				if(MemStarData.MaxValue <= CSingleton<CEventManager>.GetInst.MemEventDungeon.DunPlayCnt)
 				{
