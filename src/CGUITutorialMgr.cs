@@ -1,7 +1,5 @@
 using UnityEngine;
 using ServerNet.Protocol.Tcp;
-using ServerNet.Protocol.Tcp.Pk;
-using ServerNet.Protocol.Tcp.Enum;
 
 /// <summary>
 /// Singleton that drives every step-by-step tutorial. Each tutorial kind has its own field, and
@@ -22,6 +20,15 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
 
 
 	public bool MemDungeonStageOne = true;
+
+	/// <summary>
+	/// Stages of the battle soldier upgrade tutorial that the reinforcement window reaches.
+	/// </summary>
+	public enum TRIGGER_NUMBER
+	{
+		MATERIAL_SELECT_DESCRIPTION = 5,
+		UPGRADE_MATERIAL_RESULT_POP = 7,
+	}
 
 	CGUITutorialWin MemTutorialWin = new CGUITutorialWin();
 	CGUIBattleTutorialWin MemBattleTutorialWin = new CGUIBattleTutorialWin();
@@ -185,6 +192,8 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
 		MemTutorialStageNumber = stagenumber_;
 		if(INGUIWinMgr.GetInst.MemOpenWindowList.Contains("CGUITowntutorialWin") != true)
 		{
+			if(INGUIWinMgr.GetInst.FindWindow("CGUITowntutorialWin") == null)
+				INGUIWinFactory.Create<CGUITowntutorialWin>("TownTutorialWin", 2, UIAnchor.Side.Center, Common.eWinType.Popup, false);
 			INGUIWinMgr.GetInst.OpenWindow("CGUITowntutorialWin", null);
 		}
 		else 
@@ -202,6 +211,8 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
 		MemTutorialStageNumber = stagenumber_;
 		if(INGUIWinMgr.GetInst.MemOpenWindowList.Contains("CGUIBattleTutorialWin") != true)
 		{
+			if(INGUIWinMgr.GetInst.FindWindow("CGUIBattleTutorialWin") == null)
+				INGUIWinFactory.Create<CGUIBattleTutorialWin>("BattleTutorialWin", 2, UIAnchor.Side.Center, Common.eWinType.Popup, false);
 			INGUIWinMgr.GetInst.OpenWindow("CGUIBattleTutorialWin", null);
 		}
 		else 
