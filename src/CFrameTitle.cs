@@ -571,6 +571,7 @@ internal class CFrameTitle : IFrameBase
                     else if (CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial == 0L)
                     {//만약 튜토리얼 값이 0이면 인트로 전투
                         CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_IntroWarfare>(Common.eSceneID.Frame_Load, true, Common.eSceneEffectType.FideInOut, 0.1f, 0.0f);
+                        CSingleton<CWarfareTutorialManager>.GetInst.TurorialState = Common.WarfareTutorial.eNULL;
                     }
                     else
                     {//그 이외 튜토리얼 값을 통해 다음 전투 로딩
