@@ -363,6 +363,8 @@ internal class CFrameLobby : IFrameBase
     public override void Update()
     {
         CSingleton<CTutorialManager>.GetInst.TutorialUpdate();
+        if (CSingleton<CGUITutorialMgr>.GetInst.MemLobbyTutorialStart)
+            CSingleton<CGUITutorialMgr>.GetInst.LobbyTutorialStart();
 
         MemMainLobbyWin.Update();
 
