@@ -4,11 +4,12 @@ using UnityEngine;
 /// <summary>
 /// The host or a test clicks an object with UIEventListener.Click(go): it sends OnClick to every component
 /// of go (this listener, UIButton, UIToggle, ...), as the UI camera does on a touch. Calling
-/// UIEventListener.Get(go).onClick(go) directly runs only the listener's delegate.
+/// UIEventListener.Get(go).onClick(go, UIEventListener.Get(go).parameter) directly runs only the listener's delegate.
+/// onClick gets the listener's parameter as its second argument.
 /// </summary>
 public class UIEventListener : MonoBehaviour
 {
-	public delegate void VoidDelegate(GameObject go);
+	public delegate void VoidDelegate(GameObject go, object parameter);
 	public delegate void BoolDelegate(GameObject go, bool state);
 	public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
@@ -18,7 +19,7 @@ public class UIEventListener : MonoBehaviour
 	public BoolDelegate onPress;
 	public VectorDelegate onDrag;
 
-	void OnClick() { if (onClick != null) onClick(gameObject); }
+	void OnClick() { if (onClick != null) onClick(gameObject, parameter); }
 	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
 	void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
 

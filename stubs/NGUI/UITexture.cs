@@ -6,6 +6,20 @@ public class UITexture : UIWidget
 	Texture mTexture;
 	Material mMat;
 
+	/// <summary>
+	/// Number of the image, out of the texture's set of images, that it shows.
+	/// </summary>
+	public int sellectTextureNum;
+
+	/// <summary>
+	/// The same image number under its other name: 0 while the slot shows no image yet.
+	/// </summary>
+	public int sellectNum
+	{
+		get { return sellectTextureNum; }
+		set { sellectTextureNum = value; }
+	}
+
 	public Texture mainTexture
 	{
 		get { return (mTexture != null) ? mTexture : (mMat != null ? mMat.mainTexture : null); }
