@@ -5,10 +5,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, Clamp = 1 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2, BasedOnRenderers = 1 }
-    public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1 }
 
     /// <summary>The state an Animator layer is in: its name hash and how far it has played (in loops of its length).</summary>
     public struct AnimatorStateInfo
@@ -16,22 +14,11 @@ namespace UnityEngine
         internal int m_NameHash;
         internal float m_NormalizedTime;
         internal float m_Length;
-        internal int m_TagHash;
         internal float m_Speed;
-
-        public bool IsName(string name) { return Animator.StringToHash(name) == m_NameHash || Animator.StringToHash("Base Layer." + name) == m_NameHash; }
-        public bool IsTag(string tag) { return Animator.StringToHash(tag) == m_TagHash; }
-        public int nameHash { get { return m_NameHash; } }
-        public int fullPathHash { get { return m_NameHash; } }
-        public int shortNameHash { get { return m_NameHash; } }
-        public int tagHash { get { return m_TagHash; } }
         public float normalizedTime { get { return m_NormalizedTime; } }
-        public float length { get { return m_Length; } }
         public float speed { get { return m_Speed; } }
         public bool loop { get { return false; } }
     }
-
-    public class RuntimeAnimatorController : Object { }
 
     /// <summary>
     /// An animator without a controller graph: Play/CrossFade switch the state, whose normalized time
@@ -48,11 +35,6 @@ namespace UnityEngine
         float m_TimeOffset;
 
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public int layerCount { get { return 1; } }
-        public bool isInitialized { get { return true; } }
 
         public static int StringToHash(string name)
         {
@@ -94,21 +76,7 @@ namespace UnityEngine
             };
         }
 
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
-        public bool IsInTransition(int layerIndex) { return false; }
-        public float GetLayerWeight(int layerIndex) { return layerIndex == 0 ? 1f : 0f; }
-        public void SetLayerWeight(int layerIndex, float weight) { }
-
         T Get<T>(int id) { return m_Params.TryGetValue(id, out object v) && v is T t ? t : default(T); }
-
-        public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
-        public void SetTrigger(int id) { m_Params[id] = true; }
-        public void ResetTrigger(string name) { m_Params[StringToHash(name)] = false; }
-        public void ResetTrigger(int id) { m_Params[id] = false; }
-        public void SetBool(string name, bool value) { m_Params[StringToHash(name)] = value; }
-        public void SetBool(int id, bool value) { m_Params[id] = value; }
-        public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
-        public bool GetBool(int id) { return Get<bool>(id); }
         public void SetInteger(string name, int value) { m_Params[StringToHash(name)] = value; }
         public void SetInteger(int id, int value) { m_Params[id] = value; }
         public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
@@ -116,20 +84,13 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { m_Params[StringToHash(name)] = value; }
         public void SetFloat(int id, float value) { m_Params[id] = value; }
         public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(name, value); }
-        public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
-        public float GetFloat(int id) { return Get<float>(id); }
-
-        public void Rebind() { }
         public void Update(float deltaTime) { m_StateStart -= deltaTime; }
-        public void StopPlayback() { }
     }
 
     public class AnimationClip : Object
     {
         public float length { get; set; } = 1f;
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
     }
 
     public class AnimationState
@@ -140,7 +101,6 @@ namespace UnityEngine
         public float time { get; set; }
         public float normalizedTime { get { return length > 0f ? time / length : 1f; } set { time = value * length; } }
         public float length { get { return clip == null ? 0f : clip.length; } }
-        public float weight { get; set; } = 1f;
         public bool enabled { get; set; }
         public WrapMode wrapMode { get; set; }
         public int layer { get; set; }
@@ -154,14 +114,9 @@ namespace UnityEngine
         float m_PlayStart;
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
-        public AnimationCullingType cullingType { get; set; }
 
         public AnimationState this[string name] { get { return m_States.Find(s => s.name == name); } }
-
-        public int GetClipCount() { return m_States.Count; }
 
         public void AddClip(AnimationClip c, string newName)
         {
@@ -174,10 +129,6 @@ namespace UnityEngine
         {
             m_States.RemoveAll(s => s.name == clipName);
         }
-
-        public void RemoveClip(AnimationClip c) { m_States.RemoveAll(s => ReferenceEquals(s.clip, c)); }
-
-        public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
 
         public bool isPlaying
         {
@@ -215,7 +166,6 @@ namespace UnityEngine
 
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
-        public AnimationState PlayQueued(string animation) { Play(animation); return m_Playing; }
 
         public void Stop() { if (m_Playing != null) m_Playing.enabled = false; m_Playing = null; }
         public void Stop(string name) { if (m_Playing != null && m_Playing.name == name) Stop(); }

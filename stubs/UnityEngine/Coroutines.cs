@@ -19,7 +19,6 @@ namespace UnityEngine
     {
         internal readonly float m_Seconds;
         float m_End = -1f;
-        public WaitForSecondsRealtime(float time) { m_Seconds = time; }
         public override bool keepWaiting
         {
             get
@@ -31,8 +30,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     /// <summary>A yield instruction that keeps the coroutine waiting while keepWaiting is true.</summary>
     public abstract class CustomYieldInstruction : IEnumerator
@@ -46,14 +43,12 @@ namespace UnityEngine
     public class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting { get { return !m_Predicate(); } }
     }
 
     public class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting { get { return m_Predicate(); } }
     }
 
@@ -84,7 +79,5 @@ namespace UnityEngine
 
         public bool isDone { get { return m_Done; } }
         public float progress { get { return m_Progress; } }
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }

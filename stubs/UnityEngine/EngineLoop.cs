@@ -107,6 +107,7 @@ namespace UnityEngine
             Time.ResetClock();
             Input.ResetAll();
             Application.ResetState();
+            Screen.ResetState();
             Resources.ClearCache();
         }
 

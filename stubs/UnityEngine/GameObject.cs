@@ -7,9 +7,7 @@ namespace UnityEngine
 {
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1
-    }
+        RequireReceiver = 0    }
 
     /// <summary>
     /// A game object. Objects that code makes behave as the engine's do. Objects that stand for scene
@@ -52,9 +50,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
 
         public string tag { get { return m_Tag; } set { m_Tag = value ?? "Untagged"; } }
-        public bool CompareTag(string t) { return m_Tag == t; }
         public int layer { get; set; }
-        public bool isStatic { get; set; }
 
         public bool activeSelf { get { return m_ActiveSelf; } }
 
@@ -68,9 +64,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Old name of activeSelf/SetActive.</summary>
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
         public void SetActive(bool value)
         {
             if (m_Destroyed || m_ActiveSelf == value) return;
@@ -78,12 +71,6 @@ namespace UnityEngine
             m_ActiveSelf = value;
             bool now = activeInHierarchy;
             if (was != now) EngineLoop.ActivationChanged(this, now);
-        }
-
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform t in m_Transform.m_Children.ToArray()) t.gameObject.SetActiveRecursively(state);
-            SetActive(state);
         }
 
         internal bool IsInScene { get { return !m_IsAsset && !m_Destroyed; } }
@@ -221,29 +208,6 @@ namespace UnityEngine
             result.AddRange(GetComponentsInChildren<T>(includeInactive));
         }
 
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_Transform; !ReferenceEquals(t, null); t = t.m_Parent)
-            {
-                Component c = t.m_GameObject.GetComponentNoAdd(type);
-                if (c != null) return c;
-            }
-            return null;
-        }
-
-        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> res = new List<T>();
-            for (Transform t = m_Transform; !ReferenceEquals(t, null); t = t.m_Parent)
-            {
-                if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-                res.AddRange(t.m_GameObject.GetComponents<T>());
-            }
-            return res.ToArray();
-        }
-
         // ---- messages ----
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -263,24 +227,6 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
         }
 
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = m_Transform; !ReferenceEquals(t, null); t = t.m_Parent)
-                t.m_GameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            if (!activeInHierarchy) return;
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform t in m_Transform.m_Children.ToArray())
-                t.m_GameObject.BroadcastMessage(methodName, parameter, options);
-        }
-
         // ---- old shortcut properties ----
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -288,10 +234,6 @@ namespace UnityEngine
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Light light { get { return GetComponent<Light>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-        public GUIText guiText { get { return GetComponent<GUIText>(); } }
-        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
         // ---- finding ----
 
@@ -320,32 +262,6 @@ namespace UnityEngine
             return EngineLoop.MakePlaceholderPath(parts);
         }
 
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in EngineLoop.SceneObjects())
-                if (go.m_Tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> res = new List<GameObject>();
-            foreach (GameObject go in EngineLoop.SceneObjects())
-                if (go.m_Tag == tag && go.activeInHierarchy) res.Add(go);
-            return res.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            GameObject go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            if (type == PrimitiveType.Cube) go.AddComponent<BoxCollider>();
-            return go;
-        }
-
         /// <summary>Tears down this object, its children and its components now.</summary>
         internal override void DestroyNow()
         {
@@ -362,6 +278,4 @@ namespace UnityEngine
             EngineLoop.Unregister(this);
         }
     }
-
-    public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5 }
 }

@@ -5,18 +5,6 @@ using System.Threading;
 
 namespace UnityEngine
 {
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
-    }
 
     /// <summary>
     /// Base of every engine object. A destroyed object compares equal to null (==, != and the bool
@@ -36,10 +24,6 @@ namespace UnityEngine
             get { return m_Name; }
             set { m_Name = value ?? ""; }
         }
-
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() { return m_InstanceId; }
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override int GetHashCode() { return m_InstanceId; }
@@ -92,9 +76,6 @@ namespace UnityEngine
             obj.DestroyNow();
         }
 
-        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
         /// <summary>Keeps the object's root game object across replacing level loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
@@ -133,22 +114,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] res = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) res[i] = (T)all[i];
-            return res;
-        }
 
         /// <summary>Active scene objects (or their components) of the type.</summary>
         public static Object[] FindObjectsOfType(Type type)

@@ -7,10 +7,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
 
     /// <summary>
     /// Typed key/value settings stored in "playerprefs.txt" in the folder named by the environment
@@ -130,8 +126,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key) { return Get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
         public static string GetString(string key) { return Get(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 
@@ -145,11 +139,6 @@ namespace UnityEngine
         {
             if (key == null) return;
             lock (s_Lock) { if (Values.Remove(key)) Write(); }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (s_Lock) { Values.Clear(); Write(); }
         }
 
         public static void Save()

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-    public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
+    public enum CameraClearFlags { Skybox = 1, Color = 2, Nothing = 4 }
+    public enum LightType { Point = 2, Area = 3 }
     public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
-    public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
+    public enum FogMode { Linear = 1, ExponentialSquared = 3 }
 
     /// <summary>A camera: keeps its settings and maps between world, viewport and screen points.</summary>
     public class Camera : Behaviour
@@ -17,17 +16,11 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public int eventMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
-        public RenderTexture targetTexture { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public bool useOcclusionCulling { get; set; } = true;
-        public bool hdr { get; set; }
-        public DepthTextureMode depthTextureMode { get; set; }
         float m_Aspect = -1f;
 
         public Rect pixelRect
@@ -48,8 +41,6 @@ namespace UnityEngine
             get { if (m_Aspect > 0f) return m_Aspect; Rect p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; }
             set { m_Aspect = value; }
         }
-
-        public void ResetAspect() { m_Aspect = -1f; }
 
         /// <summary>The enabled camera tagged "MainCamera"; the scene is not written, so a placeholder one is made when none exists.</summary>
         public static Camera main
@@ -78,28 +69,6 @@ namespace UnityEngine
                 List<Camera> res = new List<Camera>();
                 foreach (Object o in FindObjectsOfType(typeof(Camera))) res.Add((Camera)o);
                 return res.ToArray();
-            }
-        }
-
-        public static int allCamerasCount { get { return allCameras.Length; } }
-
-        public Matrix4x4 worldToCameraMatrix
-        {
-            get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse; }
-        }
-
-        public Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
-
-        public Matrix4x4 projectionMatrix
-        {
-            get
-            {
-                if (orthographic)
-                {
-                    float h = orthographicSize, w = h * aspect;
-                    return Matrix4x4.Ortho(-w, w, -h, h, nearClipPlane, farClipPlane);
-                }
-                return Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
             }
         }
 
@@ -137,7 +106,6 @@ namespace UnityEngine
         }
 
         public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
-        public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 
         public Ray ViewportPointToRay(Vector3 v)
         {
@@ -150,21 +118,13 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
 
         public void Render() { }
-        public void RenderWithShader(Shader shader, string replacementTag) { }
-        public void SetReplacementShader(Shader shader, string replacementTag) { }
-        public void ResetReplacementShader() { }
     }
 
     public class Light : Behaviour
     {
         public LightType type { get; set; } = LightType.Point;
         public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
-        public float spotAngle { get; set; } = 30f;
         public LightShadows shadows { get; set; } = LightShadows.None;
-        public float shadowStrength { get; set; } = 1f;
-        public float shadowBias { get; set; } = 0.05f;
         public int cullingMask { get; set; } = -1;
     }
 
@@ -175,13 +135,6 @@ namespace UnityEngine
         bool m_OwnCopy;
 
         public bool enabled { get; set; } = true;
-        public bool castShadows { get; set; } = true;
-        public bool receiveShadows { get; set; } = true;
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
-        public int lightmapIndex { get; set; } = -1;
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         public Material sharedMaterial
@@ -220,22 +173,8 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public enum SkinQuality { Auto = 0, Bone1 = 1, Bone2 = 2, Bone4 = 4 }
-
     public class SkinnedMeshRenderer : Renderer
     {
-        public Mesh sharedMesh { get; set; }
-        public Transform[] bones { get; set; } = new Transform[0];
-        public Transform rootBone { get; set; }
-        public SkinQuality quality { get; set; }
-        public bool updateWhenOffscreen { get; set; }
-        public Bounds localBounds { get; set; }
-    }
-
-    public class MeshFilter : Component
-    {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public class Mesh : Object
@@ -247,24 +186,13 @@ namespace UnityEngine
         public Color32[] colors32 { get; set; } = new Color32[0];
         public int[] triangles { get; set; } = new int[0];
         public Bounds bounds { get; set; }
-        public int vertexCount { get { return vertices.Length; } }
 
         public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; colors32 = new Color32[0]; triangles = new int[0]; }
-        public void RecalculateBounds()
-        {
-            if (vertices.Length == 0) { bounds = new Bounds(); return; }
-            Bounds b = new Bounds(vertices[0], Vector3.zero);
-            foreach (Vector3 v in vertices) b.Encapsulate(v);
-            bounds = b;
-        }
-        public void RecalculateNormals() { }
-        public void MarkDynamic() { }
     }
 
     public class Shader : Object
     {
         static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
-        static readonly Dictionary<string, int> s_Ids = new Dictionary<string, int>();
 
         /// <summary>The shader of that name (each name gives one blank shader).</summary>
         public static Shader Find(string name)
@@ -273,14 +201,6 @@ namespace UnityEngine
             if (!s_Shaders.TryGetValue(name, out Shader s) || IsNull(s)) s_Shaders[name] = s = new Shader { name = name };
             return s;
         }
-
-        public static int PropertyToID(string name)
-        {
-            if (!s_Ids.TryGetValue(name, out int id)) s_Ids[name] = id = s_Ids.Count + 1;
-            return id;
-        }
-
-        public bool isSupported { get { return true; } }
         public int renderQueue { get { return 2000; } }
     }
 
@@ -289,6 +209,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> m_Props = new Dictionary<string, object>();
 
+        internal Material() { }
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
@@ -302,44 +223,18 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = 2000;
-        public string[] shaderKeywords { get; set; } = new string[0];
-        public int passCount { get { return 1; } }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public Vector2 mainTextureScale
-        {
-            get { return m_Props.TryGetValue("_MainTex_ST", out object v) ? (Vector2)v : Vector2.one; }
-            set { SetTextureScale("_MainTex", value); }
-        }
 
         T Get<T>(string n, T def) { return m_Props.TryGetValue(n, out object v) && v is T t ? t : def; }
-
-        public bool HasProperty(string propertyName) { return m_Props.ContainsKey(propertyName) || propertyName == "_Color" || propertyName == "_MainTex"; }
         public void SetColor(string n, Color c) { m_Props[n] = c; }
         public Color GetColor(string n) { return Get(n, Color.white); }
         public void SetFloat(string n, float v) { m_Props[n] = v; }
-        public float GetFloat(string n) { return Get(n, 0f); }
         public void SetInt(string n, int v) { m_Props[n] = (float)v; }
         public int GetInt(string n) { return (int)Get(n, 0f); }
-        public void SetVector(string n, Vector4 v) { m_Props[n] = v; }
-        public Vector4 GetVector(string n) { return Get(n, Vector4.zero); }
         public void SetTexture(string n, Texture t) { m_Props[n] = t; }
         public Texture GetTexture(string n) { return Get<Texture>(n, null); }
-        public void SetTextureOffset(string n, Vector2 o) { m_Props[n + "_Offset"] = o; }
-        public Vector2 GetTextureOffset(string n) { return Get(n + "_Offset", Vector2.zero); }
-        public void SetTextureScale(string n, Vector2 s) { m_Props[n + "_ST"] = s; }
-        public Vector2 GetTextureScale(string n) { return Get(n + "_ST", Vector2.one); }
-        public void SetMatrix(string n, Matrix4x4 m) { m_Props[n] = m; }
-        public void EnableKeyword(string keyword) { }
-        public void DisableKeyword(string keyword) { }
-        public bool SetPass(int pass) { return true; }
-        public void CopyPropertiesFromMaterial(Material mat)
-        {
-            if (mat == null) return;
-            foreach (KeyValuePair<string, object> kv in mat.m_Props) m_Props[kv.Key] = kv.Value;
-        }
     }
 
     /// <summary>The scene's render settings (kept, nothing is drawn).</summary>
@@ -352,7 +247,6 @@ namespace UnityEngine
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
         public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
-        public static Material skybox { get; set; }
     }
 
     /// <summary>Nothing is drawn: Blit does nothing.</summary>
@@ -368,12 +262,6 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void DrawLine(Vector3 from, Vector3 to) { }
-        public static void DrawRay(Vector3 from, Vector3 direction) { }
-        public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawCube(Vector3 center, Vector3 size) { }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
     }
 }

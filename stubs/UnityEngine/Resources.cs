@@ -59,10 +59,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public static Object[] LoadAll(string path) { return new Object[0]; }
-        public static Object[] LoadAll(string path, Type systemTypeInstance) { return new Object[0]; }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             return new AsyncOperation { m_Done = true, m_Progress = 1f };
@@ -91,11 +87,5 @@ namespace UnityEngine
         }
 
         public override string ToString() { return text; }
-    }
-
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-        public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
     }
 }

@@ -9,15 +9,11 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime { get { return deltaTime; } }
         public static float timeSinceLevelLoad { get; private set; }
         /// <summary>Simulated like the other clocks (frames times EngineLoop.FrameSeconds).</summary>
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime { get { return time; } }
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static int captureFramerate { get; set; }
 
         public static float timeScale
         {

@@ -12,9 +12,6 @@ namespace UnityEngine
     {
         readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
 
-        public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
         public Dictionary<string, string> headers
         {
             get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
@@ -48,7 +45,6 @@ namespace UnityEngine
         string m_Error;
         byte[] m_Bytes = new byte[0];
         Dictionary<string, string> m_Headers = new Dictionary<string, string>();
-        Texture2D m_Texture;
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
@@ -63,30 +59,11 @@ namespace UnityEngine
         public string url { get; private set; }
         public bool isDone { get { return m_Done; } }
         public float progress { get { return m_Done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_Done ? 1f : 0f; } }
         public string error { get { return m_Done ? m_Error : null; } }
         public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return m_Done ? Encoding.UTF8.GetString(m_Bytes) : ""; } }
-        public Dictionary<string, string> responseHeaders { get { return m_Done ? m_Headers : new Dictionary<string, string>(); } }
-
-        public Texture2D texture
-        {
-            get
-            {
-                if (m_Texture == null) { m_Texture = new Texture2D(2, 2); if (m_Done && m_Bytes.Length > 0) m_Texture.LoadImage(m_Bytes); }
-                return m_Texture;
-            }
-        }
-
-        public AudioClip audioClip { get { return new AudioClip { name = url }; } }
 
         public override bool keepWaiting { get { return !m_Done; } }
-
-        public void LoadImageIntoTexture(Texture2D tex) { if (tex != null && m_Bytes.Length > 0) tex.LoadImage(m_Bytes); }
-
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? ""); }
 
         async Task Fetch(string address, byte[] postData, Dictionary<string, string> headers)
         {
