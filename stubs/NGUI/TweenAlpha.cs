@@ -8,7 +8,6 @@ public class TweenAlpha : UITweener
 
 	UIWidget mWidget;
 	UIPanel mPanel;
-	bool mCached;
 
 	public float value
 	{
@@ -29,8 +28,7 @@ public class TweenAlpha : UITweener
 
 	void Cache()
 	{
-		if (mCached) return;
-		mCached = true;
+		if (mWidget != null || mPanel != null) return;
 		mWidget = NGUITools.Find<UIWidget>(gameObject);
 		if (mWidget == null) mPanel = NGUITools.Find<UIPanel>(gameObject);
 	}

@@ -34,12 +34,12 @@ public class UIEventListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clicks go: sends OnClick to its components when it is active. Returns false when nothing was clicked.
+	/// Clicks go: sends OnClick to its components. Returns false when go cannot be touched (see Touchable)
+	/// or nothing on it takes the click.
 	/// </summary>
 	public static bool Click(GameObject go)
 	{
-		if (go == null || !go.activeInHierarchy) return false;
-		return NGUITools.Send(go, "OnClick", null, false);
+		return Touchable(go) && NGUITools.Send(go, "OnClick", null, false);
 	}
 
 	/// <summary>
@@ -47,8 +47,7 @@ public class UIEventListener : MonoBehaviour
 	/// </summary>
 	public static bool Press(GameObject go, bool isPressed)
 	{
-		if (go == null || !go.activeInHierarchy) return false;
-		return NGUITools.Send(go, "OnPress", isPressed, true);
+		return Touchable(go) && NGUITools.Send(go, "OnPress", isPressed, true);
 	}
 
 	/// <summary>
@@ -56,7 +55,19 @@ public class UIEventListener : MonoBehaviour
 	/// </summary>
 	public static bool Drag(GameObject go, Vector2 delta)
 	{
+		return Touchable(go) && NGUITools.Send(go, "OnDrag", delta, true);
+	}
+
+	/// <summary>
+	/// A touch reaches go when it is active and not blocked by its colliders all being switched off
+	/// (an object without a collider counts as touchable, since the scene's colliders are not written).
+	/// </summary>
+	public static bool Touchable(GameObject go)
+	{
 		if (go == null || !go.activeInHierarchy) return false;
-		return NGUITools.Send(go, "OnDrag", delta, true);
+		Collider[] cols = go.GetComponents<Collider>();
+		if (cols.Length == 0) return true;
+		for (int i = 0; i < cols.Length; ++i) if (cols[i].enabled) return true;
+		return false;
 	}
 }
