@@ -1,6 +1,8 @@
 // Part of the stand-in engine: WWW, a real HTTP (or file) request that reports its error when nothing answers.
+// Setting: when the environment variable GAME_WEB_HOST is set (e.g. "127.0.0.1:7701"), every http/https
+// address is requested from http://GAME_WEB_HOST with the same path and query instead (the addresses the
+// code names stay as written); file:// addresses and plain paths read the file.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -8,52 +10,24 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWWForm
-    {
-        readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
-
-        public Dictionary<string, string> headers
-        {
-            get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
-        }
-
-        public byte[] data
-        {
-            get
-            {
-                StringBuilder sb = new StringBuilder();
-                foreach (KeyValuePair<string, string> kv in m_Fields)
-                {
-                    if (sb.Length > 0) sb.Append('&');
-                    sb.Append(Uri.EscapeDataString(kv.Key)).Append('=').Append(Uri.EscapeDataString(kv.Value));
-                }
-                return Encoding.UTF8.GetBytes(sb.ToString());
-            }
-        }
-    }
-
     /// <summary>
-    /// Starts the request at once (GET, or POST with data) on a background task; isDone turns true
-    /// when it ends, and error holds the failure ("404 Not Found", a connection error, ...).
-    /// file:// addresses and plain paths read the file.
+    /// Starts a GET at once on a background task; isDone turns true when it ends, and error then holds
+    /// the failure ("404 Not Found", a connection error, ...) or null.
     /// </summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
+        public const string WebHostVariable = "GAME_WEB_HOST";
+
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 
         volatile bool m_Done;
         string m_Error;
         byte[] m_Bytes = new byte[0];
-        Dictionary<string, string> m_Headers = new Dictionary<string, string>();
 
-        public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
-
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        public WWW(string url)
         {
             this.url = url;
-            Task.Run(() => Fetch(url, postData, headers));
+            Task.Run(() => Fetch(url));
         }
 
         public string url { get; private set; }
@@ -65,7 +39,16 @@ namespace UnityEngine
 
         public override bool keepWaiting { get { return !m_Done; } }
 
-        async Task Fetch(string address, byte[] postData, Dictionary<string, string> headers)
+        /// <summary>The address actually requested: http/https go to GAME_WEB_HOST when it is set.</summary>
+        internal static string Redirect(string address)
+        {
+            string host = Environment.GetEnvironmentVariable(WebHostVariable);
+            if (string.IsNullOrEmpty(host)) return address;
+            if (!Uri.TryCreate(address, UriKind.Absolute, out Uri u) || (u.Scheme != Uri.UriSchemeHttp && u.Scheme != Uri.UriSchemeHttps)) return address;
+            return "http://" + host + u.PathAndQuery;
+        }
+
+        async Task Fetch(string address)
         {
             try
             {
@@ -76,28 +59,10 @@ namespace UnityEngine
                     else m_Error = "Couldn't open file " + path;
                     return;
                 }
-                using (HttpRequestMessage req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, address))
+                using (HttpResponseMessage res = await s_Client.GetAsync(Redirect(address)).ConfigureAwait(false))
                 {
-                    if (postData != null)
-                    {
-                        req.Content = new ByteArrayContent(postData);
-                        string ct = "application/x-www-form-urlencoded";
-                        if (headers != null && headers.TryGetValue("Content-Type", out string h)) ct = h;
-                        req.Content.Headers.TryAddWithoutValidation("Content-Type", ct);
-                    }
-                    if (headers != null)
-                        foreach (KeyValuePair<string, string> kv in headers)
-                            if (kv.Key != "Content-Type") req.Headers.TryAddWithoutValidation(kv.Key, kv.Value);
-                    using (HttpResponseMessage res = await s_Client.SendAsync(req).ConfigureAwait(false))
-                    {
-                        m_Bytes = await res.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                        Dictionary<string, string> hs = new Dictionary<string, string>();
-                        foreach (var kv in res.Headers) hs[kv.Key.ToUpperInvariant()] = string.Join(",", kv.Value);
-                        foreach (var kv in res.Content.Headers) hs[kv.Key.ToUpperInvariant()] = string.Join(",", kv.Value);
-                        hs["STATUS"] = "HTTP/1.1 " + (int)res.StatusCode + " " + res.ReasonPhrase;
-                        m_Headers = hs;
-                        if (!res.IsSuccessStatusCode) m_Error = (int)res.StatusCode + " " + res.ReasonPhrase;
-                    }
+                    m_Bytes = await res.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+                    if (!res.IsSuccessStatusCode) m_Error = (int)res.StatusCode + " " + res.ReasonPhrase;
                 }
             }
             catch (Exception e)
