@@ -34,7 +34,8 @@ public class CBuildSetting : MonoBehaviour
 
     void Awake()
     {
-
+        IP = PlayerPrefs.GetString("GameServerIP", " ");
+        Port = PlayerPrefs.GetInt("GameServerPort", 0);
     }
 
     /// <summary>

@@ -221,6 +221,7 @@ namespace ServerNet.Protocol.Tcp
 	[ProtoContract]
 	public class C2G_USER_DATA_REQ
 	{
+		[ProtoMember(1)] public int DataReq;
 	}
 
 	[ProtoContract]
@@ -228,7 +229,111 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public int Result;
 		[ProtoMember(2)] public long SideTutorial;
-		[ProtoMember(3)] public List<SItemData> ItemData = new List<SItemData>();
-		[ProtoMember(4)] public List<SSoldierData> SoldierData = new List<SSoldierData>();
+		[ProtoMember(3)] public SItemData[] ItemData = new SItemData[0];
+		[ProtoMember(4)] public SSoldierData[] SoldierData = new SSoldierData[0];
+	}
+
+	[ProtoContract]
+	public class C2G_SERVER_VERSION_REQ
+	{
+		[ProtoMember(1)] public int Ver1;
+		[ProtoMember(2)] public int Ver2;
+		[ProtoMember(3)] public int Ver3;
+	}
+
+	[ProtoContract]
+	public class C2G_ACCOUNT_LOGIN_REQ
+	{
+		[ProtoMember(1)] public string Account;
+		[ProtoMember(2)] public string AuthKey;
+	}
+
+	[ProtoContract]
+	public class C2G_USER_CREATE_REQ
+	{
+		[ProtoMember(1)] public string NickName;
+	}
+
+	[ProtoContract]
+	public class C2G_SERVER_TIME_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_ACCOUNT_INTERLOCK_REQ
+	{
+		[ProtoMember(1)] public string Id;
+	}
+
+	[ProtoContract]
+	public class C2G_CLIENT_REPORT_REQ
+	{
+		[ProtoMember(1)] public string ChkBit;
+	}
+
+	[ProtoContract]
+	public class C2G_USER_TUTORIAL_REQ
+	{
+		[ProtoMember(1)] public long State;
+	}
+
+	[ProtoContract]
+	public class C2G_TOWN_LOAD_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_TOWN_UPGRADE_REQ
+	{
+		[ProtoMember(1)] public int TownID;
+		[ProtoMember(2)] public int BuildType;
+		[ProtoMember(3)] public int Quick;
+	}
+
+	[ProtoContract]
+	public class C2G_TOWN_QUICK_COMPLETE_REQ
+	{
+		[ProtoMember(1)] public int TownID;
+	}
+
+	[ProtoContract]
+	public class C2G_HOME_PUSH_REQ
+	{
+		[ProtoMember(1)] public string InfoText;
+	}
+
+	[ProtoContract]
+	public class C2G_TOWN_DEFENCE_SETTING_REQ
+	{
+		[ProtoMember(1)] public bool First;
+		[ProtoMember(2)] public List<long> Wave1 = new List<long>();
+		[ProtoMember(3)] public List<long> Wave2 = new List<long>();
+	}
+
+	[ProtoContract]
+	public class C2G_GLOBALSKILL_INVEST_REQ
+	{
+		[ProtoMember(1)] public int SkillCode;
+	}
+
+	[ProtoContract]
+	public class C2G_GLOBALSKILL_RESET_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GLOBALSKILL_CHOISE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GLOBALSKILL_UNLOCKED_REQ
+	{
+		[ProtoMember(1)] public int SkillCode;
+	}
+
+	[ProtoContract]
+	public class C2G_SERVER_HEARTBEAT_ACK
+	{
 	}
 }

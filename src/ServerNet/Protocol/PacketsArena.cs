@@ -24,6 +24,9 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_ARENA_BATTLEEND_REQ
 	{
 		[ProtoMember(1)] public int RunAway;
+		[ProtoMember(2)] public long DefenceUserPK;
+		[ProtoMember(3)] public int Reward;
+		[ProtoMember(4)] public int Star;
 	}
 
 	[ProtoContract]
@@ -104,5 +107,38 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(2)] public ArenaMyData MyData;
 		[ProtoMember(3)] public ArenaDefence MatchUser;
 		[ProtoMember(4)] public ArenaData MatchUserData;
+	}
+
+	[ProtoContract]
+	public class C2G_ARENA_FIND_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_ARENA_BOARDCHANGE_REQ
+	{
+		[ProtoMember(1)] public List<long> SoldierPKList = new List<long>();
+		[ProtoMember(2)] public int Tab;
+		[ProtoMember(3)] public bool Init;
+	}
+
+	[ProtoContract]
+	public class C2G_ARENA_RANKING_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_ARENA_BATTLERECORD_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_ARENA_COOLTIME_INITIALIZATION_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_ARENA_ENTER_INITIALIZATION_REQ
+	{
 	}
 }

@@ -50,4 +50,22 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public List<SGuildChatMessage> ChatMsg = new List<SGuildChatMessage>();
 	}
+
+	[ProtoContract]
+	public class C2G_REQUEST_GUILDMESSAGE_REQ
+	{
+		[ProtoMember(1)] public long Index;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILDCHAT_MESSAGE_REQ
+	{
+		[ProtoMember(1)] public string ChatMsg;
+	}
+
+	[ProtoContract]
+	public class C2G_CHAT_CHANNEL_SETTING_REQ
+	{
+		[ProtoMember(1)] public int Channel;
+	}
 }

@@ -97,4 +97,22 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(3)] public int Exp;
 		[ProtoMember(4)] public DateTime KeyMaxtime;
 	}
+
+	[ProtoContract]
+	public class C2G_CHEAT_DUNGEON_REQ
+	{
+		[ProtoMember(1)] public int MapID;
+	}
+
+	[ProtoContract]
+	public class C2G_CHEAT_PLAY_EVENT_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_CHEAT_MONEY_REQ
+	{
+		[ProtoMember(1)] public int MoneyType;
+		[ProtoMember(2)] public int Money;
+	}
 }

@@ -41,6 +41,8 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_DESTINYTOWER_CLEAR_REQ
 	{
 		[ProtoMember(1)] public bool win;
+		[ProtoMember(2)] public List<long> SoldierPKList = new List<long>();
+		[ProtoMember(3)] public int ClearTime;
 	}
 
 	[ProtoContract]
@@ -54,6 +56,9 @@ namespace ServerNet.Protocol.Tcp
 	[ProtoContract]
 	public class C2G_DUNGEON_ENTER_REQ
 	{
+		[ProtoMember(1)] public int MapID;
+		[ProtoMember(2)] public long FriendPK;
+		[ProtoMember(3)] public List<long> SoldierPKList = new List<long>();
 	}
 
 	[ProtoContract]
@@ -89,5 +94,30 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_REWARD_DUNGEON_CLEAR_REQ
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int MapID;
+		[ProtoMember(3)] public int Star;
+		[ProtoMember(4)] public int ClearTimeTick;
+		[ProtoMember(5)] public long FriendPK;
+		[ProtoMember(6)] public List<long> SoldierPKList = new List<long>();
+		[ProtoMember(7)] public bool Win;
+	}
+
+	[ProtoContract]
+	public class C2G_DESINTY_TOWER_ENTER_REQ
+	{
+		[ProtoMember(1)] public int TowerID;
+	}
+
+	[ProtoContract]
+	public class C2G_HELL_DUNGEON_INIT_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_DUNGEON_PLAY_INFO_REQ
+	{
+		[ProtoMember(1)] public int Type;
+		[ProtoMember(2)] public int DungeonCode;
+		[ProtoMember(3)] public int KillCount;
 	}
 }

@@ -152,4 +152,67 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public int Comeback_RewardNum;
 		[ProtoMember(2)] public DateTime Comeback_RewardDate;
 	}
+
+	[ProtoContract]
+	public class C2G_REVIEW_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_TR_KEYREWARD_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_TR_ACCESSTIME_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_PLAY_EVENT_DUNGEON_REWARD_REQ
+	{
+		[ProtoMember(1)] public uint Code;
+	}
+
+	[ProtoContract]
+	public class C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_PLAY_EVENT_SPIN_ROLLETE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_PROCESS_EVENT_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GROW_PACKAGE_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Level;
+	}
+
+	[ProtoContract]
+	public class C2G_COMEBACKUSER_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_NEWUSER_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
 }

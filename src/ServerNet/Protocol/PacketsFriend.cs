@@ -94,4 +94,69 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public int Result;
 		[ProtoMember(2)] public List<SFriendData> RecommendFriendList = new List<SFriendData>();
 	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_REQUEST_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_ACCEPT_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_DELETE_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_SEARCH_REQ
+	{
+		[ProtoMember(1)] public string NickName;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_SEARCH_RECOMMEND_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_SEARCH_DETAIL_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_HONOR_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_HONOR_TYPE2_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_REQUEST_CANCLE_REQ
+	{
+		[ProtoMember(1)] public long OtherUserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_REFER_CODE_INSERT_REQ
+	{
+		[ProtoMember(1)] public string Code;
+	}
+
+	[ProtoContract]
+	public class C2G_FRIEND_REFER_REWARD_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
 }

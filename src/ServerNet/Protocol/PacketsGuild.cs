@@ -197,4 +197,133 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public int Result;
 	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BUILD_REQ
+	{
+		[ProtoMember(1)] public string Name;
+		[ProtoMember(2)] public string Text;
+		[ProtoMember(3)] public int Emblem;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_FIND_REQ
+	{
+		[ProtoMember(1)] public string Name;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_REQUEST_REQ
+	{
+		[ProtoMember(1)] public long GuildPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_INFO_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_MEMBERINFO_REQ
+	{
+		[ProtoMember(1)] public long GuildPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_JOIN_TYPE_REQ
+	{
+		[ProtoMember(1)] public int JoinType;
+		[ProtoMember(2)] public long GuildPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_REQUEST_LIST_REQ
+	{
+		[ProtoMember(1)] public long GuildPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_JOIN_REQ
+	{
+		[ProtoMember(1)] public long UserPK;
+		[ProtoMember(2)] public int Type;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_WITHDRAWAL_REQ
+	{
+		[ProtoMember(1)] public long GuildPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_TEXT_UPDATE_REQ
+	{
+		[ProtoMember(1)] public int Type;
+		[ProtoMember(2)] public string Text;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_DISBAND_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_REQUEST_CANCEL_REQ
+	{
+		[ProtoMember(1)] public long GuildPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_MASTER_REQ
+	{
+		[ProtoMember(1)] public int Type;
+		[ProtoMember(2)] public long UserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_AGIT_ATTENDANCE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_PUZZLE_DRAW_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_COIN_MAKE_REQ
+	{
+		[ProtoMember(1)] public List<long> SoldierPK = new List<long>();
+		[ProtoMember(2)] public List<long> ItemPK = new List<long>();
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_MARKET_BUY_REQ
+	{
+		[ProtoMember(1)] public int Index;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_GOLD_DONATE_REQ
+	{
+		[ProtoMember(1)] public int Gold;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_SKILL_EQUIP_REQ
+	{
+		[ProtoMember(1)] public List<int> Skill = new List<int>();
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_AGIT_UPGRADE_REQ
+	{
+		[ProtoMember(1)] public int Type;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_OUT_REQ
+	{
+		[ProtoMember(1)] public long UserPK;
+	}
 }

@@ -68,4 +68,45 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public DateTime BattleTime;
 		[ProtoMember(2)] public DateTime BattleEndTime;
 	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_INFO_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ
+	{
+		[ProtoMember(1)] public List<long> SoldierPKList = new List<long>();
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_RANK_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_REQ
+	{
+		[ProtoMember(1)] public int Pos;
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_OCCUPY_REQ
+	{
+		[ProtoMember(1)] public int Pos;
+		[ProtoMember(2)] public int Type;
+		[ProtoMember(3)] public List<int> HpList = new List<int>();
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_OCCUPY_INFO_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_GUILD_BATTLE_START_REQ
+	{
+		[ProtoMember(1)] public int Pos;
+	}
 }

@@ -81,4 +81,59 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(2)] public int ChangeCash;
 		[ProtoMember(3)] public int ChangeItemInven;
 	}
+
+	[ProtoContract]
+	public class C2G_USER_ITEMINVEN_UPGRADE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_ITEM_EQUIP_REQ
+	{
+		[ProtoMember(1)] public long SoldierPK;
+		[ProtoMember(2)] public long ItemPK;
+		[ProtoMember(3)] public int EquipType;
+	}
+
+	[ProtoContract]
+	public class C2G_ITEM_ADVANCE_REQ
+	{
+		[ProtoMember(1)] public long ItemPK;
+		[ProtoMember(2)] public long MaterialItemPK;
+	}
+
+	[ProtoContract]
+	public class C2G_ITEM_ENCHANT_REQ
+	{
+		[ProtoMember(1)] public long ItemPK;
+		[ProtoMember(2)] public List<long> MaterialItemPKList = new List<long>();
+	}
+
+	[ProtoContract]
+	public class C2G_MATERIALITEM_COMBINE_REQ
+	{
+		[ProtoMember(1)] public int ItemCode;
+	}
+
+	[ProtoContract]
+	public class C2G_ITEM_SALE_REQ
+	{
+		[ProtoMember(1)] public long ItemPK;
+	}
+
+	[ProtoContract]
+	public class C2G_ITEM_GACHA_REQ
+	{
+		[ProtoMember(1)] public uint Code;
+	}
+
+	[ProtoContract]
+	public class C2G_ITEM_PRODUCE_REQ
+	{
+		[ProtoMember(1)] public int ProduceType;
+		[ProtoMember(2)] public long MaterialItemPK1;
+		[ProtoMember(3)] public long MaterialItemPK2;
+		[ProtoMember(4)] public long MaterialItemPK3;
+		[ProtoMember(5)] public long MaterialItemPK4;
+	}
 }

@@ -38,4 +38,28 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(6)] public SItemData ItemData;
 		[ProtoMember(7)] public SSoldierData SoldierData;
 	}
+
+	[ProtoContract]
+	public class C2G_ACCOUNT_EMAIL_INSERT_REQ
+	{
+		[ProtoMember(1)] public int Type;
+		[ProtoMember(2)] public string Id;
+		[ProtoMember(3)] public string Email;
+	}
+
+	[ProtoContract]
+	public class C2G_ACCOUNT_EMAIL_INFO_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_MAILBOX_LOAD_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_MAILBOX_REWARDGET_REQ
+	{
+		[ProtoMember(1)] public long Mailbox_pk;
+	}
 }

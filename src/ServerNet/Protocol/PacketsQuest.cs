@@ -64,7 +64,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_SOLDIER_COLLECTION_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public List<int> SoldierCodeList = new List<int>();
+		[ProtoMember(2)] public List<SSoldierCollection> SoldierCodeList = new List<SSoldierCollection>();
 		[ProtoMember(3)] public int Count;
 	}
 
@@ -83,5 +83,30 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(3)] public int Now_Count;
 		[ProtoMember(4)] public int UnLockedSkill;
 		[ProtoMember(5)] public int UnLockedType;
+	}
+
+	[ProtoContract]
+	public class C2G_REQUEST_SOLDIER_VISITORBOOK_REQ
+	{
+		[ProtoMember(1)] public int SoldierCode;
+		[ProtoMember(2)] public int Type;
+	}
+
+	[ProtoContract]
+	public class C2G_ACHIEVEMENT_REWARD_REQ
+	{
+		[ProtoMember(1)] public long Achievement_PK;
+	}
+
+	[ProtoContract]
+	public class C2G_STAR_REWARD_REQ
+	{
+		[ProtoMember(1)] public uint Code;
+	}
+
+	[ProtoContract]
+	public class C2G_QUEST_COMPLETE_REQ
+	{
+		[ProtoMember(1)] public uint QuestID;
 	}
 }

@@ -22,6 +22,7 @@ namespace ServerNet.Protocol.Tcp
 	[ProtoContract]
 	public class C2G_RAID_BATTLEEND_REQ
 	{
+		[ProtoMember(1)] public int Damage;
 	}
 
 	[ProtoContract]
@@ -61,5 +62,28 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_USER_DATA_RAID_ACK
 	{
 		[ProtoMember(1)] public List<SRaidRoomInfo> RoomInfoList = new List<SRaidRoomInfo>();
+	}
+
+	[ProtoContract]
+	public class C2G_RAID_SEARCH_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_RAID_SEARCH_DETAIL_REQ
+	{
+		[ProtoMember(1)] public long RoomPK;
+	}
+
+	[ProtoContract]
+	public class C2G_RAID_BATTLESTART_REQ
+	{
+		[ProtoMember(1)] public long RoomPK;
+	}
+
+	[ProtoContract]
+	public class C2G_RAID_REWARD_REQ
+	{
+		[ProtoMember(1)] public long RoomPK;
 	}
 }

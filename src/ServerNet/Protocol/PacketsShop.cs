@@ -69,6 +69,8 @@ namespace ServerNet.Protocol.Tcp
 	[ProtoContract]
 	public class C2G_PAY_VERIFICATION_REQ
 	{
+		[ProtoMember(1)] public string Receipt;
+		[ProtoMember(2)] public int CostType;
 	}
 
 	[ProtoContract]
@@ -89,5 +91,48 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_SHOP_CASH_BUY_ACK
 	{
 		[ProtoMember(1)] public int Result;
+	}
+
+	[ProtoContract]
+	public class C2G_PANTER_REFRESH_REQ
+	{
+		[ProtoMember(1)] public int Option;
+	}
+
+	[ProtoContract]
+	public class C2G_PANTER_RECEIPT_REQ
+	{
+		[ProtoMember(1)] public int Option;
+	}
+
+	[ProtoContract]
+	public class C2G_SHOP_BUY_REQ
+	{
+		[ProtoMember(1)] public int ShopIndex;
+		[ProtoMember(2)] public int State;
+	}
+
+	[ProtoContract]
+	public class C2G_SHOP_CASH_BUY_REQ
+	{
+		[ProtoMember(1)] public int ShopIndex;
+	}
+
+	[ProtoContract]
+	public class C2G_PREMIUM_BUY_REQ
+	{
+		[ProtoMember(1)] public int ShopIndex;
+	}
+
+	[ProtoContract]
+	public class C2G_CARAT_ACCRUE_REWARD_REQ
+	{
+		[ProtoMember(1)] public long Index;
+	}
+
+	[ProtoContract]
+	public class C2G_CARAT_PACK_BUY_REQ
+	{
+		[ProtoMember(1)] public int Index;
 	}
 }

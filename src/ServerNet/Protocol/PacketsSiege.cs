@@ -138,4 +138,104 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public int Result;
 	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_ATTACK_ENCHANT_REQ
+	{
+		[ProtoMember(1)] public long UnitPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_ATTACK_ADVANCE_REQ
+	{
+		[ProtoMember(1)] public long UnitPK;
+		[ProtoMember(2)] public uint Code;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_DEFENCE_ENCHANT_REQ
+	{
+		[ProtoMember(1)] public int UnitNumber;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_DEFENCE_ADVANCE_REQ
+	{
+		[ProtoMember(1)] public long UnitPK;
+		[ProtoMember(2)] public uint Code;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_MYDATA_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_SEND_REQ
+	{
+		[ProtoMember(1)] public int SendType;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_FINDBATTLE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_COMPLETE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_REPLCAE_REQ
+	{
+		[ProtoMember(1)] public int Type;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_CANCLE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_BATTLERECORD_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_STARTBATTLE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_RANKING_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_SEARCH_DETAIL_REQ
+	{
+		[ProtoMember(1)] public long UserPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_TIME_INIT_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGE_ENDBATTLE_REQ
+	{
+		[ProtoMember(1)] public long DefenceUserPK;
+		[ProtoMember(2)] public bool Victory;
+		[ProtoMember(3)] public float PerHp;
+		[ProtoMember(4)] public int DieChar;
+		[ProtoMember(5)] public int RunAway;
+		[ProtoMember(6)] public int Star;
+	}
+
+	[ProtoContract]
+	public class C2G_SIEGEKEY_RESET_REQ
+	{
+	}
 }

@@ -121,4 +121,101 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public int Result;
 	}
+
+	[ProtoContract]
+	public class C2G_USER_SOLDIERINVEN_UPGRADE_REQ
+	{
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_CHANGELEADER_REQ
+	{
+		[ProtoMember(1)] public long SoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_COMBINE_REQ
+	{
+		[ProtoMember(1)] public long MainSoldierPK;
+		[ProtoMember(2)] public long SubSoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_ENCHANT_REQ
+	{
+		[ProtoMember(1)] public long MainSoldierPK;
+		[ProtoMember(2)] public List<long> SubSoldierPKList = new List<long>();
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_EVOLUTION_REQ
+	{
+		[ProtoMember(1)] public long MainSoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_WAKEUP_REQ
+	{
+		[ProtoMember(1)] public long MainSoldierPK;
+		[ProtoMember(2)] public long SubSoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_TRANSCEND_REQ
+	{
+		[ProtoMember(1)] public long MainSoldierPK;
+		[ProtoMember(2)] public long SubSoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_TRANSCEND_TYPE2_REQ
+	{
+		[ProtoMember(1)] public long MainSoldierPK;
+		[ProtoMember(2)] public long SubSoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_SALE_REQ
+	{
+		[ProtoMember(1)] public List<long> SoldierPKList = new List<long>();
+	}
+
+	[ProtoContract]
+	public class C2G_BOARD_LEVELUP_REQ
+	{
+		[ProtoMember(1)] public int BoardType;
+	}
+
+	[ProtoContract]
+	public class C2G_SOLDIER_RANDOMLEVELUP_REQ
+	{
+		[ProtoMember(1)] public long SoldierPK;
+	}
+
+	[ProtoContract]
+	public class C2G_WRITE_SOLDIER_VISITORBOOK_REQ
+	{
+		[ProtoMember(1)] public int SoldierCode;
+		[ProtoMember(2)] public string Text;
+	}
+
+	[ProtoContract]
+	public class C2G_LIKE_SOLDIER_VISITORBOOK_REQ
+	{
+		[ProtoMember(1)] public int SoldierCode;
+		[ProtoMember(2)] public string NickName;
+	}
+
+	[ProtoContract]
+	public class C2G_REPORT_SOLDIER_VISITORBOOK_REQ
+	{
+		[ProtoMember(1)] public int SoldierCode;
+		[ProtoMember(2)] public string NickName;
+	}
+
+	[ProtoContract]
+	public class C2G_DELETE_SOLDIER_VISITORBOOK_REQ
+	{
+		[ProtoMember(1)] public int SoldierCode;
+	}
 }
