@@ -2,10 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// 전투 튜토리얼: the scripted first battle a new user plays after the siege intro. Each step
-/// starts a talk (CTalkTutorialManager) and holds the battle frame in Intro_Talk1 until the talk
-/// is read; Update then moves to the step's next state and hands the frame back the step it was
-/// held in. The steps: intro talk, a normal attack, a skill, free attacks, the friend summon,
-/// auto battle, Flora's talk, and at the end Erega, whose attack loses the battle on purpose
+/// starts a talk (CTalkTutorialManager); the intro talk and Erega's talk hold the battle frame in
+/// Intro_Talk1 until they are read, and the end of a talk moves the tutorial to the step after
+/// it. The steps: intro talk, a normal attack, a skill, free attacks, the friend summon, auto
+/// battle, Flora's talk, and at the end Erega, whose attack loses the battle on purpose
 /// (CFrameBattle then marks tutorial bit 2 and goes to the lobby).
 /// </summary>
 public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
@@ -41,7 +41,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     const int TalkSkillEnd = 1108;
 
     Common.eBattleProc MemResumeProc = Common.eBattleProc.BATTLE_START;
-    bool MemTalking = false;
+    bool MemPaused = false;
     bool MemEregaTalk = false;
 
     /// <summary>
@@ -51,7 +51,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     {
         TutorialState = Common.BattleTutorial.eNONE;
         MemChangeErega = false;
-        MemTalking = false;
+        MemPaused = false;
         MemEregaTalk = false;
         MemTutorialNPC = null;
         MemTutorialNPCEfc = null;
@@ -103,19 +103,23 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     }
 
     /// <summary>
-    /// Starts a talk and holds the battle frame until it is read.
+    /// Starts a talk; with pause_ the battle frame is held in Intro_Talk1 until it is read.
+    /// TalkEnd then moves the tutorial on.
     /// </summary>
-    void Talk(int talk_)
+    void Talk(int talk_, bool pause_)
     {
-        IFrameBattle frame = GetFrame();
-        if (frame != null)
+        if (pause_)
         {
-            if (frame.MemLoadLv != Common.eBattleProc.Intro_Talk1)
-                MemResumeProc = frame.MemLoadLv;
-            frame.MemLoadLv = Common.eBattleProc.Intro_Talk1;
+            IFrameBattle frame = GetFrame();
+            if (frame != null)
+            {
+                if (frame.MemLoadLv != Common.eBattleProc.Intro_Talk1)
+                    MemResumeProc = frame.MemLoadLv;
+                frame.MemLoadLv = Common.eBattleProc.Intro_Talk1;
+                MemPaused = true;
+            }
         }
-        MemTalking = true;
-        CSingleton<CTalkTutorialManager>.GetInst.StartTalk(talk_);
+        CSingleton<CTalkTutorialManager>.GetInst.StartTalk(talk_, TalkEnd);
     }
 
     /// <summary>
@@ -129,7 +133,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
         {
             frame.CreateMonster(1);
         }
-        Talk(TalkIntro);
+        Talk(TalkIntro, true);
     }
 
     /// <summary>
@@ -139,7 +143,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     {
         TutorialState = Common.BattleTutorial.eNORMAL_ATTACK;
         CSingleton<CGUIBattleControl>.GetInst.OpenGuideAttack(true);
-        Talk(TalkNormalAttack);
+        Talk(TalkNormalAttack, false);
     }
 
     /// <summary>
@@ -158,7 +162,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     {
         TutorialState = Common.BattleTutorial.eSKILL_ATTACK;
         SkillLock(false);
-        Talk(TalkSkillAttack);
+        Talk(TalkSkillAttack, false);
     }
 
     /// <summary>
@@ -167,7 +171,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     public void SkillAttackEnd()
     {
         TutorialState = Common.BattleTutorial.eSKILL_ATTACK_END;
-        Talk(TalkSkillEnd);
+        Talk(TalkSkillEnd, false);
     }
 
     /// <summary>
@@ -177,7 +181,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     {
         TutorialState = Common.BattleTutorial.eFRIEND_ATTACK;
         FriendLock(false);
-        Talk(TalkFriend);
+        Talk(TalkFriend, false);
     }
 
     public void ActionFriendAttack()
@@ -191,7 +195,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     public void EndFriendAttack()
     {
         TutorialState = Common.BattleTutorial.eEND_FRIEND_TALK;
-        Talk(TalkAuto);
+        Talk(TalkAuto, false);
     }
 
     /// <summary>
@@ -205,7 +209,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     public void FloraTalk()
     {
         TutorialState = Common.BattleTutorial.eFLORA_TALK;
-        Talk(TalkFlora);
+        Talk(TalkFlora, false);
     }
 
     /// <summary>
@@ -216,7 +220,7 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
         MemChangeErega = false;
         MemEregaTalk = true;
         CBattleManager.Get.SetMecro(false);
-        Talk(TalkErega);
+        Talk(TalkErega, true);
     }
 
     /// <summary>
@@ -252,15 +256,10 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     }
 
     /// <summary>
-    /// Runs while the frame is held in Intro_Talk1: when the talk is read the next state is set
-    /// and the frame goes back to the step it was held in.
+    /// A talk has been read: the step after it, and the held frame goes on.
     /// </summary>
-    public void Update()
+    void TalkEnd()
     {
-        if (!MemTalking || CSingleton<CTalkTutorialManager>.GetInst.IsTalk() == false)
-            return;
-
-        MemTalking = false;
         if (MemEregaTalk)
         {
             MemEregaTalk = false;
@@ -279,14 +278,27 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
                 TutorialState = Common.BattleTutorial.eAUTO_ATTACK;
                 break;
             case Common.BattleTutorial.eFLORA_TALK:
+                // The attack step holds itself while Flora talks.
                 TutorialState = Common.BattleTutorial.Nothing;
                 break;
         }
 
-        IFrameBattle frame = GetFrame();
-        if (frame != null)
+        if (MemPaused)
         {
-            frame.MemLoadLv = MemResumeProc;
+            MemPaused = false;
+            IFrameBattle frame = GetFrame();
+            if (frame != null)
+            {
+                frame.MemLoadLv = MemResumeProc;
+            }
         }
+    }
+
+    /// <summary>
+    /// Runs while the frame is held in Intro_Talk1: types the talk.
+    /// </summary>
+    public void Update()
+    {
+        CSingleton<CTalkTutorialManager>.GetInst.IsTalk();
     }
 }

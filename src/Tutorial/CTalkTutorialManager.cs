@@ -12,16 +12,30 @@ public class CTalkTutorialManager : CSingleton<CTalkTutorialManager>
     CTutorialNPCView MemNPC = null;
     int MemTalkIndex = 0;
     bool MemTalkEnd = true;
+    System.Action MemOnEnd = null;
 
     public void StartTalk(int index_)
     {
+        StartTalk(index_, null);
+    }
+
+    /// <summary>
+    /// As StartTalk, and end_ runs once the talk has been read (at once for a talk the table
+    /// does not hold).
+    /// </summary>
+    public void StartTalk(int index_, System.Action end_)
+    {
+        // A new talk ends the one still running.
         CloseTalk();
+        if (!MemTalkEnd)
+            EndTalk();
+        MemOnEnd = end_;
 
         CTutorialDialogue talk = CSingleton<COtherXMLParser>.GetInst.GetTutorialTalk(index_);
         if (talk == null)
         {
             // A talk the table does not hold is over at once.
-            MemTalkEnd = true;
+            EndTalk();
             return;
         }
 
@@ -65,7 +79,16 @@ public class CTalkTutorialManager : CSingleton<CTalkTutorialManager>
         }
 
         CloseTalk();
+        EndTalk();
+    }
+
+    void EndTalk()
+    {
         MemTalkEnd = true;
+        System.Action end = MemOnEnd;
+        MemOnEnd = null;
+        if (end != null)
+            end();
     }
 
     void CloseTalk()
