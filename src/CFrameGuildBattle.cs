@@ -657,7 +657,7 @@ class CFrameGuildBattle : IFrameBattle
                 // yet are filled, so duplicate keys create a single character.
                 if (0 < Pos[n] && -1 != Pos[n] && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(Pos[n]) && false == CCharMngr.Get.MemCharData.ContainsKey(Pos[n]))
                 {
-                    Common.CSoldierDataBase data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[Pos[n]];
+                    CSoldierDataBase data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[Pos[n]];
                     CCharMngr.Get.Create(data.MemMercenaryBase.MemCode, Pos[n], n, true, (int)data.MemLevel, (int)data.MemEnchant, 0, 0, data.MemExp, 3, false);
                     // The slot is treated as a 3-wide grid; for example slot 7 is row 2, column 1.
                     int idx = n / 3;

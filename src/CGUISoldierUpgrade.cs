@@ -355,8 +355,8 @@ public class CGUISoldierUpgrade : INGUIWin
 			// 105028766. Each field must stay inside its slot width, or the order mixes across
 			// fields.
 			long SortNum = ((int)Common.eSoldierRank.Rairity_Max - obj.Value.MemMercenaryBase.MemRank) * 100000000 +
-				(Common.LevelMax - obj.Value.MemLevel) * 1000000 + 
-					(Common.CreateEnchantMax - obj.Value.MemEnchant) * 10000 +
+				(Common.Define.LevelMax - obj.Value.MemLevel) * 1000000 + 
+					(Common.Define.CreateEnchantMax - obj.Value.MemEnchant) * 10000 +
 					(10000u - obj.Value.MemMercenaryBase.MemCode / 10u);
 			
 			// Equal keys are grouped in a list, so soldiers that tie are all kept.
@@ -451,7 +451,7 @@ public class CGUISoldierUpgrade : INGUIWin
 		{
 			// Only soldiers at max enchant and max level are listed. A soldier with no next code
 			// is listed only when its rank is above Awakening, and never at OpenTransRank.
-			if(obj.Value.MemMercenaryBase.MemEnchantMax > obj.Value.MemEnchant || Common.CharacterLevelMax > obj.Value.MemLevel || (0 == obj.Value.MemMercenaryBase.MemNextCode && (int)Common.eSoldierRank.Rairity_Awakening >= (int)obj.Value.MemMercenaryBase.MemRank) || OpenTransRank == (int)obj.Value.MemMercenaryBase.MemRank) continue;
+			if(obj.Value.MemMercenaryBase.MemEnchantMax > obj.Value.MemEnchant || Common.Define.CharacterLevelMax > obj.Value.MemLevel || (0 == obj.Value.MemMercenaryBase.MemNextCode && (int)Common.eSoldierRank.Rairity_Awakening >= (int)obj.Value.MemMercenaryBase.MemRank) || OpenTransRank == (int)obj.Value.MemMercenaryBase.MemRank) continue;
 			
 			// The ascending key puts higher rank first, then higher level, then higher enchant.
 			// For example, rank 3 at max level with enchant 10 gives 100000000 - 300000 + 0 + 990
@@ -459,7 +459,7 @@ public class CGUISoldierUpgrade : INGUIWin
 			// fields apart.
 			long SortNum = 100000000 -
 				(int)obj.Value.MemMercenaryBase.MemRank * 100000 +
-					(Common.LevelMax - obj.Value.MemLevel) * 1000 +
+					(Common.Define.LevelMax - obj.Value.MemLevel) * 1000 +
 					(1000 - obj.Value.MemEnchant);
 			
 			if(false == SortMng.ContainsKey(SortNum))
@@ -544,14 +544,14 @@ public class CGUISoldierUpgrade : INGUIWin
 			// that are not already in a transcendence relation.
 			if(
 				(int)Common.eSoldierRank.Rairity_Transcendence <= (int)obj.Value.MemMercenaryBase.MemRank || 
-				Common.CharacterLevelMax > obj.Value.MemLevel ||
+				Common.Define.CharacterLevelMax > obj.Value.MemLevel ||
 				obj.Value.MemEnchant < obj.Value.MemMercenaryBase.MemEnchantMax ||
 				true == CSingleton<CSoldierDataManager>.GetInst.CheckTransSoldier(obj.Value.MemServerId)
 			) continue;
 			
 			long SortNum = 100000000 -
 				(int)obj.Value.MemMercenaryBase.MemRank * 100000 +
-					(Common.LevelMax - obj.Value.MemLevel) * 1000 +
+					(Common.Define.LevelMax - obj.Value.MemLevel) * 1000 +
 					(1000 - obj.Value.MemEnchant);
 			
 			if(false == SortMng.ContainsKey(SortNum))

@@ -5,7 +5,7 @@ using Common;
 /// Row of the craftable-item scroll list; the list reuses rows, so SetData must reset every field
 /// it shows on each call.
 /// </summary>
-public class CNGUITownGuildFactoryItemBar : NContent.cUIScrollListBase
+public class CNGUITownGuildFactoryItemBar : cUIScrollListBase
 {
 	GameObject MemObj;
 

@@ -4,7 +4,7 @@ using Common;
 /// <summary>
 /// Skill book row; like the item row, it must reset every field on reuse.
 /// </summary>
-public class CNGUITownGuildFactorySkillBookBar : NContent.cUIScrollListBase
+public class CNGUITownGuildFactorySkillBookBar : cUIScrollListBase
 {
 	GameObject MemObj;
 	

@@ -5,7 +5,7 @@ using Common;
 /// Member row in the guild list; click handlers bind once, but parameters are rebound on every
 /// reuse.
 /// </summary>
-public class CNGUITownGuildInfoPopupBar : NContent.cUIScrollListBase
+public class CNGUITownGuildInfoPopupBar : cUIScrollListBase
 {
 	GameObject MemObj;
 	

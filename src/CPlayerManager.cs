@@ -336,7 +336,7 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 			}
 		}
 		else
-			MemPlayerData.MemClearDungoenData = new Dictionary<int, SClearDungoen>();
+			MemPlayerData.MemClearDungoenData = new Dictionary<int, Common.SClearDungoen>();
 
 		CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[0] = data_.UserData.boardlevel_atk;
 		CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[1] = data_.UserData.boardlevel_def;

@@ -542,7 +542,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					// A dropped arena session is reported as a loss, then the client returns to
 					// the arena lobby.
 					CSingleton<ServerManager>.GetInst.SendArenaBattleEnd
-						(CSingleton<Common.CArenaDataManager>.GetInst.GetMatchList(CSingleton<CArenaDataManager>.GetInst.SlotNumber).PlayerPK, 
+						(CSingleton<CArenaDataManager>.GetInst.GetMatchList(CSingleton<CArenaDataManager>.GetInst.SlotNumber).PlayerPK, 
 							(int)eServerResult.SR_LOSE, 1, 0);
 					CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn = eReturnLobby.GoArena;
 					CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(eSceneID.Frame_Load, false, eSceneEffectType.FideInOut, 0.1f);
@@ -609,7 +609,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 				CSingleton<CStringManager>.GetInst.GetString(716),
 				CSingleton<CStringManager>.GetInst.GetString(717),
 				CSingleton<CStringManager>.GetInst.GetString(718), string.Empty, string.Empty, ReconnectOkButtonDelegate, ReconnectCancelButtonDelegate, false, false, true);
-			CSingleton<Common.CSceneLoadingManager>.GetInst.CloseRunLoading();
+			CSingleton<CSceneLoadingManager>.GetInst.CloseRunLoading();
 			MemReconnectPopupOpen = true;
 		}
 	}

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Common;
+using FMOD_SeldaNo;
 
 /// <summary>
 /// The game's sound manager. Sound codes come from the Sound_Data table (COtherXMLParser.MemSoundData);
@@ -73,20 +74,20 @@ public class FModManager
 
 	public void PlaySoundUI(uint code_)
 	{
-		PlaySound(code_, 1f);
+		PlaySound(code_, 1f, SoundBus.UI);
 	}
 
 	public void PlaySoundEffect(uint code_)
 	{
-		PlaySound(code_, 1f);
+		PlaySound(code_, 1f, SoundBus.Effect);
 	}
 
 	public void PlaySoundEffect(uint code_, float volume_)
 	{
-		PlaySound(code_, volume_);
+		PlaySound(code_, volume_, SoundBus.Effect);
 	}
 
-	private void PlaySound(uint code_, float volume_)
+	private void PlaySound(uint code_, float volume_, SoundBus bus_)
 	{
 		if (MemEffectOn == false)
 		{
@@ -108,6 +109,7 @@ public class FModManager
 			play.EventName = code_.ToString();
 		}
 		MemPlayingList.Add(play);
+		SoundSystem.GetInstance.PlayEvent(code_, bus_);
 	}
 
 	/// <summary>
@@ -121,6 +123,9 @@ public class FModManager
 		MemBGMStartTime = Time.time + delay_;
 		MemFadeSpeed = 0f;
 		MemBGMPlaying = true;
+		SoundSystem.GetInstance.StopBus(SoundBus.Bgm);
+		SoundSystem.GetInstance.SetVolume(SoundBus.Bgm, volume_);
+		SoundSystem.GetInstance.PlayEvent((uint)type_, SoundBus.Bgm);
 	}
 
 	/// <summary>
@@ -175,6 +180,7 @@ public class FModManager
 		if (volume <= 0f)
 		{
 			MemBGMPlaying = false;
+			SoundSystem.GetInstance.StopBus(SoundBus.Bgm);
 			return 0f;
 		}
 		return volume;
@@ -184,12 +190,14 @@ public class FModManager
 	{
 		MemBGMPlaying = false;
 		MemFadeSpeed = 0f;
+		SoundSystem.GetInstance.StopBus(SoundBus.Bgm);
 	}
 
 	public void AllSoundStop()
 	{
 		StopAllBgm();
 		MemPlayingList.Clear();
+		SoundSystem.GetInstance.StopAll();
 	}
 
 	/// <summary>
@@ -207,6 +215,7 @@ public class FModManager
 	public void BGMOption(bool on_)
 	{
 		MemBGMOn = on_;
+		SoundSystem.GetInstance.SetMute(SoundBus.Bgm, !on_);
 	}
 
 	/// <summary>
@@ -215,5 +224,7 @@ public class FModManager
 	public void EffectOption(bool on_)
 	{
 		MemEffectOn = on_;
+		SoundSystem.GetInstance.SetMute(SoundBus.Effect, !on_);
+		SoundSystem.GetInstance.SetMute(SoundBus.UI, !on_);
 	}
 }
