@@ -30,15 +30,16 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     public GameObject MemFriendBG;
     public GameObject MemSkillBG;
 
-    // 대화 번호 (튜토리얼 연출 대화 데이터)
-    const int TalkIntro = 1101;
-    const int TalkNormalAttack = 1102;
-    const int TalkSkillAttack = 1103;
-    const int TalkFriend = 1104;
-    const int TalkAuto = 1105;
-    const int TalkFlora = 1106;
-    const int TalkErega = 1107;
-    const int TalkSkillEnd = 1108;
+    // 대화 번호 (튜토리얼 연출 대화 데이터); the siege intro uses 1001 to 1005, the lobby
+    // tutorials 3100 and up.
+    const int TalkIntro = 3001;
+    const int TalkNormalAttack = 3002;
+    const int TalkSkillAttack = 3003;
+    const int TalkFriend = 3004;
+    const int TalkAuto = 3005;
+    const int TalkFlora = 3006;
+    const int TalkErega = 3007;
+    const int TalkSkillEnd = 3008;
 
     Common.eBattleProc MemResumeProc = Common.eBattleProc.BATTLE_START;
     bool MemPaused = false;

@@ -11,7 +11,7 @@ public class CDungeonTutorialManager : CStepTutorialManager<CDungeonTutorialMana
     public CDungeonTutorialManager()
     {
         MemEndBit = 4 | 8;
-        MemTalkBase = 1100;
+        MemTalkBase = 3200;
     }
 
     public void EnterPartMapDungeon() { GoStep((int)DungeonTutorial.eENTER_DUNGEON_FORMATION); }

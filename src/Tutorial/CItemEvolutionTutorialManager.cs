@@ -11,7 +11,7 @@ public class CItemEvolutionTutorialManager : CStepTutorialManager<CItemEvolution
     {
         MemStartBit = 262144;
         MemEndBit = 524288;
-        MemTalkBase = 1500;
+        MemTalkBase = 3600;
         MemAutoSteps = new int[] { 2, 4, 10 };
     }
 

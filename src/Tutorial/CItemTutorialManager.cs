@@ -10,7 +10,7 @@ public class CItemTutorialManager : CStepTutorialManager<CItemTutorialManager, S
     {
         MemStartBit = 64;
         MemEndBit = 128 | 256;
-        MemTalkBase = 2100;
+        MemTalkBase = 4100;
     }
 
     public void InitTutorial() { GoStep((int)SetItemTutorial.eEQUIP_ITEM_POPUP); }

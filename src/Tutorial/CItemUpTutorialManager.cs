@@ -10,7 +10,7 @@ public class CItemUpTutorialManager : CStepTutorialManager<CItemUpTutorialManage
     {
         MemStartBit = 4096;
         MemEndBit = 8192;
-        MemTalkBase = 1800;
+        MemTalkBase = 3900;
         MemAutoSteps = new int[] { 2, 4, 5 };
     }
 

@@ -11,7 +11,7 @@ public class CQuickDungeonTutorialManager : CStepTutorialManager<CQuickDungeonTu
     {
         MemStartBit = 16;
         MemEndBit = 32 | 64;
-        MemTalkBase = 1900;
+        MemTalkBase = 4000;
         MemAutoSteps = new int[] { 2, 3, 4, 6 };
     }
 

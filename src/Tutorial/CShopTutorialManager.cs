@@ -9,7 +9,7 @@ public class CShopTutorialManager : CStepTutorialManager<CShopTutorialManager, S
 {
     public CShopTutorialManager()
     {
-        MemTalkBase = 1000;
+        MemTalkBase = 3100;
         MemAutoSteps = new int[] { 1, 3 };
     }
 

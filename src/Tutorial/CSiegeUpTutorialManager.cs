@@ -11,7 +11,7 @@ public class CSiegeUpTutorialManager : CStepTutorialManager<CSiegeUpTutorialMana
     {
         MemStartBit = 1048576;
         MemEndBit = 2097152;
-        MemTalkBase = 1700;
+        MemTalkBase = 3800;
         MemAutoSteps = new int[] { 2, 4, 6, 7, 8 };
     }
 

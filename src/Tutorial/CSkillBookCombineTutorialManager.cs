@@ -11,7 +11,7 @@ public class CSkillBookCombineTutorialManager : CStepTutorialManager<CSkillBookC
     {
         MemStartBit = 1024;
         MemEndBit = 2048;
-        MemTalkBase = 1600;
+        MemTalkBase = 3700;
         MemAutoSteps = new int[] { 2, 4, 5, 6, 7, 8, 11 };
     }
 

@@ -10,7 +10,7 @@ public class CSkillBookTutorialManager : CStepTutorialManager<CSkillBookTutorial
     {
         MemStartBit = 256;
         MemEndBit = 512;
-        MemTalkBase = 2200;
+        MemTalkBase = 4200;
     }
 
     public void InitTutorial() { GoStep((int)SkillBookTutorial.eEQUIP_SKILL_POPUP); }

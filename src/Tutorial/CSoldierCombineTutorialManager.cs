@@ -11,7 +11,7 @@ public class CSoldierCombineTutorialManager : CStepTutorialManager<CSoldierCombi
     {
         MemStartBit = 65536;
         MemEndBit = 131072;
-        MemTalkBase = 1400;
+        MemTalkBase = 3500;
         MemAutoSteps = new int[] { 2, 5, 11 };
     }
 

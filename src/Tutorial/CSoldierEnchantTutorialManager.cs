@@ -11,7 +11,7 @@ public class CSoldierEnchantTutorialManager : CStepTutorialManager<CSoldierEncha
     {
         MemStartBit = 8;
         MemEndBit = 16;
-        MemTalkBase = 1200;
+        MemTalkBase = 3300;
         MemAutoSteps = new int[] { 1 };
     }
 

@@ -11,7 +11,7 @@ public class CSoldierUpTutorialManager : CStepTutorialManager<CSoldierUpTutorial
     {
         MemStartBit = 16384;
         MemEndBit = 32768;
-        MemTalkBase = 1300;
+        MemTalkBase = 3400;
         MemAutoSteps = new int[] { 2, 4, 10 };
     }
 
