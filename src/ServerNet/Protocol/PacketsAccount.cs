@@ -104,7 +104,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(12)] public int Result;
 		[ProtoMember(13)] public DateTime ServerTime;
 		[ProtoMember(14)] public int Siege_MatchCount;
-		[ProtoMember(15)] public int SiegeDefenceData;
+		[ProtoMember(15)] public SiegeData SiegeDefenceData;
 		[ProtoMember(16)] public List<SSoldierCollection> SoldierCollectionList = new List<SSoldierCollection>();
 		[ProtoMember(17)] public SUserData UserData;
 		[ProtoMember(18)] public int Arena_AtkCount;
@@ -160,7 +160,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(12)] public int Result;
 		[ProtoMember(13)] public DateTime ServerTime;
 		[ProtoMember(14)] public int Siege_MatchCount;
-		[ProtoMember(15)] public int SiegeDefenceData;
+		[ProtoMember(15)] public SiegeData SiegeDefenceData;
 		[ProtoMember(16)] public List<SSoldierCollection> SoldierCollectionList = new List<SSoldierCollection>();
 		[ProtoMember(17)] public SUserData UserData;
 	}

@@ -25,7 +25,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_SIEGE_ATTACK_ADVANCE_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public int Weapon;
+		[ProtoMember(2)] public CTblSiegeAtkWeapon Weapon;
 		[ProtoMember(3)] public int Gold;
 	}
 
@@ -33,7 +33,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_SIEGE_ATTACK_ENCHANT_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public int Weapon;
+		[ProtoMember(2)] public CTblSiegeAtkWeapon Weapon;
 		[ProtoMember(3)] public int Gold;
 	}
 
@@ -67,7 +67,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_SIEGE_DEFENCE_ADVANCE_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public int Weapon;
+		[ProtoMember(2)] public CTblSiegeDefWeapon Weapon;
 		[ProtoMember(3)] public int Gold;
 	}
 
@@ -75,7 +75,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_SIEGE_DEFENCE_ENCHANT_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public int Weapon;
+		[ProtoMember(2)] public CTblSiegeDefWeapon Weapon;
 		[ProtoMember(3)] public int Gold;
 	}
 

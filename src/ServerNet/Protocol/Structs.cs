@@ -487,4 +487,29 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public long user_pk;
 	}
+
+	[ProtoContract]
+	public class SGuildBattleInfo
+	{
+	}
+
+	[ProtoContract]
+	public class SGuildBattleMember
+	{
+	}
+
+	[ProtoContract]
+	public class SGuildOccupyInfo
+	{
+	}
+
+	[ProtoContract]
+	public class SGuildBattleRank
+	{
+	}
+
+	[ProtoContract]
+	public class SGuildBattleDefence
+	{
+	}
 }
