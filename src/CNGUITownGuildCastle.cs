@@ -120,13 +120,13 @@ public class CNGUITownGuildCastle : INGUIWin
 		MemBuildingTex.mainTexture = CLoadAssetTexture.GetInstance.Load(CSingleton<COtherXMLParser>.GetInst.MemGuildBullingData[1].ImgName[(int)CSingleton<CGuildManager>.GetInst.MemGuildCastle.MemLevel - 1]);
 
 		// While the GuildUpgrade content is not open only the master sees the upgrade button; once
-		// open every position except mercenary sees it.
+		// open every position except an ordinary member sees it.
 		if(CSingleton<CContentOpenManager>.GetInst.CheckContentOpen(CContentOpenManager.eContentOpen.GuildUpgrade) == false){
 			if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == Common.eGuildPostion.eMaster) MemUpgradeBtn.SetActive(true);
 			else MemUpgradeBtn.SetActive(false);
 		}
 		else{
-			if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition != Common.eGuildPostion.eMercenary) MemUpgradeBtn.SetActive(true);
+			if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition != Common.eGuildPostion.eMember) MemUpgradeBtn.SetActive(true);
 			else MemUpgradeBtn.SetActive(false);
 		}
 		

@@ -4647,7 +4647,7 @@ public class COtherXMLParser : CSingleton<COtherXMLParser>
 			temp.Level			= br.ReadInt32();
 			
 			// Rows with the None position are skipped.
-			if( eNaviPosType.None != temp.Pos )
+			if( eNaviPosType.eNone != temp.Pos )
 			{
 				MemNaviData.Add( temp.Pos , temp );
 			}

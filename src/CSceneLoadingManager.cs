@@ -39,7 +39,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
     public void FadeInStart(Common.eSceneEffectType TypeID_, float Speed_)
     {
         MemType = TypeID_;
-        if (MemType == Common.eSceneEffectType.FadeInOut)
+        if (MemType == Common.eSceneEffectType.FideInOut)
         {
             MemFadeInOut.FadeInStart(Speed_);
         }
@@ -54,7 +54,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
     {
         MemType = TypeID_;
 
-        if (MemType == Common.eSceneEffectType.FadeInOut)
+        if (MemType == Common.eSceneEffectType.FideInOut)
         {
             MemFadeInOut.FadeOutStart(Speed_);
         }
@@ -70,7 +70,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
 	public void FadeInStart_W(Common.eSceneEffectType TypeID_, float Speed_)
 	{
 		MemType = TypeID_;
-		if (MemType == Common.eSceneEffectType.FadeInOut)
+		if (MemType == Common.eSceneEffectType.FideInOut)
 		{
 			MemFadeInOut.FadeInStart_W(Speed_);
 		}
@@ -83,7 +83,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
 	{
 		MemType = TypeID_;
 		
-		if (MemType == Common.eSceneEffectType.FadeInOut)
+		if (MemType == Common.eSceneEffectType.FideInOut)
 		{
 			MemFadeInOut.FadeOutStart_W(Speed_);
 		}
@@ -112,7 +112,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
     {
         // Only the effect type used last is updated, so setting the state after switching type
         // leaves the other effect as it was.
-        if (MemType == Common.eSceneEffectType.FadeInOut)
+        if (MemType == Common.eSceneEffectType.FideInOut)
         {
             MemFadeInOut.SetFadeState(State_);
         }
@@ -132,7 +132,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
         get
         {
             Common.eFadeID TempFade = Common.eFadeID.FI_Init;
-            if (MemType == Common.eSceneEffectType.FadeInOut)
+            if (MemType == Common.eSceneEffectType.FideInOut)
             {
                 TempFade = MemFadeInOut.GetFadeState();
             }
@@ -150,7 +150,7 @@ public class CSceneLoadingManager : CSingleton<CSceneLoadingManager> {
     public Common.eFadeID GetFadeStateType(Common.eSceneEffectType Type_)
     {
         Common.eFadeID TempFade = Common.eFadeID.FI_Init;
-        if (Type_ == Common.eSceneEffectType.FadeInOut)
+        if (Type_ == Common.eSceneEffectType.FideInOut)
         {
             TempFade = MemFadeInOut.GetFadeState();
         }

@@ -355,11 +355,11 @@ public partial class ServerManager : CSingleton<ServerManager>
 		switch (_packet)
 		{
 			case PACKET.G2C_REWARD_DUNGEON_CLEAR_ACK:
-				if (!MemServer.GetClient.GetSocketConnectState() || MemLoginState == eLoginState.Login_ready)
+				if (!MemServer.GetClient.GetSocketConnectState() || MemLoginState == eLoginState.Login_Ready)
 					ReConnectSocket();
 				break;
 			case PACKET.G2C_DESTINYTOWER_INFO_ACK:
-				if (!MemServer.GetClient.GetSocketConnectState() || MemLoginState == eLoginState.Login_ready)
+				if (!MemServer.GetClient.GetSocketConnectState() || MemLoginState == eLoginState.Login_Ready)
 					ReConnectSocket();
 				break;
 		}
@@ -529,7 +529,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 
 		MemHeartBeatCount++;
 		
-		if (MemLoginState == eLoginState.Login_ready)
+		if (MemLoginState == eLoginState.Login_Ready)
 		{
 			eSceneID _ID = CSingleton<CFrameManager>.GetInst.GetNowSceneID();
 
@@ -620,9 +620,9 @@ public partial class ServerManager : CSingleton<ServerManager>
 			return;
 
 	
-		// Only a client in Login_ready reconnects the socket; otherwise the socket is taken as
+		// Only a client in Login_Ready reconnects the socket; otherwise the socket is taken as
 		// live and only the loading indicator comes back.
-		if (MemLoginState == eLoginState.Login_ready)
+		if (MemLoginState == eLoginState.Login_Ready)
 		{
 			MemServer.GetClient.SocketDisconnect();
 			MemReconnectReq = true;

@@ -186,13 +186,13 @@ namespace Common
         /// Levels 3 and 4 share the same limit in both weekly dungeons; WEEK_DUN_LV_MAX caps the
         /// levels at 4.
         /// </summary>
-        public const eWeekDunLimit WEEK_DUN_LIMIT_1_LV2 = eWeekDunLimit.eWeekDunLimit1_1_3_3;
-        public const eWeekDunLimit WEEK_DUN_LIMIT_1_LV3 = eWeekDunLimit.eWeekDunLimit1_2_3_2;
-        public const eWeekDunLimit WEEK_DUN_LIMIT_1_LV4 = eWeekDunLimit.eWeekDunLimit1_2_3_2;
+        public const eWeekDunLimit WEEK_DUN_LIMIT_1_LV2 = eWeekDunLimit.belance;
+        public const eWeekDunLimit WEEK_DUN_LIMIT_1_LV3 = eWeekDunLimit.def_bel;
+        public const eWeekDunLimit WEEK_DUN_LIMIT_1_LV4 = eWeekDunLimit.def_bel;
 
-        public const eWeekDunLimit WEEK_DUN_LIMIT_2_LV2 = eWeekDunLimit.eWeekDunLimit2_1_2_3;
-        public const eWeekDunLimit WEEK_DUN_LIMIT_2_LV3 = eWeekDunLimit.eWeekDunLimit2_2_3_1;
-        public const eWeekDunLimit WEEK_DUN_LIMIT_2_LV4 = eWeekDunLimit.eWeekDunLimit2_2_3_1;
+        public const eWeekDunLimit WEEK_DUN_LIMIT_2_LV2 = eWeekDunLimit.sup;
+        public const eWeekDunLimit WEEK_DUN_LIMIT_2_LV3 = eWeekDunLimit.att_sup;
+        public const eWeekDunLimit WEEK_DUN_LIMIT_2_LV4 = eWeekDunLimit.att_sup;
 
         public const int DUNGEON_ENTER_KEY = 1;
 

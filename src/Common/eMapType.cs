@@ -33,5 +33,10 @@ namespace Common
         Dailly,
         
         Event,
+
+        ///<summary>
+        /// No type read yet.
+        ///</summary>
+        NONE,
     }
 }

@@ -8,6 +8,11 @@ namespace Common
     public enum eVipContents
     {
         /// <summary>
+        /// No content: -1, so eKeyMax stays 0.
+        /// </summary>
+        NONE = -1,
+
+        /// <summary>
         /// 키 보유맥스량
         /// </summary>
         eKeyMax,
