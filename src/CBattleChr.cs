@@ -1673,7 +1673,7 @@ public class CBattleChr : IEffect
 		}
 		if (CBattleManager.Get.MemBattleType != Common.eBattleType.Warfare && CBattleManager.Get.MemBattleType != Common.eBattleType.Raid)
 		{
-			if (CTriggerManager.Eend.None == CTriggerManager.Get.MemEndBattle)
+			if (Common.eEndBattleEffect.None == CTriggerManager.Get.MemEndBattle)
 			{
 				Time.timeScale = CBattleManager.Get.MemTimeScale * CBattleManager.Get.MemGameSpeed * CBattleManager.Get.MemAniKeySpeed;
 			}
@@ -3403,7 +3403,7 @@ public class CBattleChr : IEffect
 
 	private void GameSpeed(float value_)
 	{
-		if (CTriggerManager.Eend.None == CTriggerManager.Get.MemEndBattle)
+		if (Common.eEndBattleEffect.None == CTriggerManager.Get.MemEndBattle)
 		{
 		}
 	}

@@ -74,7 +74,7 @@ public class CBattleEffect : IEffect
 				CBattleFormation.Get.DelTargeting();
 				break;
 			}
-			CTriggerManager.Get.SetBattleMoveCamera(b_: true);
+			CTriggerManager.Get.SetBattleMoveCamera(true);
 			component.EndStopSkillAnimation();
 		}
 		if (component.MemSkill_ID != 0)

@@ -35,6 +35,7 @@ public class CBattleManager
     public float BATTLE_SPEED = 1.4f;
     public bool MemIntroBattle;
     public int MemAutoModeType;
+    public enum eAutoMode { Normal = 0, Attack = 1, Skill = 2 }
 
     public long MemNowTargetID = 0;
     public long MemNowAtk = 0;

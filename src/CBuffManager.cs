@@ -1969,7 +1969,7 @@ public class CBuffManager
     {
         float[] itemStatValue = CSingleton<CItemInventoryDataMgr>.GetInst.SoliderEquipItemStatValue(btChr_.MemPkID);
 
-        for (int i = 0; (int)eItemStat.eMax > i; ++i)
+        for (int i = 0; (int)eItemStat.eEnd > i; ++i)
         {
             switch ((eItemStat)i)
             {
@@ -2062,7 +2062,7 @@ public class CBuffManager
 
                         float[] itemStatValue = data.ItemState;
 
-                        for (int i = 0; (int)eItemStat.eMax > i; ++i)
+                        for (int i = 0; (int)eItemStat.eEnd > i; ++i)
                         {
                             switch ((eItemStat)i)
                             {
@@ -2151,7 +2151,7 @@ public class CBuffManager
 
                     float[] itemStatValue = data.ItemState;
 
-                    for (int j = 0; (int)eItemStat.eMax > j; ++j)
+                    for (int j = 0; (int)eItemStat.eEnd > j; ++j)
                     {
                         switch ((eItemStat)j)
                         {
@@ -2237,7 +2237,7 @@ public class CBuffManager
 
                 float[] itemStatValue = member.ItemState;
 
-                for (int j = 0; (int)eItemStat.eMax > j; ++j)
+                for (int j = 0; (int)eItemStat.eEnd > j; ++j)
                 {
                     switch ((eItemStat)j)
                     {

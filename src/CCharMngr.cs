@@ -232,7 +232,7 @@ public class CCharMngr
     /// under serID_. It also fills its stats and creates its HP bar. hp_ = 0 means start at full
     /// HP.
     /// </summary>
-    public CBattleChr Create(uint dataID_, long serID_, int formation_, bool ally_, int lv_, int enchant_, uint money_, uint honor_, float exp_, int nowWave, bool eventPiece_, float hp_ = 0)
+    public CBattleChr Create(uint dataID_, long serID_, int formation_, bool ally_, int lv_, int enchant_ = 0, uint money_ = 0, uint honor_ = 0, float exp_ = 0, int nowWave = 0, bool eventPiece_ = false, float hp_ = 0)
     {
         MercenaryBase mBase = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(dataID_);
 

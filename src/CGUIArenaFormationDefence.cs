@@ -868,16 +868,16 @@ public class CGUIArenaFormationDefence : CGUIFormationBase
         switch ((Common.eFormationTab)TapNumber)
         {
             case Common.eFormationTab.Attack:
-                MemFormationName.text = "Lv." + CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Attack] + " " + CSingleton<CStringManager>.GetInst.GetString(203);
+                MemFormationName.text = "Lv." + CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Attack] + " " + CSingleton<CStringManager>.GetInst.GetString(203);
                 MemFormationName.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(203);
                 break;
             case Common.eFormationTab.Defence:
-                MemFormationName.text = "Lv." + CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Defence] + " " + CSingleton<CStringManager>.GetInst.GetString(204);
+                MemFormationName.text = "Lv." + CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Defence] + " " + CSingleton<CStringManager>.GetInst.GetString(204);
                 // Every tab sizes its label from string 203, whichever label text it shows.
                 MemFormationName.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(203);
                 break;
             case Common.eFormationTab.Average:
-                MemFormationName.text = "Lv." + CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Average] + " " + CSingleton<CStringManager>.GetInst.GetString(205);
+                MemFormationName.text = "Lv." + CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Average] + " " + CSingleton<CStringManager>.GetInst.GetString(205);
                 MemFormationName.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(203);
                 break;
         }
@@ -910,24 +910,24 @@ public class CGUIArenaFormationDefence : CGUIFormationBase
                 // (level - 1) by Changebonuslevel counts the finished steps. With Plusbonus 5,
                 // Changebonuslevel 3, Changebonusvalue 2 and level 7, the value is 5 + (6 / 3) * 2
                 // = 9.
-                Senge = offensiveH.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Attack] - 1) / offensiveH.Changebonuslevel * offensiveH.Changebonusvalue;
-                Garo = offensiveV.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Attack] - 1) / offensiveV.Changebonuslevel * offensiveV.Changebonusvalue;
+                Senge = offensiveH.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Attack] - 1) / offensiveH.Changebonuslevel * offensiveH.Changebonusvalue;
+                Garo = offensiveV.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Attack] - 1) / offensiveV.Changebonuslevel * offensiveV.Changebonusvalue;
                 SengeName = GetOptionName(offensiveH.Bonustype);
                 GaroName = GetOptionName(offensiveV.Bonustype);
                 break;
             case Common.eFormationTab.Defence:
                 CFormationHiddenBonus defensiveH = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.DeffensiveH];
                 CFormationHiddenBonus defensiveV = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.DeffensiveV];
-                Senge = defensiveH.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Defence] - 1) / defensiveH.Changebonuslevel * defensiveH.Changebonusvalue;
-                Garo = defensiveV.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Defence] - 1) / defensiveV.Changebonuslevel * defensiveV.Changebonusvalue;
+                Senge = defensiveH.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Defence] - 1) / defensiveH.Changebonuslevel * defensiveH.Changebonusvalue;
+                Garo = defensiveV.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Defence] - 1) / defensiveV.Changebonuslevel * defensiveV.Changebonusvalue;
                 SengeName = GetOptionName(defensiveH.Bonustype);
                 GaroName = GetOptionName(defensiveV.Bonustype);
                 break;
             case Common.eFormationTab.Average:
                 CFormationHiddenBonus balanceH = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.BalanceH];
                 CFormationHiddenBonus balanceV = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.BalanceV];
-                Senge = balanceH.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Average] - 1) / balanceH.Changebonuslevel * balanceH.Changebonusvalue;
-                Garo = balanceV.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)CSoldierDataManager.formation.Average] - 1) / balanceV.Changebonuslevel * balanceV.Changebonusvalue;
+                Senge = balanceH.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Average] - 1) / balanceH.Changebonuslevel * balanceH.Changebonusvalue;
+                Garo = balanceV.Plusbonus + ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)Common.eFormationTab.Average] - 1) / balanceV.Changebonuslevel * balanceV.Changebonusvalue;
                 SengeName = GetOptionName(balanceH.Bonustype);
                 GaroName = GetOptionName(balanceV.Bonustype);
                 break;

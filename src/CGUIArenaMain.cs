@@ -394,10 +394,10 @@ public class CGUIArenaMain : INGUIWin
 				// This confirmation popup calls CountInitServerSend on OK and PopupCancel on
 				// cancel.
 				INGUIWinMgr.GetInst.OpenWindow("BaseTypePopup",
-											   new Common.SkillPopupType0(CSingleton<CStringManager>.GetInst.GetString(id_Sting: 854),
-																		  CSingleton<CStringManager>.GetInst.GetString(id_Sting: 988),
-																		  CSingleton<CStringManager>.GetInst.GetString(id_Sting: 842),
-																		  CSingleton<CStringManager>.GetInst.GetString(id_Sting: 836),
+											   new Common.SkillPopupType0(CSingleton<CStringManager>.GetInst.GetString(854),
+																		  CSingleton<CStringManager>.GetInst.GetString(988),
+																		  CSingleton<CStringManager>.GetInst.GetString(842),
+																		  CSingleton<CStringManager>.GetInst.GetString(836),
 																		  PopupCancel,
 																		  CountInitServerSend));
 				break;
@@ -544,12 +544,12 @@ public class CGUIArenaMain : INGUIWin
 	}
 	public override void LanguageSetting()
 	{
-		this.MemRankBtnTxt.text = CSingleton<CStringManager>.GetInst.GetString(id_Sting: 411);
-		this.MemRankBtnTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(id_Sting: 411);
-		this.MemBattleRecordBtnTxt.text = CSingleton<CStringManager>.GetInst.GetString(id_Sting: 412);
-		this.MemBattleRecordBtnTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(id_Sting: 412);
-		this.MemFormationSettingBtnTxt.text = CSingleton<CStringManager>.GetInst.GetString(id_Sting: 413);
-		this.MemFormationSettingBtnTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(id_Sting: 413);
+		this.MemRankBtnTxt.text = CSingleton<CStringManager>.GetInst.GetString(411);
+		this.MemRankBtnTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(411);
+		this.MemBattleRecordBtnTxt.text = CSingleton<CStringManager>.GetInst.GetString(412);
+		this.MemBattleRecordBtnTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(412);
+		this.MemFormationSettingBtnTxt.text = CSingleton<CStringManager>.GetInst.GetString(413);
+		this.MemFormationSettingBtnTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(413);
 		this.StringSetting();
 		this.StringDataSetting();
 		this.MemStarCollection.TextSetting();

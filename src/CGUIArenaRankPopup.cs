@@ -77,7 +77,7 @@ public class CGUIArenaRankPopup : INGUIWin
         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaUserInfoPopup",
             new CArenaPopupData(
                 CSingleton<CArenaDataManager>.GetInst.GetRankData()[(int)obj_],
-                PopupBtn, CSingleton<CStringManager>.GetInst.GetString(id_Sting: 335), false));
+                PopupBtn, CSingleton<CStringManager>.GetInst.GetString(335), false));
         FModManager.GetInstance.PlaySoundUI(6022u);
         UnityEngine.Debug.Log((int)obj_ + "번 눌렀다!");
     }
@@ -90,11 +90,11 @@ public class CGUIArenaRankPopup : INGUIWin
 
     public override void LanguageSetting()
     {
-        this.MemTitle.text = CSingleton<CStringManager>.GetInst.GetString(id_Sting: 437);
-        this.MemTitle.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(id_Sting: 437);
+        this.MemTitle.text = CSingleton<CStringManager>.GetInst.GetString(437);
+        this.MemTitle.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(437);
 
-        this.MemInfoTxt.text = CSingleton<CStringManager>.GetInst.GetString(id_Sting: 336);
-        this.MemInfoTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(id_Sting: 336);
+        this.MemInfoTxt.text = CSingleton<CStringManager>.GetInst.GetString(336);
+        this.MemInfoTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(336);
 
     }     
 }

@@ -409,12 +409,12 @@ public class CGUIBattleReadyWin : INGUIWin
 		}
 		else
 		{
-            // The repeat button shows when the slot is None, or is not arena, infinite tower or
+            // The repeat button shows when the slot is Dungeon, or is not arena, infinite tower or
             // town, and is either not the hell dungeon or the hell-auto content is open. Every
             // other case gets the plain button, and repeat is switched off so it cannot carry
             // over.
             if (
-                (MemFormationSlot == eFormationSlot.None)
+                (MemFormationSlot == eFormationSlot.Dungeon)
                 || ((MemFormationSlot != eFormationSlot.ArenaAtt)
                 && (MemFormationSlot != eFormationSlot.ArenaDef)
                 && (MemFormationSlot != eFormationSlot.infiniteTower)
@@ -929,9 +929,9 @@ public class CGUIBattleReadyWin : INGUIWin
 						{
 							AutoData.Add(CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(MemScrollData[i]));
 						}
-						// Slot None uses the dungeon variant of the auto layout; every other slot
+						// Slot Dungeon uses the dungeon variant of the auto layout; every other slot
 						// uses the general one.
-						if (MemFormationSlot == Common.eFormationSlot.None)
+						if (MemFormationSlot == Common.eFormationSlot.Dungeon)
 						{
 							CSingleton<CSoldierDataManager>.GetInst.SetFormation(MemFormationSlot, CSingleton<CAutoFomationMgr>.GetInst.DungeonFomationSetting(AutoData));
 						}
@@ -1076,7 +1076,7 @@ public class CGUIBattleReadyWin : INGUIWin
 			AutoData.Add(CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(MemScrollData[i]));
 		}
 
-		if (MemFormationSlot == Common.eFormationSlot.None)
+		if (MemFormationSlot == Common.eFormationSlot.Dungeon)
 		{
 			CSingleton<CSoldierDataManager>.GetInst.SetFormation(MemFormationSlot, CSingleton<CAutoFomationMgr>.GetInst.DungeonFomationSetting(AutoData));
 		}
@@ -2612,7 +2612,7 @@ public class CGUIBattleReadyWin : INGUIWin
 			MemKeyText.text = "-" + 0;
 			MemKeyText_Dun.text = "-" + 0;
 		}
-		else if (CSingleton<CEventManager>.GetInst.CheckEvent(Common.EVENT_TYPE.DIMENSION) && MemFormationSlot == Common.eFormationSlot.None)
+		else if (CSingleton<CEventManager>.GetInst.CheckEvent(Common.EVENT_TYPE.DIMENSION) && MemFormationSlot == Common.eFormationSlot.Dungeon)
 		{
 			MemKeyText.text = "-" + 0;
 			MemKeyText_Dun.text = "-" + 0;
@@ -2935,7 +2935,7 @@ public class CGUIBattleReadyWin : INGUIWin
 		{
 			return true;
 		}
-		else if (CSingleton<CEventManager>.GetInst.CheckEvent(Common.EVENT_TYPE.DIMENSION) && MemFormationSlot == Common.eFormationSlot.None)
+		else if (CSingleton<CEventManager>.GetInst.CheckEvent(Common.EVENT_TYPE.DIMENSION) && MemFormationSlot == Common.eFormationSlot.Dungeon)
 		{
 			return true;
 		}

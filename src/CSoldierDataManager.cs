@@ -657,9 +657,9 @@ public class CSoldierDataManager : CSingleton<CSoldierDataManager>
 	{
 		bool[] result = new bool[3];
 
-		for (int j = 0; j < MemFormation_Normal[(int)Common.eFormationSlot.TownDef].Length; j++)
+		for (int j = 0; j < MemFormation_Normal[(int)Common.eFormationSlot.TownDef1Wave].Length; j++)
 		{
-			if (pk_ == MemFormation_Normal[(int)Common.eFormationSlot.TownDef][j])
+			if (pk_ == MemFormation_Normal[(int)Common.eFormationSlot.TownDef1Wave][j])
 			{
 				result[0] = true;
 				break;

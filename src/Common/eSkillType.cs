@@ -34,5 +34,10 @@ namespace Common
         /// 없음.
         ///</summary>
         eMax,
+
+        /// <summary>
+        /// The battle skill buttons: normal attack 0 and the two active skills 1 and 2.
+        /// </summary>
+        NormalAtk = 0, Active_A = 1, Active_B = 2,
     }
 }

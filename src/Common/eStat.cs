@@ -46,8 +46,14 @@ namespace Common
         AttHp,// 공격력과 체력의 비용 차이
         AccFlee,// 명중치와 회피율의 비용 차이
         /// <summary>
-        /// Attshield, 35, follows the pairs and is the last member.
+        /// Attshield, 35, follows the pairs and is the last stat.
         /// </summary>
         Attshield,// 실드.
+        /// <summary>
+        /// The 11 formation bonus slots (CSoldierDataManager.GetFormationBonusindex) that the buff
+        /// manager walks up to eMax; slots 1 (As) and 6 (Sc) have no entry here.
+        /// </summary>
+        eCounter = 0, eAttack = 2, eDefance = 3, eFlee = 4, eHeath = 5, eCritical = 7,
+        eAttackDefance = 8, eAccuracy = 9, eResist = 10, eMax = 11,
     }
 }

@@ -23,5 +23,10 @@ namespace Common
         /// 타겟팅되는 병사가 없을 때 어떻게 할 지.
         ///</summary>
         NoTarget,
+
+        /// <summary>
+        /// Read by the siege auto formation; the data parser gives no entry this value.
+        /// </summary>
+        Defense,
     } 
 }
