@@ -24,7 +24,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
     private CSoldierFomationSort MemSort = new CSoldierFomationSort();
     public List<CSoldierDataBase> MemSoldierList;         //자동편성에 넣을 용병 리스트
 
-    private int[] MemSempleFriendCode = { 1063, 1093, 1103, 1123, 1173, 1183, 1193 };
+    private uint[] MemSempleFriendCode = { 1063, 1093, 1103, 1123, 1173, 1183, 1193 };
 
     public CAutoFomationMgr() : base()
     {

@@ -21,7 +21,7 @@ public class CBattleManager
     public float MemAttackDelayTime = 0.0f;
     public eTeamType MemNowTurnType;
     public int MemDropType = 3;
-    public uint MemDropItem = 1;
+    public int MemDropItem = 1;
     public uint MemReserveGlobalSkill = 0;
     public int MemAreaNextRank;
     public int MemAreaCash;

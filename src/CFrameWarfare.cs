@@ -748,7 +748,7 @@ internal class CFrameWarfare : IFrameBattle
             uint num5 = 0U;
             for (int index = 0; index < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength(1); ++index)
             {
-                int soldierCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
+                int soldierCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
                 if (0 < soldierCode)
                 {
                     MercenaryBase mercenaryData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(soldierCode);
@@ -762,7 +762,7 @@ internal class CFrameWarfare : IFrameBattle
             uint num6 = (uint)Mathf.Round((float)(num4 > 0 ? num5 / num4 : 0));
             for (int index = 0; index < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength(1); ++index)
             {
-                int soldierCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
+                int soldierCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
                 if (0 < soldierCode)
                 {
                     uint soldierCode1 = (uint)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
@@ -785,7 +785,7 @@ internal class CFrameWarfare : IFrameBattle
             for (int index = 0; index < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserUnit.Length; ++index)
             {
                 CServerMatchUnitData serverMatchUnitData = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserUnit[index];
-                int unitCode = serverMatchUnitData.UnitCode;
+                int unitCode = (int)serverMatchUnitData.UnitCode;
                 if (0 < unitCode)
                 {
                     uint unitCode1 = (uint)unitCode;
@@ -870,7 +870,7 @@ internal class CFrameWarfare : IFrameBattle
             {
                 for (int index2 = 0; index2 < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength(1); ++index2)
                 {
-                    int soldierCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[1, index2].SoldierCode;
+                    int soldierCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[1, index2].SoldierCode;
                     if (0 < soldierCode && !MemBeforeLoading.ContainsKey(soldierCode))
                     {
                         MercenaryBase mercenaryData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(soldierCode);
@@ -904,7 +904,7 @@ internal class CFrameWarfare : IFrameBattle
                 num = 0;
                 for (int index = 0; index < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength(1); ++index)
                 {
-                    int soldierCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[1, index].SoldierCode;
+                    int soldierCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[1, index].SoldierCode;
                     if (0 < soldierCode)
                     {
                         ++num;

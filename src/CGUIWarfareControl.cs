@@ -1,4 +1,5 @@
 using UnityEngine;
+using static UnityEngine.Object;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -266,7 +267,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
       // halve their scale whenever this marker is active.
       for ( int i = 0; i < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength( 1 ); i++ )
       {
-         int MemSoliderCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[1, i].SoldierCode;
+         int MemSoliderCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[1, i].SoldierCode;
 
          if ( 0 < MemSoliderCode )
          {
@@ -358,7 +359,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
          int cnt = 0;
          for ( int i = 0; i < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength( 1 ); i++)
          {
-            int MemSoliderCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[ 0, i ].SoldierCode;
+            int MemSoliderCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[ 0, i ].SoldierCode;
 
             if ( 0 < MemSoliderCode )
                cnt++;
@@ -399,7 +400,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
          int cnt2 = 0;
          for ( int i = 0; i < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength( 1 ); i++)
          {
-            int MemSoliderCode = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[ 1, i ].SoldierCode;
+            int MemSoliderCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[ 1, i ].SoldierCode;
 
             if ( 0 < MemSoliderCode )
                cnt2++;
