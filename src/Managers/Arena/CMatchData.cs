@@ -180,7 +180,7 @@ public class CMatchData : CSingleton<CMatchData>
 		data.DuelUserData.WinPoint = MemServerDefence.User_WinPoint;
 		data.DuelUserData.FormationType = MemServerDefence.User_BoardType;
 		data.DuelUserData.FormationLevel = MemServerDefence.User_BoardLevel;
-		data.TownLevel = MemServerDefence.TownLevel;
+		data.TownLevel[0] = MemServerDefence.TownLevel;
 
 		CServerMatchSoldierData[] lineup = new CServerMatchSoldierData[Define.MAX_FORMATION];
 		for (int i = 0; i < lineup.Length; ++i)

@@ -24,7 +24,7 @@ public class CServerMatchSoldierData
 	public int Enchant;
 	public int FormationNum;
 	public CItemInfo[] ItemData = new CItemInfo[5];
-	public float[] ItemState = new float[(int)eItemStat.eMax];
+	public float[] ItemState = new float[(int)eItemStat.eEnd];
 	/// <summary>Passive skills of the two skill book slots (0: none).</summary>
 	public uint[] ItemPasSkillCode = new uint[2];
 
@@ -131,7 +131,8 @@ public class CMatchDataAll
 	public const int UNIT_COUNT = 4;
 
 	public CMatchUserData DuelUserData = new CMatchUserData();
-	public int TownLevel;
+	/// <summary>The town's building levels; [0] is the castle.</summary>
+	public int[] TownLevel = new int[1];
 	public CServerMatchSoldierData[,] DuelUserSoldier = new CServerMatchSoldierData[LINEUP_COUNT, Define.MAX_FORMATION];
 	public CServerMatchUnitData[] DuelUserUnit = new CServerMatchUnitData[UNIT_COUNT];
 

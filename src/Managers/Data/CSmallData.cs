@@ -54,6 +54,8 @@ public class CSoldierUpgradeOpenType
 public class CSoldierUpgradeBarInfo
 {
 	public long SerPK;
+	/// <summary>Whether the open tab lets this soldier be picked (the list marks the rest as greyed).</summary>
+	public bool Active = true;
 }
 
 /// <summary>
@@ -89,7 +91,10 @@ public struct HellIconPack
 public abstract class ISoldierUpgradeLeftWin : INGUIWin
 {
 	public abstract void ClearIcon();
-	public abstract void ScrollBarBtn(CNGUISoldierUpgrade_Bar obj_);
+	/// <summary>A soldier of the list was pressed; each tab picks it, then calls this.</summary>
+	public virtual void ScrollBarBtn(CNGUISoldierUpgrade_Bar obj_)
+	{
+	}
 	public abstract void UpdateInfo();
 }
 

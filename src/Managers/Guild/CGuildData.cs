@@ -101,15 +101,11 @@ public class CGuildMember
 /// <summary>
 /// A guild found by a search or asked to join (SGuildInfo).
 /// </summary>
-public class CGuildFind
+public class CGuildFind : CGuildInfo
 {
-	public long MemGuild_pk;
-	public string MemName = string.Empty;
-
 	public CGuildFind(SGuildInfo info_)
 	{
-		MemGuild_pk = info_.guild_pk;
-		MemName = info_.name;
+		SetData(info_);
 	}
 }
 
