@@ -481,7 +481,7 @@ public class AchievementMgr : CSingleton<AchievementMgr>
 				if (ack.Soldier.soldier_pk > 0)
 				{
 					CSingleton<CSoldierDataManager>.GetInst.InputData(ack.Soldier.soldier_pk, (uint)ack.Soldier.soldier_code, false, (uint)ack.Soldier.level, (uint)ack.Soldier.enchant, true);
-					(INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"] as CNGUIGetItemPopup).SetData((int)Common.eItemType.Card, ack.Soldier.soldier_code);
+					(INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"] as CNGUIGetItemPopup).SetData(0, ack.Soldier.soldier_code);
 					INGUIWinMgr.GetInst.OpenWindow("CNGUIGetItemPopup");
 				}
 				else
@@ -497,7 +497,7 @@ public class AchievementMgr : CSingleton<AchievementMgr>
 				{
 					CItem item = CSingleton<CItemInventoryDataMgr>.GetInst.ServerItemDataPasing(ack.ItemData, true);
 					CSingleton<CItemInventoryDataMgr>.GetInst.AddNewItem(item, true);
-					(INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"] as CNGUIGetItemPopup).SetData((int)Common.eItemType.SkillBook, ack.ItemData.item_code);
+					(INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"] as CNGUIGetItemPopup).SetData(1, ack.ItemData.item_code);
 					INGUIWinMgr.GetInst.OpenWindow("CNGUIGetItemPopup");
 				}
 				else

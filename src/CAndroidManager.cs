@@ -161,7 +161,7 @@ public class CAndroidManager : CSingleton<CAndroidManager>
 
     public void SetUpgradeAlram()
     {
-        if (MemPantherPushSetting && CSingleton<PantherManager>.GetInst.m_NowPhase == PantherManager.ePantherPhase.BATTLE && CSingleton<CTimeManager>.GetInst.GetNowTime() < CSingleton<PantherManager>.GetInst.m_ReceiptTime)
+        if (MemPantherPushSetting && CSingleton<PantherManager>.GetInst.m_NowPhase == PantherManager.Phase.eStanByGet && CSingleton<CTimeManager>.GetInst.GetNowTime() < CSingleton<PantherManager>.GetInst.m_ReceiptTime)
         {
             TimeSpan dif = CSingleton<PantherManager>.GetInst.m_ReceiptTime - CSingleton<CTimeManager>.GetInst.GetNowTime();
             if (null != MemAndroid)

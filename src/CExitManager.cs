@@ -31,7 +31,7 @@ public class CExitManager : CSingleton<CExitManager>
             // While the logout popup is up, back logs out and nothing else is handled.
             if (ServerManager.GetInst.m_LogOutPopup)
             {
-                CSingleton<ServerManager>.GetInst.Logout(null, null);
+                CGUIGameSetting_Info.Logout(null, null);
                 return;
             }
             // Back is ignored while any tutorial runs, while SetCloseFlag(true) is set, or while

@@ -256,7 +256,7 @@ public class CGUIBottomItemPopup : CGUIItemPopups   // 인벤토리 하단 팝�
             return;
 
         CSingleton<CItemInventoryDataMgr>.GetInst.DeleteItem(itemdata.ItemPk);
-        CSingleton<CItemInventoryDataMgr>.GetInst.AddNewEquipItem(itemdata, CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData.MemServerId);
+        CSingleton<CItemInventoryDataMgr>.GetInst.AddNewEquipItem(itemdata, CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData.MemServerId, ItemEquipPartnumBer(itemdata.BaseItem.Type));
         CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ItemUnEquip_UI_Update();
 
         // 하단 팝업 닫기

@@ -324,9 +324,9 @@ public class CGUICharInfo
                 MemExpBar.fillAmount = ExpValue(MySumExp, MemNextExp) * 0.01f;
             }
 
-            // One slot per item stat, from index 0 up to SoldierMaxHpPer. Each option's stat enum
-            // is used directly as an index, so stats must not go past SoldierMaxHpPer.
-            float[] OptionPer = new float[(int)Common.eItemStat.SoldierMaxHpPer + 1];
+            // One slot per item stat, from index 0 up to eHeathPer. Each option's stat enum
+            // is used directly as an index, so stats must not go past eHeathPer.
+            float[] OptionPer = new float[(int)Common.eItemStat.eHeathPer + 1];
 
             if (CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData() != null)
             {
@@ -351,20 +351,20 @@ public class CGUICharInfo
             // The bonus is the flat equipment stat plus the base stat times the percent stat. For
             // example, base 200, flat +10 and 15% give 10 + 200 × 0.15 = 40. The same shape is
             // used for defence and HP.
-            float AtkPlusValue = OptionPer[(int)Common.eItemStat.SoldierAtk] +
+            float AtkPlusValue = OptionPer[(int)Common.eItemStat.eAttack] +
                 CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(soldierdata.MemServerId, (int)soldierdata.MemLevel,
                 (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant)
-                * (OptionPer[(int)Common.eItemStat.SoldierAtkPer] * 0.01f);
+                * (OptionPer[(int)Common.eItemStat.eAttackPer] * 0.01f);
 
-            float DefPlusValue = OptionPer[(int)Common.eItemStat.SoldierDef] +
+            float DefPlusValue = OptionPer[(int)Common.eItemStat.eDefance] +
                 CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(soldierdata.MemServerId, (int)soldierdata.MemLevel,
                 (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant)
-                * (OptionPer[(int)Common.eItemStat.SoldierDefPer] * 0.01f);
+                * (OptionPer[(int)Common.eItemStat.eDefancePer] * 0.01f);
 
-            float HpPlusValue = OptionPer[(int)Common.eItemStat.SoldierMaxHp] +
+            float HpPlusValue = OptionPer[(int)Common.eItemStat.eHeath] +
                 CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(soldierdata.MemServerId, (int)soldierdata.MemLevel,
                 (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant)
-                * (OptionPer[(int)Common.eItemStat.SoldierMaxHpPer] * 0.01f);
+                * (OptionPer[(int)Common.eItemStat.eHeathPer] * 0.01f);
 
             // The "##" format prints nothing for zero, so a zero base stat shows as an empty
             // label.
@@ -829,11 +829,11 @@ public class CGUICharInfo
             if (CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i] == null)
                 continue;
 
-            if (stat_ == CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i].OptionOne)
+            if (stat_ == (Common.eItemStat)CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i].OptionOne)
             {
                 Value += CSingleton<CItemInventoryDataMgr>.GetInst.ItemUpGradetValue(CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i], 1);
             }
-            if (stat_ == CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i].OptionTwo)
+            if (stat_ == (Common.eItemStat)CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i].OptionTwo)
             {
                 Value += CSingleton<CItemInventoryDataMgr>.GetInst.ItemUpGradetValue(CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetAllEquipPartData()[i], 2);
             }

@@ -346,7 +346,7 @@ public class CGUIChatting : INGUIWin
         return;
     }
 
-    public void RenderChat(List<CChatData> chatdatas_, bool reset_)
+    public void RenderChat(List<CChatData> chatdatas_, bool reset_ = false)
     {
         // Guild lines are rebuilt from scratch on every call, while channel and notice lines
         // accumulate across calls and are trimmed only by the cap below.

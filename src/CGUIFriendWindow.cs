@@ -136,8 +136,8 @@ public class CGUIFriendWindow : INGUIWin
         GameObject obj0 = MemTapBody[(int)eFriendTapType.FriendInvite].transform.FindChild("Invite/Button").gameObject;
         UIEventListener.Get(obj0).onClick = FeedDelegate;
 
-        GameObject obj = MemTapBody[(int)eFriendTapType.FriendInvite].transform.FindChild("Invite/Button_1").gameObject;
-        UIEventListener.Get(obj).onClick = InviteDelegate;
+        GameObject objInvite = MemTapBody[(int)eFriendTapType.FriendInvite].transform.FindChild("Invite/Button_1").gameObject;
+        UIEventListener.Get(objInvite).onClick = InviteDelegate;
 
         GameObject obj1 = MemTapBody[(int)eFriendTapType.FriendInvite].transform.FindChild("CodeEnter/Button").gameObject;
         UIEventListener.Get(obj1).onClick = InviteCodeDelegate;

@@ -154,7 +154,7 @@ public class CGUIGameSetting_Info
 
     //####################################################################################################################
     // 로그아웃
-    private void Logout(GameObject go, object obj)
+    public static void Logout(GameObject go, object obj)
     {
         // These flags are reset before leaving for the title scene so the next login requests
         // user, end-user and attendance data again.
@@ -184,7 +184,7 @@ public class CGUIGameSetting_Info
         // dropped connection.
         CSingleton<ServerManager>.GetInst.m_TryFenvirioLogout = true;
         CSingleton<ServerManager>.GetInst.MemServer.GetClient.SocketDisconnect();
-        CSingleton<CFrameManager>.GetInst.ChangeSceneID(Common.eSceneID.Frame_Title, false);
+        CSingleton<CFrameManager>.GetInst.ChangeSceneID(Common.eSceneID.Frame_Title, false, Common.eSceneEffectType.FideInOut);
         // Cleared after the key above is built, since the key does not use FenvirioID but does use
         // Nick, which must still be present.
         CSingleton<CPlayerManager>.GetInst.MemPlayerData.FenvirioID = string.Empty;
@@ -194,6 +194,7 @@ public class CGUIGameSetting_Info
     // 로그아웃(Cancel)
     private void LogOutCancel(GameObject go, object obj)
     {
+        CSingleton<ServerManager>.GetInst.m_LogOutPopup = false;
         CSingleton<CPopupManager>.GetInst.ClosePopup();
     }
 
@@ -216,6 +217,7 @@ public class CGUIGameSetting_Info
                 break;
             case "Button_03":
                 Debug.Log("로그아웃");
+                CSingleton<ServerManager>.GetInst.m_LogOutPopup = true;
                 CSingleton<CPopupManager>.GetInst.OpenPopup(
                     Common.ePopupBtnType.Type_OkCancle,
                     CSingleton<CStringManager>.GetInst.GetString(1301),

@@ -158,7 +158,7 @@ public class CGUINormalDungoen : INGUIWin
 
         // The ground effect is parented to anchor set 2, the same set used by the character anchor
         // in LoadChar and CharPosToStateSelect.
-        MemGroundEffect = Instantiate(Resources.Load("Effect/04. Etc/hfx-ui-ground01") as GameObject) as GameObject;
+        MemGroundEffect = GameObject.Instantiate(Resources.Load("Effect/04. Etc/hfx-ui-ground01") as GameObject) as GameObject;
         MemGroundEffect.transform.parent = INGUIWinMgr.GetInst.MemAnchor[2]["Anchor-" + UIAnchor.Side.Center].transform;
         MemGroundEffect.SetActive(false);
         MemGroundEffect.transform.eulerAngles = new Vector3(-40, 0, 0);
@@ -1156,7 +1156,7 @@ public class CGUINormalDungoen : INGUIWin
             if (DungeonPartMap.ContainsKey(tempstring) && DungeonPartMap[tempstring] != null)
                 return true;
             // The new instance starts hidden. PartMapUISetting decides which map is shown.
-            DungeonPartMap.Add(tempstring, Instantiate(CSingleton<DungeonDataMgr>.GetInst.MemPartMapAsset[DungeonResourceName_]) as GameObject);
+            DungeonPartMap.Add(tempstring, GameObject.Instantiate(CSingleton<DungeonDataMgr>.GetInst.MemPartMapAsset[DungeonResourceName_]) as GameObject);
             CSingleton<CFrameManager>.GetInst.FixedSizeWindow(DungeonPartMap[tempstring]);
             DungeonPartMap[tempstring].SetActive(false);
             MemAddMapName = DungeonResourceName_;

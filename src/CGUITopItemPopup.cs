@@ -151,7 +151,7 @@ public class CGUITopItemPopup : CGUIItemPopups
 
                 CItemOpData optdata = CSingleton<COtherXMLParser>.GetInst.GetItemOption(equipdata.StatValue1, (Common.eItemStat)data_.OptionOne);
 
-                MemStatName.text = CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().OpenName(optdata.Option);
+                MemStatName.text = CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().OpenName((uint)optdata.Option);
                 MemStatValue.text = CSingleton<CItemInventoryDataMgr>.GetInst.ItemUpGradetValue(data_, 1).ToString();
 
                 // A zero option value means no option, so the row is left blank.
@@ -316,7 +316,7 @@ public class CGUITopItemPopup : CGUIItemPopups
         MemEquipBtn.gameObject.SetActive(false);
         MemUpGradeBtn.gameObject.SetActive(false);
 
-        CItemData data_ = CSingleton<COtherXMLParser>.GetInst.GetItemData(ItemData_.ItemCode);
+        CItemData data_ = CSingleton<COtherXMLParser>.GetInst.GetItemData((uint)ItemData_.ItemCode);
 
         if (data_.ItemGrade != 7)
         {
@@ -363,12 +363,12 @@ public class CGUITopItemPopup : CGUIItemPopups
 
                 // Slot 0 of the option arrays holds the main stat and slots 1 and 2 the extra
                 // options, so each array needs at least three entries.
-                MemStatName.text = CSingleton<COtherConverter>.GetInst.GetItemOptionName(ItemData_.Option[0]);
+                MemStatName.text = CSingleton<COtherConverter>.GetInst.GetItemOptionName((uint)ItemData_.Option[0]);
                 MemStatValue.text = CSingleton<CItemInventoryDataMgr>.GetInst.ItemUpGradetValue(data_, ItemData_).ToString();
 
                 if (ItemData_.OptionValue[1] != 0)
                 {
-                    MemOptionNameOne.text = CSingleton<COtherConverter>.GetInst.GetItemOptionName(ItemData_.Option[1]);
+                    MemOptionNameOne.text = CSingleton<COtherConverter>.GetInst.GetItemOptionName((uint)ItemData_.Option[1]);
                     MemOptionValueOne.text = "+" + ItemData_.OptionValue[1].ToString();
                 }
                 else
@@ -379,7 +379,7 @@ public class CGUITopItemPopup : CGUIItemPopups
 
                 if (ItemData_.OptionValue[2] != 0)
                 {
-                    MemOptionNameTwo.text = CSingleton<COtherConverter>.GetInst.GetItemOptionName(ItemData_.Option[2]);
+                    MemOptionNameTwo.text = CSingleton<COtherConverter>.GetInst.GetItemOptionName((uint)ItemData_.Option[2]);
                     MemOptionValueTwo.text = "+" + ItemData_.OptionValue[2].ToString();
                 }
                 else

@@ -81,7 +81,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
     {
         return MemHonorItemList;
     }
-    public void AddItemList(List<SItemData> datalist_, bool newitem_)
+    public void AddItemList(List<SItemData> datalist_, bool newitem_ = false)
     {
         if (datalist_ == null)
             return;
@@ -129,7 +129,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
         }
     }
 
-    public void AddNewEquipItem(CItem citem_, long charpk_, byte equiparts_, bool newitem_)
+    public void AddNewEquipItem(CItem citem_, long charpk_, byte equiparts_, bool newitem_ = false)
     {
         CItem newitem = new CItem(citem_.BaseItem.Code
             , citem_.ItemPk
@@ -200,7 +200,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
         }
 	}
 
-    public void AddNewItem(CItem data_, bool newitem_)
+    public void AddNewItem(CItem data_, bool newitem_ = false)
     {
         if (data_.ItemPk == 0)
             return;
@@ -627,7 +627,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
         PlayerPrefs.SetInt(pk_.ToString(), iValue);
     }
 
-    public CItem ServerItemDataPasing(SItemData data_, bool newitem_)
+    public CItem ServerItemDataPasing(SItemData data_, bool newitem_ = false)
     {
         CItem NewItem = new CItem((uint)data_.item_code,
             data_.item_pk,
@@ -673,19 +673,19 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
         {
             return itemvalue;
         }
-        if (data_.OptionOne == (uint)eItemStat.IS_ATTACK_POINT
+        if (data_.OptionOne == (uint)eItemStat.eAttack
             && data_.OptionOneValue != 0)
         {
             itemvalue += data_.OptionOneValue;
         }
 
-        if (data_.OptionTwo == (uint)eItemStat.IS_ATTACK_POINT
+        if (data_.OptionTwo == (uint)eItemStat.eAttack
             && data_.OptionTwoValue != 0)
         {
             itemvalue += data_.OptionTwoValue;
         }
 
-        if (data_.OptionThree == (uint)eItemStat.IS_ATTACK_POINT
+        if (data_.OptionThree == (uint)eItemStat.eAttack
             && data_.OptionThreeValue != 0)
         {
             itemvalue += data_.OptionThreeValue;
@@ -697,19 +697,19 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
     {
         float itemvalue = 0.0f;
 
-        if (data_.OptionOne == (uint)eItemStat.IS_DEF_POINT
+        if (data_.OptionOne == (uint)eItemStat.eDefance
             && data_.OptionOneValue != 0)
         {
             itemvalue += data_.OptionOneValue;
         }
 
-        if (data_.OptionTwo == (uint)eItemStat.IS_DEF_POINT
+        if (data_.OptionTwo == (uint)eItemStat.eDefance
             && data_.OptionTwoValue != 0)
         {
             itemvalue += data_.OptionTwoValue;
         }
 
-        if (data_.OptionThree == (uint)eItemStat.IS_DEF_POINT
+        if (data_.OptionThree == (uint)eItemStat.eDefance
             && data_.OptionThreeValue != 0)
         {
             itemvalue += data_.OptionThreeValue;
@@ -719,19 +719,19 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
     public  float ItemStatValue_Hp(CItem data_)
     {
         float itemvalue = 0.0f;
-        if (data_.OptionOne == (uint)eItemStat.IS_HP_POINT
+        if (data_.OptionOne == (uint)eItemStat.eHeath
             && data_.OptionOneValue != 0)
         {
             itemvalue += data_.OptionOneValue;
         }
 
-        if (data_.OptionTwo == (uint)eItemStat.IS_HP_POINT
+        if (data_.OptionTwo == (uint)eItemStat.eHeath
             && data_.OptionTwoValue != 0)
         {
             itemvalue += data_.OptionTwoValue;
         }
 
-        if (data_.OptionThree == (uint)eItemStat.IS_HP_POINT
+        if (data_.OptionThree == (uint)eItemStat.eHeath
             && data_.OptionThreeValue != 0)
         {
             itemvalue += data_.OptionThreeValue;
@@ -741,7 +741,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
 
     public float[] SoliderEquipItemStatValue(long soliderpk_)
     {
-        float[] retvalue = new float[(int)eItemStat.IS_MAX_OPTION];
+        float[] retvalue = new float[(int)eItemStat.eEnd];
 
         if (!MemEquipDataList.ContainsKey(soliderpk_))
         {

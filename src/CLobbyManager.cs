@@ -25,7 +25,7 @@ public class CLobbyManager : CSingleton<CLobbyManager>
         CSingleton<CLobbyManager>.GetInst.DestroyInst();
 	}    
 
-    public void HideLobbyObj(bool hide_)
+    public void HideLobbyObj(bool hide_ = false)
     {
         // The other lobby helpers cast the scene without this check and would throw a null
         // reference outside the lobby.

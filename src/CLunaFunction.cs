@@ -20,7 +20,7 @@ public class CLunaFunction
 	/// Any other run of characters up to the next operator or parenthesis is one number token, so
 	/// spaces inside a number stay part of it and double.Parse will reject them.
 	/// </summary>
-	public static string FunctionA( string funStr_, double[] list_ ) {
+	public static string FunctionA( string funStr_, params double[] list_ ) {
 
 		List< string > stack = new List< string >();
 

@@ -644,7 +644,7 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 			case 1 : // 얻은게 용병
 				if(ack.SoldierData.soldier_pk > 0)
 				{
-					CSingleton<CSoldierDataManager>.GetInst.InputData(ack.SoldierData.soldier_pk, (uint)ack.SoldierData.soldier_code);
+					CSingleton<CSoldierDataManager>.GetInst.InputData(ack.SoldierData.soldier_pk, (uint)ack.SoldierData.soldier_code, false, (uint)ack.SoldierData.level, (uint)ack.SoldierData.enchant, true);
 					// 보상 준 용병 코드를 넣는다.
 					CSingleton<DungeonDataMgr>.GetInst.SetRewardSoldierCode((uint)ack.SoldierData.soldier_code, ack.Type, 0, ack.UserLevel, ack.UserExp);
 				}

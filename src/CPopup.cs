@@ -984,9 +984,9 @@ public class CPopup : INGUIWin
 	void CloseDelegate_2(GameObject obj_, object data_)
 	{
 		INGUIWinMgr.GetInst.ClouseWindow("CPopup");
-		// No close sound plays in the Path and Facebook scenes.
+		// No close sound plays in the Path and Intro scenes.
 		if( CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Path && 
-		    CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Facebook)
+		    CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Intro)
 			FModManager.GetInstance.PlaySoundUI(6022u);
 
 		// This clears the item passed to the OK handler so the next pop-up starts without it.
@@ -998,7 +998,7 @@ public class CPopup : INGUIWin
 
 		INGUIWinMgr.GetInst.ClouseWindow("CPopup");
 		if( CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Path && 
-		    CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Facebook)
+		    CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Intro)
 			FModManager.GetInstance.PlaySoundUI(6022u);
 	}
 

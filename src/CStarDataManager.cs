@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ServerNet.Protocol.Tcp;
-using ServerNet.Data;
 using Common;
 
 

@@ -152,7 +152,7 @@ public class CUIServerLoading {
 		#region // ServerLoading 9초 타임 체크
 		if (m_ServerLoadingCheck == true)
 		{
-			if(CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Title && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Start && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Path && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Load)
+			if(CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Title && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Intro && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Path && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Load)
 			{
 				if (CSingleton<ServerManager>.GetInst.m_TryBuyCash || CSingleton<ServerManager>.GetInst.m_TryFenvirioLogin || CSingleton<ServerManager>.GetInst.m_TryFenvirioLogout) {
 					m_fTimeCheck = 0.0f;

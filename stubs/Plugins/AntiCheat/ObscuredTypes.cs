@@ -93,6 +93,12 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			return (int)value.m_Value;
 		}
 
+		// A cast to float takes the unsigned value; without it (float) would find both int and uint.
+		public static explicit operator float(ObscuredUInt value)
+		{
+			return value.m_Value;
+		}
+
 		public static explicit operator Common.eItemStat(ObscuredUInt value)
 		{
 			return (Common.eItemStat)value.m_Value;
