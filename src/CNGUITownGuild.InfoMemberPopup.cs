@@ -184,7 +184,7 @@ public class CNGUITownGuildInfoMemberPopup : INGUIWin
 			
 			break;
 		case "pos":	// 직위관리
-			if (MemMemberdata.MemPosition == Common.eGuildPostion.eMember)		
+			if (MemMemberdata.MemPosition == Common.eGuildPostion.eNone)		
 			{
 				// At most 3 sub-masters; at the limit only an info popup opens and nothing is
 				// sent.

@@ -152,7 +152,7 @@ public class CNGUITownGuildAltar : INGUIWin
         MemBuildImg.mainTexture = CLoadAssetTexture.GetInstance.Load(CSingleton<COtherXMLParser>.GetInst.MemGuildBullingData[3].ImgName[CSingleton<CGuildManager>.GetInst.MemGuildTemple.MemLevel - 1]);
 
         // When the content is not open, only the master sees the upgrade button. When it is open,
-        // every position except eMember sees it.
+        // every position except an ordinary member (eNone) sees it.
         if (!CSingleton<CContentOpenManager>.GetInst.CheckContentOpen(CContentOpenManager.eContentOpen.GuildUpgrade))
         {
             if (CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eMaster)
@@ -166,7 +166,7 @@ public class CNGUITownGuildAltar : INGUIWin
         }
         else
         {
-            if (CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eMember)
+            if (CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eNone)
             {
                 MemUpgradeBtn.SetActive(false);
             }

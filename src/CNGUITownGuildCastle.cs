@@ -126,7 +126,7 @@ public class CNGUITownGuildCastle : INGUIWin
 			else MemUpgradeBtn.SetActive(false);
 		}
 		else{
-			if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition != Common.eGuildPostion.eMember) MemUpgradeBtn.SetActive(true);
+			if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition != Common.eGuildPostion.eNone) MemUpgradeBtn.SetActive(true);
 			else MemUpgradeBtn.SetActive(false);
 		}
 		

@@ -328,7 +328,7 @@ public class CNGUITownGuildInfoWin : INGUIWin
             case "Tab_2":
                 // An ordinary member's second tab is guild search. Every other rank gets the
                 // join-request list. LanguageSetting labels the tab by the same test.
-                if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eMember)
+                if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eNone)
                 {
                     MemTabState = eTabState.Find;
                 }
@@ -882,7 +882,7 @@ public class CNGUITownGuildInfoWin : INGUIWin
 
         // The second tab is labelled for guild search for ordinary members and for join requests
         // otherwise, matching the Tab_2 handler.
-        if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eMember)
+        if(CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition == eGuildPostion.eNone)
         {
             MemTab2Text.text = CSingleton<CStringManager>.GetInst.GetString(1932);
             MemTab2Text.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(1932);

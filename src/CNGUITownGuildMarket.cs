@@ -103,7 +103,7 @@ public class CNGUITownGuildMarket : INGUIWin
 		}
 		else
 		{
-			if (CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition != eGuildPostion.eMember)
+			if (CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition != eGuildPostion.eNone)
 				MemUpgradeBtn.SetActive(true);
 			else
 				MemUpgradeBtn.SetActive(false);

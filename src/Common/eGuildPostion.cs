@@ -20,10 +20,5 @@ namespace Common
         /// 부 길드 마스터 : 부 길드 마스터(길드 내 관리자)
         /// </summary>
         eSubMaster,
-
-        /// <summary>
-        /// 일반 길드원
-        /// </summary>
-        eMember,
     }
 }
