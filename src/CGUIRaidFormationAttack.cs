@@ -197,13 +197,13 @@ public class CGUIRaidFormationAttack : CGUIFormationBase
             }
             else if (MemScrollTouchSavePK != 0)
             {
-                string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[CStringManager.MemStringType];
+                string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
                 string slotCharName = string.Empty;
                 for (int i = 0; i < CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun].Length; i++)
                 {
                     if (CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i] != 0)
                     {
-                        slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i]].MemMercenaryBase.MemName[CStringManager.MemStringType];
+                        slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i]].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
                         // A soldier with the same display name is already placed. ChangeType then
                         // allows only that slot to be replaced, which keeps one of each name in
                         // the formation.
@@ -226,13 +226,13 @@ public class CGUIRaidFormationAttack : CGUIFormationBase
             }
             else if (MemScrollTouchSavePK != 0)
             {                
-                string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[CStringManager.MemStringType];        
+                string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];        
                 string slotCharName = string.Empty;
                 for (int i = 0; i < CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun].Length; i++)
                 {
                     if (CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i] != 0)
                     {
-                        slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i]].MemMercenaryBase.MemName[CStringManager.MemStringType];
+                        slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i]].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
                         if (inputName == slotCharName)
                         {
                             return eFormationState.ChangeType;
@@ -275,14 +275,14 @@ public class CGUIRaidFormationAttack : CGUIFormationBase
                     }
                     break;
                 case eFormationState.ChangeType:
-                    string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[CStringManager.MemStringType];
+                    string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
                     string slotCharName = string.Empty;
                     for (int i = 0; i < CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun].Length; i++)
                     {
                         MemSlotEffect[i].SetActive(false);
                         if (CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i] != 0)
                         {
-                            slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i]].MemMercenaryBase.MemName[CStringManager.MemStringType];
+                            slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][i]].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
                             if (inputName == slotCharName)
                             {
                                 MemSlotEffect[i].SetActive(true);
@@ -546,8 +546,8 @@ public class CGUIRaidFormationAttack : CGUIFormationBase
                     {
                         // Re-checks the name at the tapped slot. A ChangeType pick may only
                         // overwrite the slot that holds the same-named soldier.
-                        string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[CStringManager.MemStringType];
-                        string slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][(int)data_]].MemMercenaryBase.MemName[CStringManager.MemStringType];
+                        string inputName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemScrollTouchSavePK].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
+                        string slotCharName = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.RaidDun][(int)data_]].MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
                         if (inputName == slotCharName)
                         {
                             FModManager.GetInstance.PlaySoundUI(6015);

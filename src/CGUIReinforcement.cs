@@ -507,12 +507,12 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 				MemIcons[0].Level.text = CSingleton<CStringManager>.GetInst.GetString(1632) + Data.MemLevel.ToString();
 			}
 			// 강화
-			MercenaryEnchantCost EnchantData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (byte)Data.MemEnchant + (uint)MemOldEnchant);
-			MercenaryEnchantCost EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (byte)Data.MemEnchant + (uint)MemOldEnchant + 1);
+			MercenaryEnchantCost EnchantData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (byte)Data.MemEnchant + (int)MemOldEnchant);
+			MercenaryEnchantCost EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (byte)Data.MemEnchant + (int)MemOldEnchant + 1);
 			// MAX일때
 			if (null == EnchantData2)
 			{
-				EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (uint)Data.MemMercenaryBase.MemEnchantMax);
+				EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (int)Data.MemMercenaryBase.MemEnchantMax);
 			}
 			// The soldier's stored enchant experience is added, so Buffer becomes the total
 			// experience after strengthening.

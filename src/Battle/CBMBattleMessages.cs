@@ -36,7 +36,7 @@ public class CBMBattleStart
             {
                 obj_ = GameObject.Instantiate(res) as GameObject;
                 if (null != obj_)
-                    obj_.transform.parent = INGUIWinMgr.GetInst.MemAnchor[UIAnchor.Side.Left]["Anchor-Center"].transform;
+                    obj_.transform.parent = INGUIWinMgr.GetInst.MemAnchor[(int)UIAnchor.Side.Left]["Anchor-Center"].transform;
             }
         }
         if (null != obj_)
@@ -109,7 +109,7 @@ public class CBMBossAppear
         if (null != res)
         {
             MemAniObj = GameObject.Instantiate(res) as GameObject;
-            MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[UIAnchor.Side.Left]["Anchor-Center"].transform;
+            MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[(int)UIAnchor.Side.Left]["Anchor-Center"].transform;
             MemAniObj.SetActive(false);
         }
         MemIsPlay = false;
@@ -155,7 +155,7 @@ public class CBMBattleWin
         if (null != res)
         {
             MemAniObj = GameObject.Instantiate(res) as GameObject;
-            MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[UIAnchor.Side.Left]["Anchor-Center"].transform;
+            MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[(int)UIAnchor.Side.Left]["Anchor-Center"].transform;
             MemAniObj.SetActive(false);
         }
         MemIsPlay = false;
@@ -203,7 +203,7 @@ public class CBMPriority
         if (null != res)
         {
             GameObject obj = GameObject.Instantiate(res) as GameObject;
-            obj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[UIAnchor.Side.Left]["Anchor-Center"].transform;
+            obj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[(int)UIAnchor.Side.Left]["Anchor-Center"].transform;
             MemAllyObj = obj.transform.FindChild("Ally").gameObject;
             MemEnemyObj = obj.transform.FindChild("Enemy").gameObject;
             MemAllyObj.SetActive(false);
@@ -267,7 +267,7 @@ public class CBMBattleSkill
         if (null != res)
         {
             MemAniObj = GameObject.Instantiate(res) as GameObject;
-            MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[UIAnchor.Side.Left]["Anchor-Center"].transform;
+            MemAniObj.transform.parent = INGUIWinMgr.GetInst.MemAnchor[(int)UIAnchor.Side.Left]["Anchor-Center"].transform;
             MemAniObj.SetActive(false);
         }
         MemIsPlay = false;

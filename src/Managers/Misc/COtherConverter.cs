@@ -66,7 +66,7 @@ public class COtherConverter : CSingleton<COtherConverter>
 		return data == null ? string.Empty : data.SkillInfo[(int)CStringManager.MemStringType];
 	}
 
-	public string GetActSkillInfo(uint code_, int level_)
+	public string GetActSkillInfo(uint code_, uint level_)
 	{
 		CActSkillData data = CSingleton<COtherXMLParser>.GetInst.GetActSkillData(code_);
 		return data == null ? string.Empty : data.SkillInfo[(int)CStringManager.MemStringType];
@@ -76,6 +76,11 @@ public class COtherConverter : CSingleton<COtherConverter>
 	public string GetItemOptionName(uint option_)
 	{
 		return ((eItemStat)option_).ToString();
+	}
+
+	public string GetItemOptionName(eItemStat option_)
+	{
+		return GetItemOptionName((uint)option_);
 	}
 
 	public string GetFormationName(eMercenaryType type_)

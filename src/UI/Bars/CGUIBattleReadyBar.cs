@@ -9,34 +9,25 @@ public class CGUIBattleReadyBar : MonoBehaviour
     public CSoldierDataBase MemSoldierData;
     public long MemSoldierPK;
     public Common.eFormationSlot MemFormationSlot;
-    private System.Action<GameObject, bool> MemDelegate;
 
-    public void SetData(long soldierPK_, System.Action<GameObject, bool> delegate_, Common.eFormationSlot slot_)
+    public void SetData(long soldierPK_, UIEventListener.BoolDelegate delegate_, Common.eFormationSlot slot_)
     {
         MemSoldierPK = soldierPK_;
         MemSoldierData = CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(soldierPK_);
         Bind(delegate_, slot_);
     }
 
-    public void ArenaSetData(CSoldierDataBase data_, System.Action<GameObject, bool> delegate_, Common.eFormationSlot slot_)
+    public void ArenaSetData(CSoldierDataBase data_, UIEventListener.BoolDelegate delegate_, Common.eFormationSlot slot_)
     {
         MemSoldierData = data_;
         MemSoldierPK = data_ != null ? data_.MemServerId : 0;
         Bind(delegate_, slot_);
     }
 
-    private void Bind(System.Action<GameObject, bool> delegate_, Common.eFormationSlot slot_)
+    private void Bind(UIEventListener.BoolDelegate delegate_, Common.eFormationSlot slot_)
     {
-        MemDelegate = delegate_;
         MemFormationSlot = slot_;
-        UIEventListener.Get(gameObject).onClick = Click;
-    }
-
-    private void Click(GameObject obj_, object data_)
-    {
-        if (MemDelegate != null)
-        {
-            MemDelegate(gameObject, MemSoldierData != null);
-        }
+        // The screen's handler takes the press (true) and the release (false) of this bar.
+        UIEventListener.Get(gameObject).onPress = delegate_;
     }
 }
