@@ -1,0 +1,561 @@
+// The stand-in game server's in-memory state and its answers: accounts, users (their data, soldiers,
+// items, cleared dungeons, mail, friends) and guilds, changed only by the requests themselves. The
+// numbers it makes up itself (starting gold, a dungeon's gold and exp, the exp a level takes) are
+// this stand-in's own simple rules, not the game's tables.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using ServerNet.MsSql;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+
+namespace GameServer
+{
+	/// <summary>One connection: the account that logged in on it and the dungeon it entered.</summary>
+	public sealed class Session
+	{
+		public Account Account;
+		public DungeonRun Dungeon;
+		public string PayLoad;
+
+		public User User
+		{
+			get { return Account == null ? null : Account.User; }
+		}
+	}
+
+	public sealed class Account
+	{
+		public long Pk;
+		public string Name;
+		public User User;
+	}
+
+	public sealed class DungeonRun
+	{
+		public int MapID;
+		public List<long> SoldierPKs;
+		public int Gold;
+		public int Exp;
+	}
+
+	public sealed class User
+	{
+		public SUserData Data;
+		public List<SSoldierData> Soldiers = new List<SSoldierData>();
+		public List<SItemData> Items = new List<SItemData>();
+		public List<SMaterialItemData> Materials = new List<SMaterialItemData>();
+		public Dictionary<int, SClearDungoenData> Dungeons = new Dictionary<int, SClearDungoenData>();
+		public List<SMailBox> Mails = new List<SMailBox>();
+		public HashSet<long> Friends = new HashSet<long>();
+		public HashSet<long> FriendRequests = new HashSet<long>();
+		public List<SQuest> Quests = new List<SQuest>();
+		public CTblDailyDungeon Daily = new CTblDailyDungeon();
+		public SKeyData Key = new SKeyData();
+		public long GuildPk;
+		public int FriendDeleteCount;
+	}
+
+	public sealed class Guild
+	{
+		public SGuildInfo Info;
+		public List<long> Members = new List<long>();
+		public long MasterPk;
+	}
+
+	public sealed class GameState
+	{
+		public const int StartGold = 10000;
+		public const int StartKeys = 30;
+		public const int GuildMaxMembers = 30;
+
+		private readonly object m_Lock = new object();
+		private readonly Dictionary<string, Account> m_Accounts = new Dictionary<string, Account>();
+		private readonly Dictionary<long, User> m_Users = new Dictionary<long, User>();
+		private readonly Dictionary<long, Guild> m_Guilds = new Dictionary<long, Guild>();
+		private readonly Dictionary<PACKET, Func<Session, byte[], List<KeyValuePair<PACKET, object>>>> m_Handlers = new Dictionary<PACKET, Func<Session, byte[], List<KeyValuePair<PACKET, object>>>>();
+		private long m_NextPk = 1000;
+
+		public GameState()
+		{
+			On<C2G_SERVER_VERSION_REQ>(PACKET.C2G_SERVER_VERSION_REQ, (s, r) => new C2G_SERVER_VERSION_ACK { Result = (int)ERR_CODE.SUCCESS });
+			On<C2G_SERVER_TIME_REQ>(PACKET.C2G_SERVER_TIME_REQ, (s, r) => new C2G_SERVER_TIME_ACK { CurrentServerTime = DateTime.Now });
+			On<C2G_ACCOUNT_LOGIN_REQ>(PACKET.C2G_ACCOUNT_LOGIN_REQ, AccountLogin);
+			On<C2G_USER_CREATE_REQ>(PACKET.C2G_USER_CREATE_REQ, UserCreate);
+			m_Handlers[PACKET.C2G_USER_DATA_REQ] = (s, body) => UserData(s);
+			On<C2G_USER_TUTORIAL_REQ>(PACKET.C2G_USER_TUTORIAL_REQ, Tutorial);
+			On<C2G_DUNGEON_ENTER_REQ>(PACKET.C2G_DUNGEON_ENTER_REQ, DungeonEnter);
+			On<C2G_REWARD_DUNGEON_CLEAR_REQ>(PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, DungeonClear);
+			On<C2G_PAY_LOAD_REQ>(PACKET.C2G_PAY_LOAD_REQ, PayLoad);
+			On<C2G_MAILBOX_LOAD_REQ>(PACKET.C2G_MAILBOX_LOAD_REQ, MailLoad);
+			On<C2G_MAILBOX_REWARDGET_REQ>(PACKET.C2G_MAILBOX_REWARDGET_REQ, MailReward);
+			On<C2G_FRIEND_SEARCH_RECOMMEND_REQ>(PACKET.C2G_FRIEND_SEARCH_RECOMMEND_REQ, FriendRecommend);
+			On<C2G_FRIEND_SEARCH_REQ>(PACKET.C2G_FRIEND_SEARCH_REQ, FriendSearch);
+			On<C2G_FRIEND_REQUEST_REQ>(PACKET.C2G_FRIEND_REQUEST_REQ, FriendRequest);
+			On<C2G_FRIEND_ACCEPT_REQ>(PACKET.C2G_FRIEND_ACCEPT_REQ, FriendAccept);
+			On<C2G_FRIEND_DELETE_REQ>(PACKET.C2G_FRIEND_DELETE_REQ, FriendDelete);
+			On<C2G_GUILD_BUILD_REQ>(PACKET.C2G_GUILD_BUILD_REQ, GuildBuild);
+			On<C2G_GUILD_INFO_REQ>(PACKET.C2G_GUILD_INFO_REQ, GuildInfo);
+			On<C2G_GUILD_FIND_REQ>(PACKET.C2G_GUILD_FIND_REQ, GuildFind);
+			On<C2G_GUILD_REQUEST_REQ>(PACKET.C2G_GUILD_REQUEST_REQ, GuildRequest);
+			On<C2G_GUILD_OUT_REQ>(PACKET.C2G_GUILD_OUT_REQ, GuildOut);
+		}
+
+		/// <summary>
+		/// The answers to one request, or null when this state has no handler for it.
+		/// </summary>
+		public List<KeyValuePair<PACKET, object>> Handle(Session session, PACKET packet, byte[] body)
+		{
+			Func<Session, byte[], List<KeyValuePair<PACKET, object>>> handler;
+			if (!m_Handlers.TryGetValue(packet, out handler))
+				return null;
+			lock (m_Lock)
+				return handler(session, body);
+		}
+
+		public void Leave(Session session)
+		{
+			lock (m_Lock)
+				session.Dungeon = null;
+		}
+
+		/// <summary>Number of accounts, for a look from a test.</summary>
+		public int AccountCount
+		{
+			get { lock (m_Lock) return m_Accounts.Count; }
+		}
+
+		private void On<TReq>(PACKET request, Func<Session, TReq, object> handler)
+		{
+			m_Handlers[request] = (session, body) =>
+			{
+				object answer = handler(session, ProtoLoader.DeserializeProtoObject<TReq>(body));
+				return new List<KeyValuePair<PACKET, object>> { new KeyValuePair<PACKET, object>(request + 1, FillDefaults(answer)) };
+			};
+		}
+
+		/// <summary>
+		/// Gives every empty record field of an answer a blank record, as the game reads them without
+		/// checking (a guild record with pk 0 means no guild).
+		/// </summary>
+		public static object FillDefaults(object message)
+		{
+			if (message == null)
+				return null;
+			foreach (FieldInfo field in message.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				Type type = field.FieldType;
+				if (field.GetValue(message) != null || !type.IsDefined(typeof(ProtoBuf.ProtoContractAttribute), false))
+					continue;
+				if (type.GetConstructor(Type.EmptyTypes) != null)
+					field.SetValue(message, Activator.CreateInstance(type));
+			}
+			return message;
+		}
+
+		// ---- account and user ----
+
+		private object AccountLogin(Session session, C2G_ACCOUNT_LOGIN_REQ req)
+		{
+			if (string.IsNullOrEmpty(req.Account))
+				return new C2G_ACCOUNT_LOGIN_ACK { Result = (int)ERR_CODE.NO_DATA };
+			Account account;
+			if (!m_Accounts.TryGetValue(req.Account, out account))
+			{
+				account = new Account { Pk = ++m_NextPk, Name = req.Account };
+				m_Accounts.Add(req.Account, account);
+			}
+			session.Account = account;
+			if (account.User != null)
+				account.User.Data.last_access_time = DateTime.Now;
+			return new C2G_ACCOUNT_LOGIN_ACK { Result = (int)ERR_CODE.SUCCESS, UserExist = account.User == null ? 0 : 1 };
+		}
+
+		private object UserCreate(Session session, C2G_USER_CREATE_REQ req)
+		{
+			if (session.Account == null || session.User != null || string.IsNullOrEmpty(req.NickName) || FindByNick(req.NickName) != null)
+				return new C2G_USER_CREATE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			User user = new User();
+			user.Data = new SUserData
+			{
+				user_pk = ++m_NextPk,
+				account_pk = session.Account.Pk,
+				nickname = req.NickName,
+				level = 1,
+				gold = StartGold,
+				item_inven = 100,
+				mercenary_inven = 30,
+				boardlevel_atk = 1,
+				boardlevel_def = 1,
+				boardlevel_ave = 1,
+				last_access_time = DateTime.Now,
+				last_logout_time = DateTime.Now,
+			};
+			user.Daily.user_pk = user.Data.user_pk;
+			user.Key = new SKeyData { key_pk = ++m_NextPk, key_count = StartKeys, key_Max_time = DateTime.Now, siege_key_count = 5, siege_key_Max_time = DateTime.Now };
+			session.Account.User = user;
+			m_Users.Add(user.Data.user_pk, user);
+			return new C2G_USER_CREATE_ACK { Result = (int)ERR_CODE.SUCCESS };
+		}
+
+		private User FindByNick(string nick)
+		{
+			foreach (User user in m_Users.Values)
+			{
+				if (string.Equals(user.Data.nickname, nick, StringComparison.OrdinalIgnoreCase))
+					return user;
+			}
+			return null;
+		}
+
+		/// <summary>The user data answer in its five parts; the first carries the result.</summary>
+		private List<KeyValuePair<PACKET, object>> UserData(Session session)
+		{
+			User user = session.User;
+			C2G_USER_DATA_ACK1 ack1 = new C2G_USER_DATA_ACK1 { ServerTime = DateTime.Now };
+			C2G_USER_DATA_ACK2 ack2 = new C2G_USER_DATA_ACK2 { NextDefaultTime = DateTime.Today.AddDays(1), StarInitTime = DateTime.Today.AddDays(1), MonthPaymentDay = DateTime.Now };
+			C2G_USER_DATA_ACK3 ack3 = new C2G_USER_DATA_ACK3();
+			C2G_USER_DATA_ACK4 ack4 = new C2G_USER_DATA_ACK4();
+			C2G_USER_DATA_ACK5 ack5 = new C2G_USER_DATA_ACK5();
+			if (user == null)
+			{
+				ack1.Result = (int)ERR_CODE.NO_DATA;
+			}
+			else
+			{
+				ack1.UserData = user.Data;
+				ack1.DailyDungeonList = user.Daily;
+				ack1.DungeonDataList.AddRange(user.Dungeons.Values);
+				ack1.KeyDataList.Add(user.Key);
+				ack1.MailBoxDataList.AddRange(user.Mails);
+				foreach (long pk in user.Friends)
+					ack1.AcceptFriendList.Add(FriendData(m_Users[pk]));
+				foreach (long pk in user.FriendRequests)
+					ack1.RequestFriendList.Add(FriendData(m_Users[pk]));
+				ack2.Friend_Count = user.Friends.Count;
+				ack2.Friend_Request_Count = user.FriendRequests.Count;
+				ack2.DeleteCount = user.FriendDeleteCount;
+				ack2.RecommendFriendList.AddRange(Recommend(user));
+				ack3.SoldierDataList.AddRange(user.Soldiers);
+				ack4.ItemDataList.AddRange(user.Items);
+				ack4.MaterialItemDataList.AddRange(user.Materials);
+				ack5.QuestList.AddRange(user.Quests);
+				Guild guild;
+				if (user.GuildPk != 0 && m_Guilds.TryGetValue(user.GuildPk, out guild))
+				{
+					ack5.GuildInfo = guild.Info;
+					ack5.GuildMemberList.AddRange(Members(guild));
+				}
+			}
+			return new List<KeyValuePair<PACKET, object>>
+			{
+				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK1, FillDefaults(ack1)),
+				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK2, FillDefaults(ack2)),
+				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK3, FillDefaults(ack3)),
+				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK4, FillDefaults(ack4)),
+				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK5, FillDefaults(ack5)),
+			};
+		}
+
+		private object Tutorial(Session session, C2G_USER_TUTORIAL_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_USER_TUTORIAL_ACK { Result = (int)ERR_CODE.NO_DATA };
+			session.User.Data.sidetutorial = req.State;
+			return new C2G_USER_TUTORIAL_ACK { SideTutorial = req.State };
+		}
+
+		// ---- dungeons ----
+
+		private object DungeonEnter(Session session, C2G_DUNGEON_ENTER_REQ req)
+		{
+			User user = session.User;
+			if (user == null || req.MapID <= 0)
+				return new C2G_DUNGEON_ENTER_ACK { Result = (int)ERR_CODE.NO_DATA };
+			foreach (long pk in req.SoldierPKList)
+			{
+				if (pk != 0 && user.Soldiers.Find(s => s.soldier_pk == pk) == null)
+					return new C2G_DUNGEON_ENTER_ACK { Result = (int)ERR_CODE.MATCH_M_SOLDIER_FAIL };
+			}
+			int stage = req.MapID % 1000;
+			session.Dungeon = new DungeonRun { MapID = req.MapID, SoldierPKs = new List<long>(req.SoldierPKList), Gold = 50 + stage * 10, Exp = 20 + stage * 5 };
+			C2G_DUNGEON_ENTER_ACK ack = new C2G_DUNGEON_ENTER_ACK();
+			ack.EnterInfo = new SDungeonEnterInfo { TotalMonsterDropGold = session.Dungeon.Gold, DungeonExp = session.Dungeon.Exp };
+			return ack;
+		}
+
+		private object DungeonClear(Session session, C2G_REWARD_DUNGEON_CLEAR_REQ req)
+		{
+			User user = session.User;
+			DungeonRun run = session.Dungeon;
+			if (user == null || run == null || run.MapID != req.MapID)
+				return new C2G_REWARD_DUNGEON_CLEAR_ACK { Result = (int)ERR_CODE.NO_DATA, DailyDungeon = user == null ? null : user.Daily };
+			session.Dungeon = null;
+			C2G_REWARD_DUNGEON_CLEAR_ACK ack = new C2G_REWARD_DUNGEON_CLEAR_ACK { DailyDungeon = user.Daily };
+			if (req.Win)
+			{
+				SClearDungoenData clear;
+				if (!user.Dungeons.TryGetValue(req.MapID, out clear))
+				{
+					clear = new SClearDungoenData { user_pk = (int)user.Data.user_pk, dungeon_pk = ++m_NextPk, mapid = req.MapID, cleartimetick = req.ClearTimeTick };
+					user.Dungeons.Add(req.MapID, clear);
+				}
+				clear.star = Math.Max(clear.star, req.Star);
+				clear.clearcount++;
+				clear.cleartimetick = Math.Min(clear.cleartimetick, req.ClearTimeTick);
+				clear.cleartime = DateTime.Now;
+				user.Data.gold += run.Gold;
+				AddUserExp(user, run.Exp);
+				foreach (long pk in run.SoldierPKs)
+				{
+					SSoldierData soldier = user.Soldiers.Find(s => s.soldier_pk == pk);
+					if (soldier == null)
+						continue;
+					soldier.exp += run.Exp;
+					while (soldier.exp >= soldier.level * 100)
+					{
+						soldier.exp -= soldier.level * 100;
+						soldier.level++;
+					}
+					ack.EnterSoldierList.Add(soldier);
+				}
+				ack.ClearDungeon = clear;
+				ack.Star_Count = clear.star;
+			}
+			ack.RewardGold = user.Data.gold;
+			ack.UserLevel = user.Data.level;
+			ack.UserExp = user.Data.exp;
+			return ack;
+		}
+
+		/// <summary>This stand-in's level rule: a level takes level * 100 exp.</summary>
+		private static void AddUserExp(User user, int exp)
+		{
+			user.Data.exp += exp;
+			while (user.Data.exp >= user.Data.level * 100)
+			{
+				user.Data.exp -= user.Data.level * 100;
+				user.Data.level++;
+			}
+		}
+
+		// ---- payment, mail ----
+
+		/// <summary>A fresh payload the store purchase must carry back.</summary>
+		private object PayLoad(Session session, C2G_PAY_LOAD_REQ req)
+		{
+			session.PayLoad = Guid.NewGuid().ToString("N");
+			return new C2G_PAY_LOAD_PUBLISH_ACK { payload = session.PayLoad };
+		}
+
+		private object MailLoad(Session session, C2G_MAILBOX_LOAD_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_MAILBOX_LOAD_ACK { Result = (int)ERR_CODE.NO_DATA };
+			C2G_MAILBOX_LOAD_ACK ack = new C2G_MAILBOX_LOAD_ACK { ServerTime = DateTime.Now };
+			ack.Mail.AddRange(session.User.Mails);
+			return ack;
+		}
+
+		private object MailReward(Session session, C2G_MAILBOX_REWARDGET_REQ req)
+		{
+			SMailBox mail = session.User == null ? null : session.User.Mails.Find(m => m.mail_pk == req.Mailbox_pk);
+			if (mail == null)
+				return new C2G_MAILBOX_REWARDGET_ACK { Result = (int)ERR_CODE.MAIL_NONE, Mailbox_pk = req.Mailbox_pk };
+			session.User.Mails.Remove(mail);
+			return new C2G_MAILBOX_REWARDGET_ACK { Mailbox_pk = req.Mailbox_pk };
+		}
+
+		// ---- friends ----
+
+		private SFriendData FriendData(User user)
+		{
+			SSoldierData leader = user.Soldiers.Find(s => s.soldier_pk == user.Data.leadersoldier_pk);
+			return new SFriendData
+			{
+				user_pk = user.Data.user_pk,
+				nickname = user.Data.nickname,
+				level = user.Data.level,
+				leader_code = leader == null ? 0 : (int)leader.soldier_code,
+				leader_level = leader == null ? 0 : leader.level,
+				leader_enchant = leader == null ? 0 : leader.enchant,
+				logout_time = user.Data.last_logout_time,
+				honor_time = DateTime.MinValue,
+			};
+		}
+
+		private List<SFriendData> Recommend(User me)
+		{
+			List<SFriendData> list = new List<SFriendData>();
+			foreach (User other in m_Users.Values)
+			{
+				if (other == me || me.Friends.Contains(other.Data.user_pk) || list.Count >= 10)
+					continue;
+				list.Add(FriendData(other));
+			}
+			return list;
+		}
+
+		private object FriendRecommend(Session session, C2G_FRIEND_SEARCH_RECOMMEND_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_FRIEND_SEARCH_RECOMMEND_ACK { Result = (int)ERR_CODE.NO_DATA };
+			C2G_FRIEND_SEARCH_RECOMMEND_ACK ack = new C2G_FRIEND_SEARCH_RECOMMEND_ACK();
+			ack.RecommendFriendList.AddRange(Recommend(session.User));
+			return ack;
+		}
+
+		private object FriendSearch(Session session, C2G_FRIEND_SEARCH_REQ req)
+		{
+			User other = string.IsNullOrEmpty(req.NickName) ? null : FindByNick(req.NickName);
+			if (session.User == null || other == null || other == session.User)
+				return new C2G_FRIEND_SEARCH_ACK { Result = (int)ERR_CODE.NO_DATA };
+			return new C2G_FRIEND_SEARCH_ACK { RecommendFriend = FriendData(other) };
+		}
+
+		private object FriendRequest(Session session, C2G_FRIEND_REQUEST_REQ req)
+		{
+			User me = session.User;
+			User other;
+			if (me == null || !m_Users.TryGetValue(req.OtherUserPK, out other) || other == me || me.Friends.Contains(req.OtherUserPK))
+				return new C2G_FRIEND_REQUEST_ACK { Result = (int)ERR_CODE.NO_DATA };
+			other.FriendRequests.Add(me.Data.user_pk);
+			return new C2G_FRIEND_REQUEST_ACK();
+		}
+
+		private object FriendAccept(Session session, C2G_FRIEND_ACCEPT_REQ req)
+		{
+			User me = session.User;
+			User other;
+			if (me == null || !me.FriendRequests.Contains(req.OtherUserPK) || !m_Users.TryGetValue(req.OtherUserPK, out other))
+				return new C2G_FRIEND_ACCEPT_ACK { Result = (int)ERR_CODE.NO_DATA };
+			me.FriendRequests.Remove(req.OtherUserPK);
+			other.FriendRequests.Remove(me.Data.user_pk);
+			me.Friends.Add(other.Data.user_pk);
+			other.Friends.Add(me.Data.user_pk);
+			return new C2G_FRIEND_ACCEPT_ACK { AcceptFriend = FriendData(other) };
+		}
+
+		private object FriendDelete(Session session, C2G_FRIEND_DELETE_REQ req)
+		{
+			User me = session.User;
+			User other;
+			if (me == null || !me.Friends.Remove(req.OtherUserPK))
+				return new C2G_FRIEND_DELETE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			if (m_Users.TryGetValue(req.OtherUserPK, out other))
+				other.Friends.Remove(me.Data.user_pk);
+			me.FriendDeleteCount++;
+			return new C2G_FRIEND_DELETE_ACK { DeleteCount = me.FriendDeleteCount };
+		}
+
+		// ---- guilds ----
+
+		private List<SGuildMember> Members(Guild guild)
+		{
+			List<SGuildMember> list = new List<SGuildMember>();
+			foreach (long pk in guild.Members)
+			{
+				User user = m_Users[pk];
+				SSoldierData leader = user.Soldiers.Find(s => s.soldier_pk == user.Data.leadersoldier_pk);
+				list.Add(new SGuildMember
+				{
+					user_pk = pk,
+					nickname = user.Data.nickname,
+					level = user.Data.level,
+					position = pk == guild.MasterPk ? 1 : 0,
+					leadersoldier_code = leader == null ? 0 : leader.soldier_code,
+					last_access_time = user.Data.last_access_time,
+				});
+			}
+			return list;
+		}
+
+		private object GuildBuild(Session session, C2G_GUILD_BUILD_REQ req)
+		{
+			User user = session.User;
+			if (user == null || user.GuildPk != 0)
+				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			if (string.IsNullOrEmpty(req.Name) || m_Guilds.Values.Count > 0 && FindGuild(req.Name) != null)
+				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_NAME_FAIL, Gold = user.Data.gold };
+			Guild guild = new Guild { MasterPk = user.Data.user_pk };
+			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = GuildMaxMembers, notice = string.Empty };
+			guild.Members.Add(user.Data.user_pk);
+			guild.Info.member_count = guild.Members.Count;
+			m_Guilds.Add(guild.Info.guild_pk, guild);
+			user.GuildPk = guild.Info.guild_pk;
+			C2G_GUILD_BUILD_ACK ack = new C2G_GUILD_BUILD_ACK { GuildInfo = guild.Info, Gold = user.Data.gold };
+			ack.MemberList.AddRange(Members(guild));
+			return ack;
+		}
+
+		private Guild FindGuild(string name)
+		{
+			foreach (Guild guild in m_Guilds.Values)
+			{
+				if (string.Equals(guild.Info.name, name, StringComparison.OrdinalIgnoreCase))
+					return guild;
+			}
+			return null;
+		}
+
+		private object GuildInfo(Session session, C2G_GUILD_INFO_REQ req)
+		{
+			Guild guild;
+			if (session.User == null || !m_Guilds.TryGetValue(session.User.GuildPk, out guild))
+				return new C2G_GUILD_INFO_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			C2G_GUILD_INFO_ACK ack = new C2G_GUILD_INFO_ACK { GuildInfo = guild.Info };
+			ack.MemberList.AddRange(Members(guild));
+			return ack;
+		}
+
+		private object GuildFind(Session session, C2G_GUILD_FIND_REQ req)
+		{
+			C2G_GUILD_FIND_ACK ack = new C2G_GUILD_FIND_ACK();
+			foreach (Guild guild in m_Guilds.Values)
+			{
+				if (string.IsNullOrEmpty(req.Name) || guild.Info.name.IndexOf(req.Name, StringComparison.OrdinalIgnoreCase) >= 0)
+					ack.GuildList.Add(guild.Info);
+			}
+			if (ack.GuildList.Count == 0)
+				ack.Result = (int)ERR_CODE.NO_DATA;
+			return ack;
+		}
+
+		/// <summary>Joining an open guild (join type 0) with room takes effect at once.</summary>
+		private object GuildRequest(Session session, C2G_GUILD_REQUEST_REQ req)
+		{
+			User user = session.User;
+			Guild guild;
+			if (user == null || user.GuildPk != 0 || !m_Guilds.TryGetValue(req.GuildPK, out guild))
+				return new C2G_GUILD_REQUEST_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			if (guild.Info.join_type != 0 || guild.Members.Count >= guild.Info.max_member_count)
+				return new C2G_GUILD_REQUEST_ACK { Result = (int)ERR_CODE.GUILD_R_COUNT_FAIL };
+			guild.Members.Add(user.Data.user_pk);
+			guild.Info.member_count = guild.Members.Count;
+			user.GuildPk = guild.Info.guild_pk;
+			C2G_GUILD_REQUEST_ACK ack = new C2G_GUILD_REQUEST_ACK { GuildInfo = guild.Info, Join = true };
+			ack.MemberList.AddRange(Members(guild));
+			return ack;
+		}
+
+		/// <summary>A member leaves (or the master puts one out); a guild left empty is gone.</summary>
+		private object GuildOut(Session session, C2G_GUILD_OUT_REQ req)
+		{
+			User user = session.User;
+			Guild guild;
+			User leaving;
+			if (user == null || !m_Guilds.TryGetValue(user.GuildPk, out guild) || !m_Users.TryGetValue(req.UserPK, out leaving) || leaving.GuildPk != guild.Info.guild_pk)
+				return new C2G_GUILD_OUT_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			if (leaving != user && guild.MasterPk != user.Data.user_pk)
+				return new C2G_GUILD_OUT_ACK { Result = (int)ERR_CODE.GUILD_LEVEL_FAIL };
+			guild.Members.Remove(req.UserPK);
+			leaving.GuildPk = 0;
+			guild.Info.member_count = guild.Members.Count;
+			if (guild.Members.Count == 0)
+				m_Guilds.Remove(guild.Info.guild_pk);
+			else if (guild.MasterPk == req.UserPK)
+				guild.MasterPk = guild.Members[0];
+			return new C2G_GUILD_OUT_ACK { user_pk = req.UserPK };
+		}
+	}
+}
