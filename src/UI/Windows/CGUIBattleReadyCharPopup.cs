@@ -6,22 +6,31 @@ using UnityEngine;
 public class CGUIBattleReadyCharPopup : INGUIWin
 {
     public bool MemIsOpen;
-    public CSoldierDataBase MemSoldierData;
+    public new CSoldierDataBase MemData;
     /// <summary>
-    /// The soldier's three equipment slots.
+    /// The soldier's item slots: three equipment slots, then two skill books.
     /// </summary>
-    public CItem[] MemItemslot = new CItem[3];
+    public CItem[] MemItemslot = new CItem[5];
+
+    /// <summary>
+    /// Takes the popup's object inside the battle-ready window.
+    /// </summary>
+    public void Init(GameObject obj_, UIEventListener.VoidDelegate btn_)
+    {
+        MemWin = obj_;
+        Init();
+    }
 
     public void SetData(CSoldierDataBase data_)
     {
-        MemSoldierData = data_;
+        MemData = data_;
         MemIsOpen = true;
     }
 
     public void Destory()
     {
         MemIsOpen = false;
-        MemSoldierData = null;
+        MemData = null;
         Destroy();
     }
 }

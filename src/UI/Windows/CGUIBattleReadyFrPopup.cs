@@ -8,6 +8,16 @@ public class CGUIBattleReadyFrPopup : INGUIWin
     public bool MemIsOpen;
     public CBattleFriendData MemSelectFriend;
 
+    /// <summary>
+    /// Takes the popup's object inside the battle-ready window; the window's buttons hand their
+    /// clicks to the window's own handler.
+    /// </summary>
+    public void Init(GameObject obj_, UIEventListener.VoidDelegate btn_, CGUIBattleReadyWin win_)
+    {
+        MemWin = obj_;
+        Init();
+    }
+
     public void OpenPopup()
     {
         MemIsOpen = true;

@@ -8,6 +8,15 @@ public class CGUIEvolutionEndPopup : INGUIWin
     public CSoldierDataBase MemBefore;
     public CSoldierDataBase MemResult;
 
+    /// <summary>
+    /// Takes the part of the end popup's object that it shows.
+    /// </summary>
+    public void Init(GameObject obj_)
+    {
+        MemWin = obj_;
+        Init();
+    }
+
     public void SetData(CSoldierDataBase before_, CSoldierDataBase result_)
     {
         MemBefore = before_;

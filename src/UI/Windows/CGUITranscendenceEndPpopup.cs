@@ -8,6 +8,15 @@ public class CGUITranscendenceEndPpopup : INGUIWin
     public CSoldierDataBase MemResult;
     public int MemSuccess;
 
+    /// <summary>
+    /// Takes the part of the end popup's object that it shows.
+    /// </summary>
+    public void Init(GameObject obj_)
+    {
+        MemWin = obj_;
+        Init();
+    }
+
     public void SetData(CSoldierDataBase result_, int success_)
     {
         MemResult = result_;

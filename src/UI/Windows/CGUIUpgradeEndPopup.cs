@@ -9,6 +9,15 @@ public class CGUIUpgradeEndPopup : INGUIWin
     public CSoldierDataBase MemResult;
     private bool MemActive;
 
+    /// <summary>
+    /// Takes the part of the end popup's object that it shows.
+    /// </summary>
+    public void Init(GameObject obj_)
+    {
+        MemWin = obj_;
+        Init();
+    }
+
     public void SetData(CSoldierDataBase before_, CSoldierDataBase result_)
     {
         MemBefore = before_;
