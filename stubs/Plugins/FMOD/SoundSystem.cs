@@ -1,7 +1,6 @@
 // Stand-in for the FMOD sound engine the game's FModManager drives (namespace FMOD_SeldaNo): a
-// device-like host that accepts banks and events and plays nothing. It keeps what a caller can ask
-// back: loaded banks, bus volumes and mutes, and the looping events (background music) left
-// playing until stopped; one-shot events end at once.
+// device-like host that accepts events and plays nothing. It keeps bus volumes and mutes, and the
+// looping events (background music) left playing until stopped; one-shot events end at once.
 using System.Collections.Generic;
 
 namespace FMOD_SeldaNo
@@ -26,7 +25,7 @@ namespace FMOD_SeldaNo
 			IsPlaying = looping;
 		}
 
-		public void Stop()
+		internal void Stop()
 		{
 			IsPlaying = false;
 		}
@@ -36,7 +35,6 @@ namespace FMOD_SeldaNo
 	{
 		private static SoundSystem s_Instance;
 
-		private readonly HashSet<string> m_Banks = new HashSet<string>();
 		private readonly List<SoundEvent> m_Playing = new List<SoundEvent>();
 		private readonly float[] m_Volume = { 1f, 1f, 1f };
 		private readonly bool[] m_Mute = new bool[3];
@@ -51,16 +49,6 @@ namespace FMOD_SeldaNo
 			}
 		}
 
-		public bool IsBankLoaded(string bank)
-		{
-			return m_Banks.Contains(bank);
-		}
-
-		public void LoadBank(string bank)
-		{
-			m_Banks.Add(bank);
-		}
-
 		/// <summary>Starts an event; background music loops until stopped, others end at once.</summary>
 		public SoundEvent PlayEvent(uint id, SoundBus bus)
 		{
@@ -69,12 +57,6 @@ namespace FMOD_SeldaNo
 			if (ev.IsPlaying)
 				m_Playing.Add(ev);
 			return ev;
-		}
-
-		public List<SoundEvent> GetPlaying(SoundBus bus)
-		{
-			m_Playing.RemoveAll(e => !e.IsPlaying);
-			return m_Playing.FindAll(e => e.Bus == bus);
 		}
 
 		public void StopBus(SoundBus bus)
@@ -99,26 +81,10 @@ namespace FMOD_SeldaNo
 			m_Volume[(int)bus] = volume;
 		}
 
-		public float GetVolume(SoundBus bus)
-		{
-			return m_Volume[(int)bus];
-		}
-
 		public void SetMute(SoundBus bus, bool mute)
 		{
 			m_Mute[(int)bus] = mute;
 		}
 
-		public bool IsMuted(SoundBus bus)
-		{
-			return m_Mute[(int)bus];
-		}
-
-		/// <summary>Stops everything and unloads the banks.</summary>
-		public void Release()
-		{
-			StopAll();
-			m_Banks.Clear();
-		}
 	}
 }

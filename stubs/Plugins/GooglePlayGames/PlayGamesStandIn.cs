@@ -1,7 +1,7 @@
 // Stand-in for the rest of the Google Play Games plugin (the types src/GooglePlayGames names, and
 // PlayGamesPlatform). It reaches no game service: nobody is signed in, so authentication,
 // achievements, scores and event fetches answer failure through their callbacks on a later frame,
-// and event increments and the service's screens do nothing.
+// and event increments and sign-out do nothing.
 using System;
 using System.Collections.Generic;
 using GooglePlayGames.BasicApi;
@@ -25,8 +25,6 @@ namespace GooglePlayGames
 		private static PlayGamesPlatform s_Instance;
 		private readonly IEventsClient m_Events = new SignedOutEventsClient();
 
-		public static bool DebugLogEnabled { get; set; }
-
 		public static PlayGamesPlatform Instance
 		{
 			get
@@ -45,11 +43,6 @@ namespace GooglePlayGames
 		public IEventsClient Events
 		{
 			get { return m_Events; }
-		}
-
-		public bool IsAuthenticated()
-		{
-			return false;
 		}
 
 		public void Authenticate(Action<bool> callback)
@@ -74,14 +67,6 @@ namespace GooglePlayGames
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
 			Answer(callback, false);
-		}
-
-		public void ShowAchievementsUI()
-		{
-		}
-
-		public void ShowLeaderboardUI()
-		{
 		}
 
 		internal static void Answer<T>(Action<T> callback, T value)
