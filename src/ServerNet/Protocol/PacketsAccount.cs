@@ -42,24 +42,33 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_GLOBALSKILL_CHOISE_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public CTblGlobalSkill GlobalSkill;
+		[ProtoMember(3)] public int GlobalSkillPoint;
 	}
 
 	[ProtoContract]
 	public class C2G_GLOBALSKILL_INVEST_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public CTblGlobalSkill GlobalSkill;
+		[ProtoMember(3)] public int GlobalSkillPoint;
 	}
 
 	[ProtoContract]
 	public class C2G_GLOBALSKILL_RESET_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public CTblGlobalSkill GlobalSkill;
+		[ProtoMember(3)] public int GlobalSkillPoint;
 	}
 
 	[ProtoContract]
 	public class C2G_GLOBALSKILL_UNLOCKED_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public CTblGlobalSkill GlobalSkill;
+		[ProtoMember(3)] public int GlobalSkillPoint;
+		[ProtoMember(4)] public int ChangeGold;
 	}
 
 	[ProtoContract]

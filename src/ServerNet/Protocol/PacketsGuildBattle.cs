@@ -16,8 +16,8 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_GUILD_BATTLE_INFO_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public SGuildBattleInfo GuildBattleInfo;
-		[ProtoMember(3)] public List<SGuildBattleMember> GuildBattleJoinMember = new List<SGuildBattleMember>();
+		[ProtoMember(2)] public int GuildBattleInfo;
+		[ProtoMember(3)] public int GuildBattleJoinMember;
 	}
 
 	[ProtoContract]
@@ -40,20 +40,20 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public int Result;
 		[ProtoMember(2)] public int EnemyGuildScore;
 		[ProtoMember(3)] public int MyGuildScore;
-		[ProtoMember(4)] public List<SGuildOccupyInfo> GuildOccupyInfo = new List<SGuildOccupyInfo>();
+		[ProtoMember(4)] public int GuildOccupyInfo;
 	}
 
 	[ProtoContract]
 	public class C2G_GUILD_BATTLE_OCCUPY_NTF
 	{
-		[ProtoMember(1)] public List<SGuildOccupyInfo> GuildOccupyInfo = new List<SGuildOccupyInfo>();
+		[ProtoMember(1)] public int GuildOccupyInfo;
 	}
 
 	[ProtoContract]
 	public class C2G_GUILD_BATTLE_RANK_ACK
 	{
 		[ProtoMember(1)] public int Result;
-		[ProtoMember(2)] public List<SGuildBattleRank> GuildBattleRank = new List<SGuildBattleRank>();
+		[ProtoMember(2)] public int GuildBattleRank;
 	}
 
 	[ProtoContract]

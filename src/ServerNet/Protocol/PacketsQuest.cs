@@ -52,6 +52,9 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_REQUEST_SOLDIER_VISITORBOOK_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public int Type;
+		[ProtoMember(3)] public List<SSoldierBoard> BoardList = new List<SSoldierBoard>();
+		[ProtoMember(4)] public bool IsMore;
 	}
 
 	[ProtoContract]

@@ -50,12 +50,15 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_RAID_SEARCH_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public List<SRaidRoomInfo> RoomInfoList = new List<SRaidRoomInfo>();
 	}
 
 	[ProtoContract]
 	public class C2G_RAID_SEARCH_DETAIL_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public SRaidRoomInfo RaidRoomInfo;
+		[ProtoMember(3)] public List<SRaidRankInfo> RankList = new List<SRaidRankInfo>();
 	}
 
 	[ProtoContract]

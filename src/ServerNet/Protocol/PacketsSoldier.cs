@@ -25,12 +25,15 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_LIKE_SOLDIER_VISITORBOOK_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public string Nick;
+		[ProtoMember(3)] public int LikeCount;
 	}
 
 	[ProtoContract]
 	public class C2G_REPORT_SOLDIER_VISITORBOOK_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public string Nick;
 	}
 
 	[ProtoContract]
@@ -97,6 +100,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public int Result;
 		[ProtoMember(2)] public List<SDeleteSoldierData> DeleteSoldierDataList = new List<SDeleteSoldierData>();
 		[ProtoMember(3)] public int ChangeMoney;
+		[ProtoMember(4)] public SSoldierData SoldierData;
 	}
 
 	[ProtoContract]
@@ -120,6 +124,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_WRITE_SOLDIER_VISITORBOOK_ACK
 	{
 		[ProtoMember(1)] public int Result;
+		[ProtoMember(2)] public SSoldierBoard Board;
 	}
 
 	[ProtoContract]

@@ -16,7 +16,6 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(5)] public int enchantexp;
 		[ProtoMember(6)] public int transcend;
 		[ProtoMember(7)] public long soldier_code;
-		[ProtoMember(8)] public int Count;
 	}
 
 	[ProtoContract]
@@ -161,6 +160,18 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public int BC;
 		[ProtoMember(2)] public int LV;
+		[ProtoMember(3)] public long RoomPK;
+		[ProtoMember(4)] public int HP;
+		[ProtoMember(5)] public int MaxHP;
+		[ProtoMember(6)] public DateTime EndTime;
+		[ProtoMember(7)] public string FindUserName;
+		[ProtoMember(8)] public int FindUserLv;
+		[ProtoMember(9)] public int RoomState;
+		[ProtoMember(10)] public bool RewardState;
+		[ProtoMember(11)] public bool EnterState;
+		[ProtoMember(12)] public int JoinMaxFriend;
+		[ProtoMember(13)] public int JoinMaxValue;
+		[ProtoMember(14)] public int EnterKeyValue;
 	}
 
 	[ProtoContract]
@@ -238,7 +249,6 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(6)] public int DropMonsterPos;
 		[ProtoMember(7)] public int DropGoldInfo;
 		[ProtoMember(8)] public int RewardCount;
-		[ProtoMember(9)] public int Count;
 	}
 
 	[ProtoContract]
@@ -405,12 +415,12 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public string User_Name;
 		[ProtoMember(2)] public long LeaderSoldier_Code;
-		[ProtoMember(3)] public DateTime LeaderSoldier_Level;
-		[ProtoMember(4)] public DateTime Level;
-		[ProtoMember(5)] public int Name;
+		[ProtoMember(3)] public int LeaderSoldier_Level;
+		[ProtoMember(4)] public int Level;
+		[ProtoMember(5)] public string Name;
 		[ProtoMember(6)] public int Score;
 		[ProtoMember(7)] public int Rank;
-		[ProtoMember(8)] public DateTime LeaderSoldier_Enchant;
+		[ProtoMember(8)] public int LeaderSoldier_Enchant;
 		[ProtoMember(9)] public long UserPK;
 		[ProtoMember(10)] public long User_PK;
 		[ProtoMember(11)] public int User_Level;
@@ -489,27 +499,25 @@ namespace ServerNet.Protocol.Tcp
 	}
 
 	[ProtoContract]
-	public class SGuildBattleInfo
-	{
-	}
-
-	[ProtoContract]
-	public class SGuildBattleMember
-	{
-	}
-
-	[ProtoContract]
-	public class SGuildOccupyInfo
-	{
-	}
-
-	[ProtoContract]
-	public class SGuildBattleRank
-	{
-	}
-
-	[ProtoContract]
 	public class SGuildBattleDefence
 	{
+	}
+
+	[ProtoContract]
+	public class SSoldierBoard
+	{
+		[ProtoMember(1)] public bool Reported;
+		[ProtoMember(2)] public string Nick;
+		[ProtoMember(3)] public string Comment;
+		[ProtoMember(4)] public int LikeCount;
+		[ProtoMember(5)] public DateTime WriteTime;
+	}
+
+	[ProtoContract]
+	public class SRaidRankInfo
+	{
+		[ProtoMember(1)] public long UserPK;
+		[ProtoMember(2)] public int AttCount;
+		[ProtoMember(3)] public int DamageValue;
 	}
 }
