@@ -8,7 +8,7 @@ using ServerNet.Protocol.Tcp;
 public class CGUISummonMgr : CSingleton<CGUISummonMgr>
 {
     public int StoreIndex;
-    public ShopCostType BuyCostType;
+    public Common.ShopCostType BuyCostType;
     public float CostValue;
     public float BuyCostMoney;
     public int HonorType;
