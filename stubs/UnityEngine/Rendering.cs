@@ -249,6 +249,12 @@ namespace UnityEngine
         public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
     }
 
+    /// <summary>The quality settings (kept, nothing is drawn).</summary>
+    public static class QualitySettings
+    {
+        public static bool softVegetation { get; set; }
+    }
+
     /// <summary>Nothing is drawn: Blit does nothing.</summary>
     public static class Graphics
     {
