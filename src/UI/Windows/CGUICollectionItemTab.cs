@@ -5,6 +5,15 @@ using UnityEngine;
 /// </summary>
 public class CGUICollectionItemTab : INGUIWin
 {
+    /// <summary>
+    /// Takes the part of the window's object that it shows.
+    /// </summary>
+    public void Init(GameObject obj_)
+    {
+        MemWin = obj_;
+        Init();
+    }
+
     public void ReselectScroll()
     {
     }

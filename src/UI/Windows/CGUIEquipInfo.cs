@@ -6,6 +6,15 @@ using UnityEngine;
 public class CGUIEquipInfo : INGUIWin
 {
     /// <summary>
+    /// Takes the part of the window's object that it shows.
+    /// </summary>
+    public void Init(GameObject obj_)
+    {
+        MemWin = obj_;
+        Init();
+    }
+
+    /// <summary>
     /// The inventory's item order: higher grade first, then higher level.
     /// </summary>
     public int MemItemSort(CItem a_, CItem b_)

@@ -23,7 +23,7 @@ public class CGUIPartMap : INGUIWin
         }
     }
 
-    public void SelectStageData(int mapNum_, int level_, int unused_, int worldNum_)
+    public void SelectStageData(int mapNum_, int level_, uint questNum_, int worldNum_)
     {
         MemMapNum = mapNum_;
         MemLevel = level_;

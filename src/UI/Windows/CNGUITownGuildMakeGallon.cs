@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class CNGUITownGuildMakeGallon : INGUIWin
 {
-    public long MemPk;
+    public long[] MemPk;
     public int MemGallonType;
 
-    public void SetPk(long pk_, int gallonType_)
+    public void SetPk(long[] pk_, int gallonType_)
     {
         MemPk = pk_;
         MemGallonType = gallonType_;
