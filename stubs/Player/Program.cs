@@ -30,8 +30,15 @@ static class Program
         PlayerPrefs.SetInt("GameServerPort", port);
         PlayerPrefs.Save();
 
-        // The first scene: its objects and the scripts they carry.
-        new GameObject("BuildSetting").AddComponent<CBuildSetting>();
+        // The game's web calls go to this machine (the stand-in server's web port), never to an address the code names.
+        if (Environment.GetEnvironmentVariable("GAME_WEB_HOST") == null)
+            Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:7701");
+
+        // The first scene: its objects and the scripts they carry. The scene's build setting is a test build; the
+        // editor validates it as the scene loads, which sets its asset path.
+        CBuildSetting buildSetting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
+        buildSetting.BuildType = Common.eBuildType.Test;
+        buildSetting.SendMessage("OnValidate");
         new GameObject("ServerManager").AddComponent<CServerConverter>();
         new GameObject("Main").AddComponent<StartMain>();
 

@@ -17,6 +17,8 @@ public static class World
         string prefs = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId);
         Directory.CreateDirectory(prefs);
         Environment.SetEnvironmentVariable(PlayerPrefs.FolderVariable, prefs);
+        // Web calls go to this machine only; a test that needs answers starts a server and sets its own port.
+        Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
     }
 
     /// <summary>Destroys every engine object and drops every singleton of the game, so the next use makes a new one.</summary>
