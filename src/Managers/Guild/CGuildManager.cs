@@ -141,12 +141,12 @@ public class CGuildManager : CSingleton<CGuildManager>
 		}
 		MemAskGuildFind = false;
 		MemSetFindGuild = true;
-		CNGUIGuildWin win = GetOpenWindow("CNGUIGuildWin") as CNGUIGuildWin;
+		CNGUIGuildWin win = INGUIWinMgr.GetInst.FindWindow("CNGUIGuildWin") as CNGUIGuildWin;
 		if (win != null)
 		{
 			win.FindScrollUpdate(MemFindGuildList);
 		}
-		CNGUITownGuildInfoWin info = GetOpenWindow("CNGUITownGuildInfoWin") as CNGUITownGuildInfoWin;
+		CNGUITownGuildInfoWin info = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildInfoWin") as CNGUITownGuildInfoWin;
 		if (info != null)
 		{
 			info.SetFindGuildList(MemFindGuildList);
@@ -213,7 +213,7 @@ public class CGuildManager : CSingleton<CGuildManager>
 				list.Add(new CGuildRequestUser(user));
 			}
 		}
-		CNGUITownGuildInfoWin win = GetOpenWindow("CNGUITownGuildInfoWin") as CNGUITownGuildInfoWin;
+		CNGUITownGuildInfoWin win = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildInfoWin") as CNGUITownGuildInfoWin;
 		if (win != null)
 		{
 			win.SetRequestUserList(list);
@@ -492,12 +492,8 @@ public class CGuildManager : CSingleton<CGuildManager>
 
 	private INGUIWin GetOpenWindow(string name_)
 	{
-		INGUIWin win;
-		if (INGUIWinMgr.GetInst.MemPopupList.TryGetValue(name_, out win) && win.MemOpen)
-		{
-			return win;
-		}
-		return null;
+		INGUIWin win = INGUIWinMgr.GetInst.FindWindow(name_);
+		return win != null && win.MemOpen ? win : null;
 	}
 
 	private void CloseWindow(string name_)

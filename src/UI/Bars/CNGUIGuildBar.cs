@@ -12,6 +12,10 @@ public class CNGUIGuildBar : MonoBehaviour
     {
         MemData = data_;
         MemType = type_;
+        CGuildInfo guild = (CGuildInfo)data_;
+        transform.FindChild("Label_Name").GetComponent<UILabel>().text = guild.MemName;
+        transform.FindChild("Label_Lv").GetComponent<UILabel>().text = "Lv." + guild.MemLevel;
+        transform.FindChild("Label_Number").GetComponent<UILabel>().text = guild.MmeMember_count + "/" + guild.MemMax_member_count;
         UIEventListener.Get(gameObject).onClick = info_;
         UIEventListener.Get(gameObject).parameter = data_;
         Transform join = transform.FindChild("JoinBtn");
@@ -19,7 +23,8 @@ public class CNGUIGuildBar : MonoBehaviour
         {
             join.gameObject.SetActive(join_ != null);
             UIEventListener.Get(join.gameObject).onClick = join_;
-            UIEventListener.Get(join.gameObject).parameter = data_;
+            // The join and cancel handlers take the guild's pk.
+            UIEventListener.Get(join.gameObject).parameter = ((CGuildInfo)data_).MemGuild_pk;
         }
     }
 }

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class GuildTests
+{
+    /// <summary>The first scene with the loading overlay the program's start makes, the player's pk and texts in English.</summary>
+    internal static void Start(long userPk = 7, int port = 7700)
+    {
+        World.Scene(port);
+        CSingleton<CSceneLoadingManager>.GetInst.CreatePanel();
+        CSingleton<CStringManager>.GetInst.SelectLanguage(eStringType.en);
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.userpk = userPk;
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+    }
+
+    /// <summary>What the scene sets on a list in a window's prefab: its grid, row size, clip area and row template.</summary>
+    internal static void Scroll(string prefab, string path, float cell = 100f)
+    {
+        Transform view = ((GameObject)Resources.Load("Prefab/" + prefab)).transform.Find(path);
+        UIScrollView2 scroll = view.GetComponent<UIScrollView2>();
+        scroll.Grid = view.Find("Grid").GetComponent<UIGrid>();
+        scroll.Grid.cellHeight = cell;
+        scroll.Grid.cellWidth = cell;
+        scroll.panel.baseClipRegion = new Vector4(0, 0, 500, 500);
+        scroll.TemplatePrefab = (GameObject)Resources.Load("Prefab/Row_" + prefab + "_" + path.Replace('/', '_'));
+    }
+
+    internal static void Scroll3(string prefab, string path, int lines = 1, float cell = 100f)
+    {
+        Transform view = ((GameObject)Resources.Load("Prefab/" + prefab)).transform.Find(path);
+        UIScrollView3 scroll = view.GetComponent<UIScrollView3>();
+        scroll.LineCount = lines;
+        scroll.CellWidth = cell;
+        scroll.CellHeight = cell;
+        scroll.panel.baseClipRegion = new Vector4(0, 0, 500, 500);
+        scroll.TemplatePrefab = (GameObject)Resources.Load("Prefab/Row_" + prefab + "_" + path.Replace('/', '_'));
+    }
+
+    internal static List<T> Rows<T>(INGUIWin win, string path) where T : Component
+    {
+        List<T> rows = new List<T>();
+        foreach (T row in win.MemWin.transform.Find(path).GetComponentsInChildren<T>(true))
+            if (row.gameObject.activeSelf) rows.Add(row);
+        return rows;
+    }
+
+    internal static string PopupBody()
+    {
+        CPopupData data = CSingleton<CPopupManager>.GetInst.GetPopupData();
+        return data.MemDataOn ? data.MemBody : null;
+    }
+
+    static SGuildInfo Guild(long pk, string name, int members = 3) =>
+        new SGuildInfo { guild_pk = pk, name = name, level = 2, member_count = members, max_member_count = 30, join_type = 1, text = "hello", notice = "war at 9" };
+
+    static SGuildMember Member(long pk, string nick, int position = 0, int level = 10) =>
+        new SGuildMember { user_pk = pk, nickname = nick, level = level, position = position };
+
+    static CNGUIGuildWin OpenJoinWindow()
+    {
+        Scroll("GuildJoinUI", "GuildJoinBG/BodyScroll/Scrollview");
+        Scroll("GuildJoinUI", "GuildJoinBG/BodyScroll/Scrollview_Request");
+        Scroll3("GuildJoinUI", "GuildJoinBG/GuildMake/Guild_Emblem/Scroll", 5);
+        // As the lobby registers it; it waits for the first search answer before it loads.
+        INGUIWinFactory.Create<CNGUIGuildWin>("GuildJoinUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CNGUIGuildWin");
+        return (CNGUIGuildWin)INGUIWinMgr.GetInst.FindWindow("CNGUIGuildWin");
+    }
+
+    [Fact]
+    public void SearchAnswerListsTheGuildsInTheJoinWindowAndJoiningFillsTheGuild()
+    {
+        Start();
+        CNGUIGuildWin win = OpenJoinWindow();
+        Assert.True(CSingleton<CGuildManager>.GetInst.MemAskGuildFind);
+        Assert.False(win.MemOpen);
+
+        World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK { GuildList = { Guild(5, "Wolves"), Guild(6, "Bears", 29) } });
+        World.Frames(1);
+        INGUIWinMgr.GetInst.Update();
+
+        Assert.True(win.MemOpen);
+        List<CNGUIGuildBar> rows = Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview/Grid");
+        Assert.Equal(2, rows.Count);
+        Assert.Equal("Wolves", rows[0].transform.Find("Label_Name").GetComponent<UILabel>().text);
+        Assert.Equal("29/30", rows[1].transform.Find("Label_Number").GetComponent<UILabel>().text);
+
+        // Join: the row's button asks to confirm, OK sends the request.
+        UIEventListener.Click(rows[0].transform.Find("JoinBtn").gameObject);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1991), PopupBody());
+
+        World.Answer(PACKET.C2G_GUILD_REQUEST_ACK, new C2G_GUILD_REQUEST_ACK { GuildInfo = Guild(5, "Wolves", 2), Join = true, MemberList = { Member(3, "boss", 1), Member(7, "me") } });
+        CGuildManager guild = CSingleton<CGuildManager>.GetInst;
+        Assert.True(guild.HaveGuild());
+        Assert.Equal("Wolves", guild.MemGuildInfo.MemName);
+        Assert.Equal(eGuildPostion.eNone, guild.MemMyInfo.MemPosition);
+        Assert.Equal(2, guild.MemGuildMemberList.Count);
+        Assert.False(win.MemOpen);
+
+        // Leaving clears it again.
+        World.Answer(PACKET.C2G_GUILD_WITHDRAWAL_ACK, new C2G_GUILD_WITHDRAWAL_ACK());
+        Assert.False(guild.HaveGuild());
+        Assert.Empty(guild.MemGuildMemberList);
+    }
+
+    [Fact]
+    public void RequestsWaitingForApprovalAreKeptAndLimitedToTen()
+    {
+        Start();
+        CNGUIGuildWin win = OpenJoinWindow();
+        World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK { GuildList = { Guild(5, "Wolves") } });
+        INGUIWinMgr.GetInst.Update();
+
+        // A guild that wants approval keeps the request: it leaves the search list for the request list.
+        World.Answer(PACKET.C2G_GUILD_REQUEST_ACK, new C2G_GUILD_REQUEST_ACK { GuildInfo = Guild(5, "Wolves") });
+        CGuildManager guild = CSingleton<CGuildManager>.GetInst;
+        Assert.False(guild.HaveGuild());
+        Assert.True(guild.CheckRequestGuild(5));
+        Assert.Empty(Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview/Grid"));
+        win.MoveTab(1);
+        Assert.Single(Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview_Request/Grid"));
+
+        // Cancelling removes it.
+        World.Answer(PACKET.C2G_GUILD_REQUEST_CANCEL_ACK, new C2G_GUILD_REQUEST_CANCEL_ACK { guild_pk = 5 });
+        Assert.False(guild.CheckRequestGuild(5));
+
+        // The server's refusals have their own popups.
+        World.Answer(PACKET.C2G_GUILD_REQUEST_ACK, new C2G_GUILD_REQUEST_ACK { Result = (int)ERR_CODE.GUILD_T_DATA_FULL });
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1992), PopupBody());
+
+        // With ten requests waiting, a join is refused before any request goes out.
+        for (int i = 0; i < 10; i++)
+            World.Answer(PACKET.C2G_GUILD_REQUEST_ACK, new C2G_GUILD_REQUEST_ACK { GuildInfo = Guild(100 + i, "G" + i) });
+        Assert.Equal(10, guild.MemRequestGuildList.Count);
+        World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK { GuildList = { Guild(8, "Owls") } });
+        win.MoveTab(0);
+        UIEventListener.Click(Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview/Grid")[0].transform.Find("JoinBtn").gameObject);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1986), PopupBody());
+    }
+}
