@@ -5,7 +5,10 @@
 //                                   Update, coroutines, Invoke timers, LateUpdate, end-of-frame
 //                                   coroutines, delayed destroys, level loads, then input edges clear.
 //   EngineLoop.Run(n);              runs n frames, stopping early when Application.Quit was called.
-//   EngineLoop.FrameSeconds         simulated length of a frame (default 1/30 s); Time never reads a clock.
+//   EngineLoop.FrameSeconds         length of a frame in game time (default 1/30 s); Time never reads a clock.
+//   EngineLoop.Paced                true (default): Step waits so that frames start no faster than one per
+//                                   FrameSeconds of real time, so network answers and WWW arrive within
+//                                   the game's own timeouts; false runs frames back to back (pure logic).
 //   EngineLoop.Frame                frames run since the last Reset.
 //   EngineLoop.Reset();             destroys every object, stops coroutines and timers, clears the
 //                                   quit flag, input, level state and Time (PlayerPrefs are kept).
@@ -35,6 +38,12 @@ namespace UnityEngine
         /// <summary>Simulated seconds per frame.</summary>
         public static float FrameSeconds = 1f / 30f;
 
+        /// <summary>Frames start no faster than one per FrameSeconds of real time (see the file top).</summary>
+        public static bool Paced = true;
+
+        static readonly System.Diagnostics.Stopwatch s_Clock = System.Diagnostics.Stopwatch.StartNew();
+        static double s_LastFrameStart = double.NegativeInfinity;
+
         /// <summary>Frames run since the last Reset.</summary>
         public static int Frame { get; private set; }
 
@@ -48,6 +57,12 @@ namespace UnityEngine
 
         public static void Step()
         {
+            if (Paced)
+            {
+                double wait = s_LastFrameStart + FrameSeconds - s_Clock.Elapsed.TotalSeconds;
+                if (wait > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(wait));
+                s_LastFrameStart = s_Clock.Elapsed.TotalSeconds;
+            }
             InFrame = true;
             try
             {

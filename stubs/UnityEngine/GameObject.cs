@@ -79,7 +79,10 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-        public Component AddComponent(Type componentType)
+        public Component AddComponent(Type componentType) { return AddComponentCore(componentType, -1); }
+
+        /// <summary>Adds a component; fillDepth >= 0 first gives it placeholder content (see Placeholders).</summary>
+        internal Component AddComponentCore(Type componentType, int fillDepth)
         {
             if (componentType == typeof(Transform)) return m_Transform;
             if (componentType.IsAbstract || componentType.IsInterface || !typeof(Component).IsAssignableFrom(componentType))
@@ -90,11 +93,12 @@ namespace UnityEngine
             foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
                 foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && !req.IsAbstract && GetComponentNoAdd(req) == null) AddComponent(req);
+                    if (req != null && !req.IsAbstract && GetComponentNoAdd(req) == null) AddComponentCore(req, fillDepth);
             }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
+            if (fillDepth >= 0) Placeholders.Fill(c, fillDepth);
             EngineLoop.ComponentAdded(c);
             return c;
         }
@@ -118,7 +122,7 @@ namespace UnityEngine
         {
             Component c = GetComponentNoAdd(type);
             if (c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-                c = AddComponent(type);
+                c = AddComponentCore(type, 0);
             return c;
         }
 
@@ -156,7 +160,7 @@ namespace UnityEngine
         {
             Component c = FindInChildren(this, type, includeInactive);
             if (c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-                c = AddComponent(type);
+                c = AddComponentCore(type, 0);
             return c;
         }
 

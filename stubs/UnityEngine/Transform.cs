@@ -116,7 +116,13 @@ namespace UnityEngine
 
         public int GetChildCount() { return m_Children.Count; }
 
-        public Transform GetChild(int index) { return m_Children[index]; }
+        /// <summary>A placeholder (an object from a scene or prefab that no code made) gives blank children up to the index asked for.</summary>
+        public Transform GetChild(int index)
+        {
+            while (index >= m_Children.Count && m_GameObject.m_Placeholder && !m_GameObject.m_Destroyed)
+                EngineLoop.MakePlaceholderChild(this, "Child" + m_Children.Count);
+            return m_Children[index];
+        }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
