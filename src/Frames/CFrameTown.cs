@@ -31,6 +31,7 @@ class CFrameTown : IFrameBase
     }
 
     private CTownBuildBase MemBuildBase = new CTownBuildBase();
+    private CNGUITownStatus MemTownStatus = new CNGUITownStatus();
 
     public CTownBuildBase GetBuildBase()
     {
@@ -46,8 +47,29 @@ class CFrameTown : IFrameBase
         INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, Common.eWinType.SingletonWin, true);
         INGUIWinFactory.Create<CGUISoldierUpgrade>("SoldierUpgradeUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, true);
 
+        // The guild's buildings and the windows the town's status bar and buildings open.
+        INGUIWinFactory.Create<CNGUITownGuildInfoWin>("GuildTown_InfoUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUITownGuildCastle>("GuildTown_CastleUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUITownGuildMarket>("GuildTown_MarketUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUITownGuildAltar>("GuildTown_AltarUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUITownGuildPuzzle>("GuildTown_PuzzleUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUITownGuildAttendance>("GuildTown_AttendancecheckUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CNGUITownGuildFactory>("GuildTown_FactoryUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CNGUITownGuildFactoryPopup>("GuildTown_FactoryUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CNGUITownGuildMakeGallon>("GuildTown_MakeGallonUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CNGUITownGuildMakeListPopup>("GuildTown_MakeListUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CNGUITownGuildMakeGallonUpPopup>("GuildTown_MakeGallonUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+
+        MemTownStatus.Init(GameObject.Find("UI Root/Camera_3"));
+        MemTownStatus.Open();
+
         FModManager.GetInstance.StopAllBgm();
         FModManager.GetInstance.PlaySoundBgm(Common.eBGMType.Lobby, 0f);
+    }
+
+    public override void Update()
+    {
+        MemTownStatus.Update();
     }
 
     public override void FadeInEnd()

@@ -142,4 +142,70 @@ public class GuildTests
         UIEventListener.Click(Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview/Grid")[0].transform.Find("JoinBtn").gameObject);
         Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1986), PopupBody());
     }
+
+    /// <summary>Changes to the frame as the frame manager does, and runs frames until the change is over.</summary>
+    internal static void Enter(eSceneID scene)
+    {
+        // The chat window every frame makes.
+        foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
+            Scroll("ChatWin", list);
+        // The evolve rows the town's soldier upgrade window reads as it loads.
+        for (uint rank = 1; rank <= 6; rank++)
+            CSingleton<COtherXMLParser>.GetInst.MemFriendEvolvData.Add(new CFriendEvolvData { Grade = rank, MaterialCode = 500 + (rank + 1) / 2, MaterialValue = 1 });
+        CFrameManager frames = CSingleton<CFrameManager>.GetInst;
+        frames.ChangeSceneID(scene, false, eSceneEffectType.FideInOut, 0f, 0f);
+        for (int i = 0; i < 300 && (frames.MemChangeScene || frames.GetNowSceneID() != scene); i++)
+        {
+            frames.UpdateFrame();
+            World.Frames(1);
+        }
+        Assert.Equal(scene, frames.GetNowSceneID());
+    }
+
+    static string Text(INGUIWin win, string path) => win.MemWin.transform.Find(path).GetComponent<UILabel>().text;
+
+    [Fact]
+    public void TheTownsGuildInfoButtonShowsTheGuildAndItsTextsFollowTheAnswers()
+    {
+        Start();
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        tables.MemGuildLevelData[4] = new COther_GuildLevel { Level = 4, Exp = 400, Maxexp = 900 };
+        World.Answer(PACKET.C2G_GUILD_INFO_ACK, new C2G_GUILD_INFO_ACK
+        {
+            GuildInfo = new SGuildInfo { guild_pk = 5, name = "Wolves", level = 3, exp = 120, join_type = 1, text = "hello", notice = "war at 9", member_count = 2, max_member_count = 30 },
+            MemberList = { Member(7, "me", 1), Member(3, "other") },
+        });
+        Assert.Equal(eGuildPostion.eMaster, CSingleton<CGuildManager>.GetInst.MemMyInfo.MemPosition);
+
+        Enter(eSceneID.Frame_Town_0);
+        Scroll("GuildTown_InfoUI", "GuildTown_InfoUIBG/GuildInfo/Guild_FriendList/Scroll");
+        Scroll("GuildTown_InfoUI", "GuildTown_InfoUIBG/Guild_Search/BodyScroll/Scrollview");
+        Scroll3("GuildTown_InfoUI", "GuildTown_InfoUIBG/Guild_Waiting/Scroll");
+
+        // The status bar's guild button opens the info window once the join requests and the search have answered.
+        UIEventListener.Click(GameObject.Find("UI Root/Camera_3/Anchor-TopLeft/Btn_GuildInfo"));
+        INGUIWin win = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildInfoWin");
+        Assert.False(win.MemOpen);
+        World.Answer(PACKET.C2G_GUILD_REQUEST_LIST_ACK, new C2G_GUILD_REQUEST_LIST_ACK { UserList = { new SGuildRequestUser { user_pk = 9 } } });
+        World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK { GuildList = { Guild(6, "Bears") } });
+        World.Frames(2);
+        Assert.True(win.MemOpen);
+
+        Assert.Equal("war at 9", Text(win, "GuildTown_InfoUIBG/GuildInfo/Guild_Notice/Label_NickName"));
+        Assert.Equal("hello", Text(win, "GuildTown_InfoUIBG/GuildInfo/Guild_Greeting/Label_NickName"));
+        Assert.Equal("2/30", Text(win, "GuildTown_InfoUIBG/GuildInfo/Guild_FriendList/Label_Number"));
+        Assert.Equal("120/400", Text(win, "GuildTown_InfoUIBG/GuildFlag/EXP_BG01/Text_Value"));
+        Assert.Equal(2, Rows<CNGUIGuildFriendBar>(win, "GuildTown_InfoUIBG/GuildInfo/Guild_FriendList/Scroll/Grid").Count);
+
+        // A changed notice (type 0) shows at once; a member put out leaves the list.
+        World.Answer(PACKET.C2G_GUILD_TEXT_UPDATE_ACK, new C2G_GUILD_TEXT_UPDATE_ACK { Type = 0, Text = "rest today" });
+        Assert.Equal("rest today", Text(win, "GuildTown_InfoUIBG/GuildInfo/Guild_Notice/Label_NickName"));
+        World.Answer(PACKET.C2G_GUILD_OUT_ACK, new C2G_GUILD_OUT_ACK { user_pk = 3 });
+        Assert.Equal("1/30", Text(win, "GuildTown_InfoUIBG/GuildInfo/Guild_FriendList/Label_Number"));
+
+        // Disbanding closes the window and leaves the player without a guild.
+        World.Answer(PACKET.C2G_GUILD_DISBAND_ACK, new C2G_GUILD_DISBAND_ACK());
+        Assert.False(win.MemOpen);
+        Assert.False(CSingleton<CGuildManager>.GetInst.HaveGuild());
+    }
 }

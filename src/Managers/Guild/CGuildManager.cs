@@ -314,6 +314,7 @@ public class CGuildManager : CSingleton<CGuildManager>
 		}
 		MemGuildInfo.MemExp = ack.GuildExp;
 		MemGuildInfo.MemLevel = (short)ack.GuildLevel;
+		INGUIWinMgr.GetInst.OpenWindow("CNGUITownGuildAttendance");
 	}
 
 	public void SetGuildPuzzle(C2G_GUILD_PUZZLE_DRAW_ACK ack)
