@@ -1,0 +1,310 @@
+using System.Collections.Generic;
+using System.IO;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The lobby's soldier, item and shop windows as CFrameLobby registers them, over the rows of the data tables
+/// these tests need, filled the way COtherXMLParser fills them. The scroll views get the cell layout and row
+/// template that the scene would give them.
+/// </summary>
+public static class Lobby
+{
+    public static void Open()
+    {
+        World.Scene();
+        CSingleton<CSceneLoadingManager>.GetInst.CreatePanel();
+        CSingleton<CStringManager>.GetInst.SelectLanguage(eStringType.en);
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        tables.LoadFriendEvolData(Rows(6, (w, i) => { w.Write((uint)i + 1); w.Write(90001u); w.Write(1); }));
+        tables.MercenaryExpData(Rows(60, (w, i) => { w.Write((uint)i + 1); w.Write(100u); w.Write(100u * (uint)(i + 1)); }));
+        for (int rank = 1; rank <= 6; rank++)
+        {
+            tables.MemMerCenaryBonusStatusData.Add(new MercenaryBonusStatus { MemRank = rank, MemLevelAttack = 2, MemLevelDefence = 2, MemLevelHp = 2, MemEnchantAtatck = 1, MemEnchantDefence = 1, MemEnchantHp = 1 });
+            tables.MemMerCenaryBonusStatusData2.Add(new MercenaryBonusStatus2 { MemRank = (uint)rank });
+        }
+        tables.MemActSkillData[0] = new CActSkillData();
+        tables.MemPasSkillData[0] = new CPasSkillData();
+        tables.LoadVipData(Rows(1, (w, i) => { w.Write((int)eVipContents.eKeyMax + 1); w.Write(0); w.Write(50); }));
+        Scroll3("InvenSoldierSell_Popup", "Body/Scroll");
+        Scroll3("InvenSoldierSell_Popup", "Body/Scroll_item");
+        Scroll3("InventoryWin", "InvenBG/Soldier_Scroll_2/Scrollview");
+        Scroll2("InventoryWin", "InvenBG/Soldier_Scroll_1/Soldier_Scroll/Scrollview");
+        Scroll3("BMEventUI_CaratPurchase", "Body/Scroll");
+        Scroll3("SoldierUpgradeUI", "InvenBG/Inven/EquipInfo/Scrollview");
+        Scroll2("ShopWin", "ShopBG/BodyScroll/Scrollview");
+        Scroll3("ItemUpgradeUI", "InvenBG/Inven/EquipInfo/Scrollview_Promotion");
+
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIMainInventoryWin>("InventoryWin", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUISummonWin>("SummonWin", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUIMainShopWin>("ShopWin", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<NGUIItemUpgrade>("ItemUpgradeUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUICaratPurchaseWin>("BMEventUI_CaratPurchase", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUISoldierUpgrade>("SoldierUpgradeUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        World.Frames(1);
+    }
+
+    /// <summary>A table file: version, row count, then the rows.</summary>
+    public static BinaryReader Rows(int count, System.Action<BinaryWriter, int> row)
+    {
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        w.Write(1);
+        w.Write(count);
+        for (int i = 0; i < count; i++) row(w, i);
+        stream.Position = 0;
+        return new BinaryReader(stream);
+    }
+
+    /// <summary>A soldier row of the mercenary table (COtherXMLParser.MercenaryData keeps each as a MercenaryBase).</summary>
+    public static void SoldierRow(uint code, uint rank, uint nextCode = 0, int enchantMax = 10)
+    {
+        MercenaryBase row = new MercenaryBase();
+        row.MemCode = code;
+        row.MemRank = rank;
+        row.MemMaxRank = 6;
+        row.MemNextCode = nextCode;
+        row.MemEnchantMax = enchantMax;
+        row.MemSoldierType = (int)eSoldierType.normal;
+        for (int i = 0; i < 10; i++) row.MemName[i] = "Soldier" + code;
+        CSingleton<COtherXMLParser>.GetInst.MemMerCenaryBaseData.Add(row);
+    }
+
+    /// <summary>Rows of the item table, read by COtherXMLParser.LoadItemData.</summary>
+    public static void ItemRows(params (uint code, eItemType type, long materialExp, int sellGold)[] items)
+    {
+        CSingleton<COtherXMLParser>.GetInst.LoadItemData(Rows(items.Length, (w, i) =>
+        {
+            w.Write(items[i].code); w.Write("tex"); w.Write(0); w.Write((int)items[i].type); w.Write(1u);
+            w.Write(10); w.Write(5); w.Write(0); w.Write(10);
+            w.Write(items[i].materialExp); w.Write(100L); w.Write(100);
+            w.Write(0u); w.Write(0); w.Write(0); w.Write(items[i].sellGold); w.Write(0);
+            for (int j = 0; j < 10; j++) w.Write("Item" + items[i].code);
+        }));
+    }
+
+    public static SSoldierData Soldier(long pk, long code, int level = 1, int enchant = 0)
+    {
+        CSingleton<CSoldierDataManager>.GetInst.InputData_First(new SSoldierData { soldier_pk = pk, soldier_code = code, level = level, enchant = enchant });
+        return new SSoldierData { soldier_pk = pk, soldier_code = code, level = level, enchant = enchant };
+    }
+
+    /// <summary>The body of the last request of that kind the client sent (kept for its reply watchdog).</summary>
+    public static T Sent<T>(PACKET packet)
+    {
+        byte[] frame = CSingleton<ServerManager>.GetInst.MemDisconnectCheck[packet];
+        byte[] body = new byte[frame.Length - 8];
+        System.Array.Copy(frame, 8, body, 0, body.Length);
+        return ProtoLoader.DeserializeProtoObject<T>(body);
+    }
+
+    public static string PopupBody
+    {
+        get { return CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody; }
+    }
+
+    static void Scroll3(string prefab, string path)
+    {
+        UIScrollView3 scroll = ((GameObject)Resources.Load("Prefab/" + prefab)).transform.FindChild(path).GetComponent<UIScrollView3>();
+        scroll.LineCount = 1;
+        scroll.CellWidth = 100;
+        scroll.CellHeight = 100;
+        scroll.TemplatePrefab = (GameObject)Resources.Load("Prefab/" + prefab + "_Row");
+    }
+
+    static void Scroll2(string prefab, string path)
+    {
+        UIScrollView2 scroll = ((GameObject)Resources.Load("Prefab/" + prefab)).transform.FindChild(path).GetComponent<UIScrollView2>();
+        scroll.Grid = scroll.transform.FindChild("Grid").GetComponent<UIGrid>();
+        scroll.Grid.cellWidth = 100;
+        scroll.Grid.cellHeight = 100;
+        scroll.TemplatePrefab = (GameObject)Resources.Load("Prefab/" + prefab + "_Row");
+    }
+}
+
+public class SoldierTests
+{
+    static CSoldierDataManager Soldiers { get { return CSingleton<CSoldierDataManager>.GetInst; } }
+
+    [Fact]
+    public void EnchantAnswerReplacesTheSoldierAndRemovesTheMaterialsWithTheirGear()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10));
+        Lobby.Soldier(10, 1001, 5, 0);
+        Lobby.Soldier(11, 1001);
+        Lobby.Soldier(12, 1001);
+        CItemInventoryDataMgr items = CSingleton<CItemInventoryDataMgr>.GetInst;
+        items.AddItemList(new List<SItemData> { new SItemData { item_pk = 900, item_code = 501, equiped_soldier = 11, equiped_type = 1 } });
+        Assert.NotNull(items.GetEquipItemData(900, 11));
+
+        C2G_SOLDIER_ENCHANT_ACK ack = new C2G_SOLDIER_ENCHANT_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1001, level = 5, enchant = 2, enchantexp = 40 }, ChangeMoney = 700 };
+        ack.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11, DeleteEquipItemPK = { 900 } });
+        ack.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 12 });
+        World.Answer(PACKET.C2G_SOLDIER_ENCHANT_ACK, ack);
+
+        Assert.Equal(2, (int)Soldiers.FindSoldierPKData(10).MemEnchant);
+        Assert.Equal(40, (int)Soldiers.FindSoldierPKData(10).MemEnchantExp);
+        Assert.False(Soldiers.FindSoldierData(11));
+        Assert.False(Soldiers.FindSoldierData(12));
+        Assert.Null(items.GetAllItem(900));
+        Assert.Equal(700, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void EvolutionAwakeningAndCombineTurnTheSoldierIntoTheAnsweredOne()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1, 1002);
+        Lobby.SoldierRow(1002, 2, 1003);
+        Lobby.SoldierRow(1003, 3);
+        Lobby.Soldier(10, 1001, 30, 10);
+        Lobby.Soldier(11, 1002);
+
+        World.Answer(PACKET.C2G_SOLDIER_EVOLUTION_ACK, new C2G_SOLDIER_EVOLUTION_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1002, level = 1 }, ChangeMoney = 500 });
+        Assert.Equal(1002u, Soldiers.FindSoldierPKData(10).MemMercenaryBase.MemCode);
+        Assert.Equal(1, Soldiers.FindSoldierPKData(10).MemLevel);
+        Assert.Equal(500, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+        C2G_SOLDIER_WAKEUP_ACK wake = new C2G_SOLDIER_WAKEUP_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1003, level = 1 }, ChangeMoney = 300 };
+        wake.SendDeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11 });
+        World.Answer(PACKET.C2G_SOLDIER_WAKEUP_ACK, wake);
+        Assert.Equal(1003u, Soldiers.FindSoldierPKData(10).MemMercenaryBase.MemCode);
+        Assert.False(Soldiers.FindSoldierData(11));
+
+        Lobby.Soldier(12, 1003);
+        C2G_SOLDIER_COMBINE_ACK combine = new C2G_SOLDIER_COMBINE_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1003, level = 1, transcend = 1 }, ChangeMoney = 100 };
+        combine.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 12 });
+        World.Answer(PACKET.C2G_SOLDIER_COMBINE_ACK, combine);
+        Assert.Equal(1, Soldiers.FindSoldierPKData(10).MemTranscend);
+        Assert.False(Soldiers.FindSoldierData(12));
+        Assert.Equal(100, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void TranscendAnswersRaiseTranscendAndUseTheMaterials()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1005, 5);
+        Lobby.Soldier(10, 1005, 60, 10);
+        Lobby.Soldier(11, 1005);
+        Lobby.Soldier(12, 1005);
+
+        C2G_SOLDIER_TRANSCEND_ACK first = new C2G_SOLDIER_TRANSCEND_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1005, level = 60, enchant = 10, transcend = 1 }, ChangeMoney = 900 };
+        first.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11 });
+        World.Answer(PACKET.C2G_SOLDIER_TRANSCEND_ACK, first);
+        Assert.Equal(1, Soldiers.FindSoldierPKData(10).MemTranscend);
+        Assert.False(Soldiers.FindSoldierData(11));
+
+        C2G_SOLDIER_TRANSCEND_TYPE2_ACK second = new C2G_SOLDIER_TRANSCEND_TYPE2_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1005, level = 60, enchant = 10, transcend = 2 }, ChangeMoney = 800 };
+        second.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 12 });
+        World.Answer(PACKET.C2G_SOLDIER_TRANSCEND_TYPE2_ACK, second);
+        Assert.Equal(2, Soldiers.FindSoldierPKData(10).MemTranscend);
+        Assert.False(Soldiers.FindSoldierData(12));
+        Assert.Equal(800, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void AFailedGrowthShowsTheErrorKeepsTheSoldiersAndFreesTheUpgradeWindow()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.Soldier(10, 1001, 5, 1);
+        Lobby.Soldier(11, 1001);
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+        GameObject block = INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"].MemWin.transform.FindChild("Bluck_Panel").gameObject;
+        block.SetActive(true);
+
+        C2G_SOLDIER_ENCHANT_ACK ack = new C2G_SOLDIER_ENCHANT_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = 0 };
+        ack.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11 });
+        World.Answer(PACKET.C2G_SOLDIER_ENCHANT_ACK, ack);
+
+        Assert.Equal("ZEN_NOT_ENOUGH", Lobby.PopupBody);
+        Assert.False(block.activeSelf);
+        Assert.True(Soldiers.FindSoldierData(11));
+        Assert.Equal(1, (int)Soldiers.FindSoldierPKData(10).MemEnchant);
+        Assert.Equal(1000, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void RandomLevelUpClickSendsTheSoldierAndItsAnswerSetsTheCaratsAndTheLevel()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.Soldier(10, 1001, 3);
+        CSingleton<CPlayerManager>.GetInst.PlayerCash = 500;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+        INGUIWinMgr.GetInst.OpenWindow("CNGUIRandomLevelupPopup", 10L);
+        GameObject levelUp = INGUIWinMgr.GetInst.MemPopupList["CNGUIRandomLevelupPopup"].MemWin.transform.FindChild("PopupBg/Btn_RandomLvup").gameObject;
+
+        UIEventListener.Click(levelUp);
+        Assert.Equal(10, Lobby.Sent<C2G_SOLDIER_RANDOMLEVELUP_REQ>(PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ).SoldierPK);
+
+        World.Answer(PACKET.C2G_SOLDIER_RANDOMLEVELUP_ACK, new C2G_SOLDIER_RANDOMLEVELUP_ACK { ChangeCash = 490, SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1001, level = 9 } });
+        World.Frames(3);
+        Assert.Equal(490, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+        Assert.Equal(9, Soldiers.FindSoldierPKData(10).MemLevel);
+        Assert.False(INGUIWinMgr.GetInst.MemPopupList["CNGUIRandomLevelupPopup"].MemOpen);
+
+        World.Answer(PACKET.C2G_SOLDIER_RANDOMLEVELUP_ACK, new C2G_SOLDIER_RANDOMLEVELUP_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1001, level = 20 } });
+        Assert.Equal(490, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+        Assert.Equal(9, Soldiers.FindSoldierPKData(10).MemLevel);
+        Assert.Equal("ZEN_NOT_ENOUGH", Lobby.PopupBody);
+    }
+
+    [Fact]
+    public void SaleAnswerRemovesTheSoldiersAndTheirGearAndSetsTheGold()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.ItemRows((501, eItemType.eArmor, 0, 10));
+        Lobby.Soldier(10, 1001);
+        Lobby.Soldier(11, 1001);
+        Lobby.Soldier(12, 1001);
+        CItemInventoryDataMgr items = CSingleton<CItemInventoryDataMgr>.GetInst;
+        items.AddItemList(new List<SItemData> { new SItemData { item_pk = 900, item_code = 501, equiped_soldier = 11, equiped_type = 2 } });
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 100;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+
+        C2G_SOLDIER_SALE_ACK ack = new C2G_SOLDIER_SALE_ACK { ChangeMoney = 350 };
+        ack.SaleSoldierList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11, DeleteEquipItemPK = { 900 } });
+        ack.SaleSoldierList.Add(new SDeleteSoldierData { DeleteSoldierPK = 12 });
+        World.Answer(PACKET.C2G_SOLDIER_SALE_ACK, ack);
+
+        Assert.True(Soldiers.FindSoldierData(10));
+        Assert.False(Soldiers.FindSoldierData(11));
+        Assert.False(Soldiers.FindSoldierData(12));
+        Assert.Null(items.GetAllItem(900));
+        Assert.Equal(350, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void BoardLeaderAndCollectionAnswersUpdateTheirRecords()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.Soldier(10, 1001);
+        Lobby.Soldier(11, 1001);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+
+        World.Answer(PACKET.C2G_BOARD_LEVELUP_ACK, new C2G_BOARD_LEVELUP_ACK { BoardType = 2, BoardLevel = 4, ChangeMoney = 250 });
+        Assert.Equal(4, (int)Soldiers.MemSoldierFormationLevel[1]);
+        Assert.Equal(1, (int)Soldiers.MemSoldierFormationLevel[0]);
+        Assert.Equal(250, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+        World.Answer(PACKET.C2G_SOLDIER_CHANGELEADER_ACK, new C2G_SOLDIER_CHANGELEADER_ACK { SoldierPK = 11 });
+        Assert.Equal(11, Soldiers.MemLeaderServerID);
+
+        C2G_SOLDIER_COLLECTION_ACK collection = new C2G_SOLDIER_COLLECTION_ACK { Count = 3 };
+        collection.SoldierCodeList.Add(new SSoldierCollection { collection_pk = 70, soldiercode = 1001 });
+        World.Answer(PACKET.C2G_SOLDIER_COLLECTION_ACK, collection);
+        Assert.True(CSingleton<CCollectionManager>.GetInst.CheckSoldier(1001));
+        Assert.Equal(70, CSingleton<CCollectionManager>.GetInst.GetSoldierCollection(1001).CollectionPk);
+        Assert.True(CSingleton<CCollectionManager>.GetInst.MemCollectionNewState);
+    }
+}
