@@ -14,21 +14,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    /// <summary>Resumes the coroutine once the unscaled time has passed.</summary>
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        internal readonly float m_Seconds;
-        float m_End = -1f;
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_End < 0f) m_End = Time.realtimeSinceStartup + m_Seconds;
-                return Time.realtimeSinceStartup < m_End;
-            }
-        }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     /// <summary>A yield instruction that keeps the coroutine waiting while keepWaiting is true.</summary>
@@ -38,18 +23,6 @@ namespace UnityEngine
         public object Current { get { return null; } }
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
-    }
-
-    public class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-
-    public class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public override bool keepWaiting { get { return m_Predicate(); } }
     }
 
     /// <summary>A running coroutine: its owner, its stack of nested enumerators and what it waits for.</summary>
@@ -62,7 +35,6 @@ namespace UnityEngine
         internal object m_Wait;
         internal int m_WaitFrame;
         internal float m_WaitStart;
-        internal float m_WaitStartReal;
         internal bool m_Done;
 
         internal Coroutine() { }

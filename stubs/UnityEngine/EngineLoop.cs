@@ -454,7 +454,6 @@ namespace UnityEngine
                 co.m_Wait = y;
                 co.m_WaitFrame = Time.frameCount;
                 co.m_WaitStart = Time.time;
-                co.m_WaitStartReal = Time.realtimeSinceStartup;
                 return;
             }
         }
@@ -465,7 +464,6 @@ namespace UnityEngine
             if (w is WaitForEndOfFrame) return endOfFrame;
             if (endOfFrame) return false;
             if (w is WaitForSeconds ws) return Time.time - co.m_WaitStart >= ws.m_Seconds - 1e-6f && Time.frameCount > co.m_WaitFrame;
-            if (w is WaitForSecondsRealtime wr) return Time.realtimeSinceStartup - co.m_WaitStartReal >= wr.m_Seconds - 1e-6f && Time.frameCount > co.m_WaitFrame;
             if (w is Coroutine other) return other.m_Done;
             if (w is AsyncOperation op) return op.isDone;
             if (w is CustomYieldInstruction cy) return !cy.keepWaiting;

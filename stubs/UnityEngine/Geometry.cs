@@ -72,22 +72,6 @@ namespace UnityEngine
         public override string ToString() { return "Origin: " + m_Origin + ", Dir: " + m_Direction; }
     }
 
-    public struct Plane
-    {
-        Vector3 m_Normal;
-        float m_Distance;
-
-        public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-        public bool Raycast(Ray ray, out float enter)
-        {
-            float vdot = Vector3.Dot(ray.direction, m_Normal);
-            float ndot = -Vector3.Dot(ray.origin, m_Normal) - m_Distance;
-            if (Math.Abs(vdot) < 1e-6f) { enter = 0f; return false; }
-            enter = ndot / vdot;
-            return enter > 0f;
-        }
-    }
-
     /// <summary>A 4x4 matrix, row-major fields mRC, columns as vectors; points are column vectors.</summary>
     public struct Matrix4x4 : IEquatable<Matrix4x4>
     {

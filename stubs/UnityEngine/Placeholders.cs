@@ -31,7 +31,7 @@ namespace UnityEngine
                 if (t.Assembly == typeof(Object).Assembly || asm == "NGUI") continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized) continue;
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute))) continue;
                     if (!f.IsPublic) continue;
                     list.Add(f);
                 }

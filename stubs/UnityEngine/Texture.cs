@@ -20,11 +20,9 @@ namespace UnityEngine
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
     }
 
-    /// <summary>A texture whose pixels are kept in memory; images loaded from PNG bytes take their size from the header.</summary>
+    /// <summary>A texture: its size and format are kept, nothing is drawn.</summary>
     public class Texture2D : Texture
     {
-        Color32[] m_Pixels;
-
         public Texture2D() : this(2, 2) { }
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
@@ -39,8 +37,6 @@ namespace UnityEngine
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-
-        public bool Resize(int w, int h) { m_Width = w; m_Height = h; m_Pixels = null; return true; }
     }
 
     public class RenderTexture : Texture
@@ -56,9 +52,8 @@ namespace UnityEngine
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public bool useMipMap { get; set; }
-        bool m_Created;
 
-        public bool Create() { m_Created = true; return true; }
-        public void Release() { m_Created = false; }
+        public bool Create() { return true; }
+        public void Release() { }
     }
 }
