@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using Common;
+using ServerNet.MsSql;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class SiegeTests
+{
+    /// <summary>Two siege weapons (codes 9010 and 9020, ranks 1 and 2 each) as the parser reads the soldier table.</summary>
+    static void Weapons()
+    {
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        foreach (uint code in new uint[] { 9011, 9012, 9021, 9022 })
+        {
+            MercenaryBase weapon = new MercenaryBase { MemCode = code, MemType = eMercenaryType.Siege, MemEnchantMax = 10 };
+            weapon.MemRank = code % 10;
+            weapon.MemAttack = 100; weapon.MemDefence = 50; weapon.MemHp = 1000;
+            tables.MemMerCenaryBaseData.Add(weapon);
+            if (!CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Contains(code / 10 * 10))
+                CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Add(code / 10 * 10);
+        }
+        for (int rank = 1; rank <= 2; rank++)
+        {
+            tables.MemWeaponData[rank] = new CWeaponData { Grade = rank, Gold = 800 * rank };
+            MercenaryBonusStatus bonus = new MercenaryBonusStatus { MemType = eMercenaryType.Siege };
+            bonus.MemRank = rank; bonus.MemEnchantAtatck = 10f; bonus.MemEnchantDefence = 10f; bonus.MemEnchantHp = 10f;
+            tables.MemMerCenaryBonusStatusData.Add(bonus);
+        }
+    }
+
+    [Fact]
+    public void EnchantAnswerRaisesTheWeaponInTheUpgradeWindow()
+    {
+        GuildTests.Start();
+        Weapons();
+        CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+        player.PlayerGold = 5000;
+        CTownUnitManager units = CSingleton<CTownUnitManager>.GetInst;
+        units.SetAttUnitList(new List<CTblSiegeAtkWeapon> { new CTblSiegeAtkWeapon { siegeatkweapon_pk = 77, siegeatkweapon_code = 1, enchant = 2, advance = 1 } });
+        Assert.Equal(9011u, units.GetAttUnitData(1).UnitID);
+
+        GuildTests.Scroll3("SiegeUpgradeUI", "InvenBG/Inven/SiegeInfo/Scrollview");
+        GuildTests.Scroll3("SiegeUpgradeUI", "InvenBG/Inven/SiegeInfo/Scrollview_1");
+        CGUISiegeUpgradeWin win = INGUIWinFactory.Create<CGUISiegeUpgradeWin>("SiegeUpgradeUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        win.SetOpenState(0, 0);
+        INGUIWinMgr.GetInst.OpenWindow("CGUISiegeUpgradeWin");
+        Assert.True(win.MemOpen);
+        World.Frames(2);
+        Assert.Equal("2", win.MemWin.transform.Find("Enhance/Info/Grid1/0/Value").GetComponent<UILabel>().text);
+
+        Assert.Equal("[FFE098]800", win.MemWin.transform.Find("Enhance/Button/Gold_Text").GetComponent<UILabel>().text);
+
+        // The enchant button sends the request and blocks the window until the answer.
+        UIEventListener.Click(win.MemWin.transform.Find("Enhance/Button").gameObject);
+        Assert.True(win.MemWin.transform.Find("Block_Panel").gameObject.activeSelf);
+
+        World.Answer(PACKET.C2G_SIEGE_ATTACK_ENCHANT_ACK, new C2G_SIEGE_ATTACK_ENCHANT_ACK { Weapon = new CTblSiegeAtkWeapon { siegeatkweapon_pk = 77, siegeatkweapon_code = 1, enchant = 3, advance = 1 }, Gold = 4200 });
+        Assert.Equal(3, units.GetAttUnitData(1).Enchant);
+        Assert.Equal(4200, (int)player.PlayerGold);
+        Assert.Equal("3", win.MemWin.transform.Find("Enhance/Info/Grid1/0/Value").GetComponent<UILabel>().text);
+        Assert.False(win.MemWin.transform.Find("Block_Panel").gameObject.activeSelf);
+
+        // An upgrade moves the weapon a rank up.
+        World.Answer(PACKET.C2G_SIEGE_ATTACK_ADVANCE_ACK, new C2G_SIEGE_ATTACK_ADVANCE_ACK { Weapon = new CTblSiegeAtkWeapon { siegeatkweapon_pk = 77, siegeatkweapon_code = 1, enchant = 0, advance = 2 }, Gold = 3000 });
+        Assert.Equal(9012u, units.GetTownUnitData(9010).UnitID);
+    }
+}
