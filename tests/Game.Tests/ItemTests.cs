@@ -1,0 +1,141 @@
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using Xunit;
+
+public class ItemTests
+{
+    static CItemInventoryDataMgr Items { get { return CSingleton<CItemInventoryDataMgr>.GetInst; } }
+
+    static void Bag(long pk, int code, int enchant = 0)
+    {
+        Items.AddItemList(new List<SItemData> { new SItemData { item_pk = pk, item_code = code, enchant = enchant } });
+    }
+
+    static void Stone(long pk, int code, int count)
+    {
+        Items.AddMaterialItemList(new List<SMaterialItemData> { new SMaterialItemData { item_pk = pk, item_code = code, itemcount = count } });
+    }
+
+    [Fact]
+    public void EquipAnswersMoveTheItemBetweenTheBagAndTheSoldier()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10), (502, eItemType.eWeapon, 0, 10));
+        Lobby.Soldier(10, 1001);
+        Bag(900, 501);
+        Bag(901, 502);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+
+        World.Answer(PACKET.C2G_ITEM_EQUIP_ACK, new C2G_ITEM_EQUIP_ACK { ResultType = 1, ChangeItemPK = 900, SoldierPK = 10, EquipType = 1 });
+        Assert.Null(Items.GetItem(900));
+        Assert.Equal(900, Items.GetEquipDataList()[10][0].ItemPk);
+        Assert.Equal(10L, (long)Items.GetEquipDataList()[10][0].EquipPk);
+
+        World.Answer(PACKET.C2G_ITEM_EQUIP_ACK, new C2G_ITEM_EQUIP_ACK { ResultType = 2, ChangeItemPK = 901, SoldierPK = 10, EquipType = 1, DeleteItemPK = 900 });
+        Assert.Equal(901, Items.GetEquipDataList()[10][0].ItemPk);
+        Assert.Null(Items.GetItem(901));
+        Assert.Null(Items.GetAllItem(900));
+
+        CSingleton<CPlayerManager>.GetInst.PlayerCash = 100;
+        World.Answer(PACKET.C2G_ITEM_EQUIP_ACK, new C2G_ITEM_EQUIP_ACK { ResultType = 0, ChangeItemPK = 901, SoldierPK = 10, EquipType = 1, ChangeCash = 90 });
+        Assert.Equal(0L, (long)Items.GetItem(901).EquipPk);
+        Assert.Null(Items.GetEquipItemData(901, 10));
+        Assert.Equal(90, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+    }
+
+    [Fact]
+    public void EnchantAnswerUsesTheMaterialsAndReplacesTheItem()
+    {
+        Lobby.Open();
+        Lobby.ItemRows((501, eItemType.eWeapon, 30, 10), (502, eItemType.eArmor, 20, 10));
+        Bag(900, 501, 1);
+        Bag(901, 502);
+        Bag(902, 502);
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+
+        C2G_ITEM_ENCHANT_ACK ack = new C2G_ITEM_ENCHANT_ACK { ItemData = new SItemData { item_pk = 900, item_code = 501, enchant = 2, enchant_exp = 40 }, ChangeMoney = 800 };
+        ack.DeleteItemPKList.AddRange(new long[] { 901, 902 });
+        World.Answer(PACKET.C2G_ITEM_ENCHANT_ACK, ack);
+
+        Assert.Equal(2, (int)Items.GetItem(900).Level);
+        Assert.Equal(40, (int)Items.GetItem(900).Expvalue);
+        Assert.Null(Items.GetAllItem(901));
+        Assert.Null(Items.GetAllItem(902));
+        Assert.Equal(800, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+        World.Answer(PACKET.C2G_ITEM_ENCHANT_ACK, new C2G_ITEM_ENCHANT_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ItemData = new SItemData { item_pk = 900, item_code = 501, enchant = 9 } });
+        Assert.Equal("ZEN_NOT_ENOUGH", Lobby.PopupBody);
+        Assert.Equal(2, (int)Items.GetItem(900).Level);
+        Assert.Equal(800, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void PromotionAnswerChangesTheItemAndUsesTheStones()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10), (511, eItemType.eWeapon, 0, 10), (521, eItemType.eWeapon, 0, 10), (80001, eItemType.eEquipmentstone, 0, 0));
+        Lobby.Soldier(10, 1001);
+        Bag(900, 501);
+        Items.AddItemList(new List<SItemData> { new SItemData { item_pk = 905, item_code = 501, equiped_soldier = 10, equiped_type = 2 } });
+        Stone(950, 80001, 5);
+
+        World.Answer(PACKET.C2G_ITEM_ADVANCE_ACK, new C2G_ITEM_ADVANCE_ACK { ChangeItem = new SItemData { item_pk = 900, item_code = 511 }, MaterialItemPK = 950, MaterialItemCount = 2, ChangeMoney = 600 });
+        Assert.Equal(511u, (uint)Items.GetItem(900).BaseItem.Code);
+        Assert.Equal(2, (int)Items.GetStoneItem(950L).ItemCount);
+        Assert.Equal(600, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+        World.Answer(PACKET.C2G_ITEM_ADVANCE_ACK, new C2G_ITEM_ADVANCE_ACK { ChangeItem = new SItemData { item_pk = 905, item_code = 521, equiped_soldier = 10, equiped_type = 2 }, MaterialItemPK = 950, MaterialItemCount = 0, ChangeMoney = 500 });
+        Assert.Equal(521u, (uint)Items.GetEquipDataList()[10][1].BaseItem.Code);
+        Assert.Null(Items.GetItem(905));
+        Assert.Null(Items.GetStoneItem(950L));
+    }
+
+    [Fact]
+    public void SaleAnswerRemovesTheItemAndSetsTheGold()
+    {
+        Lobby.Open();
+        Lobby.SoldierRow(1001, 1);
+        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10));
+        Lobby.Soldier(10, 1001);
+        Bag(900, 501);
+        Bag(901, 501);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+
+        World.Answer(PACKET.C2G_ITEM_SALE_ACK, new C2G_ITEM_SALE_ACK { SaleItemPK = 900, ChangeMoney = 210 });
+        Assert.Null(Items.GetAllItem(900));
+        Assert.NotNull(Items.GetItem(901));
+        Assert.Equal(210, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void CraftAnswersAddTheNewItemAndUseTheMaterials()
+    {
+        Lobby.Open();
+        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10), (601, eItemType.eSkillBook, 0, 10), (80001, eItemType.eEquipmentstone, 0, 0), (80002, eItemType.eEquipmentstone, 0, 0));
+        Bag(900, 501);
+        Stone(950, 80001, 5);
+        Stone(951, 80002, 1);
+
+        C2G_ITEM_PRODUCE_ACK produce = new C2G_ITEM_PRODUCE_ACK { NewItem = new SItemData { item_pk = 910, item_code = 601 }, ChangeMoney = 400, MaterialItemPK = 950, MaterialItemCount = 3, MaterialItemPK2 = 951, MaterialItemCount2 = 0 };
+        produce.DeleteItemDataList.Add(900);
+        World.Answer(PACKET.C2G_ITEM_PRODUCE_ACK, produce);
+        Assert.Equal(601u, (uint)Items.GetItem(910).BaseItem.Code);
+        Assert.True(Items.GetItem(910).NewItem);
+        Assert.Null(Items.GetAllItem(900));
+        Assert.Equal(3, (int)Items.GetStoneItem(950L).ItemCount);
+        Assert.Null(Items.GetStoneItem(951L));
+        Assert.Equal(400, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+        C2G_MATERIALITEM_COMBINE_ACK combine = new C2G_MATERIALITEM_COMBINE_ACK { ChangeMoney = 300 };
+        combine.MaterialItemDataList.Add(new SMaterialItemData { item_pk = 950, item_code = 80001, itemcount = 1 });
+        combine.MaterialItemDataList.Add(new SMaterialItemData { item_pk = 952, item_code = 80002, itemcount = 1 });
+        World.Answer(PACKET.C2G_MATERIALITEM_COMBINE_ACK, combine);
+        Assert.Equal(1, (int)Items.GetStoneItem(950L).ItemCount);
+        Assert.Equal(80002u, (uint)Items.GetStoneItem(952L).BaseItem.Code);
+        Assert.Equal(300, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+}
