@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -16,6 +17,15 @@ abstract class CFrameLoad_BattleBase : CFrameLoad
     /// </summary>
     protected virtual void BeforeChange()
     {
+    }
+
+    /// <summary>
+    /// Called each frame before the battle scene is asked for, until it reports everything the
+    /// battle makes is loaded.
+    /// </summary>
+    protected virtual bool LoadAssets()
+    {
+        return true;
     }
 
     public override void Initialize()
@@ -41,6 +51,10 @@ abstract class CFrameLoad_BattleBase : CFrameLoad
                 break;
 
             case 1:
+                if (!LoadAssets())
+                {
+                    break;
+                }
                 BeforeChange();
                 MemiLoadProgress++;
                 CSingleton<CFrameManager>.GetInst.ChangeSceneID(TargetScene, true, Common.eSceneEffectType.FideInOut, 0.0f, 0.0f);
@@ -54,11 +68,71 @@ abstract class CFrameLoad_BattleBase : CFrameLoad
 }
 
 /// <summary>
-/// Dungeon battle: loads the battle scene for the dungeon DungeonDataMgr holds.
+/// Dungeon battle: loads the dungeon's map (CBattleManager.MemMapObj) and the characters the battle
+/// makes (the dungeon's monsters, the formation's soldiers, the friend's leader, the guided
+/// battle's party), then the battle scene for the dungeon DungeonDataMgr holds.
 /// </summary>
 class CFrameLoad_Battle : CFrameLoad_BattleBase
 {
+    CLoadAssetbundle_Chr MemChrLoader = new CLoadAssetbundle_Chr();
+
     protected override Common.eSceneID TargetScene { get { return Common.eSceneID.Frame_Battle; } }
+
+    protected override bool LoadAssets()
+    {
+        DungeonDataMgr dungeon = CSingleton<DungeonDataMgr>.GetInst;
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+
+        if (CBattleManager.Get.MemMapObj == null)
+        {
+            string map = parser.GetDungeonBaseData(dungeon.SelectDungeon).ResourceName[0];
+            if (CSingleton<CLoadAssetbundle_Dungeon>.GetInst.Load(map, "Dungeon") < 1f)
+            {
+                return false;
+            }
+            CBattleManager.Get.MemMapObj = UnityEngine.Object.Instantiate(CSingleton<CLoadAssetbundle_Dungeon>.GetInst.MemDungeonObj[map]) as GameObject;
+        }
+
+        List<long> codes = new List<long>();
+        List<int> monsters = parser.GetDungeonMonster(dungeon.SelectDungeon);
+        if (monsters != null)
+        {
+            foreach (int code in monsters)
+            {
+                codes.Add(code);
+            }
+        }
+        foreach (long pk in CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)dungeon.FormationSlot])
+        {
+            if (0 < pk && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(pk))
+            {
+                codes.Add(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[pk].MemMercenaryBase.MemCode);
+            }
+        }
+        if (dungeon.SelectFriend != null && 0 != dungeon.SelectFriend.FriendUserPK)
+        {
+            codes.Add(dungeon.SelectFriend.LeaderCode);
+        }
+        if (CSingleton<CBattleTutorialManager>.GetInst.TutorialState != Common.BattleTutorial.eEND_TUTORIAL)
+        {
+            foreach (uint code in CSingleton<CBattleTutorialManager>.GetInst.MemFormation)
+            {
+                codes.Add(code);
+            }
+        }
+
+        bool loaded = true;
+        foreach (long code in codes)
+        {
+            MercenaryBase mBase = parser.GetMercenaryData(code);
+            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
+                && MemChrLoader.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
+            {
+                loaded = false;
+            }
+        }
+        return loaded;
+    }
 }
 
 /// <summary>

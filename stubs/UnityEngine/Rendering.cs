@@ -137,15 +137,22 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
+        /// <summary>A renderer grown on a placeholder (a model no code made) has the one blank material a model has.</summary>
+        Material[] Shared()
+        {
+            if (m_Shared.Length == 0 && !m_OwnCopy && gameObject.m_Placeholder) m_Shared = new Material[] { new Material((Shader)null) { name = "Default-Material" } };
+            return m_Shared;
+        }
+
         public Material sharedMaterial
         {
-            get { return m_Shared.Length > 0 ? m_Shared[0] : null; }
+            get { return Shared().Length > 0 ? m_Shared[0] : null; }
             set { if (m_Shared.Length == 0) m_Shared = new Material[1]; m_Shared[0] = value; m_OwnCopy = false; }
         }
 
         public Material[] sharedMaterials
         {
-            get { return (Material[])m_Shared.Clone(); }
+            get { return (Material[])Shared().Clone(); }
             set { m_Shared = value == null ? new Material[0] : (Material[])value.Clone(); m_OwnCopy = false; }
         }
 
