@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class ShopTests
+{
+    static CStringManager Strings { get { return CSingleton<CStringManager>.GetInst; } }
+
+    /// <summary>A real-money product of the cash tab (shop list 5), as the shop table holds it.</summary>
+    static void CashProduct(uint storeIndex, string productId)
+    {
+        CMainShopData row = new CMainShopData { StoreIndex = storeIndex, CostType = ShopCostType.Pay, ItemType = ShopItemType.Gold, EventCode = 1, AppleStoreID = productId, GoogleStoreID = productId };
+        CSingleton<COtherXMLParser>.GetInst.MemMainShopData[5] = new List<CMainShopData> { row };
+    }
+
+    [Fact]
+    public void ShopBuyAnswersShowTheMissingCurrencyOrRecordTheFreeSummonTime()
+    {
+        Lobby.Open();
+        World.Answer(PACKET.C2G_SHOP_BUY_ACK, new C2G_SHOP_BUY_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH });
+        Assert.Equal(Strings.GetString(919), Lobby.PopupBody);
+        World.Answer(PACKET.C2G_SHOP_BUY_ACK, new C2G_SHOP_BUY_ACK { Result = (int)ERR_CODE.NO_DATA });
+        Assert.Equal("NO_DATA", Lobby.PopupBody);
+
+        DateTime next = new DateTime(2030, 1, 2, 3, 4, 5);
+        World.Answer(PACKET.C2G_SHOP_BUY_ACK, new C2G_SHOP_BUY_ACK { ShopTimeBuy = new SShopTimeBuy { cashsoldier_index = 1003, cashsoldiertime = next } });
+        Assert.Equal(next, CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemShopFreeTime[1003]);
+        Assert.True(INGUIWinMgr.GetInst.MemWinList["CGUISummonWin"].MemOpen);
+    }
+
+    [Fact]
+    public void CaratPackAnswerSetsTheCarats()
+    {
+        Lobby.Open();
+        CSingleton<CPlayerManager>.GetInst.PlayerCash = 1000;
+        World.Answer(PACKET.C2G_CARAT_PACK_BUY_ACK, new C2G_CARAT_PACK_BUY_ACK { Carat = 700 });
+        Assert.Equal(700, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+
+        World.Answer(PACKET.C2G_CARAT_PACK_BUY_ACK, new C2G_CARAT_PACK_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, Carat = 0 });
+        Assert.Equal(700, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+        Assert.Equal("NO_DATA", Lobby.PopupBody);
+    }
+
+    [Fact]
+    public void PremiumCheckAnswerAsksForAPayloadOrShowsItsOwnRefusal()
+    {
+        Lobby.Open();
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 24001 });
+        Assert.Equal(Strings.GetString(1482), Lobby.PopupBody);
+        Assert.False(CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_LOAD_REQ));
+
+        if (PublisherStandIn.LoginType == PublisherStandIn.LoginTypeGuest)
+            return;
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { ShopIndex = 24001 });
+        Assert.True(CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_LOAD_REQ));
+        Assert.Equal(24001, CSingleton<CGUISummonMgr>.GetInst.StoreIndex);
+    }
+
+    [Fact]
+    public void AStorePurchaseIsVerifiedOnlyWhenTheBillingServiceAnswersPaid()
+    {
+        Lobby.Open();
+        CashProduct(5001, "carat_100");
+        ServerManager server = CSingleton<ServerManager>.GetInst;
+        CSingleton<CPlayerManager>.GetInst.PlayerCash = 50;
+
+        server.SendGetPayload(5001);
+        Assert.True(server.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_LOAD_REQ));
+        World.Answer(PACKET.C2G_PAY_LOAD_PUBLISH_ACK, new C2G_PAY_LOAD_PUBLISH_ACK { payload = "load-1" });
+        Assert.True(server.m_TryBuyCash);
+        World.Frames(2);
+        Assert.False(server.m_TryBuyCash);
+        Assert.False(server.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_VERIFICATION_REQ));
+        Assert.Equal(50, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+
+        PublisherStandIn.SetTestPaymentResult(true);
+        try
+        {
+            server.SendGetPayload(5001);
+            World.Answer(PACKET.C2G_PAY_LOAD_PUBLISH_ACK, new C2G_PAY_LOAD_PUBLISH_ACK { payload = "load-2" });
+            World.Frames(2);
+        }
+        finally
+        {
+            PublisherStandIn.SetTestPaymentResult(false);
+        }
+        C2G_PAY_VERIFICATION_REQ verify = Lobby.Sent<C2G_PAY_VERIFICATION_REQ>(PACKET.C2G_PAY_VERIFICATION_REQ);
+        Assert.Contains("\"developerPayload\":\"load-2\"", verify.Receipt);
+        Assert.Contains("\"productId\":\"carat_100\"", verify.Receipt);
+        Assert.True(server.m_TryBuyCash);
+
+        World.Answer(PACKET.C2G_PAY_VERIFICATION_ACK, new C2G_PAY_VERIFICATION_ACK());
+        Assert.False(server.m_TryBuyCash);
+        Assert.False(server.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_VERIFICATION_REQ));
+    }
+}
