@@ -42,6 +42,9 @@ public static class Lobby
     {
         UIScrollView2 view = Prefab(prefab).transform.FindChild(path).GetComponent<UIScrollView2>();
         view.Grid = view.transform.FindChild("Grid").GetComponent<UIGrid>();
+        view.Grid.cellWidth = 100f;
+        view.Grid.cellHeight = 100f;
+        view.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 400f, 400f);
         view.TemplatePrefab = Row(row);
     }
 
@@ -107,4 +110,25 @@ public static class Lobby
 
 public class LobbyTests
 {
+}
+
+/// <summary>A frame with nothing in it, to move the frame manager to a scene id through its own transition.</summary>
+public class BlankFrame : IFrameBase
+{
+}
+
+public static class Frames
+{
+    /// <summary>Runs the frame manager's transition (as StartMain's update does) until that scene is the current one.</summary>
+    public static void Enter(eSceneID scene)
+    {
+        CSingleton<CFrameManager>.GetInst.ChangeSceneClass<BlankFrame>(scene, false, eSceneEffectType.FideInOut, 0f, 0f);
+        for (int i = 0; i < 300 && (CSingleton<CFrameManager>.GetInst.GetNowSceneID() != scene || CSingleton<CFrameManager>.GetInst.MemChangeScene); i++)
+        {
+            CSingleton<CSceneLoadingManager>.GetInst.Update();
+            CSingleton<CFrameManager>.GetInst.UpdateFrame();
+            World.Frames(1);
+        }
+        Assert.Equal(scene, CSingleton<CFrameManager>.GetInst.GetNowSceneID());
+    }
 }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// One line of the chat list.
+/// One line of the chat list (a row of its scroll views, so it carries the row base they number).
 /// </summary>
-public class CGUIChatItemList : MonoBehaviour
+public class CGUIChatItemList : cUIScrollListBase
 {
     public int MemIndex;
     public Common.sChatting MemChat;

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class ChatTests
+{
+    static CGUIChatting ChatWindow()
+    {
+        new GameObject("Main").AddComponent<StartMain>().enabled = false;
+        foreach (string view in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
+            Lobby.Scroll2("ChatWin", view, typeof(CGUIChatItemList));
+        // The title makes the chat window, which lives on through the scenes, and opens it off screen.
+        CGUIChatting win = INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
+        win.MemData = 1;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIChatting");
+        return win;
+    }
+
+    static List<Common.sChatting> Lines(CGUIChatting win)
+    {
+        var lines = new List<Common.sChatting>();
+        foreach (GameObject row in Lobby.Rows(win.MemWin.transform.FindChild("Chatting/Scroll View/Grid")))
+            lines.Add(row.GetComponent<CGUIChatItemList>().MemChat);
+        return lines;
+    }
+
+    [Fact]
+    public void ChannelChatShowsInTheLobbyAndTypedTextIsSentFiltered()
+    {
+        Lobby.Start();
+        CGUIChatting win = ChatWindow();
+        CSingleton<COtherXMLParser>.GetInst.MemBannedWord.Add("darn", "****");
+        World.Answer(PACKET.C2G_CHAT_CHANNEL_SETTING_ACK, new C2G_CHAT_CHANNEL_SETTING_ACK { Channel = 3 });
+        Assert.True(CSingleton<CChatManager>.GetInst.MemIsSelectChannel);
+        win.MemData = eChatPanel.ChatPage;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIChatting", null, 0);
+        Assert.True(win.isopen);
+
+        // Outside the scenes that show chat a message is dropped.
+        World.Answer(PACKET.C2G_CHAT_MESSAGE_ACK, new C2G_CHAT_MESSAGE_ACK { MessageType = 1, ChatMsg = "Ann\r\nhello" });
+        Assert.DoesNotContain(Lines(win), l => l.MemText == "hello");
+
+        Frames.Enter(eSceneID.Frame_Lobby);
+        World.Answer(PACKET.C2G_CHAT_MESSAGE_ACK, new C2G_CHAT_MESSAGE_ACK { MessageType = 1, ChatMsg = "Ann\r\nhello" });
+        Common.sChatting line = Lines(win).Find(l => l.MemText == "hello");
+        Assert.Equal("Ann", line.MemName);
+
+        UIInput input = win.MemWin.transform.FindChild("Inputbtn").GetComponent<UIInput>();
+        input.value = "Well DARN it, this message is longer than forty letters";
+        input.Submit();
+        string sent = Lobby.Sent<CHAT_MESSAGE_REQ>(PACKET.C2G_CHAT_MESSAGE_REQ).ChatMsg;
+        Assert.Equal("well **** it, this message is longer tha", sent);
+        Assert.Equal(string.Empty, input.value);
+        Assert.Empty(EngineLoop.Errors);
+    }
+}
