@@ -99,6 +99,10 @@ namespace GameServer
 			On<C2G_GUILD_FIND_REQ>(PACKET.C2G_GUILD_FIND_REQ, GuildFind);
 			On<C2G_GUILD_REQUEST_REQ>(PACKET.C2G_GUILD_REQUEST_REQ, GuildRequest);
 			On<C2G_GUILD_OUT_REQ>(PACKET.C2G_GUILD_OUT_REQ, GuildOut);
+			On<C2G_SOLDIER_CHANGELEADER_REQ>(PACKET.C2G_SOLDIER_CHANGELEADER_REQ, ChangeLeader);
+			On<C2G_SOLDIER_SALE_REQ>(PACKET.C2G_SOLDIER_SALE_REQ, SoldierSale);
+			On<C2G_ITEM_EQUIP_REQ>(PACKET.C2G_ITEM_EQUIP_REQ, ItemEquip);
+			On<C2G_ITEM_SALE_REQ>(PACKET.C2G_ITEM_SALE_REQ, ItemSale);
 		}
 
 		/// <summary>
@@ -337,6 +341,82 @@ namespace GameServer
 				user.Data.exp -= user.Data.level * 100;
 				user.Data.level++;
 			}
+		}
+
+		// ---- soldiers and items ----
+
+		private object ChangeLeader(Session session, C2G_SOLDIER_CHANGELEADER_REQ req)
+		{
+			if (session.User == null || session.User.Soldiers.Find(s => s.soldier_pk == req.SoldierPK) == null)
+				return new C2G_SOLDIER_CHANGELEADER_ACK { Result = (int)ERR_CODE.NO_DATA };
+			session.User.Data.leadersoldier_pk = req.SoldierPK;
+			return new C2G_SOLDIER_CHANGELEADER_ACK { SoldierPK = req.SoldierPK };
+		}
+
+		/// <summary>This stand-in's price rule: a soldier sells for 100 gold a level; the items it wore go with it.</summary>
+		private object SoldierSale(Session session, C2G_SOLDIER_SALE_REQ req)
+		{
+			User user = session.User;
+			if (user == null || req.SoldierPKList.Count == 0 || req.SoldierPKList.Contains(user.Data.leadersoldier_pk)
+				|| req.SoldierPKList.Exists(pk => user.Soldiers.Find(s => s.soldier_pk == pk) == null))
+				return new C2G_SOLDIER_SALE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
+			C2G_SOLDIER_SALE_ACK ack = new C2G_SOLDIER_SALE_ACK();
+			foreach (long pk in req.SoldierPKList)
+			{
+				SSoldierData soldier = user.Soldiers.Find(s => s.soldier_pk == pk);
+				user.Soldiers.Remove(soldier);
+				user.Data.gold += soldier.level * 100;
+				SDeleteSoldierData sold = new SDeleteSoldierData { DeleteSoldierPK = pk };
+				foreach (SItemData item in user.Items.FindAll(i => i.equiped_soldier == pk))
+				{
+					sold.DeleteEquipItemPK.Add(item.item_pk);
+					user.Items.Remove(item);
+				}
+				ack.SaleSoldierList.Add(sold);
+			}
+			ack.ChangeMoney = user.Data.gold;
+			return ack;
+		}
+
+		/// <summary>
+		/// Puts an item of the bag on a soldier (ResultType 1; 2 when it takes the place of one, which
+		/// is used up), or takes off an item the soldier wears (ResultType 0).
+		/// </summary>
+		private object ItemEquip(Session session, C2G_ITEM_EQUIP_REQ req)
+		{
+			User user = session.User;
+			SItemData item = user == null ? null : user.Items.Find(i => i.item_pk == req.ItemPK);
+			if (item == null || user.Soldiers.Find(s => s.soldier_pk == req.SoldierPK) == null)
+				return new C2G_ITEM_EQUIP_ACK { Result = (int)ERR_CODE.NO_DATA };
+			C2G_ITEM_EQUIP_ACK ack = new C2G_ITEM_EQUIP_ACK { ChangeItemPK = item.item_pk, SoldierPK = req.SoldierPK, EquipType = req.EquipType, ChangeCash = user.Data.cash };
+			if (item.equiped_soldier == req.SoldierPK)
+			{
+				item.equiped_soldier = 0;
+				item.equiped_type = 0;
+				return ack;
+			}
+			SItemData worn = user.Items.Find(i => i.equiped_soldier == req.SoldierPK && i.equiped_type == req.EquipType);
+			ack.ResultType = worn == null ? 1 : 2;
+			if (worn != null)
+			{
+				user.Items.Remove(worn);
+				ack.DeleteItemPK = worn.item_pk;
+			}
+			item.equiped_soldier = req.SoldierPK;
+			item.equiped_type = req.EquipType;
+			return ack;
+		}
+
+		/// <summary>This stand-in's price rule: an item of the bag sells for 50 gold a enchant level plus 50.</summary>
+		private object ItemSale(Session session, C2G_ITEM_SALE_REQ req)
+		{
+			User user = session.User;
+			SItemData item = user == null ? null : user.Items.Find(i => i.item_pk == req.ItemPK);
+			if (item == null || item.equiped_soldier != 0)
+				return new C2G_ITEM_SALE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
+			user.Items.Remove(item);
+			user.Data.gold += 50 * (item.enchant + 1);
+			return new C2G_ITEM_SALE_ACK { SaleItemPK = item.item_pk, ChangeMoney = user.Data.gold };
 		}
 
 		// ---- payment, mail ----
