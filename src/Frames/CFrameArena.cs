@@ -96,6 +96,9 @@ class CFrameArena : IFrameBattle
     {
         MemAfterRank = afterRank_;
         MemChangeCash = changeCash_;
+        // The result window reads the new rank and the cash from the battle manager.
+        CBattleManager.Get.MemAreaNextRank = afterRank_;
+        CBattleManager.Get.MemAreaCash = changeCash_;
         CBattleManager.Get.MemTimeScale = 1.0f;
         Time.timeScale = CBattleManager.Get.MemTimeScale;
 

@@ -1,0 +1,74 @@
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class ArenaTests
+{
+    static ArenaDefence Rival(long pk, string name, int level) => new ArenaDefence { User_PK = pk, User_Name = name, User_Level = level, User_BoardType = 2, User_BoardLevel = 3 };
+
+    static ArenaData Rank(int rank, int leader) => new ArenaData { Rank = rank, AtkWinCount = 4, LeaderSoldier_Code = leader, LeaderSoldier_Level = 20, LeaderSoldier_Enchant = 2 };
+
+    [Fact]
+    public void FindAnswerOpensTheArenaWithTheOpponentsFound()
+    {
+        GuildTests.Start();
+        CSingleton<COtherXMLParser>.GetInst.MemMerCenaryBaseData.Add(new MercenaryBase { MemCode = 1101, MemTexture = 12 });
+        // The star goals the user data names (none reached yet).
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[int.MaxValue] = new CStarData { ID = int.MaxValue, MaxValue = 10 };
+        // As the lobby registers it.
+        CGUIArenaMain win = INGUIWinFactory.Create<CGUIArenaMain>("Arena_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        Assert.False(win.MemOpen);
+
+        World.Answer(PACKET.C2G_ARENA_FIND_ACK, new C2G_ARENA_FIND_ACK
+        {
+            MyData = new ArenaMyData { Rank = 120, BestRank = 80, AtkWinCount = 9, AtkCount = 3, ResetTime = System.DateTime.Now.AddHours(5) },
+            First_MatchUserList = { Rival(31, "Ann", 15) }, First_MatchUserDataList = { Rank(100, 1101) },
+            Second_MatchUserList = { Rival(32, "Bob", 17) }, Second_MatchUserDataList = { Rank(90, 1101) },
+        });
+
+        Assert.True(win.MemOpen);
+        Assert.Equal(120, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Rank);
+        Assert.Equal(80, CSingleton<CPlayerManager>.GetInst.MemPlayerData.BestRank);
+        Assert.Equal(3, CSingleton<CArenaDataManager>.GetInst.GetChallengeCount);
+        Transform right = win.MemWin.transform.Find("RightBG");
+        Assert.Equal("Lv.15 Ann", right.Find("Battle_User0/Name_Text").GetComponent<UILabel>().text);
+        Assert.Equal("Lv.17 Bob", right.Find("Battle_User1/Name_Text").GetComponent<UILabel>().text);
+        Assert.StartsWith("90 ", right.Find("Battle_User1/Rank_Text").GetComponent<UILabel>().text);
+        Assert.Equal("+2", right.Find("Battle_User0/Char_Icon/Enchant_Text").GetComponent<UILabel>().text);
+        Assert.False(right.Find("Battle_User2").gameObject.activeSelf);
+        Assert.Equal(FormationTabOf(CSingleton<CArenaDataManager>.GetInst.GetMatchList(1)), eFormationTab.Defence);
+    }
+
+    static eFormationTab FormationTabOf(CArenaMatchData data) => data.FormationTap;
+
+    [Fact]
+    public void BattleEndAnswerShowsTheNewRankInTheResult()
+    {
+        GuildTests.Start();
+        CSingleton<COtherXMLParser>.GetInst.MemMerCenaryBaseData.Add(new MercenaryBase { MemCode = 1101, MemTexture = 12 });
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[int.MaxValue] = new CStarData { ID = int.MaxValue, MaxValue = 10 };
+        INGUIWinFactory.Create<CGUIArenaMain>("Arena_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        World.Answer(PACKET.C2G_ARENA_FIND_ACK, new C2G_ARENA_FIND_ACK
+        {
+            MyData = new ArenaMyData { Rank = 120, BestRank = 80, AtkCount = 3 },
+            First_MatchUserList = { Rival(31, "Ann", 15) }, First_MatchUserDataList = { Rank(100, 1101) },
+        });
+
+        // The battle screen's auto and speed buttons hold their images as first children.
+        Transform topRight = ((GameObject)Resources.Load("Prefab/Battle_TopRight")).transform;
+        topRight.Find("Grid/1Auto/img/Sprite");
+        topRight.Find("Grid/2ToFast/img/Sprite");
+        GuildTests.Enter(eSceneID.Frame_Arena);
+        World.Answer(PACKET.C2G_ARENA_BATTLEEND_ACK, new C2G_ARENA_BATTLEEND_ACK { AfterRank = 60, ChangeCash = 350, Star_Count = 2 });
+        World.Frames(2);
+
+        INGUIWin result = INGUIWinMgr.GetInst.FindWindow("CArenaReward");
+        Assert.True(result.MemOpen);
+        Assert.Equal(350, (int)CSingleton<CPlayerManager>.GetInst.PlayerCash);
+        Transform grid = result.MemWin.transform.Find("Ani/Board/Body/User_Info/Grid");
+        Assert.Equal("80", grid.Find("0Text").GetComponent<UILabel>().text);
+        Assert.Equal("[FFF5E6]60([B5FF62]▲20[FFF5E6])", grid.Find("1Text").GetComponent<UILabel>().text);
+    }
+}
