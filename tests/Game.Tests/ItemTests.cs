@@ -21,10 +21,10 @@ public class ItemTests
     [Fact]
     public void EquipAnswersMoveTheItemBetweenTheBagAndTheSoldier()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10), (502, eItemType.eWeapon, 0, 10));
-        Lobby.Soldier(10, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 10), (502, eItemType.eWeapon, 0, 10));
+        InvenWorld.Soldier(10, 1001);
         Bag(900, 501);
         Bag(901, 502);
         INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
@@ -49,8 +49,8 @@ public class ItemTests
     [Fact]
     public void EnchantAnswerUsesTheMaterialsAndReplacesTheItem()
     {
-        Lobby.Open();
-        Lobby.ItemRows((501, eItemType.eWeapon, 30, 10), (502, eItemType.eArmor, 20, 10));
+        InvenWorld.Open();
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 30, 10), (502, eItemType.eArmor, 20, 10));
         Bag(900, 501, 1);
         Bag(901, 502);
         Bag(902, 502);
@@ -67,7 +67,7 @@ public class ItemTests
         Assert.Equal(800, CSingleton<CPlayerManager>.GetInst.PlayerGold);
 
         World.Answer(PACKET.C2G_ITEM_ENCHANT_ACK, new C2G_ITEM_ENCHANT_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ItemData = new SItemData { item_pk = 900, item_code = 501, enchant = 9 } });
-        Assert.Equal("ZEN_NOT_ENOUGH", Lobby.PopupBody);
+        Assert.Equal("ZEN_NOT_ENOUGH", InvenWorld.PopupBody);
         Assert.Equal(2, (int)Items.GetItem(900).Level);
         Assert.Equal(800, CSingleton<CPlayerManager>.GetInst.PlayerGold);
     }
@@ -75,10 +75,10 @@ public class ItemTests
     [Fact]
     public void PromotionAnswerChangesTheItemAndUsesTheStones()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10), (511, eItemType.eWeapon, 0, 10), (521, eItemType.eWeapon, 0, 10), (80001, eItemType.eEquipmentstone, 0, 0));
-        Lobby.Soldier(10, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 10), (511, eItemType.eWeapon, 0, 10), (521, eItemType.eWeapon, 0, 10), (80001, eItemType.eEquipmentstone, 0, 0));
+        InvenWorld.Soldier(10, 1001);
         Bag(900, 501);
         Items.AddItemList(new List<SItemData> { new SItemData { item_pk = 905, item_code = 501, equiped_soldier = 10, equiped_type = 2 } });
         Stone(950, 80001, 5);
@@ -97,10 +97,10 @@ public class ItemTests
     [Fact]
     public void SaleAnswerRemovesTheItemAndSetsTheGold()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10));
-        Lobby.Soldier(10, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 10));
+        InvenWorld.Soldier(10, 1001);
         Bag(900, 501);
         Bag(901, 501);
         INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
@@ -114,8 +114,8 @@ public class ItemTests
     [Fact]
     public void CraftAnswersAddTheNewItemAndUseTheMaterials()
     {
-        Lobby.Open();
-        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10), (601, eItemType.eSkillBook, 0, 10), (80001, eItemType.eEquipmentstone, 0, 0), (80002, eItemType.eEquipmentstone, 0, 0));
+        InvenWorld.Open();
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 10), (601, eItemType.eSkillBook, 0, 10), (80001, eItemType.eEquipmentstone, 0, 0), (80002, eItemType.eEquipmentstone, 0, 0));
         Bag(900, 501);
         Stone(950, 80001, 5);
         Stone(951, 80002, 1);

@@ -20,11 +20,11 @@ public class ShopTests
     [Fact]
     public void ShopBuyAnswersShowTheMissingCurrencyOrRecordTheFreeSummonTime()
     {
-        Lobby.Open();
+        InvenWorld.Open();
         World.Answer(PACKET.C2G_SHOP_BUY_ACK, new C2G_SHOP_BUY_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH });
-        Assert.Equal(Strings.GetString(919), Lobby.PopupBody);
+        Assert.Equal(Strings.GetString(919), InvenWorld.PopupBody);
         World.Answer(PACKET.C2G_SHOP_BUY_ACK, new C2G_SHOP_BUY_ACK { Result = (int)ERR_CODE.NO_DATA });
-        Assert.Equal("NO_DATA", Lobby.PopupBody);
+        Assert.Equal("NO_DATA", InvenWorld.PopupBody);
 
         DateTime next = new DateTime(2030, 1, 2, 3, 4, 5);
         World.Answer(PACKET.C2G_SHOP_BUY_ACK, new C2G_SHOP_BUY_ACK { ShopTimeBuy = new SShopTimeBuy { cashsoldier_index = 1003, cashsoldiertime = next } });
@@ -35,22 +35,22 @@ public class ShopTests
     [Fact]
     public void CaratPackAnswerSetsTheCarats()
     {
-        Lobby.Open();
+        InvenWorld.Open();
         CSingleton<CPlayerManager>.GetInst.PlayerCash = 1000;
         World.Answer(PACKET.C2G_CARAT_PACK_BUY_ACK, new C2G_CARAT_PACK_BUY_ACK { Carat = 700 });
         Assert.Equal(700, CSingleton<CPlayerManager>.GetInst.PlayerCash);
 
         World.Answer(PACKET.C2G_CARAT_PACK_BUY_ACK, new C2G_CARAT_PACK_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, Carat = 0 });
         Assert.Equal(700, CSingleton<CPlayerManager>.GetInst.PlayerCash);
-        Assert.Equal("NO_DATA", Lobby.PopupBody);
+        Assert.Equal("NO_DATA", InvenWorld.PopupBody);
     }
 
     [Fact]
     public void PremiumCheckAnswerAsksForAPayloadOrShowsItsOwnRefusal()
     {
-        Lobby.Open();
+        InvenWorld.Open();
         World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 24001 });
-        Assert.Equal(Strings.GetString(1482), Lobby.PopupBody);
+        Assert.Equal(Strings.GetString(1482), InvenWorld.PopupBody);
         Assert.False(CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_LOAD_REQ));
 
         if (PublisherStandIn.LoginType == PublisherStandIn.LoginTypeGuest)
@@ -63,7 +63,7 @@ public class ShopTests
     [Fact]
     public void AStorePurchaseIsVerifiedOnlyWhenTheBillingServiceAnswersPaid()
     {
-        Lobby.Open();
+        InvenWorld.Open();
         CashProduct(5001, "carat_100");
         ServerManager server = CSingleton<ServerManager>.GetInst;
         CSingleton<CPlayerManager>.GetInst.PlayerCash = 50;
@@ -88,7 +88,7 @@ public class ShopTests
         {
             PublisherStandIn.SetTestPaymentResult(false);
         }
-        C2G_PAY_VERIFICATION_REQ verify = Lobby.Sent<C2G_PAY_VERIFICATION_REQ>(PACKET.C2G_PAY_VERIFICATION_REQ);
+        C2G_PAY_VERIFICATION_REQ verify = InvenWorld.Sent<C2G_PAY_VERIFICATION_REQ>(PACKET.C2G_PAY_VERIFICATION_REQ);
         Assert.Contains("\"developerPayload\":\"load-2\"", verify.Receipt);
         Assert.Contains("\"productId\":\"carat_100\"", verify.Receipt);
         Assert.True(server.m_TryBuyCash);

@@ -11,7 +11,7 @@ using Xunit;
 /// these tests need, filled the way COtherXMLParser fills them. The scroll views get the cell layout and row
 /// template that the scene would give them.
 /// </summary>
-public static class Lobby
+public static class InvenWorld
 {
     public static void Open()
     {
@@ -133,12 +133,12 @@ public class SoldierTests
     [Fact]
     public void EnchantAnswerReplacesTheSoldierAndRemovesTheMaterialsWithTheirGear()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.ItemRows((501, eItemType.eWeapon, 0, 10));
-        Lobby.Soldier(10, 1001, 5, 0);
-        Lobby.Soldier(11, 1001);
-        Lobby.Soldier(12, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 10));
+        InvenWorld.Soldier(10, 1001, 5, 0);
+        InvenWorld.Soldier(11, 1001);
+        InvenWorld.Soldier(12, 1001);
         CItemInventoryDataMgr items = CSingleton<CItemInventoryDataMgr>.GetInst;
         items.AddItemList(new List<SItemData> { new SItemData { item_pk = 900, item_code = 501, equiped_soldier = 11, equiped_type = 1 } });
         Assert.NotNull(items.GetEquipItemData(900, 11));
@@ -159,12 +159,12 @@ public class SoldierTests
     [Fact]
     public void EvolutionAwakeningAndCombineTurnTheSoldierIntoTheAnsweredOne()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1, 1002);
-        Lobby.SoldierRow(1002, 2, 1003);
-        Lobby.SoldierRow(1003, 3);
-        Lobby.Soldier(10, 1001, 30, 10);
-        Lobby.Soldier(11, 1002);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1, 1002);
+        InvenWorld.SoldierRow(1002, 2, 1003);
+        InvenWorld.SoldierRow(1003, 3);
+        InvenWorld.Soldier(10, 1001, 30, 10);
+        InvenWorld.Soldier(11, 1002);
 
         World.Answer(PACKET.C2G_SOLDIER_EVOLUTION_ACK, new C2G_SOLDIER_EVOLUTION_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1002, level = 1 }, ChangeMoney = 500 });
         Assert.Equal(1002u, Soldiers.FindSoldierPKData(10).MemMercenaryBase.MemCode);
@@ -177,7 +177,7 @@ public class SoldierTests
         Assert.Equal(1003u, Soldiers.FindSoldierPKData(10).MemMercenaryBase.MemCode);
         Assert.False(Soldiers.FindSoldierData(11));
 
-        Lobby.Soldier(12, 1003);
+        InvenWorld.Soldier(12, 1003);
         C2G_SOLDIER_COMBINE_ACK combine = new C2G_SOLDIER_COMBINE_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1003, level = 1, transcend = 1 }, ChangeMoney = 100 };
         combine.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 12 });
         World.Answer(PACKET.C2G_SOLDIER_COMBINE_ACK, combine);
@@ -189,11 +189,11 @@ public class SoldierTests
     [Fact]
     public void TranscendAnswersRaiseTranscendAndUseTheMaterials()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1005, 5);
-        Lobby.Soldier(10, 1005, 60, 10);
-        Lobby.Soldier(11, 1005);
-        Lobby.Soldier(12, 1005);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1005, 5);
+        InvenWorld.Soldier(10, 1005, 60, 10);
+        InvenWorld.Soldier(11, 1005);
+        InvenWorld.Soldier(12, 1005);
 
         C2G_SOLDIER_TRANSCEND_ACK first = new C2G_SOLDIER_TRANSCEND_ACK { SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1005, level = 60, enchant = 10, transcend = 1 }, ChangeMoney = 900 };
         first.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11 });
@@ -212,10 +212,10 @@ public class SoldierTests
     [Fact]
     public void AFailedGrowthShowsTheErrorKeepsTheSoldiersAndFreesTheUpgradeWindow()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.Soldier(10, 1001, 5, 1);
-        Lobby.Soldier(11, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.Soldier(10, 1001, 5, 1);
+        InvenWorld.Soldier(11, 1001);
         CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
         GameObject block = INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"].MemWin.transform.FindChild("Bluck_Panel").gameObject;
         block.SetActive(true);
@@ -224,7 +224,7 @@ public class SoldierTests
         ack.DeleteSoldierDataList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11 });
         World.Answer(PACKET.C2G_SOLDIER_ENCHANT_ACK, ack);
 
-        Assert.Equal("ZEN_NOT_ENOUGH", Lobby.PopupBody);
+        Assert.Equal("ZEN_NOT_ENOUGH", InvenWorld.PopupBody);
         Assert.False(block.activeSelf);
         Assert.True(Soldiers.FindSoldierData(11));
         Assert.Equal(1, (int)Soldiers.FindSoldierPKData(10).MemEnchant);
@@ -234,16 +234,16 @@ public class SoldierTests
     [Fact]
     public void RandomLevelUpClickSendsTheSoldierAndItsAnswerSetsTheCaratsAndTheLevel()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.Soldier(10, 1001, 3);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.Soldier(10, 1001, 3);
         CSingleton<CPlayerManager>.GetInst.PlayerCash = 500;
         INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
         INGUIWinMgr.GetInst.OpenWindow("CNGUIRandomLevelupPopup", 10L);
         GameObject levelUp = INGUIWinMgr.GetInst.MemPopupList["CNGUIRandomLevelupPopup"].MemWin.transform.FindChild("PopupBg/Btn_RandomLvup").gameObject;
 
         UIEventListener.Click(levelUp);
-        Assert.Equal(10, Lobby.Sent<C2G_SOLDIER_RANDOMLEVELUP_REQ>(PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ).SoldierPK);
+        Assert.Equal(10, InvenWorld.Sent<C2G_SOLDIER_RANDOMLEVELUP_REQ>(PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ).SoldierPK);
 
         World.Answer(PACKET.C2G_SOLDIER_RANDOMLEVELUP_ACK, new C2G_SOLDIER_RANDOMLEVELUP_ACK { ChangeCash = 490, SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1001, level = 9 } });
         World.Frames(3);
@@ -254,18 +254,18 @@ public class SoldierTests
         World.Answer(PACKET.C2G_SOLDIER_RANDOMLEVELUP_ACK, new C2G_SOLDIER_RANDOMLEVELUP_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, SoldierData = new SSoldierData { soldier_pk = 10, soldier_code = 1001, level = 20 } });
         Assert.Equal(490, CSingleton<CPlayerManager>.GetInst.PlayerCash);
         Assert.Equal(9, Soldiers.FindSoldierPKData(10).MemLevel);
-        Assert.Equal("ZEN_NOT_ENOUGH", Lobby.PopupBody);
+        Assert.Equal("ZEN_NOT_ENOUGH", InvenWorld.PopupBody);
     }
 
     [Fact]
     public void SaleAnswerRemovesTheSoldiersAndTheirGearAndSetsTheGold()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.ItemRows((501, eItemType.eArmor, 0, 10));
-        Lobby.Soldier(10, 1001);
-        Lobby.Soldier(11, 1001);
-        Lobby.Soldier(12, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eArmor, 0, 10));
+        InvenWorld.Soldier(10, 1001);
+        InvenWorld.Soldier(11, 1001);
+        InvenWorld.Soldier(12, 1001);
         CItemInventoryDataMgr items = CSingleton<CItemInventoryDataMgr>.GetInst;
         items.AddItemList(new List<SItemData> { new SItemData { item_pk = 900, item_code = 501, equiped_soldier = 11, equiped_type = 2 } });
         CSingleton<CPlayerManager>.GetInst.PlayerGold = 100;
@@ -286,10 +286,10 @@ public class SoldierTests
     [Fact]
     public void BoardLeaderAndCollectionAnswersUpdateTheirRecords()
     {
-        Lobby.Open();
-        Lobby.SoldierRow(1001, 1);
-        Lobby.Soldier(10, 1001);
-        Lobby.Soldier(11, 1001);
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.Soldier(10, 1001);
+        InvenWorld.Soldier(11, 1001);
         INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
 
         World.Answer(PACKET.C2G_BOARD_LEVELUP_ACK, new C2G_BOARD_LEVELUP_ACK { BoardType = 2, BoardLevel = 4, ChangeMoney = 250 });
