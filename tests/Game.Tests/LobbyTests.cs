@@ -110,6 +110,94 @@ public static class Lobby
 
 public class LobbyTests
 {
+    /// <summary>The attendance table: a month of 28 daily mail rewards and the 7-days-running reward.</summary>
+    static void AttendanceTable()
+    {
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        for (int day = 1; day <= 28; day++)
+        {
+            uint code = (uint)(500 + day);
+            tables.MemAttendanceData[day] = new System.Collections.Generic.List<CAttendanceData> { new CAttendanceData { Day = day, MailRewardCode = code } };
+            tables.MemAttendanceVipinfo.Add(new CAttendanceVipInfo { Day = day });
+            CMailRewardData reward = new CMailRewardData { Code = code, Type = (int)eMailItemType.Gold, TypeValue = day * 100, IconNumber = 2 };
+            for (int l = 0; l < 10; l++) reward.Text[l] = "Gold " + day * 100;
+            tables.MemMailRewared[code] = reward;
+        }
+        tables.Mem7AttendanceData.Add(new C7AttendanceData { Day = 7, MailRewardCode = 600 });
+        tables.MemMailRewared[600] = new CMailRewardData { Code = 600, Type = (int)eMailItemType.Cash, TypeValue = 50 };
+    }
+
+    [Fact]
+    public void TheFirstLobbyAfterLogInShowsTheAttendanceChecked()
+    {
+        Lobby.Start();
+        AttendanceTable();
+        World.Answer(PACKET.C2G_ATTENDANCE_CHECK_ACK, new C2G_ATTENDANCE_CHECK_ACK { AttendanceData = new SAttendance { chacknum = 3, straight = 7 } });
+        Assert.True(CSingleton<CPlayerManager>.GetInst.MemSetAttendanceData);
+        // A check of 0 keeps the days already counted.
+        World.Answer(PACKET.C2G_ATTENDANCE_CHECK_ACK, new C2G_ATTENDANCE_CHECK_ACK { AttendanceData = new SAttendance { chacknum = 0, straight = 0 } });
+        Assert.Equal(3, CSingleton<CPlayerManager>.GetInst.Attendance);
+        Assert.Equal(7, CSingleton<CPlayerManager>.GetInst.AttendanceCnt);
+
+        // The title marks the first lobby after log-in; the lobby makes the window, queues its events, and shows
+        // them once faded in.
+        INGUIWinFactory.Create<CGUIAttendanceCheck>("AttendanceCheckUI", 1, UIAnchor.Side.Center, eWinType.Popup, true);
+        CSingleton<INGUIEventStack>.GetInst.FristPowerON = true;
+        CSingleton<INGUIEventStack>.GetInst.ChackLobbyOpenStack();
+        CSingleton<INGUIEventStack>.GetInst.FadeEndStack();
+        CSingleton<INGUIEventStack>.GetInst.Update();
+
+        INGUIWin win = INGUIWinMgr.GetInst.MemPopupList["CGUIAttendanceCheck"];
+        Assert.True(win.MemOpen);
+        Transform grid = win.MemWin.transform.FindChild("Body/ItemList_0/Grid");
+        Assert.True(grid.FindChild("1_Item/Check_Img").gameObject.activeSelf);
+        Assert.False(grid.FindChild("2_Item/Check_Img").gameObject.activeSelf);
+        Assert.False(grid.FindChild("2_Item/Cover_Img").gameObject.activeSelf);
+        Assert.True(grid.FindChild("3_Item/Cover_Img").gameObject.activeSelf);
+        Assert.Equal("Gold 300", grid.FindChild("2_Item/Item_Text").GetComponent<UILabel>().text);
+        Assert.Equal("7", Lobby.Text(win, "Body/ItemList_1/DayImfo_Text/Day_Text"));
+        Assert.True(win.MemWin.transform.FindChild("Body/ItemList_1/Icon/Check").gameObject.activeSelf);
+
+        UIEventListener.Click(win.MemWin.transform.FindChild("Body/Btn_X").gameObject);
+        Assert.False(win.MemOpen);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void AccessTimeRewardsComeDueWithPlayTimeAndCreditTheDifference()
+    {
+        Lobby.Start();
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        for (int i = 1; i <= 5; i++)
+            CSingleton<COtherXMLParser>.GetInst.MemAccessTimeRewardData[i] = new CAccessTimeReward { Index = i, Time = i * 2 };
+        CAsscessTimeManager access = CSingleton<CAsscessTimeManager>.GetInst;
+        access.SetAcessTime(0);
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+        Assert.False(access.GetAccessRewardState());
+
+        // The frame manager counts play time each frame (30 frames a second here).
+        for (int i = 0; i < 75; i++) { access.Update(); World.Frames(1); }
+        Assert.Equal(2, access.GetAsscessTime());
+        Assert.True(access.GetAccessRewardState());
+
+        // An answer with no first reward changes nothing.
+        World.Answer(PACKET.C2G_TR_ACCESSTIME_REWARD_ACK, new C2G_TR_ACCESSTIME_REWARD_ACK { Item1_Type = (int)TimeRewardType.Gold, Item1_Value = 0, TR_AccessTime = new STR_AccessTime { process_count = 1 } });
+        Assert.False(access.GetGetReward(0));
+
+        World.Answer(PACKET.C2G_TR_ACCESSTIME_REWARD_ACK, new C2G_TR_ACCESSTIME_REWARD_ACK
+        {
+            Item1_Type = (int)TimeRewardType.Gold, Item1_Value = 1200,
+            Item2_Type = (int)TimeRewardType.Cash, Item2_Value = 50,
+            TR_AccessTime = new STR_AccessTime { process_count = 1 },
+        });
+        Assert.Equal(1200, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+        Assert.Equal(50, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+        CPopupData popup = CSingleton<CPopupManager>.GetInst.GetPopupData();
+        Assert.Equal(200, popup.MemResultData.MemGoldvalue);
+        Assert.Equal(50, popup.MemResultData.MemCashvalue);
+        Assert.True(access.GetGetReward(0));
+        Assert.False(access.GetAccessRewardState());
+    }
 }
 
 /// <summary>A frame with nothing in it, to move the frame manager to a scene id through its own transition.</summary>
