@@ -20,7 +20,7 @@ static class Program
             {
                 case "--frames": frames = int.Parse(value); break;
                 case "--port": port = int.Parse(value); break;
-                case "--click": At(actions, value, 2, p => UIEventListener.Click(GameObject.Find(p[1]))); break;
+                case "--click": At(actions, value, 2, p => Click(p[1])); break;
                 case "--type": At(actions, value, 3, p => Type(p[1], p[2])); break;
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
@@ -47,10 +47,11 @@ static class Program
             if (actions.TryGetValue(frame, out var due))
                 foreach (var act in due) act();
             EngineLoop.Step();
+            if (Input.GetMouseButton(0)) Input.SetMouseButton(0, false);
         }
+        Common.eSceneID scene = CSingleton<CFrameManager>.GetInst.GetNowSceneID();
         EngineLoop.Broadcast("OnApplicationQuit");
-        Console.WriteLine("Player: " + EngineLoop.Frame + " frames, frame " + CSingleton<CFrameManager>.GetInst.GetNowSceneID()
-            + ", " + EngineLoop.Errors.Count + " script errors");
+        Console.WriteLine("Player: " + EngineLoop.Frame + " frames, frame " + scene + ", " + EngineLoop.Errors.Count + " script errors");
         return EngineLoop.Errors.Count == 0 ? 0 : 1;
     }
 
@@ -60,6 +61,13 @@ static class Program
         int frame = int.Parse(p[0]);
         if (!actions.TryGetValue(frame, out var list)) actions[frame] = list = new List<Action>();
         list.Add(() => act(p));
+    }
+
+    /// <summary>A click is a touch on the screen (mouse button 0 down for that frame) over the object.</summary>
+    static void Click(string objectName)
+    {
+        Input.SetMouseButton(0, true);
+        UIEventListener.Click(GameObject.Find(objectName));
     }
 
     static void Type(string objectName, string text)

@@ -104,6 +104,11 @@ public class CLoadAssetBundle
 			}
 			bundle.Assets[ID_] = asset;
 		}
+		// A data table that holds nothing (no data was made for it) loads as no object.
+		if (asset is TextAsset && (asset as TextAsset).bytes.Length == 0)
+		{
+			return 1f;
+		}
 		obj_ = asset;
 		return 1f;
 	}

@@ -29,11 +29,17 @@ public partial class CServerClient
 	}
 
 	/// <summary>
+	/// True when the last Connect ended in an error before the socket was up.
+	/// </summary>
+	public bool ConnectFailed { get; private set; }
+
+	/// <summary>
 	/// Drops any earlier connection and starts connecting; received frames are queued from then on.
 	/// </summary>
 	public void Connect(string ip_, int port_)
 	{
 		SocketDisconnect();
+		ConnectFailed = false;
 		AdvancedAsyncSocketClient socket = new AdvancedAsyncSocketClient();
 		socket.OnReceive += OnReceive;
 		socket.OnError += OnError;
@@ -72,6 +78,8 @@ public partial class CServerClient
 
 	private void OnError(object sender_, AsyncSocketErrorEventArgs e_)
 	{
+		if (!IsConnect)
+			ConnectFailed = true;
 		Debug.Log("[socket] " + e_.AsyncSocketException.Message);
 	}
 

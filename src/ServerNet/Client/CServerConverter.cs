@@ -14,6 +14,12 @@ public class CServerConverter : MonoBehaviour
 		get { return MemClient; }
 	}
 
+	void Awake()
+	{
+		// ServerManager sends through the converter of the scene it runs in.
+		CSingleton<ServerManager>.GetInst.SerchServerObj();
+	}
+
 	public void SocketConnect()
 	{
 		CSingleton<CBuildSettingManger>.GetInst.Init();
