@@ -208,4 +208,33 @@ public class GuildTests
         Assert.False(win.MemOpen);
         Assert.False(CSingleton<CGuildManager>.GetInst.HaveGuild());
     }
+
+    [Fact]
+    public void GuildBattleTimeLightsTheTownsBattleButtonAndAnOccupyOutsideTheBattleIsConfirmed()
+    {
+        Start();
+        CSingleton<CTimeManager>.GetInst.SetServerTime(new DateTime(2024, 5, 1, 20, 0, 0).Ticks);
+        Enter(eSceneID.Frame_Town_0);
+        GameObject field = GameObject.Find("UI Root/Camera_3").transform.Find("Anchor-BottomLeft/Btn_BattleEnter/jfx-ui@battlefieldgogo").gameObject;
+
+        World.Answer(PACKET.C2G_GUILD_BATTLE_TIME_NTF, new C2G_GUILD_BATTLE_TIME_NTF { BattleTime = new DateTime(2024, 5, 1, 19, 0, 0), BattleEndTime = new DateTime(2024, 5, 1, 21, 0, 0) });
+        CSingleton<CFrameManager>.GetInst.UpdateFrame();
+        Assert.True(field.activeSelf);
+        Assert.Equal(new DateTime(2024, 5, 1, 23, 59, 59), CSingleton<CGuildBattleManager>.GetInst.MemResetBattleTime);
+
+        World.Answer(PACKET.C2G_GUILD_BATTLE_TIME_NTF, new C2G_GUILD_BATTLE_TIME_NTF { BattleTime = new DateTime(2024, 5, 1, 21, 0, 0), BattleEndTime = new DateTime(2024, 5, 1, 22, 0, 0) });
+        CSingleton<CFrameManager>.GetInst.UpdateFrame();
+        Assert.False(field.activeSelf);
+
+        // Occupying a spot from outside the battle scene: a confirmation, and 30 seconds before the next try.
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_ACK, new C2G_GUILD_BATTLE_OCCUPY_ACK { OccupyPoint = 3 });
+        Assert.Equal(30f, CSingleton<CGuildBattleManager>.GetInst.MemDelayTime);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(2627), PopupBody());
+        Assert.False(CSingleton<CGuildBattleManager>.GetInst.MemACKPacket);
+
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_INFO_ACK { MyGuildScore = 40, EnemyGuildScore = 25, GuildOccupyInfo = 6 });
+        Assert.Equal(40, CSingleton<CGuildBattleManager>.GetInst.MemAllyScore);
+        Assert.Equal(25, CSingleton<CGuildBattleManager>.GetInst.MemEnemyScore);
+        Assert.Equal(6, CSingleton<CGuildBattleManager>.GetInst.MemOccupyInfo);
+    }
 }
