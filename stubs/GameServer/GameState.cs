@@ -265,8 +265,8 @@ namespace GameServer
 		{
 			if (session.User == null)
 				return new C2G_USER_TUTORIAL_ACK { Result = (int)ERR_CODE.NO_DATA };
-			session.User.Data.sidetutorial = req.State;
-			return new C2G_USER_TUTORIAL_ACK { SideTutorial = req.State };
+			session.User.Data.sidetutorial |= req.State;
+			return new C2G_USER_TUTORIAL_ACK { SideTutorial = session.User.Data.sidetutorial };
 		}
 
 		// ---- dungeons ----

@@ -1,0 +1,150 @@
+using System.IO;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class TutorialTests
+{
+    /// <summary>The downloaded tutorial talk table, read as its loader reads it: (index, order, text) lines.</summary>
+    static void Talks(params (int index, int order, string text)[] lines)
+    {
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter writer = new BinaryWriter(stream);
+        writer.Write(1);
+        writer.Write(lines.Length);
+        foreach (var line in lines)
+        {
+            writer.Write(line.index);
+            writer.Write(string.Empty);
+            writer.Write(0);
+            writer.Write(line.order);
+            for (int language = 0; language < 10; language++) { writer.Write("Luna"); writer.Write(line.text); }
+        }
+        writer.Flush();
+        stream.Position = 0;
+        CSingleton<COtherXMLParser>.GetInst.LoadTutorialDialogue(new BinaryReader(stream));
+    }
+
+    /// <summary>The tutorial guide texts (by id), read as their loader reads them.</summary>
+    static void GuideTexts(params (uint id, string text)[] texts)
+    {
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter writer = new BinaryWriter(stream);
+        writer.Write(1);
+        writer.Write(texts.Length);
+        foreach (var t in texts)
+        {
+            writer.Write(t.id);
+            for (int language = 0; language < 10; language++) writer.Write(t.text);
+        }
+        writer.Flush();
+        stream.Position = 0;
+        CSingleton<COtherXMLParser>.GetInst.LoadTutorialData(new BinaryReader(stream));
+    }
+
+    /// <summary>The talking NPC's tap area (the talk manager makes the NPC under UI camera 1).</summary>
+    static GameObject NpcTouch()
+    {
+        Transform npc = INGUIWinMgr.GetInst.GetAnchor(1, UIAnchor.Side.Center).transform.FindChild("Tutorial_NPC");
+        Assert.NotNull(npc);
+        return npc.FindChild("TouchBg").gameObject;
+    }
+
+    static string NpcText()
+    {
+        return INGUIWinMgr.GetInst.GetAnchor(1, UIAnchor.Side.Center).transform.FindChild("Tutorial_NPC/TalkBox/Label").GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void SiegeIntroTalksAndQueuesTheFirstWaveOnceTheTalkIsRead()
+    {
+        Lobby.Start();
+        Talks((1001, 1, "The enemy is at the gate."), (1002, 2, "Hold the wall!"));
+        // The warfare frame's control finds its skip button in the scene.
+        CGUIWarfareControl control = CSingleton<CGUIWarfareControl>.GetInst;
+        control.MemSkipBtn = new GameObject("UIIntroWarfareSkip");
+        control.MemSkipBtn.SetActive(false);
+        CWarfareTutorialManager siege = CSingleton<CWarfareTutorialManager>.GetInst;
+        siege.TurorialState = WarfareTutorial.eNULL;
+        CBattleManager.Get.MemNextWave = 0;
+
+        siege.IntroTalk();
+        Assert.Equal(WarfareTutorial.eINTRO_TALK, siege.TurorialState);
+        Assert.True(control.MemSkipBtn.activeSelf);
+
+        // While the talk runs the wave waits; the first tap shows the typing line whole, the next goes on.
+        siege.Update();
+        Assert.Equal(0, CBattleManager.Get.MemNextWave);
+        UIEventListener.Click(NpcTouch());
+        Assert.Equal("The enemy is at the gate.", NpcText());
+        UIEventListener.Click(NpcTouch());
+        siege.Update();
+        Assert.Equal(0, CBattleManager.Get.MemNextWave);
+        UIEventListener.Click(NpcTouch());
+        UIEventListener.Click(NpcTouch());
+        siege.Update();
+        Assert.Equal(1, CBattleManager.Get.MemNextWave);
+        Assert.Equal(WarfareTutorial.eINTRO_TALK, siege.TurorialState);
+    }
+
+    [Fact]
+    public void BattleTutorialIntroTalkMovesToTalkStartWhenRead()
+    {
+        Lobby.Start();
+        Talks((3001, 1, "Tap the enemy to attack."));
+        CBattleTutorialManager battle = CSingleton<CBattleTutorialManager>.GetInst;
+        battle.Init();
+        Assert.Equal(BattleTutorial.eNONE, battle.TutorialState);
+        Assert.Equal(new uint[] { 0, 1085, 0, 0, 5031, 0, 0, 0, 0 }, battle.MemFormation);
+
+        battle.IntroTalk();
+        Assert.Equal(BattleTutorial.eINTRO_CREATE, battle.TutorialState);
+        for (int i = 0; i < 5; i++) battle.Update();
+        Assert.Equal(BattleTutorial.eINTRO_CREATE, battle.TutorialState);
+        UIEventListener.Click(NpcTouch());
+        UIEventListener.Click(NpcTouch());
+        Assert.Equal(BattleTutorial.eINTRO_TALK_START, battle.TutorialState);
+    }
+
+    [Fact]
+    public void LobbyTutorialWindowOpensAtTheSavedStageAndAnNpcTapMovesItOn()
+    {
+        Lobby.Start();
+        GuideTexts((1, "Welcome, commander."));
+        INGUIWinFactory.Create<CGUITutorialWin>("TutorialWin", 2, UIAnchor.Side.Center, eWinType.Popup, true);
+        CGUITutorialMgr tutorials = CSingleton<CGUITutorialMgr>.GetInst;
+
+        tutorials.Open(eTutorial.Start, 2);
+        CGUITutorialWin win = tutorials.GetTutorialWin();
+        Assert.True(win.MemOpen);
+        Assert.Equal(eTutorial.Start, tutorials.MemTutorialState);
+        Transform npc = win.MemWin.transform.FindChild("NPCWin");
+        Assert.True(npc.gameObject.activeSelf);
+
+        // A tap while the text types shows it whole; the next tap goes to stage 3, the lobby's dungeon button.
+        GameObject bg = win.GetNpcWin().GetBgBtn().gameObject;
+        UIEventListener.Click(bg);
+        Assert.Equal("Welcome, commander.", npc.FindChild("TalkBox/Label").GetComponent<UILabel>().text);
+        Assert.Equal(eTutorial.Start, tutorials.MemTutorialState);
+        UIEventListener.Click(bg);
+        Assert.Equal(eTutorial.DungeonStage, tutorials.MemTutorialState);
+        Assert.False(npc.gameObject.activeSelf);
+        Assert.True(win.MemWin.transform.FindChild("LobbyWin").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TutorialAnswerKeepsTheServersBitsAndStartsTheEnchantTutorial()
+    {
+        Lobby.Start();
+        World.Answer(PACKET.C2G_USER_TUTORIAL_ACK, new C2G_USER_TUTORIAL_ACK { SideTutorial = 1 | 2 | 4 | 8 });
+        Assert.Equal(15L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial);
+        Assert.Equal(SoldierEnchantTutorial.eEND_BATTLE_EXIT, CSingleton<CSoldierEnchantTutorialManager>.GetInst.TutorialState);
+
+        // An error answer leaves the bits as they were.
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        World.Answer(PACKET.C2G_USER_TUTORIAL_ACK, new C2G_USER_TUTORIAL_ACK { Result = (int)ERR_CODE.NO_DATA, SideTutorial = 0 });
+        Assert.Equal(15L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial);
+    }
+}
