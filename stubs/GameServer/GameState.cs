@@ -61,6 +61,8 @@ namespace GameServer
 		public SGuildInfo Info;
 		public List<long> Members = new List<long>();
 		public long MasterPk;
+		/// <summary>Players asking to join a guild that approves each request (join type 2).</summary>
+		public List<long> Requests = new List<long>();
 	}
 
 	public sealed class GameState
@@ -99,6 +101,10 @@ namespace GameServer
 			On<C2G_GUILD_FIND_REQ>(PACKET.C2G_GUILD_FIND_REQ, GuildFind);
 			On<C2G_GUILD_REQUEST_REQ>(PACKET.C2G_GUILD_REQUEST_REQ, GuildRequest);
 			On<C2G_GUILD_OUT_REQ>(PACKET.C2G_GUILD_OUT_REQ, GuildOut);
+			On<C2G_GUILD_WITHDRAWAL_REQ>(PACKET.C2G_GUILD_WITHDRAWAL_REQ, GuildWithdrawal);
+			On<C2G_GUILD_JOIN_TYPE_REQ>(PACKET.C2G_GUILD_JOIN_TYPE_REQ, GuildJoinType);
+			On<C2G_GUILD_REQUEST_LIST_REQ>(PACKET.C2G_GUILD_REQUEST_LIST_REQ, GuildRequestList);
+			On<C2G_GUILD_REQUEST_CANCEL_REQ>(PACKET.C2G_GUILD_REQUEST_CANCEL_REQ, GuildRequestCancel);
 			On<C2G_SOLDIER_CHANGELEADER_REQ>(PACKET.C2G_SOLDIER_CHANGELEADER_REQ, ChangeLeader);
 			On<C2G_SOLDIER_SALE_REQ>(PACKET.C2G_SOLDIER_SALE_REQ, SoldierSale);
 			On<C2G_ITEM_EQUIP_REQ>(PACKET.C2G_ITEM_EQUIP_REQ, ItemEquip);
@@ -558,7 +564,7 @@ namespace GameServer
 			if (string.IsNullOrEmpty(req.Name) || m_Guilds.Values.Count > 0 && FindGuild(req.Name) != null)
 				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_NAME_FAIL, Gold = user.Data.gold };
 			Guild guild = new Guild { MasterPk = user.Data.user_pk };
-			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = GuildMaxMembers, notice = string.Empty };
+			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = GuildMaxMembers, join_type = 1, notice = string.Empty };
 			guild.Members.Add(user.Data.user_pk);
 			guild.Info.member_count = guild.Members.Count;
 			m_Guilds.Add(guild.Info.guild_pk, guild);
@@ -593,29 +599,73 @@ namespace GameServer
 			C2G_GUILD_FIND_ACK ack = new C2G_GUILD_FIND_ACK();
 			foreach (Guild guild in m_Guilds.Values)
 			{
-				if (string.IsNullOrEmpty(req.Name) || guild.Info.name.IndexOf(req.Name, StringComparison.OrdinalIgnoreCase) >= 0)
+				if (string.IsNullOrEmpty(req.Name) || req.Name == "0" || guild.Info.name.IndexOf(req.Name, StringComparison.OrdinalIgnoreCase) >= 0)
 					ack.GuildList.Add(guild.Info);
 			}
-			if (ack.GuildList.Count == 0)
-				ack.Result = (int)ERR_CODE.NO_DATA;
 			return ack;
 		}
 
-		/// <summary>Joining an open guild (join type 0) with room takes effect at once.</summary>
+		/// <summary>Joining a guild with room: at once for join type 1, kept for the master's approval for type 2.</summary>
 		private object GuildRequest(Session session, C2G_GUILD_REQUEST_REQ req)
 		{
 			User user = session.User;
 			Guild guild;
 			if (user == null || user.GuildPk != 0 || !m_Guilds.TryGetValue(req.GuildPK, out guild))
 				return new C2G_GUILD_REQUEST_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
-			if (guild.Info.join_type != 0 || guild.Members.Count >= guild.Info.max_member_count)
-				return new C2G_GUILD_REQUEST_ACK { Result = (int)ERR_CODE.GUILD_R_COUNT_FAIL };
+			if (guild.Members.Count >= guild.Info.max_member_count)
+				return new C2G_GUILD_REQUEST_ACK { Result = (int)ERR_CODE.GUILD_T_DATA_FULL };
+			if (guild.Info.join_type == 2)
+			{
+				if (!guild.Requests.Contains(user.Data.user_pk))
+					guild.Requests.Add(user.Data.user_pk);
+				return new C2G_GUILD_REQUEST_ACK { GuildInfo = guild.Info };
+			}
 			guild.Members.Add(user.Data.user_pk);
 			guild.Info.member_count = guild.Members.Count;
 			user.GuildPk = guild.Info.guild_pk;
 			C2G_GUILD_REQUEST_ACK ack = new C2G_GUILD_REQUEST_ACK { GuildInfo = guild.Info, Join = true };
 			ack.MemberList.AddRange(Members(guild));
 			return ack;
+		}
+
+		private object GuildWithdrawal(Session session, C2G_GUILD_WITHDRAWAL_REQ req)
+		{
+			User user = session.User;
+			if (user == null || user.GuildPk == 0 || user.GuildPk != req.GuildPK)
+				return new C2G_GUILD_WITHDRAWAL_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			GuildOut(session, new C2G_GUILD_OUT_REQ { UserPK = user.Data.user_pk });
+			return new C2G_GUILD_WITHDRAWAL_ACK();
+		}
+
+		private object GuildJoinType(Session session, C2G_GUILD_JOIN_TYPE_REQ req)
+		{
+			Guild guild;
+			if (session.User == null || !m_Guilds.TryGetValue(session.User.GuildPk, out guild) || guild.Info.guild_pk != req.GuildPK)
+				return new C2G_GUILD_JOIN_TYPE_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			if (guild.MasterPk != session.User.Data.user_pk)
+				return new C2G_GUILD_JOIN_TYPE_ACK { Result = (int)ERR_CODE.GUILD_LEVEL_FAIL, JoinType = guild.Info.join_type };
+			guild.Info.join_type = req.JoinType;
+			return new C2G_GUILD_JOIN_TYPE_ACK { JoinType = req.JoinType };
+		}
+
+		private object GuildRequestList(Session session, C2G_GUILD_REQUEST_LIST_REQ req)
+		{
+			C2G_GUILD_REQUEST_LIST_ACK ack = new C2G_GUILD_REQUEST_LIST_ACK();
+			Guild guild;
+			if (m_Guilds.TryGetValue(req.GuildPK, out guild))
+			{
+				foreach (long pk in guild.Requests)
+					ack.UserList.Add(new SGuildRequestUser { user_pk = pk });
+			}
+			return ack;
+		}
+
+		private object GuildRequestCancel(Session session, C2G_GUILD_REQUEST_CANCEL_REQ req)
+		{
+			Guild guild;
+			if (session.User == null || !m_Guilds.TryGetValue(req.GuildPK, out guild) || !guild.Requests.Remove(session.User.Data.user_pk))
+				return new C2G_GUILD_REQUEST_CANCEL_ACK { Result = (int)ERR_CODE.NO_DATA };
+			return new C2G_GUILD_REQUEST_CANCEL_ACK { guild_pk = req.GuildPK };
 		}
 
 		/// <summary>A member leaves (or the master puts one out); a guild left empty is gone.</summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Common;
+using GameServer;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 using UnityEngine;
@@ -236,5 +238,66 @@ public class GuildTests
         Assert.Equal(40, CSingleton<CGuildBattleManager>.GetInst.MemAllyScore);
         Assert.Equal(25, CSingleton<CGuildBattleManager>.GetInst.MemEnemyScore);
         Assert.Equal(6, CSingleton<CGuildBattleManager>.GetInst.MemOccupyInfo);
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); World.Frames(1); }
+    }
+
+    static byte[] Body<T>(T req) => ProtoLoader.SerializeProtoObject(req);
+
+    [Fact]
+    public void JoiningAGuildTheStandInServerHolds()
+    {
+        GameHost host = new GameHost(0);
+        Assert.True(host.Start());
+        try
+        {
+            // Another player's guild, and the player's own account, made by the requests that make them.
+            Session boss = new Session(), me = new Session();
+            host.State.Handle(boss, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "boss" }));
+            host.State.Handle(boss, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "boss" }));
+            host.State.Handle(boss, PACKET.C2G_GUILD_BUILD_REQ, Body(new C2G_GUILD_BUILD_REQ { Name = "Wolves", Text = "hi" }));
+            host.State.Handle(me, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
+            host.State.Handle(me, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "me" }));
+
+            Start(0, host.Port);
+            foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
+                Scroll("ChatWin", list);
+            INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
+            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+            server.SocketConnect();
+            Until(() => server.GetClient.IsConnect);
+            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+            Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
+
+            // The join window asks for the default list and shows the server's guilds.
+            CNGUIGuildWin win = OpenJoinWindow();
+            Until(() => { INGUIWinMgr.GetInst.Update(); return win.MemOpen; });
+            List<CNGUIGuildBar> rows = Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview/Grid");
+            Assert.Single(rows);
+            Assert.Equal("Wolves", rows[0].transform.Find("Label_Name").GetComponent<UILabel>().text);
+
+            // Join and confirm: the open guild takes the player at once.
+            UIEventListener.Click(rows[0].transform.Find("JoinBtn").gameObject);
+            CSingleton<CPopupManager>.GetInst.GetPopupData().MemOkdelegate(null, null);
+            CGuildManager guild = CSingleton<CGuildManager>.GetInst;
+            Until(() => guild.HaveGuild());
+            Assert.Equal("Wolves", guild.MemGuildInfo.MemName);
+            Assert.Equal(2, guild.MemGuildMemberList.Count);
+            Assert.False(win.MemOpen);
+
+            // Leaving: the server lets the player go, and asking for the guild again finds none.
+            CSingleton<ServerManager>.GetInst.SendGuildWithdrawal(guild.MemGuildInfo.MemGuild_pk);
+            Until(() => !guild.HaveGuild());
+            CSingleton<ServerManager>.GetInst.SendGetGuildInfo();
+            Until(() => PopupBody() != null);
+            Assert.False(guild.HaveGuild());
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }
