@@ -361,9 +361,13 @@ public partial class CServerClient
 		Send(PACKET.C2G_GLOBALSKILL_RESET_REQ, new C2G_GLOBALSKILL_RESET_REQ());
 	}
 
+	/// <summary>
+	/// Saves the equipped trait skills the global skill manager holds (normal pair, destiny pair).
+	/// </summary>
 	public void ChangeGlobalSkillSelect()
 	{
-		Send(PACKET.C2G_GLOBALSKILL_CHOISE_REQ, new C2G_GLOBALSKILL_CHOISE_REQ());
+		uint[] select = CSingleton<CGlobalSkillManager>.GetInst.MemSelectGlobalSkill;
+		Send(PACKET.C2G_GLOBALSKILL_CHOISE_REQ, new C2G_GLOBALSKILL_CHOISE_REQ { NormalPressSkill1 = (int)select[0], NormalPressSkill2 = (int)select[1], DestinyPressSkill1 = (int)select[2], DestinyPressSkill2 = (int)select[3] });
 	}
 
 	public void UnlockGlobalSkill(int code_)

@@ -333,6 +333,10 @@ namespace ServerNet.Protocol.Tcp
 	[ProtoContract]
 	public class C2G_GLOBALSKILL_CHOISE_REQ
 	{
+		[ProtoMember(1)] public int NormalPressSkill1;
+		[ProtoMember(2)] public int NormalPressSkill2;
+		[ProtoMember(3)] public int DestinyPressSkill1;
+		[ProtoMember(4)] public int DestinyPressSkill2;
 	}
 
 	[ProtoContract]
