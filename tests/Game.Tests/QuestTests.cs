@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class QuestTests
+{
+    static string[] Texts(string text)
+    {
+        string[] texts = new string[10];
+        for (int i = 0; i < texts.Length; i++) texts[i] = text;
+        return texts;
+    }
+
+    [Fact]
+    public void ADailyQuestMetIsClaimedOnceAndItsRewardCredited()
+    {
+        Lobby.Start();
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        QuestCompleteData complete = new QuestCompleteData(1, 1, 0, 3, new[] { new QuestReward((int)eQuestRewardType.Gold, 0, 500, 1) });
+        CSingleton<COtherXMLParser>.GetInst.MemQuestCompleteData[1] = complete;
+        CSingleton<COtherXMLParser>.GetInst.MemDailyQuestData[9001] = new DailyQuestData(9001, 1, Texts("Hunt"), Texts("Win 3"), Texts("Win three battles"), 1, 0, complete);
+        QuestManager quests = CSingleton<QuestManager>.GetInst;
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+
+        World.Answer(PACKET.C2G_QUEST_UPDATE_ACK, new C2G_QUEST_UPDATE_ACK { UpdateQuestDataList = { new SQuest { quest_id = 9001, progress_count = 2, progress_state = (int)eQuestState.InProgress } } });
+        Assert.True(quests.m_AcceptDailyQuest.ContainsKey(9001));
+        Assert.Equal(2, quests.m_AcceptQuestState[9001].m_CurNumberCondition);
+        Assert.False(quests.m_AcceptQuestState[9001].m_ClearQuest);
+
+        World.Answer(PACKET.C2G_QUEST_UPDATE_ACK, new C2G_QUEST_UPDATE_ACK { UpdateQuestDataList = { new SQuest { quest_id = 9001, progress_count = 3, progress_state = (int)eQuestState.SatisfyCondition } } });
+        Assert.True(quests.m_AcceptQuestState[9001].m_ClearQuest);
+        Assert.True(quests.IsExistClearQuest());
+
+        // One claim at a time: a second request waits for the answer.
+        quests.QuestCompleteReq(9001);
+        Assert.Equal(9001u, Lobby.Sent<C2G_QUEST_COMPLETE_REQ>(PACKET.C2G_QUEST_COMPLETE_REQ).QuestID);
+        CSingleton<ServerManager>.GetInst.MemDisconnectCheck.Remove(PACKET.C2G_QUEST_COMPLETE_REQ);
+        quests.QuestCompleteReq(9001);
+        Assert.False(Lobby.WasSent(PACKET.C2G_QUEST_COMPLETE_REQ));
+
+        World.Answer(PACKET.C2G_QUEST_COMPLETE_ACK, new C2G_QUEST_COMPLETE_ACK { CompleteQuestData = new SQuest { quest_id = 9001 }, ChangeGold = 1500, UserLevel = 4 });
+        Assert.Equal(1500, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+        Assert.Equal(4, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level);
+        Assert.False(quests.m_AcceptDailyQuest.ContainsKey(9001));
+        Assert.Contains("500", CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+        Assert.True(quests.m_CanSendQuestClear);
+
+        // A failed claim shows the error and still lets the next claim go.
+        quests.m_CanSendQuestClear = false;
+        World.Answer(PACKET.C2G_QUEST_COMPLETE_ACK, new C2G_QUEST_COMPLETE_ACK { Result = (int)ERR_CODE.NO_DATA, CompleteQuestData = new SQuest() });
+        Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+        Assert.True(quests.m_CanSendQuestClear);
+    }
+}
