@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The script on the first scene's "Main" object: it sets the frame manager going on the intro
-/// frame, then each frame advances the fades, the frame manager and the open windows. It also
+/// frame, then each frame advances the fades, the frame manager and the open windows, and reads the
+/// developer hotkeys (CKeyDownManager, off in live builds). It also
 /// carries the submit handlers that the chat and friend-search inputs are bound to.
 /// </summary>
 public class StartMain : MonoBehaviour
@@ -24,6 +25,7 @@ public class StartMain : MonoBehaviour
         CSingleton<CSceneLoadingManager>.GetInst.Update();
         CSingleton<CFrameManager>.GetInst.UpdateFrame();
         INGUIWinMgr.GetInst.Update();
+        CSingleton<CKeyDownManager>.GetInst.Update();
     }
 
     void LateUpdate()

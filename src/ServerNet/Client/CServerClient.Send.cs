@@ -780,14 +780,15 @@ public partial class CServerClient
 		Send(PACKET.C2G_CHAT_CHANNEL_SETTING_REQ, new C2G_CHAT_CHANNEL_SETTING_REQ { Channel = channel_ });
 	}
 
+	// Money types as the cheat answer numbers them: 1 gold, 2 honor, 3 cash.
 	public void SendShowMeTheGold(int gold_)
 	{
-		Send(PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 0, Money = gold_ });
+		Send(PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 1, Money = gold_ });
 	}
 
 	public void SendShowMeTheCash(int cash_)
 	{
-		Send(PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 1, Money = cash_ });
+		Send(PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 3, Money = cash_ });
 	}
 
 	public void SendShowMeTheHonor(int honor_)
