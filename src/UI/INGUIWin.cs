@@ -64,15 +64,9 @@ public class INGUIWin
         }
     }
 
-    /// <summary>
-    /// Opening with no data keeps what the caller put in MemData before (the chat window's page).
-    /// </summary>
     public virtual void Open(object value_)
     {
-        if (value_ != null)
-        {
-            MemData = value_;
-        }
+        MemData = value_;
         Open();
     }
 

@@ -258,11 +258,12 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     private bool MemHideBelow = true;
 
     /// <summary>
-    /// Which Open overload the opener asked for: with an index (0 or more), with a value, or none.
+    /// Which Open overload the opener asked for: with a value and an index (0 or more), with a value,
+    /// or none (an opener handing no value opens the window plainly, after setting its data itself).
     /// </summary>
     private static int ArgCount(INGUIWinData data_)
     {
-        return data_.Index >= 0 ? 2 : (data_.Data != null ? 1 : 0);
+        return data_.Data == null ? 0 : (data_.Index >= 0 ? 2 : 1);
     }
 
     private void OpenWindow(INGUIWinData data_)

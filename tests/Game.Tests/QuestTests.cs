@@ -56,3 +56,50 @@ public class QuestTests
         Assert.True(quests.m_CanSendQuestClear);
     }
 }
+
+public class StarTests
+{
+    static void Star(uint id, uint next, eStarType type, int max)
+    {
+        CStarData row = new CStarData { ID = id, NextID = next, Type = type, MaxValue = max, IconNumber = 4 };
+        for (int i = 0; i < 10; i++) { row.Title[i] = "Stars " + id; row.Text[i] = "Reward " + id; }
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[id] = row;
+    }
+
+    [Fact]
+    public void AStarGoalReachedIsClaimedAndTheNextGoalFollows()
+    {
+        Lobby.Start();
+        Star(101, 102, eStarType.Dungeon, 10);
+        Star(102, 0, eStarType.Dungeon, 20);
+        Star(201, 0, eStarType.Arena, 5);
+        Star(301, 0, eStarType.Warfare, 5);
+        Star(401, 0, eStarType.Collection, 5);
+        INGUIWinFactory.Create<CNGUIGetItemPopup>("ItemTwoBtPopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+        CStarDataManager stars = CSingleton<CStarDataManager>.GetInst;
+        // The user data hands the star counts and the goals' states.
+        stars.ServerDataSetting(new SStar { dungeon_count = 12 }, new List<SStarCondition> { new SStarCondition { code = 101, type = 1 }, new SStarCondition { code = 102, type = 1 } }, DateTime.Now.AddDays(1));
+        Assert.Equal(101u, stars.GetNowID(eStarType.Dungeon));
+
+        // The dungeon screen's star bar.
+        CGUIStarCollection bar = new CGUIStarCollection();
+        GameObject obj = GameObject.Find("UI Root/Camera_2/Anchor-Center/DungeonEnter/StarReward");
+        bar.Init(obj, eStarType.Dungeon);
+        bar.DataUpdate();
+        Assert.Equal("12/10", obj.transform.FindChild("Gage_BG01/Text_Value").GetComponent<UILabel>().text);
+        UIEventListener.Click(obj.transform.FindChild("Btn_Reward").gameObject);
+        Assert.Equal(101u, Lobby.Sent<C2G_STAR_REWARD_REQ>(PACKET.C2G_STAR_REWARD_REQ).Code);
+
+        World.Answer(PACKET.C2G_STAR_REWARD_ACK, new C2G_STAR_REWARD_ACK { Code = 101 });
+        Assert.Equal(2, stars.GetStarDataState(101));
+        Assert.Equal(102u, stars.GetNowID(eStarType.Dungeon));
+        INGUIWin popup = INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"];
+        Assert.True(popup.MemOpen);
+
+        // The next goal (20 stars) is not reached: its button sends nothing.
+        bar.DataUpdate();
+        Assert.Equal("12/20", obj.transform.FindChild("Gage_BG01/Text_Value").GetComponent<UILabel>().text);
+        UIEventListener.Click(obj.transform.FindChild("Btn_Reward").gameObject);
+        Assert.False(Lobby.WasSent(PACKET.C2G_STAR_REWARD_REQ));
+    }
+}
