@@ -436,11 +436,11 @@ public class CBattleChr : IEffect
 	}
 
 	/// <summary>
-	/// Invoke-style callback that receives the skill index as a boxed float.
+	/// Invoke-style callback that receives the skill index (the tween's boxed int).
 	/// </summary>
 	private void ReserveSkill(object value_)
 	{
-		float num = (float)value_;
+		float num = System.Convert.ToSingle(value_);
 		Skill((int)num);
 	}
 
