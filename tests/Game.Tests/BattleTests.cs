@@ -104,6 +104,20 @@ static class BattleWorld
         return m;
     }
 
+    /// <summary>The clear answer the server gives for the dungeon: gold, the player's new level and exp, the soldiers' results.</summary>
+    public static C2G_REWARD_DUNGEON_CLEAR_ACK ClearAnswer(int gold, int level, int exp, params SSoldierData[] soldiers)
+    {
+        C2G_REWARD_DUNGEON_CLEAR_ACK ack = new C2G_REWARD_DUNGEON_CLEAR_ACK
+        {
+            RewardGold = gold, UserLevel = level, UserExp = exp,
+            DailyDungeon = new ServerNet.MsSql.CTblDailyDungeon { A_dungeon_clearcount = 2, B_dungeon_clearcount = 1 },
+            ClearDungeon = new SClearDungoenData { dungeon_pk = 9, mapid = (int)Dungeon, star = 3, clearcount = 1 },
+            Soldier = new SSoldierData(), ItemData = new SItemData(), MaterialItem = new SMaterialItemData(),
+        };
+        ack.EnterSoldierList.AddRange(soldiers);
+        return ack;
+    }
+
     /// <summary>A normal dungeon of one wave with one monster at position 1, and the formations read from it.</summary>
     public static void NormalDungeon(uint monster)
     {
@@ -113,6 +127,7 @@ static class BattleWorld
         parser.MemDungeonBaseData[Dungeon] = db;
         parser.MemServerDungeonData[Dungeon] = new List<ServerDungeonData> {
             new ServerDungeonData { MemMapId = Dungeon, MemWave = 1, MemMonsterPosition = 1, MemMonsterCode = (int)monster, MemMonsterLevel = 1, MemNextID = Dungeon + 1 } };
+        parser.MemServerDungeonData[2101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 2101001, MemWave = 1, MemMonsterPosition = 1, MemMonsterCode = (int)monster, MemNextID = 2101002 } };
         CFormationData.GetInst.SetFormation();
         CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Dungeon;
     }
@@ -150,15 +165,40 @@ public class BattleTests
         Assert.Equal(1, PlayerPrefs.GetInt("AutoSkill"));
 
         CBattleChr knight = CCharMngr.Get.MemCharData[77];
-        AniState[] skills = { AniState.Skill01, AniState.Skill02 };
-        for (int i = 0; i < 60 && System.Array.IndexOf(skills, knight.MemState) < 0; i++)
+        for (int i = 0; i < 60 && knight.MemSkill_ID == 0; i++)
             BattleWorld.Step(1);
         Assert.Equal(Common.eBattleProc.ATTACK, Battle.MemLoadLv);
-        Assert.Contains(knight.MemState, skills);
+        Assert.Contains(knight.MemSkill_ID, new[] { 50011u, 50012u });
         Assert.Equal(0, EngineLoop.Errors.Count);
 
         UIEventListener.Click(TopRightButton("1Auto"));
         Assert.Equal(0, PlayerPrefs.GetInt("AutoSkill"));
+    }
+
+    [Fact]
+    public void ClearAnswerInBattleWinsAndOpensTheResultWithTheNewLevels()
+    {
+        StartBattle();
+        for (int lv = 1; lv <= 5; lv++)
+            CSingleton<COtherXMLParser>.GetInst.MemPlayerExpData[lv] = new CPlayerExp { Level = lv, Exp = 100, TotalExp = lv * 100 };
+        CPlayerData player = CSingleton<CPlayerManager>.GetInst.MemPlayerData;
+        player.Level = 3;
+        player.Exp = 250;
+
+        World.Answer(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, BattleWorld.ClearAnswer(1500, 4, 320, new SSoldierData { soldier_pk = 77, soldier_code = 5001, level = 2, exp = 5 }));
+        Assert.Equal(1, Battle.MemWinProc);
+        CSoldierDataBase knight = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[77];
+        Assert.Equal(2, (int)knight.MemLevel);
+        Assert.Equal(5u, (uint)knight.MemExp);
+
+        BattleWorld.Step(90);
+        CBattleReward result = INGUIWinMgr.GetInst.FindWindow("CBattleReward") as CBattleReward;
+        Assert.Equal(3, Battle.MemWinProc);
+        Assert.True(result.MemOpen);
+        Common.sBattleReward shown = (Common.sBattleReward)result.MemData;
+        Assert.Equal(4, shown.MemLastLevel);
+        Assert.Equal(0.2f, shown.MemLastExp, 3);
+        Assert.Equal(320, shown.MemGainExp);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ServerNet.Protocol;
-using ServerNet.MsSql;
 using ServerNet.Protocol.Tcp;
 using Xunit;
 
@@ -44,17 +43,10 @@ public class DungeonTests
     {
         BattleWorld.Scene();
         BattleWorld.NormalDungeon(1);
-        CSingleton<COtherXMLParser>.GetInst.MemServerDungeonData[2101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 2101001, MemNextID = 2101002 } };
         CPlayerData player = CSingleton<CPlayerManager>.GetInst.MemPlayerData;
         player.Gold = 1200;
         player.Level = 3;
-        World.Answer(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, new C2G_REWARD_DUNGEON_CLEAR_ACK
-        {
-            RewardGold = 1500, UserLevel = 4, UserExp = 35,
-            DailyDungeon = new CTblDailyDungeon { A_dungeon_clearcount = 2, B_dungeon_clearcount = 1 },
-            ClearDungeon = new SClearDungoenData { dungeon_pk = 9, mapid = (int)BattleWorld.Dungeon, star = 3, clearcount = 1 },
-            Soldier = new SSoldierData(), ItemData = new SItemData(), MaterialItem = new SMaterialItemData(),
-        });
+        World.Answer(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, BattleWorld.ClearAnswer(1500, 4, 35));
         Assert.Equal(1500, (int)player.Gold);
         Assert.Equal(4, (int)player.Level);
         Assert.Equal(35, (int)player.Exp);
