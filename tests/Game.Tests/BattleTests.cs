@@ -202,6 +202,36 @@ public class BattleTests
     }
 
     [Fact]
+    public void SkillBuffLandsOnTheTargetAndWearsOffAfterItsTurns()
+    {
+        StartBattle();
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        CBuffBase bind = new CBuffBase { BuffCode = (uint)Common.eBuffList.BUFF_BIND, BuffType = Common.eBuffType.Debuff, HitColor = "ff4040", ContiueColor = "ff4040", EffectName = "sfx-bind", CreatePostion = "Dummy_R" };
+        for (int i = 0; i < 10; i++) bind.BuffRealName[i] = "Bind";
+        parser.MemBuffBaseData.Add(bind);
+        CAcRank rank = parser.GetAcRankData(50011, 1);
+        rank.BuffBase1 = bind.BuffCode;
+        rank.BuffPercent1 = 10000;
+        rank.TotalBuffTime = 2;
+
+        CBattleChr goblin = CCharMngr.Get.MemCharData[1000000];
+        CBuffManager.Get.AddBuff(1000000, 50011, 77, null, false);
+        Assert.Single(goblin.MemBuffList);
+        Assert.Equal(bind.BuffCode, goblin.MemBuffList[0].MemID);
+        Assert.Equal(2, goblin.MemBuffList[0].MemTurn);
+        BattleWorld.Step(1);
+        Assert.False(goblin.MemBuffSt.NearAtk);
+
+        CBuffManager.Get.EndTurnBuff(Common.eTeamType.Ally);
+        Assert.Equal(2, goblin.MemBuffList[0].MemTurn);
+        CBuffManager.Get.EndTurnBuff(Common.eTeamType.Enemy);
+        Assert.Single(goblin.MemBuffList);
+        CBuffManager.Get.EndTurnBuff(Common.eTeamType.Enemy);
+        Assert.Empty(goblin.MemBuffList);
+        Assert.True(goblin.MemBuffSt.NearAtk);
+    }
+
+    [Fact]
     public void PauseStopsTheBattleClockUntilContinue()
     {
         StartBattle();
