@@ -39,7 +39,8 @@ static class Program
         CBuildSetting buildSetting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
         buildSetting.BuildType = Common.eBuildType.Test;
         buildSetting.SendMessage("OnValidate");
-        new GameObject("ServerManager").AddComponent<CServerConverter>();
+        buildSetting.gameObject.AddComponent<CDontDestroy>();
+        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
         new GameObject("Main").AddComponent<StartMain>();
 
         for (int frame = 1; frame <= frames && !Application.QuitRequested; frame++)
