@@ -54,6 +54,7 @@ namespace GameServer
 		public SKeyData Key = new SKeyData();
 		public long GuildPk;
 		public int FriendDeleteCount;
+		public CTblGlobalSkill GlobalSkill = new CTblGlobalSkill();
 	}
 
 	public sealed class Guild
@@ -65,7 +66,7 @@ namespace GameServer
 		public List<long> Requests = new List<long>();
 	}
 
-	public sealed class GameState
+	public sealed partial class GameState
 	{
 		public const int StartGold = 10000;
 		public const int StartKeys = 30;
@@ -109,6 +110,7 @@ namespace GameServer
 			On<C2G_SOLDIER_SALE_REQ>(PACKET.C2G_SOLDIER_SALE_REQ, SoldierSale);
 			On<C2G_ITEM_EQUIP_REQ>(PACKET.C2G_ITEM_EQUIP_REQ, ItemEquip);
 			On<C2G_ITEM_SALE_REQ>(PACKET.C2G_ITEM_SALE_REQ, ItemSale);
+			OnGlobalSkillsAndCheats();
 		}
 
 		/// <summary>
@@ -234,6 +236,7 @@ namespace GameServer
 			else
 			{
 				ack1.UserData = user.Data;
+				ack1.GlobalSkill = user.GlobalSkill;
 				ack1.DailyDungeonList = user.Daily;
 				ack1.DungeonDataList.AddRange(user.Dungeons.Values);
 				ack1.KeyDataList.Add(user.Key);
@@ -346,6 +349,7 @@ namespace GameServer
 			{
 				user.Data.exp -= user.Data.level * 100;
 				user.Data.level++;
+				user.Data.globalskillpoint++;
 			}
 		}
 
