@@ -23,7 +23,7 @@ public class ChatTests
     static List<Common.sChatting> Lines(CGUIChatting win)
     {
         var lines = new List<Common.sChatting>();
-        foreach (GameObject row in Lobby.Rows(win.MemWin.transform.FindChild("Chatting/Scroll View/Grid")))
+        foreach (GameObject row in Lobby.Rows(win.MemWin.transform.FindChild("Chatting/Scroll View/Grid"), typeof(CGUIChatItemList)))
             lines.Add(row.GetComponent<CGUIChatItemList>().MemChat);
         return lines;
     }

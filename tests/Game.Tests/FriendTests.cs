@@ -37,7 +37,7 @@ public class FriendTests
         INGUIWinMgr.GetInst.OpenWindow("CGUIFriendWindow", (int)eFriendTapType.ChackFriend);
         Assert.Equal("2/30", Lobby.Text(win, "Body/Info_Wait/Friend_Text/Number_Text"));
 
-        List<GameObject> rows = Lobby.Rows(win.MemWin.transform.FindChild("Body/Info_Wait/Scroll"));
+        List<GameObject> rows = Lobby.Rows(win.MemWin.transform.FindChild("Body/Info_Wait/Scroll"), typeof(CGUIfriendChackBar));
         Assert.Equal(2, rows.Count);
         UIEventListener.Click(rows[0].transform.FindChild("Grid/01_Icon").gameObject);
         INGUIWin popup = INGUIWinMgr.GetInst.MemPopupList["BaseTypePopup"];
@@ -67,7 +67,7 @@ public class FriendLimitTests
         CGUIFriendWindow win = FriendTests.FriendWindow();
         INGUIWinMgr.GetInst.OpenWindow("CGUIFriendWindow", (int)eFriendTapType.ChackFriend);
 
-        UIEventListener.Click(Lobby.Rows(win.MemWin.transform.FindChild("Body/Info_Wait/Scroll"))[0].transform.FindChild("Grid/01_Icon").gameObject);
+        UIEventListener.Click(Lobby.Rows(win.MemWin.transform.FindChild("Body/Info_Wait/Scroll"), typeof(CGUIfriendChackBar))[0].transform.FindChild("Grid/01_Icon").gameObject);
         UIEventListener.Click(INGUIWinMgr.GetInst.MemPopupList["BaseTypePopup"].MemWin.transform.FindChild("PopupBg/OkBtn").gameObject);
         Assert.False(Lobby.WasSent(PACKET.C2G_FRIEND_ACCEPT_REQ));
         Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(858), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);

@@ -48,12 +48,12 @@ public static class Lobby
         view.TemplatePrefab = Row(row);
     }
 
-    /// <summary>The row objects a window's scroll view made (its grid's active children).</summary>
-    public static System.Collections.Generic.List<GameObject> Rows(Transform grid)
+    /// <summary>The row objects a window's scroll view made: its active children carrying the row script.</summary>
+    public static System.Collections.Generic.List<GameObject> Rows(Transform list, Type row)
     {
         var rows = new System.Collections.Generic.List<GameObject>();
-        foreach (Transform child in grid)
-            if (child.gameObject.activeSelf) rows.Add(child.gameObject);
+        foreach (Transform child in list)
+            if (child.gameObject.activeSelf && Array.Exists(child.GetComponents<Component>(), c => row.IsInstanceOfType(c))) rows.Add(child.gameObject);
         return rows;
     }
 

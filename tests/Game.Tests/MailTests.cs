@@ -44,7 +44,7 @@ public class MailTests
         Assert.Equal("2", Lobby.Text(win, "Tap_Etc/New/Label"));
         Assert.Equal("1", Lobby.Text(win, "Tap_Key/New/Label"));
         Assert.False(win.MemWin.transform.FindChild("Tap_Gacha/New").gameObject.activeSelf);
-        List<GameObject> rows = Lobby.Rows(win.MemWin.transform.FindChild("MailList/ScrollView_0/Grid"));
+        List<GameObject> rows = Lobby.Rows(win.MemWin.transform.FindChild("MailList/ScrollView_0/Grid"), typeof(CNGUIMailBoxBar));
         Assert.Equal(2, rows.Count);
         Assert.StartsWith("150", rows[0].transform.FindChild("Item_Icon/value").GetComponent<UILabel>().text);
 
