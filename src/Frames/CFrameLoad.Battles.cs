@@ -178,9 +178,52 @@ class CFrameLoad_Raid : CFrameLoad_BattleBase
 }
 
 /// <summary>
-/// Guild battle for an occupied area.
+/// Guild battle for an occupied area: loads the spot's map (the dungeon 6000100 + spot * 100, as the
+/// battle reads it) and the characters of the attack formation and of the spot's defenders.
 /// </summary>
 class CFrameLoad_GuildBattle : CFrameLoad_BattleBase
 {
+    CLoadAssetbundle_Chr MemChrLoader = new CLoadAssetbundle_Chr();
+
     protected override Common.eSceneID TargetScene { get { return Common.eSceneID.Frame_GuildBattle; } }
+
+    protected override bool LoadAssets()
+    {
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+
+        if (CBattleManager.Get.MemMapObj == null)
+        {
+            string map = parser.GetDungeonBaseData((uint)(6000100 + CSingleton<CGuildBattleManager>.GetInst.MemMapIdx * 100)).ResourceName[0];
+            if (CSingleton<CLoadAssetbundle_Dungeon>.GetInst.Load(map, "Dungeon") < 1f)
+            {
+                return false;
+            }
+            CBattleManager.Get.MemMapObj = UnityEngine.Object.Instantiate(CSingleton<CLoadAssetbundle_Dungeon>.GetInst.MemDungeonObj[map]) as GameObject;
+        }
+
+        List<long> codes = new List<long>();
+        foreach (long pk in CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)Common.eFormationSlot.GuildBattleAtt])
+        {
+            if (0 < pk && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(pk))
+            {
+                codes.Add(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[pk].MemMercenaryBase.MemCode);
+            }
+        }
+        foreach (CGuildBattleSoldierInfo soldier in CSingleton<CGuildBattleManager>.GetInst.MemDefenceInfo.Soldier)
+        {
+            codes.Add(soldier.Code);
+        }
+
+        bool loaded = true;
+        foreach (long code in codes)
+        {
+            MercenaryBase mBase = parser.GetMercenaryData(code);
+            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
+                && MemChrLoader.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
+            {
+                loaded = false;
+            }
+        }
+        return loaded;
+    }
 }

@@ -51,7 +51,7 @@ class CFrameTown : IFrameBase
         INGUIWinFactory.Create<CNGUITownGuildInfoWin>("GuildTown_InfoUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
         INGUIWinFactory.Create<CNGUITownGuildCastle>("GuildTown_CastleUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
         INGUIWinFactory.Create<CNGUITownGuildMarket>("GuildTown_MarketUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
-        INGUIWinFactory.Create<CNGUITownGuildAltar>("GuildTown_AltarUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUITownGuildAltar>("GuildTown_AltarUI", 2, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CNGUITownGuildPuzzle>("GuildTown_PuzzleUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
         INGUIWinFactory.Create<CNGUITownGuildAttendance>("GuildTown_AttendancecheckUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CNGUITownGuildFactory>("GuildTown_FactoryUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
@@ -59,6 +59,18 @@ class CFrameTown : IFrameBase
         INGUIWinFactory.Create<CNGUITownGuildMakeGallon>("GuildTown_MakeGallonUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CNGUITownGuildMakeListPopup>("GuildTown_MakeListUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CNGUITownGuildMakeGallonUpPopup>("GuildTown_MakeGallonUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+
+        // The guild battle the status bar's battle button starts: ready window, battle map, a spot's
+        // defence, rank and rewards, the defence and attack formations and the popups they open.
+        INGUIWinFactory.Create<CNGUIGuildBattleReadyUI>("GuildBattle_ReadyUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CNGUIGuildBattleEnterUI>("GuildBattle_EnterUI", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CGUIGuildBattleEnterUI_Popup>("GuildBattle_EnterUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIGuildBattleRankPopup>("GuildBattle_RankPopup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIGuildBattleBattleRewardPopupUI>("GuildBattle_RewardPopupUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIGuildBattleFormationDefence>("BattleReadyWin_GuildBattle", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CGUIGuildBattleFormationAttack>("BattleReadyWin_GuildBattle", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CGUIFromationUpPopup>("FormationUp_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUISoldierInfoPopup>("SoldierInfo_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
 
         MemTownStatus.Init(GameObject.Find("UI Root/Camera_3"));
         MemTownStatus.Open();

@@ -498,9 +498,16 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public long user_pk;
 	}
 
+	/// <summary>The defence of one guild battle spot: its holder, formation board and defenders (HP left in percent, in Soldier's order).</summary>
 	[ProtoContract]
 	public class SGuildBattleDefence
 	{
+		[ProtoMember(1)] public string User_Name;
+		[ProtoMember(2)] public int User_Level;
+		[ProtoMember(3)] public int board_type;
+		[ProtoMember(4)] public int board_Level;
+		[ProtoMember(5)] public List<Defence_SoldierData> Soldier = new List<Defence_SoldierData>();
+		[ProtoMember(6)] public List<int> Hp = new List<int>();
 	}
 
 	[ProtoContract]

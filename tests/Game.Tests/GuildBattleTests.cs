@@ -1,0 +1,155 @@
+using System;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class GuildBattleTests
+{
+    static INGUIWin Win(string name) => INGUIWinMgr.GetInst.FindWindow(name);
+
+    static GameObject Part(string window, string path) => Win(window).MemWin.transform.Find(path).gameObject;
+
+    static string Text(string window, string path) => Part(window, path).GetComponent<UILabel>().text;
+
+    static bool Asked(PACKET request) => CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(request);
+
+    /// <summary>The town at 20:00 on a battle day (19:00 to 21:00), the player in a guild of two.</summary>
+    static void Town()
+    {
+        GuildTests.Start();
+        CSingleton<CTimeManager>.GetInst.SetServerTime(new DateTime(2024, 5, 1, 20, 0, 0).Ticks);
+        World.Answer(PACKET.C2G_GUILD_INFO_ACK, new C2G_GUILD_INFO_ACK
+        {
+            GuildInfo = new SGuildInfo { guild_pk = 5, name = "Wolves", level = 1, member_count = 2, max_member_count = 30 },
+            MemberList = { new SGuildMember { user_pk = 7, nickname = "me", position = 1 }, new SGuildMember { user_pk = 3, nickname = "other" } },
+        });
+        // The server's content flags open the guild battle, whose button the town shows.
+        World.Answer(PACKET.C2G_CLIENT_OPEN_FLAGS, new C2G_CLIENT_OPEN_FLAGS { ContentsFlags = 1L << (CContentOpenManager.eContentOpen.GuildBattle - CContentOpenManager.eContentOpen.Arousal) });
+        World.Answer(PACKET.C2G_GUILD_BATTLE_TIME_NTF, new C2G_GUILD_BATTLE_TIME_NTF { BattleTime = new DateTime(2024, 5, 1, 19, 0, 0), BattleEndTime = new DateTime(2024, 5, 1, 21, 0, 0) });
+        // The formation tables' rows the formation windows read.
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        foreach (eFormationLineType line in Enum.GetValues(typeof(eFormationLineType)))
+            parser.MemMerCenaryFormationVData.Add(new CFormationBonus { LineType = line, Bonustype = "Att" });
+        foreach (eHiddenBonusLineType line in Enum.GetValues(typeof(eHiddenBonusLineType)))
+            parser.MemFormationHiddenBonusData[line] = new CFormationHiddenBonus { LineType = line, Bonustype = "Att", Changebonuslevel = 1 };
+        GuildTests.Enter(eSceneID.Frame_Town_0);
+        GuildTests.Scroll("BattleReadyWin_GuildBattle", "InvenBG/Soldier_Promotion/SoldierInven/Scrollview");
+    }
+
+    /// <summary>The battle map as the occupy info answer opens it: the player's guild holds spots 1 and 2.</summary>
+    static void Map()
+    {
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_INFO_ACK { MyGuildScore = 40, EnemyGuildScore = 25, GuildOccupyInfo = 6 });
+    }
+
+    static SGuildBattleDefence Defence(params int[] hp)
+    {
+        SGuildBattleDefence defence = new SGuildBattleDefence { User_Name = "rival", User_Level = 20, board_type = 2, board_Level = 3 };
+        for (int i = 0; i < hp.Length; i++)
+        {
+            defence.Soldier.Add(new Defence_SoldierData { Place = 3 + i, PK = 900 + i, Code = 5001, Level = 12 });
+            defence.Hp.Add(hp[i]);
+        }
+        return defence;
+    }
+
+    [Fact]
+    public void TheBattleButtonLeadsThroughTheReadyWindowAndTheMapToASpotsDefenceAndTheAttack()
+    {
+        Town();
+
+        // The status bar's battle button asks for the guild battle info; its answer opens the ready window.
+        UIEventListener.Click(GameObject.Find("UI Root/Camera_3").transform.Find("Anchor-BottomLeft/Btn_BattleEnter").gameObject);
+        Assert.True(Asked(PACKET.C2G_GUILD_BATTLE_INFO_REQ));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_INFO_ACK, new C2G_GUILD_BATTLE_INFO_ACK { GuildBattleInfo = 1, GuildBattleJoinMember = 1 });
+        Assert.True(Win("CNGUIGuildBattleReadyUI").MemOpen);
+        Assert.Equal("19:00 ~ 21:00", Text("CNGUIGuildBattleReadyUI", "Body/Time/Value_Text"));
+        Assert.Equal("1/2", Text("CNGUIGuildBattleReadyUI", "Body/Member/Value_Text"));
+        Assert.True(Part("CNGUIGuildBattleReadyUI", "Body/Member/Join_Mark").activeSelf);
+
+        // Rank: asked, and shown by its answer.
+        UIEventListener.Click(Part("CNGUIGuildBattleReadyUI", "Body/Btn/Btn_Ranking"));
+        Assert.True(Asked(PACKET.C2G_GUILD_BATTLE_RANK_REQ));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_RANK_ACK, new C2G_GUILD_BATTLE_RANK_ACK { GuildBattleRank = 4 });
+        Assert.True(Win("CGUIGuildBattleRankPopup").MemOpen);
+        Assert.Equal("4", Text("CGUIGuildBattleRankPopup", "Body/Rank_Text"));
+        Assert.Equal("Wolves", Text("CGUIGuildBattleRankPopup", "Body/Name_Text"));
+        UIEventListener.Click(Part("CGUIGuildBattleRankPopup", "Body/Btn_Close"));
+
+        // Enter: the occupy info answer opens the map over the ready window, with the scores and the spots held.
+        UIEventListener.Click(Part("CNGUIGuildBattleReadyUI", "Body/Btn/Btn_Enter"));
+        Assert.True(Asked(PACKET.C2G_GUILD_BATTLE_OCCUPY_INFO_REQ));
+        Map();
+        Assert.True(Win("CNGUIGuildBattleEnterUI").MemOpen);
+        Assert.False(Win("CNGUIGuildBattleReadyUI").MemWin.activeSelf);
+        Assert.Equal("40", Text("CNGUIGuildBattleEnterUI", "Score/Ally_Text"));
+        Assert.Equal("25", Text("CNGUIGuildBattleEnterUI", "Score/Enemy_Text"));
+        Assert.True(Part("CNGUIGuildBattleEnterUI", "Map/Point1/Ally").activeSelf);
+        Assert.True(Part("CNGUIGuildBattleEnterUI", "Map/Point3/Enemy").activeSelf);
+
+        // Another occupy shows on the open map.
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_NTF, new C2G_GUILD_BATTLE_OCCUPY_NTF { GuildOccupyInfo = 14 });
+        INGUIWinMgr.GetInst.Update();
+        Assert.True(Part("CNGUIGuildBattleEnterUI", "Map/Point3/Ally").activeSelf);
+
+        // A spot asks for its defence; the answer's defenders become the enemy of the battle.
+        UIEventListener.Click(Part("CNGUIGuildBattleEnterUI", "Map/Point4"));
+        Assert.Equal(4, BattleWorld.Sent<C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_REQ>(PACKET.C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_REQ).Pos);
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK { GuildBattleDefence = Defence(40, 100) });
+        Assert.True(Win("CGUIGuildBattleEnterUI_Popup").MemOpen);
+        Assert.Equal("Lv.20 rival", Text("CGUIGuildBattleEnterUI_Popup", "Body/Name/Name_Text"));
+        Assert.Equal("40%", Text("CGUIGuildBattleEnterUI_Popup", "Body/Char_Icon3/Hp_Text"));
+        CGuildBattleManager.CDefenceInfo defence = CSingleton<CGuildBattleManager>.GetInst.MemDefenceInfo;
+        Assert.Equal(new long[] { 900, 901 }, defence.Soldier.ConvertAll(s => s.PK).ToArray());
+        Assert.Equal(40f, defence.Soldier[0].Hp);
+        Assert.Equal(4, defence.Soldier[1].Pos);
+        Assert.Equal(2, defence.board_type);
+        Assert.Equal(3, defence.board_Level);
+
+        // The battle button opens the attack formation in its place.
+        UIEventListener.Click(Part("CGUIGuildBattleEnterUI_Popup", "Body/Btn_Battle"));
+        Assert.False(Win("CGUIGuildBattleEnterUI_Popup").MemOpen);
+        Assert.True(Win("CGUIGuildBattleFormationAttack").MemOpen);
+    }
+
+    [Fact]
+    public void AnUndefendedSpotIsOccupiedAtOnceThenTheWaitRefusesTheNextTryAndTheOwnSpotsOfferNoBattle()
+    {
+        Town();
+        Map();
+        UIEventListener.Click(Part("CNGUIGuildBattleEnterUI", "Map/Point5"));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK { GuildBattleDefence = Defence() });
+
+        // No defender left: the button occupies without a battle.
+        UIEventListener.Click(Part("CGUIGuildBattleEnterUI_Popup", "Body/Btn_Battle"));
+        C2G_GUILD_BATTLE_OCCUPY_REQ sent = BattleWorld.Sent<C2G_GUILD_BATTLE_OCCUPY_REQ>(PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ);
+        Assert.Equal(5, sent.Pos);
+        Assert.Equal(CGUIGuildBattleEnterUI_Popup.OccupyEmpty, sent.Type);
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_ACK, new C2G_GUILD_BATTLE_OCCUPY_ACK { OccupyPoint = 5 });
+        Assert.False(Win("CGUIGuildBattleEnterUI_Popup").MemOpen);
+        Assert.False(Win("CGUIGuildBattleFormationAttack").MemOpen);
+
+        // Within the 30 seconds after it, a try only shows the time left.
+        CSingleton<CPopupManager>.GetInst.ClosePopup();
+        UIEventListener.Click(Part("CNGUIGuildBattleEnterUI", "Map/Point6"));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK { GuildBattleDefence = Defence(100) });
+        UIEventListener.Click(Part("CGUIGuildBattleEnterUI_Popup", "Body/Btn_Battle"));
+        Assert.Equal("00:30", GuildTests.PopupBody());
+        Assert.False(Asked(PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ));
+        Assert.False(Win("CGUIGuildBattleFormationAttack").MemOpen);
+
+        // A spot the guild holds shows its defence without the battle button.
+        UIEventListener.Click(Part("CNGUIGuildBattleEnterUI", "Map/Point2"));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK { GuildBattleDefence = Defence(100) });
+        Assert.False(Part("CGUIGuildBattleEnterUI_Popup", "Body/Btn_Battle").activeSelf);
+
+        // A refused map answer shows its error and leaves the map as it was.
+        INGUIWinMgr.GetInst.ClouseWindow("CNGUIGuildBattleEnterUI");
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_INFO_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL, MyGuildScore = 99 });
+        Assert.False(Win("CNGUIGuildBattleEnterUI").MemOpen);
+        Assert.Equal(40, CSingleton<CGuildBattleManager>.GetInst.MemAllyScore);
+        Assert.NotNull(GuildTests.PopupBody());
+    }
+}
