@@ -68,7 +68,7 @@ public class CGuildBuilding
 public class CGuildPuzzle
 {
 	public uint MemRewardCode;
-	public int[] MemDraw = new int[9];
+	public int[] MemDraw = new int[16];
 }
 
 /// <summary>

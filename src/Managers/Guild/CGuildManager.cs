@@ -29,8 +29,8 @@ public class CGuildManager : CSingleton<CGuildManager>
 	private List<CGuildFind> MemFindGuildList = new List<CGuildFind>();
 
 	private const int MAX_SKILL_SLOT = 4;
-	/// <summary>Building numbers the upgrade answer names.</summary>
-	private const int BUILDING_CASTLE = 0, BUILDING_GALLON_FACTORY = 1, BUILDING_MARKET = 2, BUILDING_TEMPLE = 3;
+	/// <summary>Building numbers the upgrade requests send (castle 1, market 2, altar 3, gallon factory 4).</summary>
+	private const int BUILDING_CASTLE = 1, BUILDING_MARKET = 2, BUILDING_TEMPLE = 3, BUILDING_GALLON_FACTORY = 4;
 
 	#region data from the server
 	/// <summary>
@@ -319,17 +319,18 @@ public class CGuildManager : CSingleton<CGuildManager>
 
 	public void SetGuildPuzzle(C2G_GUILD_PUZZLE_DRAW_ACK ack)
 	{
-		if (ack.Index >= 0 && ack.Index < MemGuildPuzzle.MemDraw.Length)
+		// The piece drawn counts from 1 (-1: none).
+		if (ack.Index >= 1 && ack.Index <= MemGuildPuzzle.MemDraw.Length)
 		{
-			MemGuildPuzzle.MemDraw[ack.Index] = 1;
+			MemGuildPuzzle.MemDraw[ack.Index - 1] = 1;
 		}
 		MemGuildPuzzle.MemRewardCode = (uint)ack.RewardCode;
 		MemMyInfo.MemPuzzleDrawCnt++;
 		CNGUITownGuildPuzzle win = GetOpenWindow("CNGUITownGuildPuzzle") as CNGUITownGuildPuzzle;
 		if (win != null)
 		{
+			// The reveal redraws the board when it ends.
 			win.EffectPlayStart(ack.Index);
-			win.UpdateInfo();
 		}
 	}
 
@@ -352,6 +353,11 @@ public class CGuildManager : CSingleton<CGuildManager>
 		}
 		CSingleton<CPlayerManager>.GetInst.PlayerGallon = ack.Coin;
 		MemGuildInfo.MemExp = ack.Exp;
+		CNGUITownGuildMakeGallon win = GetOpenWindow("CNGUITownGuildMakeGallon") as CNGUITownGuildMakeGallon;
+		if (win != null)
+		{
+			win.MakeEnd();
+		}
 	}
 
 	public void SetGuildMarketBuy(C2G_GUILD_MARKET_BUY_ACK ack)
@@ -401,6 +407,11 @@ public class CGuildManager : CSingleton<CGuildManager>
 		if (ack.Type == BUILDING_CASTLE)
 		{
 			MemGuildInfo.MemMax_member_count = ack.MaxMember;
+			CNGUITownGuildCastle win = GetOpenWindow("CNGUITownGuildCastle") as CNGUITownGuildCastle;
+			if (win != null)
+			{
+				win.UpdateInfo();
+			}
 		}
 	}
 

@@ -1,0 +1,280 @@
+// The guild town's buildings: castle (gold donation, upgrade), puzzle, altar (guild skills), market and the
+// gallon making popup. The town scene's own script opens the buildings (no file names it), so the tests open
+// each building window by its class name as that script would.
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class TownTests
+{
+    static SGuildMember Member(long pk, string nick, int position, int gold, int skill1 = 0) =>
+        new SGuildMember { user_pk = pk, nickname = nick, level = 10, position = position, donategold = gold, skill_1 = skill1, leadersoldier_code = 1101 };
+
+    /// <summary>A player (pk 7, master) of a level 6 guild whose buildings stand at the levels given, in the town.</summary>
+    static void Town(int castle = 2, int market = 1, int temple = 5, int factory = 1, int gallon = 0, int drawCount = 0)
+    {
+        GuildTests.Start();
+        Lobby.Strings((2863, "100"));
+        InvenWorld.SoldierRow(1101, 1);
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        for (int building = 1; building <= 5; building++)
+            tables.MemGuildBullingData[building] = new COther_GuildImage { Index = building, ImgName = new string[15] };
+        for (int level = 1; level <= 15; level++)
+        {
+            tables.MemGuildMaxMemberData[level] = new COther_GuildMaxMember { level = level, MaxMember = 20 + level * 2 };
+            tables.MemGuildUpgradeData[level] = new COther_GuildAgitUpgrade { Buildinglevel = level, Upcost = 10000 * level };
+            tables.MemGuildBonusGallonData[level] = new COther_GuildAddGallon { Level = level, MaxExp = 100 * level, Addper = level };
+        }
+        tables.MemGuildPuzzleData[1] = new COther_PuzzleReward { Index = 1, Texture = "puzzle", Name = { [(int)eStringType.en] = "Big box" } };
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 5000;
+        CSingleton<CPlayerManager>.GetInst.PlayerGallon = gallon;
+        SGuildMember me = Member(7, "me", 1, 500, 1);
+        me.puzzle_draw_count = drawCount;
+        World.Answer(PACKET.C2G_GUILD_INFO_ACK, new C2G_GUILD_INFO_ACK
+        {
+            GuildInfo = new SGuildInfo { guild_pk = 5, name = "Wolves", level = 6, castle_level = castle, market_level = market, temple_level = temple, factory_level = factory, puzzle_reward = 1, donategold = 8000, max_member_count = 24 },
+            MemberList = { me, Member(3, "other", 0, 900) },
+        });
+        GuildTests.Enter(eSceneID.Frame_Town_0);
+    }
+
+    static INGUIWin Open(string window, object data = null)
+    {
+        INGUIWinMgr.GetInst.OpenWindow(window, data);
+        INGUIWin win = INGUIWinMgr.GetInst.FindWindow(window);
+        Assert.True(win.MemOpen);
+        return win;
+    }
+
+    static void Click(INGUIWin win, string path) => UIEventListener.Click(win.MemWin.transform.Find(path).gameObject);
+
+    static void Ok() => CSingleton<CPopupManager>.GetInst.GetPopupData().MemOkdelegate(null, null);
+
+    static string Str(int key) => CSingleton<CStringManager>.GetInst.GetString(key);
+
+    [Fact]
+    public void DonationIsCheckedAndSentAndItsAnswerRanksTheCastle()
+    {
+        Town();
+        Lobby.Scroll3("GuildTown_CastleUI", "Body/Scroll", typeof(CNGUITownGuildCastleBar));
+        INGUIWin castle = Open("CNGUITownGuildCastle");
+        Assert.StartsWith("Lv.2 ", Lobby.Text(castle, "Body/Name/Label"));
+        Assert.Equal("8,000", Lobby.Text(castle, "Body/Info_3/Label_Gold"));
+        // The ranking lists the biggest donor first.
+        Assert.Equal(3, CSingleton<CGuildManager>.GetInst.MemGuildMemberList[0].MemUser_pk);
+
+        Click(castle, "Body/Btn_Donation");
+        INGUIWin give = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildCastleGivePopup");
+        Assert.True(give.MemOpen);
+        UIInput input = give.MemWin.transform.Find("Body/Money/BG").GetComponent<UIInput>();
+
+        // Less than 1000, or more than the player holds, is refused before anything is sent.
+        input.value = "999";
+        Click(give, "Body/Btn_OK");
+        Assert.Equal(Str(2035), GuildTests.PopupBody());
+        input.value = "5001";
+        Click(give, "Body/Btn_OK");
+        Assert.Equal(Str(2036), GuildTests.PopupBody());
+        Assert.False(Lobby.WasSent(PACKET.C2G_GUILD_GOLD_DONATE_REQ));
+
+        input.value = "5000";
+        Click(give, "Body/Btn_OK");
+        Assert.Equal(5000, Lobby.Sent<C2G_GUILD_GOLD_DONATE_REQ>(PACKET.C2G_GUILD_GOLD_DONATE_REQ).Gold);
+        Assert.Equal(string.Empty, input.value);
+
+        World.Answer(PACKET.C2G_GUILD_GOLD_DONATE_ACK, new C2G_GUILD_GOLD_DONATE_ACK { Gold = 0, GuildGold = 13000, MyDonateGold = 5500 });
+        Assert.Equal(0, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
+        Assert.Equal("13,000", Lobby.Text(castle, "Body/Info_3/Label_Gold"));
+        Assert.Equal(7, CSingleton<CGuildManager>.GetInst.MemGuildMemberList[0].MemUser_pk);
+    }
+
+    [Fact]
+    public void UpgradeIsSentForTheBuildingAndItsAnswerRaisesThatBuilding()
+    {
+        Town(castle: 2);
+        Lobby.Scroll3("GuildTown_CastleUI", "Body/Scroll", typeof(CNGUITownGuildCastleBar));
+        INGUIWin castle = Open("CNGUITownGuildCastle");
+        CGuildManager guild = CSingleton<CGuildManager>.GetInst;
+
+        // The guild holds 8000 gold: the level 3 castle (30000) is out of reach and its cover says so.
+        Click(castle, "Body/Btn_Upgrade");
+        INGUIWin up = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildCastleUpPopup");
+        Assert.True(up.MemOpen);
+        Assert.Equal("30,000", Lobby.Text(up, "Body/Cost/Label_Cost"));
+        Assert.True(up.MemWin.transform.Find("Body/Btn_In/Cover").gameObject.activeSelf);
+        Click(up, "Body/Btn_In/Cover");
+        Assert.Equal(Str(2007), GuildTests.PopupBody());
+
+        // With the gold, the confirmed upgrade names the castle (1).
+        World.Answer(PACKET.C2G_GUILD_GOLD_DONATE_ACK, new C2G_GUILD_GOLD_DONATE_ACK { Gold = 0, GuildGold = 40000, MyDonateGold = 1000 });
+        INGUIWinMgr.GetInst.ClouseWindow("CNGUITownGuildCastleUpPopup");
+        Click(castle, "Body/Btn_Upgrade");
+        Assert.False(up.MemWin.transform.Find("Body/Btn_In/Cover").gameObject.activeSelf);
+        Click(up, "Body/Btn_In");
+        Ok();
+        Assert.Equal(1, Lobby.Sent<C2G_GUILD_AGIT_UPGRADE_REQ>(PACKET.C2G_GUILD_AGIT_UPGRADE_REQ).Type);
+
+        World.Answer(PACKET.C2G_GUILD_AGIT_UPGRADE_ACK, new C2G_GUILD_AGIT_UPGRADE_ACK { Type = 1, Level = 3, GuildGold = 10000, MaxMember = 26 });
+        Assert.Equal(3, guild.MemGuildCastle.MemLevel);
+        Assert.Equal(26, guild.MemGuildInfo.MemMax_member_count);
+        Assert.Equal("10,000", Lobby.Text(castle, "Body/Info_3/Label_Gold"));
+
+        // The other buildings answer under the numbers their popups send: market 2, altar 3, gallon factory 4.
+        World.Answer(PACKET.C2G_GUILD_AGIT_UPGRADE_ACK, new C2G_GUILD_AGIT_UPGRADE_ACK { Type = 2, Level = 4, GuildGold = 9000 });
+        World.Answer(PACKET.C2G_GUILD_AGIT_UPGRADE_ACK, new C2G_GUILD_AGIT_UPGRADE_ACK { Type = 3, Level = 6, GuildGold = 8000 });
+        World.Answer(PACKET.C2G_GUILD_AGIT_UPGRADE_ACK, new C2G_GUILD_AGIT_UPGRADE_ACK { Type = 4, Level = 2, GuildGold = 7000 });
+        Assert.Equal(new[] { 3, 4, 6, 2 }, new[] { guild.MemGuildCastle.MemLevel, guild.MemGuildMarket.MemLevel, guild.MemGuildTemple.MemLevel, guild.MemGuildGallonFactory.MemLevel });
+    }
+
+    /// <summary>Runs frames as the program's main loop does: the frame, the open windows, the engine.</summary>
+    static void Tick(int frames)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            CSingleton<CFrameManager>.GetInst.UpdateFrame();
+            INGUIWinMgr.GetInst.Update();
+            World.Frames(1);
+        }
+    }
+
+    [Fact]
+    public void PuzzleDrawRevealsThePieceAfterItsEffectAndLaterDrawsCostGallons()
+    {
+        Town(gallon: 50);
+        INGUIWin puzzle = Open("CNGUITownGuildPuzzle");
+        Transform grid = puzzle.MemWin.transform.Find("Body/Reward/Grid");
+        Assert.Equal(Str(2034), Lobby.Text(puzzle, "Body/Btn_Donation/Gallon/Label"));
+
+        Click(puzzle, "Body/Btn_Donation");
+        Assert.True(Lobby.WasSent(PACKET.C2G_GUILD_PUZZLE_DRAW_REQ));
+
+        // Piece 3 (counted from 1) is drawn: it stays on the board while the effect plays, then goes.
+        World.Answer(PACKET.C2G_GUILD_PUZZLE_DRAW_ACK, new C2G_GUILD_PUZZLE_DRAW_ACK { Index = 3, RewardCode = 1 });
+        Assert.Equal(1, CSingleton<CGuildManager>.GetInst.MemGuildPuzzle.MemDraw[2]);
+        Tick(2);
+        Assert.True(grid.Find("3_Remains").gameObject.activeSelf);
+        Assert.True(CSingleton<CExitManager>.GetInst.GetCloseFlag());
+        Tick(150);
+        Assert.False(grid.Find("3_Remains").gameObject.activeSelf);
+        Assert.True(grid.Find("4_Remains").gameObject.activeSelf);
+        Assert.Equal("GuildTown_Remains_Puzzle_3", puzzle.MemWin.transform.Find("Body/Info_2/Remains").GetComponent<UISprite>().spriteName);
+        Assert.False(CSingleton<CExitManager>.GetInst.GetCloseFlag());
+
+        // The next draw costs 100 gallons; with 50 the button is covered.
+        Assert.Equal("100", Lobby.Text(puzzle, "Body/Btn_Donation/Gallon/Label"));
+        Assert.True(puzzle.MemWin.transform.Find("Body/Btn_Donation/Cover").gameObject.activeSelf);
+
+        // A draw the server refuses for gallons says so.
+        World.Answer(PACKET.C2G_GUILD_PUZZLE_DRAW_ACK, new C2G_GUILD_PUZZLE_DRAW_ACK { Result = (int)ERR_CODE.GUILD_GALLON_FAIL });
+        Assert.Equal(Str(2130), GuildTests.PopupBody());
+    }
+
+    [Fact]
+    public void AltarSkillsArePickedIntoOpenSlotsAndTheAnswerKeepsThem()
+    {
+        Town(temple: 5);
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        for (int i = 1; i <= 3; i++)
+        {
+            tables.MemGuildSkillData.Add(new COther_GuildSkillLevel { Index = i, Code = 700 + i, Pos = new[] { 0, i - 1 }, UnlockLevel = 1 });
+            tables.MemPasSkillData[(uint)(700 + i)] = new CPasSkillData { SkillCode = (uint)(700 + i), SkillIcon = 40 + i, SkillInfo = { [(int)eStringType.en] = "skill " + i } };
+        }
+        INGUIWin altar = Open("CNGUITownGuildAltar");
+        // Temple level 5 opens two of the four slots; slot 1 holds the player's skill 1.
+        Assert.False(altar.MemWin.transform.Find("Body/SkillList/Grid_Slot/02_SkillSlot/Img_Slot/Lock").gameObject.activeSelf);
+        Assert.True(altar.MemWin.transform.Find("Body/SkillList/Grid_Slot/03_SkillSlot/Img_Slot/Lock").gameObject.activeSelf);
+        Assert.Equal(41, altar.MemWin.transform.Find("Body/SkillList/Grid_Slot/01_SkillSlot").GetComponent<UITexture>().sellectTextureNum);
+
+        // Skill 2 goes into the free slot.
+        Click(altar, "Body/SkillList/Grid_Skill/02_SkillSlot");
+        INGUIWin info = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildAltarSkillInfoPopup");
+        Assert.True(info.MemOpen);
+        Click(info, "Body/Btn_OK");
+        Assert.Equal(42, altar.MemWin.transform.Find("Body/SkillList/Grid_Slot/02_SkillSlot").GetComponent<UITexture>().sellectTextureNum);
+        Assert.Equal("skill 1\nskill 2\n", Lobby.Text(altar, "Body/Info_2/Label_NextPeople"));
+
+        // Both open slots are full: skill 3 can't be picked.
+        Click(altar, "Body/SkillList/Grid_Skill/03_SkillSlot");
+        Assert.True(info.MemWin.transform.Find("Body/Btn_OK/Cover").gameObject.activeSelf);
+        INGUIWinMgr.GetInst.ClouseWindow("CNGUITownGuildAltarSkillInfoPopup");
+
+        Click(altar, "Body/Btn_Donation");
+        Ok();
+        Assert.Equal(new List<int> { 1, 2, 0, 0 }, Lobby.Sent<C2G_GUILD_SKILL_EQUIP_REQ>(PACKET.C2G_GUILD_SKILL_EQUIP_REQ).Skill);
+        World.Answer(PACKET.C2G_GUILD_SKILL_EQUIP_ACK, new C2G_GUILD_SKILL_EQUIP_ACK { Skill = { 1, 2, 0, 0 } });
+        Assert.Equal(2, CSingleton<CGuildManager>.GetInst.MemMyInfo.MemSkill_2);
+    }
+
+    static COther_GuildMarket Good(int index, int cost, int unlock) =>
+        new COther_GuildMarket { ShopIndex = index, CostValue = cost, UnlockLevel = unlock, Name = { [(int)eStringType.en] = "good " + index }, Text = { [(int)eStringType.en] = "" } };
+
+    [Fact]
+    public void MarketBuysWhatTheLevelAndGallonsAllow()
+    {
+        Town(market: 2, gallon: 300);
+        CSingleton<COtherXMLParser>.GetInst.MemGuildMarketData.AddRange(new[] { Good(11, 200, 1), Good(12, 500, 1), Good(13, 100, 3) });
+        Lobby.Scroll3("GuildTown_MarketUI", "Body/Scroll", typeof(CNGUITownGuildMarketBar));
+        INGUIWin market = Open("CNGUITownGuildMarket");
+        List<CNGUITownGuildMarketBar> rows = GuildTests.Rows<CNGUITownGuildMarketBar>(market, "Body/Scroll");
+        Assert.Equal(3, rows.Count);
+        GameObject Row(string name) => rows.Find(r => r.transform.Find("Name/Label").GetComponent<UILabel>().text == name).gameObject;
+        Assert.True(Row("good 13").transform.Find("Cover").gameObject.activeSelf);
+
+        // Locked at market level 3, and too dear: refused in place.
+        UIEventListener.Click(Row("good 13").transform.Find("BG").gameObject);
+        Assert.Contains("Lv.3", GuildTests.PopupBody());
+        UIEventListener.Click(Row("good 12").transform.Find("BG").gameObject);
+        Assert.Equal(Str(2018), GuildTests.PopupBody());
+        Assert.False(Lobby.WasSent(PACKET.C2G_GUILD_MARKET_BUY_REQ));
+
+        UIEventListener.Click(Row("good 11").transform.Find("BG").gameObject);
+        Ok();
+        Assert.Equal(11, Lobby.Sent<C2G_GUILD_MARKET_BUY_REQ>(PACKET.C2G_GUILD_MARKET_BUY_REQ).Index);
+        World.Answer(PACKET.C2G_GUILD_MARKET_BUY_ACK, new C2G_GUILD_MARKET_BUY_ACK { Coin = 100 });
+        Assert.Equal(100, CSingleton<CPlayerManager>.GetInst.PlayerGallon);
+    }
+
+    [Fact]
+    public void GallonMakingSendsThePickedSoldiersAndTheirAnswerTakesThemAway()
+    {
+        Town(gallon: 10);
+        CSoldierDataManager soldiers = CSingleton<CSoldierDataManager>.GetInst;
+        foreach (long pk in new long[] { 41, 42 })
+            soldiers.MemSoldierData[pk] = new CSoldierDataBase { MemServerId = pk, MemMercenaryBase = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(1101), MemLevel = 3 };
+        Lobby.Scroll3("GuildTown_MakeListUI_Popup", "Body/Scroll_Soldier", typeof(CNGUITownGuildMakeGallonSoldierBar));
+        Lobby.Scroll3("GuildTown_MakeListUI_Popup", "Body/Scroll_Item", typeof(CNGUITownGuildMakeGallonItemBar));
+        INGUIWin make = Open("CNGUITownGuildMakeGallon");
+
+        // Nothing picked: nothing to send.
+        Click(make, "Body/Btn_Make");
+        Assert.False(Lobby.WasSent(PACKET.C2G_GUILD_COIN_MAKE_REQ));
+
+        // The soldier list: a tap (press and release) picks a soldier, OK hands the picks back.
+        Click(make, "Body/Btn_Soldier");
+        INGUIWin list = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildMakeListPopup");
+        Assert.True(list.MemOpen);
+        List<CNGUITownGuildMakeGallonSoldierBar> rows = GuildTests.Rows<CNGUITownGuildMakeGallonSoldierBar>(list, "Body/Scroll_Soldier");
+        Assert.Equal(2, rows.Count);
+        GameObject first = rows.Find(r => r.Mempk_ == 42).gameObject;
+        UIEventListener.Get(first).onPress(first, true);
+        UIEventListener.Get(first).onPress(first, false);
+        Tick(1);
+        Assert.Equal("1/5", Lobby.Text(list, "Body/Label/Label_number"));
+        Click(list, "Body/Btn_Ok");
+        Assert.False(list.MemOpen);
+        Assert.Equal("1/5", Lobby.Text(make, "Body/Btn_Soldier/Label_number"));
+
+        Click(make, "Body/Btn_Make");
+        C2G_GUILD_COIN_MAKE_REQ req = Lobby.Sent<C2G_GUILD_COIN_MAKE_REQ>(PACKET.C2G_GUILD_COIN_MAKE_REQ);
+        Assert.Equal(new List<long> { 42 }, req.SoldierPK);
+        Assert.Empty(req.ItemPK);
+
+        World.Answer(PACKET.C2G_GUILD_COIN_MAKE_ACK, new C2G_GUILD_COIN_MAKE_ACK { Coin = 70, Exp = 30, SoldierPK = { 42 } });
+        Assert.Equal(70, CSingleton<CPlayerManager>.GetInst.PlayerGallon);
+        Assert.False(soldiers.MemSoldierData.ContainsKey(42));
+        Assert.Equal("0/5", Lobby.Text(make, "Body/Btn_Soldier/Label_number"));
+    }
+}
