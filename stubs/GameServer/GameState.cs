@@ -55,6 +55,9 @@ namespace GameServer
 		public long GuildPk;
 		public int FriendDeleteCount;
 		public CTblGlobalSkill GlobalSkill = new CTblGlobalSkill();
+		public DateTime AttendanceDate;
+		public int AttendanceDay;
+		public int AttendanceStraight;
 	}
 
 	public sealed class Guild
@@ -71,6 +74,7 @@ namespace GameServer
 		public const int StartGold = 10000;
 		public const int StartKeys = 30;
 		public const int GuildMaxMembers = 30;
+		public const int AttendanceDays = 28;
 
 		private readonly object m_Lock = new object();
 		private readonly Dictionary<string, Account> m_Accounts = new Dictionary<string, Account>();
@@ -260,7 +264,7 @@ namespace GameServer
 					ack5.GuildMemberList.AddRange(Members(guild));
 				}
 			}
-			return new List<KeyValuePair<PACKET, object>>
+			List<KeyValuePair<PACKET, object>> answers = new List<KeyValuePair<PACKET, object>>
 			{
 				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK1, FillDefaults(ack1)),
 				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK2, FillDefaults(ack2)),
@@ -268,6 +272,25 @@ namespace GameServer
 				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK4, FillDefaults(ack4)),
 				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK5, FillDefaults(ack5)),
 			};
+			if (user != null)
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ATTENDANCE_CHECK_ACK, Attendance(user)));
+			return answers;
+		}
+
+		/// <summary>
+		/// The day's attendance, counted at the first user data of each day: the month's day (1 to 28, then
+		/// again from 1) and the days in a row.
+		/// </summary>
+		private static C2G_ATTENDANCE_CHECK_ACK Attendance(User user)
+		{
+			DateTime today = DateTime.Today;
+			if (user.AttendanceDate != today)
+			{
+				user.AttendanceStraight = user.AttendanceDate == today.AddDays(-1) ? user.AttendanceStraight + 1 : 1;
+				user.AttendanceDay = user.AttendanceDay % AttendanceDays + 1;
+				user.AttendanceDate = today;
+			}
+			return new C2G_ATTENDANCE_CHECK_ACK { AttendanceData = new SAttendance { chacknum = user.AttendanceDay, straight = user.AttendanceStraight } };
 		}
 
 		private object Tutorial(Session session, C2G_USER_TUTORIAL_REQ req)

@@ -8,7 +8,7 @@ using Xunit;
 
 public class ChatTests
 {
-    static CGUIChatting ChatWindow()
+    internal static CGUIChatting ChatWindow()
     {
         new GameObject("Main").AddComponent<StartMain>().enabled = false;
         foreach (string view in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
