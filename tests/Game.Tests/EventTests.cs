@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class EventTests
+{
+    [Fact]
+    public void EventStateLoadsUpdatesAndALevelRewardShowsWhatWasGiven()
+    {
+        Lobby.Start();
+        CEventType2Data row = new CEventType2Data { Index = 1, Level = 20, Icon = 9 };
+        for (int i = 0; i < 10; i++) row.RewardText[i] = "Carats x50";
+        CSingleton<COtherXMLParser>.GetInst.MemEventType2.Add(new CEventType2Data { Index = 0, Level = 10 });
+        CSingleton<COtherXMLParser>.GetInst.MemEventType2.Add(row);
+        CNGUIGetItemPopup popup = INGUIWinFactory.Create<CNGUIGetItemPopup>("ItemTwoBtPopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+        CEventManager events = CSingleton<CEventManager>.GetInst;
+
+        World.Answer(PACKET.C2G_PLAY_EVENT_LOAD_ACK, new C2G_PLAY_EVENT_LOAD_ACK
+        {
+            LunaPiece = new SPlayEventCount { count = 30, buy_count = 2 },
+            LevelUp = new SPlayEventLevelUp { Info = { new SPlayEventLevelUpInfo { level = 10, state = 2 }, new SPlayEventLevelUpInfo { level = 20, state = 0 } } },
+            Roulette = new SPlayEventCount { count = 3, buy_count = 1 },
+            Dungeon = new SPlayEventDungeon { dungeon1 = 4, playcount = 6 },
+        });
+        Assert.Equal(30, events.MemEventType1.CostValue);
+        Assert.Equal(2, events.MemEventType1.ListCount);
+        Assert.Equal(new[] { 10, 20 }, events.MemEventType2.ConvertAll(e => e.Value));
+        Assert.Equal(3, events.MemEventRoultte.count);
+        Assert.Equal(4, events.MemEventDungeon.DunClearCnt[0]);
+
+        // Level 20 reached: the server marks its reward claimable; a roulette update changes its count only.
+        World.Answer(PACKET.C2G_PLAY_EVENT_UPDATE_ACK, new C2G_PLAY_EVENT_UPDATE_ACK { type = 4, level_event_type = 20, level_event_state = 1 });
+        Assert.Equal(1, events.MemEventType2[1].State);
+        Assert.Equal(2, events.MemEventType2[0].State);
+        World.Answer(PACKET.C2G_PLAY_EVENT_UPDATE_ACK, new C2G_PLAY_EVENT_UPDATE_ACK { type = 2, value = 5 });
+        Assert.Equal(5, events.MemEventRoultte.count);
+
+        // The reward the player picked is shown once the server gives it; a refusal shows the error instead.
+        events.SelectEventType2Index = 1;
+        World.Answer(PACKET.C2G_PLAY_EVENT_LEVEL_UP_REWARD_ACK, new C2G_PLAY_EVENT_LEVEL_UP_REWARD_ACK { Result = (int)ERR_CODE.NO_DATA });
+        Assert.False(popup.MemOpen);
+        Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+        World.Answer(PACKET.C2G_PLAY_EVENT_LEVEL_UP_REWARD_ACK, new C2G_PLAY_EVENT_LEVEL_UP_REWARD_ACK());
+        Assert.True(popup.MemOpen);
+        Assert.EndsWith("Carats x50", Lobby.Text(popup, "PopupBg/Type_6/Name_text"));
+        Assert.Empty(EngineLoop.Errors);
+    }
+}
