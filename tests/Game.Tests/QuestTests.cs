@@ -103,3 +103,29 @@ public class StarTests
         Assert.False(Lobby.WasSent(PACKET.C2G_STAR_REWARD_REQ));
     }
 }
+
+public class CollectionTests
+{
+    [Fact]
+    public void NewCollectionEntriesMarkTheCollectionAndCountItsStars()
+    {
+        Lobby.Start();
+        CCollectionManager collection = CSingleton<CCollectionManager>.GetInst;
+
+        World.Answer(PACKET.C2G_ITEM_COLLECTION_ACK, new C2G_ITEM_COLLECTION_ACK { ItemCollectionList = { new SItemCollection { collection_pk = 5, Itemcode = 3001 } } });
+        Assert.NotNull(collection.CheckItemCollection(3001));
+        Assert.False(collection.MemCollectionNewState);
+
+        World.Answer(PACKET.C2G_SOLDIER_COLLECTION_ACK, new C2G_SOLDIER_COLLECTION_ACK { SoldierCodeList = { new SSoldierCollection { collection_pk = 7, soldiercode = 1064 } }, Count = 12 });
+        Assert.True(collection.CheckSoldier(1064));
+        Assert.False(collection.CheckSoldier(1065));
+        Assert.True(collection.MemCollectionNewState);
+        Assert.Equal(12, CSingleton<CStarDataManager>.GetInst.GetStarCnt(eStarType.Collection));
+
+        // A refused answer adds nothing and shows its error.
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        World.Answer(PACKET.C2G_SOLDIER_COLLECTION_ACK, new C2G_SOLDIER_COLLECTION_ACK { Result = (int)ERR_CODE.NO_DATA, SoldierCodeList = { new SSoldierCollection { soldiercode = 1065 } } });
+        Assert.False(collection.CheckSoldier(1065));
+        Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+    }
+}
