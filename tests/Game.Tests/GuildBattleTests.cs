@@ -16,9 +16,17 @@ public class GuildBattleTests
     static bool Asked(PACKET request) => CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(request);
 
     /// <summary>The town at 20:00 on a battle day (19:00 to 21:00), the player in a guild of two.</summary>
-    static void Town()
+    static void Town(bool battle = false)
     {
-        GuildTests.Start();
+        if (battle)
+        {
+            // The battle's world (its cameras and tables), then what the program's start adds.
+            BattleWorld.Scene();
+            CSingleton<CPlayerManager>.GetInst.MemPlayerData.userpk = 7;
+            INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        }
+        else
+            GuildTests.Start();
         CSingleton<CTimeManager>.GetInst.SetServerTime(new DateTime(2024, 5, 1, 20, 0, 0).Ticks);
         World.Answer(PACKET.C2G_GUILD_INFO_ACK, new C2G_GUILD_INFO_ACK
         {
@@ -151,5 +159,55 @@ public class GuildBattleTests
         Assert.False(Win("CNGUIGuildBattleEnterUI").MemOpen);
         Assert.Equal(40, CSingleton<CGuildBattleManager>.GetInst.MemAllyScore);
         Assert.NotNull(GuildTests.PopupBody());
+    }
+
+    [Fact]
+    public void TheAttackStartsTheGuildBattleOnTheSpotsMapAndALostBattleReportsTheDefendersHpAndShowsTheLoss()
+    {
+        Town(true);
+        BattleWorld.Character(5001, "Knight", 300, 40);
+        CSingleton<CSoldierDataManager>.GetInst.InputData_First(new SSoldierData { soldier_pk = 77, soldier_code = 5001, level = 1 });
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.GuildBattleAtt][4] = 77;
+        // The dungeon last chosen (whose rows the battle's formation positions and boss sizes come from), and spot 4's map, the dungeon 6000500.
+        BattleWorld.NormalDungeon(1);
+        DungeonBase map = new DungeonBase { DungeonID = 6000500, Type = eMapType.Normal };
+        map.ResourceName[0] = "Map_DG_Forest";
+        CSingleton<COtherXMLParser>.GetInst.MemDungeonBaseData[6000500] = map;
+        CSingleton<COtherXMLParser>.GetInst.MemBuffBaseData.Add(new CBuffBase { BuffCode = 9, EffectName = "Buff_Def", CreatePostion = "Dummy_R" });  // spot 4's buff
+
+        Map();
+        UIEventListener.Click(Part("CNGUIGuildBattleEnterUI", "Map/Point4"));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK, new C2G_GUILD_BATTLE_OCCUPY_DETAIL_INFO_ACK { GuildBattleDefence = Defence(40) });
+        UIEventListener.Click(Part("CGUIGuildBattleEnterUI_Popup", "Body/Btn_Battle"));
+
+        // The formation's start button asks to start on spot 4; the answer marches the party out to the battle.
+        UIEventListener.Click(Part("CGUIGuildBattleFormationAttack", "InvenBG/Soldier_Promotion/Button"));
+        Assert.Equal(4, BattleWorld.Sent<C2G_GUILD_BATTLE_START_REQ>(PACKET.C2G_GUILD_BATTLE_START_REQ).Pos);
+        World.Answer(PACKET.C2G_GUILD_BATTLE_START_ACK, new C2G_GUILD_BATTLE_START_ACK());
+        CFrameManager frames = CSingleton<CFrameManager>.GetInst;
+        for (int i = 0; i < 400 && !(frames.GetNowSceneID() == eSceneID.Frame_GuildBattle && CCharMngr.Get.MemCharData.ContainsKey(77)); i++)
+        {
+            GameObject.Find("CamRoot/CameraGroup/Main Camera");  // the battle scene's camera, as each load leaves it
+            BattleWorld.Step(1);
+        }
+        Assert.Equal(eSceneID.Frame_GuildBattle, frames.GetNowSceneID());
+        Assert.Equal("Map_DG_Forest", CBattleManager.Get.MemMapObj.name.Split('(')[0]);
+        CBattleChr defender = CCharMngr.Get.MemCharData[900];
+        Assert.Equal(Common.eTeamType.Enemy, defender.MemBattleInfo.AllyType);
+        Assert.Equal(defender.MemChrStatus.MemMaxHp * 0.4f, (float)defender.MemChrStatus.MemHp, 3);
+
+        // Lost: the defenders' HP left goes to the server, and the loss shows once the occupy answer and notice are in.
+        CBattleManager.Get.MemLostProc = true;
+        BattleWorld.Step(1);
+        C2G_GUILD_BATTLE_OCCUPY_REQ report = BattleWorld.Sent<C2G_GUILD_BATTLE_OCCUPY_REQ>(PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ);
+        Assert.Equal(new[] { 4, 4 }, new[] { report.Pos, report.Type });
+        Assert.Equal(new[] { 40 }, report.HpList.ToArray());
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_ACK, new C2G_GUILD_BATTLE_OCCUPY_ACK());
+        BattleWorld.Step(1);
+        Assert.False(Win("CGuildBattleLose").MemOpen);
+        World.Answer(PACKET.C2G_GUILD_BATTLE_OCCUPY_NTF, new C2G_GUILD_BATTLE_OCCUPY_NTF { GuildOccupyInfo = 6 });
+        BattleWorld.Step(1);
+        Assert.True(Win("CGuildBattleLose").MemOpen);
+        Assert.Empty(EngineLoop.Errors);
     }
 }
