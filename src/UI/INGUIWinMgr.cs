@@ -440,7 +440,8 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     {
         foreach (INGUIWin win in new List<INGUIWin>(list_.Values))
         {
-            if (win.MemOpen && win.MemInit)
+            // A window whose object went with its scene is not updated.
+            if (win.MemOpen && win.MemInit && win.MemWin != null)
             {
                 win.Update();
             }

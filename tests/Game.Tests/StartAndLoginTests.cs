@@ -11,6 +11,8 @@ using Xunit;
 
 public class StartAndLoginTests : IDisposable
 {
+    const string GuestKey = "PublisherStandInGuestKey";
+
     GameHost m_Host;
     WebHost m_Web;
     readonly Common.eStringType m_Language = CStringManager.MemStringType;
@@ -45,8 +47,9 @@ public class StartAndLoginTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
 
         PlayerPrefs.DeleteKey("CountryCode");
-        // No SDK session left from an earlier run.
+        // A fresh device: no SDK session and no guest key left from an earlier run.
         Fenvirio.FenvirioSDK.Auth.logout();
+        PlayerPrefs.DeleteKey(GuestKey);
         PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
         PlayerPrefs.SetInt("GameServerPort", gamePort != 0 ? gamePort : m_Host.Port);
         CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
@@ -61,6 +64,13 @@ public class StartAndLoginTests : IDisposable
     {
         object title = CSingleton<CFrameManager>.GetInst.GetNowScene();
         return (Common.eTitleState)title.GetType().GetField("MemTitleState").GetValue(title);
+    }
+
+    /// <summary>The class of the frame the frame manager is changing to.</summary>
+    static string NextFrame()
+    {
+        IFrameBase next = CSingleton<CFrameManager>.GetInst.GetNextSceneClass();
+        return next == null ? null : next.GetType().Name;
     }
 
     /// <summary>Runs frames until the condition holds (at most n frames).</summary>
@@ -117,6 +127,8 @@ public class StartAndLoginTests : IDisposable
             leader.MemName[(int)CStringManager.MemStringType] = "Leader" + code;
             tables.MemMerCenaryBaseData.Add(leader);
         }
+        for (int picture = 1000; picture < 1010; picture++)
+            tables.MemWebToonData[picture] = new System.Collections.Generic.List<CWebToonTextData>();
         uint id = 1;
         foreach (Common.eStarType type in new[] { Common.eStarType.Dungeon, Common.eStarType.Arena, Common.eStarType.Collection, Common.eStarType.Warfare })
         {
@@ -167,6 +179,31 @@ public class StartAndLoginTests : IDisposable
         Assert.Equal(1, (int)player.Level);
         Assert.Equal(GameState.StartGold, CSingleton<CPlayerManager>.GetInst.PlayerGold);
         Assert.True(player.userpk > 0);
+        Assert.False(INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
+
+        // With the day's attendance the title sends a new user (no tutorial done) to the intro siege.
+        Until(() => NextFrame() == "CFrameLoad_IntroWarfare");
+        Assert.Equal(1, CSingleton<CPlayerManager>.GetInst.Attendance);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void AReturningPlayerSkipsTheNicknameAndGoesToTheLobby()
+    {
+        // This device's guest already has a user on the server, whose intro siege is done.
+        ToLogin();
+        PlayerPrefs.SetString(GuestKey, "guest-returning");
+        Session earlier = new Session();
+        m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-returning" }));
+        m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
+        m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
+
+        Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIActozLogin"].MemOpen);
+        Click("ActozLogin/GuestLoginBtn");
+        Until(() => TitleState() == Common.eTitleState.SERVER_LOGIN_TOUCH);
+        Click("UI Root");
+        Until(() => NextFrame() == "CFrameLoad_Lobby" || CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLoad_Lobby");
+        Assert.Equal("Vet", (string)CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick);
         Assert.False(INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
         Assert.Empty(EngineLoop.Errors);
     }
