@@ -84,9 +84,9 @@ public class CTimeManager : CSingleton<CTimeManager>
         }
         if (CSingleton<CGuildBattleManager>.GetInst.MemResetBattleTime < this.GetNowTime())
         {
-            CSingleton<CGuildBattleManager>.GetInst.MemResetBattleTime.AddDays(1.0);
-            CSingleton<CGuildBattleManager>.GetInst.MemBattleTime.BattleTime.AddDays(1.0);
-            CSingleton<CGuildBattleManager>.GetInst.MemBattleTime.BattleEndTime.AddDays(1.0);
+            CSingleton<CGuildBattleManager>.GetInst.MemResetBattleTime = CSingleton<CGuildBattleManager>.GetInst.MemResetBattleTime.AddDays(1.0);
+            CSingleton<CGuildBattleManager>.GetInst.MemBattleTime.BattleTime = CSingleton<CGuildBattleManager>.GetInst.MemBattleTime.BattleTime.AddDays(1.0);
+            CSingleton<CGuildBattleManager>.GetInst.MemBattleTime.BattleEndTime = CSingleton<CGuildBattleManager>.GetInst.MemBattleTime.BattleEndTime.AddDays(1.0);
         }
         if (CSingleton<CGuildBattleManager>.GetInst.MemDelayTime > 0f)
         {

@@ -210,4 +210,23 @@ public class GuildBattleTests
         Assert.True(Win("CGuildBattleLose").MemOpen);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void TheDailyResetMovesTheBattleTimeToTheNextDayOnce()
+    {
+        GuildTests.Start();
+        CTimeManager clock = CSingleton<CTimeManager>.GetInst;
+        CGuildBattleManager battle = CSingleton<CGuildBattleManager>.GetInst;
+        clock.SetServerTime(new DateTime(2024, 5, 1, 23, 59, 50).Ticks);
+        World.Answer(PACKET.C2G_GUILD_BATTLE_TIME_NTF, new C2G_GUILD_BATTLE_TIME_NTF { BattleTime = new DateTime(2024, 5, 1, 19, 0, 0), BattleEndTime = new DateTime(2024, 5, 1, 21, 0, 0) });
+        clock.Update();
+        Assert.Equal(new DateTime(2024, 5, 1, 19, 0, 0), battle.MemBattleTime.BattleTime);
+
+        clock.SetServerTime(new DateTime(2024, 5, 2, 0, 0, 5).Ticks);
+        clock.Update();
+        clock.Update();
+        Assert.Equal(new DateTime(2024, 5, 2, 19, 0, 0), battle.MemBattleTime.BattleTime);
+        Assert.Equal(new DateTime(2024, 5, 2, 21, 0, 0), battle.MemBattleTime.BattleEndTime);
+        Assert.Equal(new DateTime(2024, 5, 2, 23, 59, 59), battle.MemResetBattleTime);
+    }
 }
