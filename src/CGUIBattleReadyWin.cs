@@ -2975,7 +2975,7 @@ public class CGUIBattleReadyWin : INGUIWin
 
 	void GoInven(GameObject obj_, object data_)
 	{
-		INGUIWinMgr.GetInst.OpenWindow("CGUISoldierInventory");
+		INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
 		INGUIWinMgr.GetInst.ClouseWindow("DungeonChackPopup");
 	}
 	/// <summary>

@@ -97,9 +97,9 @@ public class CGUIHellDungeonPopup : INGUIWin
     public void DungeonLobbyEnter(GameObject obj_, object data_)
     {
         FModManager.GetInstance.PlaySoundUI(6022);
-        INGUIWinMgr.GetInst.OpenWindow("CGUIDungeonLobby", null, 0);
-        // data_ is the code stored on the enter button by SetPopupData, so the lobby opens before
-        // SelectDungeon is set; the lobby must not read SelectDungeon while opening.
+        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin", null, 0);
+        // data_ is the code stored on the enter button by SetPopupData; it becomes SelectDungeon
+        // only after the battle-ready window has opened.
         CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = (uint)data_;
     }
     public void MonsterInfo(GameObject obj_, object data_)

@@ -1623,7 +1623,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						// On every soldier upgrade failure, the upgrade popup is closed and the
 						// upgrade window's blocking panel is removed, so the window takes input
 						// again.
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 						(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"] as CGUISoldierUpgrade).SetBluckPanel(false);
 					}
 					else
@@ -1644,7 +1644,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 							MemServer.GetClient.SendDisplay("DeleteSoldierDataList[i].DeleteEquipItemPK : " + ack.DeleteSoldierDataList[j].DeleteEquipItemPK, ConsolWriteType.ANSWER);
 						}
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 
 						// The enchant result is applied before gold is replaced by the server's
 						// value.
@@ -1687,7 +1687,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						MemServer.GetClient.SendDisplay("Failed! : " + (ERR_CODE)ack.Result, ConsolWriteType.FAIL);
 						ErrorPopup((ERR_CODE)ack.Result);
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 						(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"] as CGUISoldierUpgrade).SetBluckPanel(false);
 					}
 					else
@@ -1702,7 +1702,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						MemServer.GetClient.SendDisplay("SoldierDataList[i].enchantexp : " + ack.SoldierData.enchantexp, ConsolWriteType.ANSWER);
 						MemServer.GetClient.SendDisplay("SoldierDataList[i].transcend : " + ack.SoldierData.transcend, ConsolWriteType.ANSWER);
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 
 						CSingleton<CPlayerManager>.GetInst.PlayerGold = ack.ChangeMoney;
 						CSingleton<CInventory_Packet>.GetInst.ReceiveEvolution(ack);
@@ -1720,7 +1720,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						MemServer.GetClient.SendDisplay("Failed! : " + (ERR_CODE)ack.Result, ConsolWriteType.FAIL);
 						ErrorPopup((ERR_CODE)ack.Result);
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 						(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"] as CGUISoldierUpgrade).SetBluckPanel(false);
 					}
 					else
@@ -1741,7 +1741,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 							MemServer.GetClient.SendDisplay("DeleteSoldierDataList[i].DeleteEquipItemPK : " + ack.SendDeleteSoldierDataList[j].DeleteEquipItemPK, ConsolWriteType.ANSWER);
 						}
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 
 						CSingleton<CInventory_Packet>.GetInst.ReceiveWakeup(ack);
 						CSingleton<CPlayerManager>.GetInst.PlayerGold = ack.ChangeMoney;
@@ -1759,7 +1759,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						MemServer.GetClient.SendDisplay("Failed! : " + (ERR_CODE)ack.Result, ConsolWriteType.FAIL);
 						ErrorPopup((ERR_CODE)ack.Result);
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 						(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"] as CGUISoldierUpgrade).SetBluckPanel(false);
 					}
 					else
@@ -1779,7 +1779,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 							MemServer.GetClient.SendDisplay("DeleteSoldierDataList[i].DeleteEquipItemPK : " + ack.DeleteSoldierDataList[j].DeleteEquipItemPK, ConsolWriteType.ANSWER);
 						}
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 
 						CSingleton<CInventory_Packet>.GetInst.ReceiveTranscend(ack);
 						CSingleton<CPlayerManager>.GetInst.PlayerGold = ack.ChangeMoney;
@@ -1797,7 +1797,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						MemServer.GetClient.SendDisplay("Failed! : " + (ERR_CODE)ack.Result, ConsolWriteType.FAIL);
 						ErrorPopup((ERR_CODE)ack.Result);
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 						(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"] as CGUISoldierUpgrade).SetBluckPanel(false);
 					}
 					else
@@ -1810,7 +1810,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 							MemServer.GetClient.SendDisplay("DeleteSoldierDataList[i].DeleteEquipItemPK : " + ack.DeleteSoldierDataList[j].DeleteEquipItemPK, ConsolWriteType.ANSWER);
 						}
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 
 						CSingleton<CInventory_Packet>.GetInst.ReceiveTranscend2(ack);
 						CSingleton<CPlayerManager>.GetInst.PlayerGold = ack.ChangeMoney;
@@ -1828,7 +1828,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 						MemServer.GetClient.SendDisplay("Failed! : " + (ERR_CODE)ack.Result, ConsolWriteType.FAIL);
 						ErrorPopup((ERR_CODE)ack.Result);
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 						(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"] as CGUISoldierUpgrade).SetBluckPanel(false);
 					}
 					else
@@ -1849,7 +1849,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 							MemServer.GetClient.SendDisplay("DeleteSoldierDataList[i].DeleteEquipItemPK : " + ack.DeleteSoldierDataList[j].DeleteEquipItemPK, ConsolWriteType.ANSWER);
 						}
 
-						INGUIWinMgr.GetInst.ClouseWindow("CSoldierUpgradePopup");
+						INGUIWinMgr.GetInst.ClouseWindow("CNGUISoldierUpreadeEndPopup");
 
 						CSingleton<CInventory_Packet>.GetInst.ReceiveCombine(ack);
 						CSingleton<CPlayerManager>.GetInst.PlayerGold = ack.ChangeMoney;
