@@ -1,12 +1,12 @@
 namespace Common
 {
     /// <summary>
-    /// Frame-rate level (60/50/30); numbers match eGameSettingValue On/Mid/Off.
+    /// Frame-rate level (60/50/30), numbered as the settings row's buttons save it (High, Med, Low).
     /// </summary>
     public enum eGameSettingFps
     {
-        High = 0,
-        MiddleHigh = 1,
-        Middle = 2,
+        High = 1,
+        MiddleHigh = 2,
+        Middle = 3,
     }
 }

@@ -1,12 +1,12 @@
 namespace Common
 {
     /// <summary>
-    /// Graphics level; numbers match eGameSettingValue On/Mid/Off.
+    /// Graphics level, numbered as the settings row's buttons save it (High, Med, Low).
     /// </summary>
     public enum eGameSettingGraphic
     {
-        High = 0,
-        Middle = 1,
-        Low = 2,
+        High = 1,
+        Middle = 2,
+        Low = 3,
     }
 }

@@ -249,15 +249,10 @@ public class StartAndLoginTests : IDisposable
     [Fact]
     public void TheLanguagePickedInTheSettingsChangesTheTextsTheWindowsShow()
     {
-        World.Scene();
-        CSingleton<CSceneLoadingManager>.GetInst.CreatePanel();
+        SettingWindow();
         CStringManager strings = CSingleton<CStringManager>.GetInst;
-        strings.SelectLanguage(Common.eStringType.en);
-        // The settings list's scroll view has one column, as its prefab sets it.
-        ((GameObject)Resources.Load("Prefab/SetUI")).transform.FindChild("Body/Type_Set/Scroll").GetComponent<UIScrollView3>().LineCount = 1;
         // The windows as the title and the lobby register them.
         INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, Common.eWinType.SingletonWin, true);
-        INGUIWinFactory.Create<CGUIGameSettingWin>("SetUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, true);
         INGUIWinFactory.Create<NGUILanguageSelect>("Popup_LanguageSet", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", 1);
         World.Frames(1);
@@ -325,5 +320,70 @@ public class StartAndLoginTests : IDisposable
         nick.Submit();
         Until(() => TitleState() == Common.eTitleState.DATA_LOAD);
         Assert.False(INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
+    }
+
+    /// <summary>The lobby's settings window, its list laid out as its prefab sets it (one column, room for every row).</summary>
+    static void SettingWindow()
+    {
+        World.Scene();
+        CSingleton<CSceneLoadingManager>.GetInst.CreatePanel();
+        CSingleton<CStringManager>.GetInst.SelectLanguage(Common.eStringType.en);
+        UIScrollView3 list = ((GameObject)Resources.Load("Prefab/SetUI")).transform.FindChild("Body/Type_Set/Scroll").GetComponent<UIScrollView3>();
+        list.LineCount = 1;
+        list.CellHeight = 100f;
+        list.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 600f, 1000f);
+        INGUIWinFactory.Create<CGUIGameSettingWin>("SetUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, true);
+    }
+
+    [Fact]
+    public void ASettingPickedIsSavedShownAndApplied()
+    {
+        foreach (Common.eGameSettingType type in Enum.GetValues(typeof(Common.eGameSettingType)))
+            PlayerPrefs.DeleteKey(type.ToString());
+        SettingWindow();
+        // The intro applies the settings; a fresh device gets the defaults saved (on, 50 frames a second).
+        CSingleton<CGameSettingMgr>.GetInst.StartGameSetting();
+        Assert.Equal(50, Application.targetFrameRate);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", 1);
+        World.Frames(1);
+        Click("SetUI/Tap_Set");
+
+        Assert.Equal("[FFDA78]Med", Label(Common.eGameSettingType.eFPS, "Type_B/Btn_02"));
+        Assert.Equal("[FFDA78]On", Label(Common.eGameSettingType.eBgSound, "Type_A/Btn_01"));
+
+        Click(Common.eGameSettingType.eFPS, "Type_B/Btn_03");
+        Assert.Equal(30, Application.targetFrameRate);
+        Assert.Equal("[FFDA78]Low", Label(Common.eGameSettingType.eFPS, "Type_B/Btn_03"));
+        Click(Common.eGameSettingType.eFPS, "Type_B/Btn_01");
+        Assert.Equal(60, Application.targetFrameRate);
+
+        // Music off, then on again.
+        Click(Common.eGameSettingType.eBgSound, "Type_A/Btn_02");
+        Assert.Equal((int)Common.eGameSettingValue.Off, CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eBgSound));
+        Assert.Equal("[FFDA78]Off", Label(Common.eGameSettingType.eBgSound, "Type_A/Btn_02"));
+        Click(Common.eGameSettingType.eBgSound, "Type_A/Btn_01");
+        Assert.Equal((int)Common.eGameSettingValue.On, CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eBgSound));
+        Assert.Equal("[FFDA78]On", Label(Common.eGameSettingType.eBgSound, "Type_A/Btn_01"));
+    }
+
+    /// <summary>The part of the settings list's row for that setting.</summary>
+    static Transform RowPart(Common.eGameSettingType type, string part)
+    {
+        foreach (CGUIGameSetting_ScrollBar row in GameObject.Find("SetUI/Body/Type_Set/Scroll").GetComponentsInChildren<CGUIGameSetting_ScrollBar>())
+        {
+            if (row.MemData != null && row.MemData.SettingType == type)
+                return row.transform.FindChild(part);
+        }
+        return null;
+    }
+
+    static string Label(Common.eGameSettingType type, string button)
+    {
+        return RowPart(type, button + "/Label").GetComponent<UILabel>().text;
+    }
+
+    static void Click(Common.eGameSettingType type, string button)
+    {
+        UIEventListener.Click(RowPart(type, button).gameObject);
     }
 }
