@@ -1,6 +1,7 @@
 // Start (intro, title) and log in (connect, version, account, nickname, user data), through the first scene's
 // scripts with the stand-in server (game and web side) started in-process on free ports.
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using GameServer;
@@ -36,13 +37,13 @@ public class StartAndLoginTests : IDisposable
     }
 
     /// <summary>The stand-in server on free ports, and the first scene as the Player makes it.</summary>
-    void StartProgram(int gamePort = 0)
+    void StartProgram(int gamePort = 0, string webRoot = null, string assetPath = null)
     {
         World.Reset();
         m_Host = new GameHost(0);
         Assert.True(m_Host.Start());
         int webPort = FreePort();
-        m_Web = new WebHost(webPort, null);
+        m_Web = new WebHost(webPort, webRoot);
         m_Web.Start();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
 
@@ -55,6 +56,8 @@ public class StartAndLoginTests : IDisposable
         CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
         setting.BuildType = Common.eBuildType.Test;
         setting.SendMessage("OnValidate");
+        if (assetPath != null)
+            setting.Path = assetPath;
         setting.gameObject.AddComponent<CDontDestroy>();
         new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
         new GameObject("Main").AddComponent<StartMain>();
@@ -145,6 +148,33 @@ public class StartAndLoginTests : IDisposable
         TableRows();
         Click("ServerSelect_PopupUI/ServerBtn");
         Until(() => TitleState() == Common.eTitleState.SERVER_LOGIN);
+    }
+
+    [Fact]
+    public void TheVersionListSendsANewPatchToThePatchFrameAndAKnownOneToTheTitle()
+    {
+        // The asset server lists version 1.0.2 with two files; the device has none.
+        string root = Path.Combine(Path.GetTempPath(), "start-tests-web-" + Environment.ProcessId);
+        Directory.CreateDirectory(Path.Combine(root, "assets", "Windows"));
+        File.WriteAllText(Path.Combine(root, "assets", "Windows", "VerDir.dat"), "1.0.2,patch102,2,a.dat,b.dat");
+        foreach (string ver in new[] { "Ver0", "Ver1", "Ver2" }) PlayerPrefs.SetInt(ver, 0);
+
+        StartProgram(0, root, "http://assets.test/assets");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Path);
+        CPortraitLoader.PathFileData patch = Assert.Single(CVersion.GetInstance.MemPathFile);
+        Assert.Equal(new[] { 1, 0, 2 }, patch.Ver);
+        Assert.Equal(new[] { "a.dat", "b.dat" }, patch.DataName);
+        m_Web.Stop();
+        m_Host.Stop();
+
+        // A device already on 1.0.2 goes straight to the title.
+        PlayerPrefs.SetInt("Ver0", 1);
+        PlayerPrefs.SetInt("Ver2", 2);
+        StartProgram(0, root, "http://assets.test/assets");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title);
+        Assert.Empty(CVersion.GetInstance.MemPathFile);
+        foreach (string ver in new[] { "Ver0", "Ver1", "Ver2" }) PlayerPrefs.SetInt(ver, 0);
+        Directory.Delete(root, true);
     }
 
     [Fact]
