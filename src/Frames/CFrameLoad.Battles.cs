@@ -144,11 +144,61 @@ class CFrameLoad_Arena : CFrameLoad_BattleBase
 }
 
 /// <summary>
-/// Siege of another player's town.
+/// Siege of another player's town: loads the characters the warfare frame makes (the siege
+/// formation's soldiers, the defender's two lines) and the siege weapons on both sides.
 /// </summary>
 class CFrameLoad_Warfare : CFrameLoad_BattleBase
 {
+    CLoadAssetbundle_Chr MemChrLoader = new CLoadAssetbundle_Chr();
+
     protected override Common.eSceneID TargetScene { get { return Common.eSceneID.Frame_Warfare; } }
+
+    protected override bool LoadAssets()
+    {
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        CMatchDataAll defence = CSingleton<CMatchData>.GetInst.GetDefensePlayerData;
+        bool loaded = true;
+
+        foreach (long pk in CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)Common.eFormationSlot.TownAtt])
+        {
+            if (0 < pk && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(pk))
+            {
+                loaded &= LoadChr(parser.GetMercenaryData(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[pk].MemMercenaryBase.MemCode));
+            }
+        }
+        foreach (CServerMatchSoldierData soldier in defence.DuelUserSoldier)
+        {
+            if (0 < soldier.SoldierCode)
+            {
+                loaded &= LoadChr(parser.GetMercenaryData(soldier.SoldierCode));
+            }
+        }
+
+        List<uint> weapons = new List<uint>();
+        foreach (int slot in CSingleton<CTownUnitManager>.GetInst.GetAttUnitSlot)
+        {
+            weapons.Add(CSingleton<CTownUnitManager>.GetInst.GetAttUnitData(slot).UnitID);
+        }
+        foreach (CServerMatchUnitData unit in defence.DuelUserUnit)
+        {
+            weapons.Add(unit.UnitCode);
+        }
+        foreach (uint weapon in weapons)
+        {
+            if (0 < weapon && parser.GetMercenaryData(weapon) != null && !CCharMngr.Get.MemChrAsset.ContainsKey(weapon.ToString())
+                && CCharMngr.Get.LoadWeaponOBJ(weapon) < 1f)
+            {
+                loaded = false;
+            }
+        }
+        return loaded;
+    }
+
+    bool LoadChr(MercenaryBase mBase_)
+    {
+        return mBase_ == null || CCharMngr.Get.MemChrAsset.ContainsKey(mBase_.MemEName)
+            || MemChrLoader.Load(mBase_.MemEName, "Charactor", mBase_.MemVariation, false) >= 1f;
+    }
 
     protected override void BeforeChange()
     {
