@@ -75,6 +75,13 @@ class CFrameTown : IFrameBase
         MemTownStatus.Init(GameObject.Find("UI Root/Camera_3"));
         MemTownStatus.Open();
 
+        // Back from a guild battle left midway (the battle's stop window): the battle map opens again.
+        if (CSingleton<CGUINaviPopupMgr>.GetInst.MemReturnTwon == Common.eReturnTown.GuildBattle)
+        {
+            CSingleton<CGUINaviPopupMgr>.GetInst.MemReturnTwon = Common.eReturnTown.None;
+            CSingleton<ServerManager>.GetInst.SendGuildBattleOccupyInfo();
+        }
+
         FModManager.GetInstance.StopAllBgm();
         FModManager.GetInstance.PlaySoundBgm(Common.eBGMType.Lobby, 0f);
     }

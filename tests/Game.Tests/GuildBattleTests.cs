@@ -161,8 +161,8 @@ public class GuildBattleTests
         Assert.NotNull(GuildTests.PopupBody());
     }
 
-    [Fact]
-    public void TheAttackStartsTheGuildBattleOnTheSpotsMapAndALostBattleReportsTheDefendersHpAndShowsTheLoss()
+    /// <summary>From the town to the battle on spot 4 against one defender at 40% HP, the player's soldier 77 attacking.</summary>
+    static void GuildBattle()
     {
         Town(true);
         BattleWorld.Character(5001, "Knight", 300, 40);
@@ -185,12 +185,18 @@ public class GuildBattleTests
         Assert.Equal(4, BattleWorld.Sent<C2G_GUILD_BATTLE_START_REQ>(PACKET.C2G_GUILD_BATTLE_START_REQ).Pos);
         World.Answer(PACKET.C2G_GUILD_BATTLE_START_ACK, new C2G_GUILD_BATTLE_START_ACK());
         CFrameManager frames = CSingleton<CFrameManager>.GetInst;
-        for (int i = 0; i < 400 && !(frames.GetNowSceneID() == eSceneID.Frame_GuildBattle && CCharMngr.Get.MemCharData.ContainsKey(77)); i++)
+        for (int i = 0; i < 400 && (frames.MemChangeScene || frames.GetNowSceneID() != eSceneID.Frame_GuildBattle || !CCharMngr.Get.MemCharData.ContainsKey(77)); i++)
         {
             GameObject.Find("CamRoot/CameraGroup/Main Camera");  // the battle scene's camera, as each load leaves it
             BattleWorld.Step(1);
         }
         Assert.Equal(eSceneID.Frame_GuildBattle, frames.GetNowSceneID());
+    }
+
+    [Fact]
+    public void TheAttackStartsTheGuildBattleOnTheSpotsMapAndALostBattleReportsTheDefendersHpAndShowsTheLoss()
+    {
+        GuildBattle();
         Assert.Equal("Map_DG_Forest", CBattleManager.Get.MemMapObj.name.Split('(')[0]);
         CBattleChr defender = CCharMngr.Get.MemCharData[900];
         Assert.Equal(Common.eTeamType.Enemy, defender.MemBattleInfo.AllyType);
@@ -228,5 +234,22 @@ public class GuildBattleTests
         Assert.Equal(new DateTime(2024, 5, 2, 19, 0, 0), battle.MemBattleTime.BattleTime);
         Assert.Equal(new DateTime(2024, 5, 2, 21, 0, 0), battle.MemBattleTime.BattleEndTime);
         Assert.Equal(new DateTime(2024, 5, 2, 23, 59, 59), battle.MemResetBattleTime);
+    }
+
+    [Fact]
+    public void LeavingTheBattleMidwayGoesBackToTheTownsBattleMap()
+    {
+        GuildBattle();
+        GameObject pause = CSingleton<CGUIBattleControl>.GetInst.PrefabPack[(int)INGUIWinMgr.eAnchorPos.TopRight].transform.Find("Grid/0Pause").gameObject;
+        for (int i = 0; i < 200 && !pause.activeInHierarchy; i++)
+            BattleWorld.Step(1);
+        UIEventListener.Click(pause);
+        UIEventListener.Click(Win("CGUIBattleStopWin").MemWin.transform.Find("Btns/Exit_Btn").gameObject);
+        for (int i = 0; i < 300 && CSingleton<CFrameManager>.GetInst.GetNowSceneID() != eSceneID.Frame_Town_0; i++)
+            BattleWorld.Step(1);
+        Assert.Equal(eSceneID.Frame_Town_0, CSingleton<CFrameManager>.GetInst.GetNowSceneID());
+        Assert.True(Asked(PACKET.C2G_GUILD_BATTLE_OCCUPY_INFO_REQ));
+        Assert.False(Asked(PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ));
+        Assert.Equal(eReturnTown.None, CSingleton<CGUINaviPopupMgr>.GetInst.MemReturnTwon);
     }
 }
