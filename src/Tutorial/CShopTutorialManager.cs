@@ -29,6 +29,11 @@ public class CShopTutorialManager : CStepTutorialManager<CShopTutorialManager, S
 
     public void EndterShop() { GoStep((int)ShopTutorial.eINTRO_SHOP_BUY_VIEW); }
 
+    /// <summary>
+    /// The summon window of the tutorial's purchase was closed.
+    /// </summary>
+    public void CloseBuyView() { GoStep((int)ShopTutorial.eINTRO_SHOP_BUY_VIEW_CLOSE); }
+
     public void ExitShop()
     {
         EndTutorial();

@@ -19,12 +19,30 @@ public class CGUISummonMgr : CSingleton<CGUISummonMgr>
     public int TabType;
 
     /// <summary>
-    /// A purchase with gold or carats was made: the summon window shows what came out.
+    /// A purchase with gold, carats or honor was made: the server's new balances replace the local
+    /// ones, the soldiers and items it brought go to their managers as new, and the summon window
+    /// shows what came out over the shop (which reopens on the row's tab when it closes).
     /// </summary>
     public void ShopBuyAck(C2G_SHOP_BUY_ACK ack_)
     {
+        CSingleton<CPlayerManager>.GetInst.PlayerCash = ack_.UpdateCash;
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = ack_.UpdateGold;
+        CSingleton<CPlayerManager>.GetInst.PlayerHonor = ack_.UpdateHonor;
+
+        foreach (SSoldierData soldier in ack_.SoldierDataList)
+        {
+            CSingleton<CSoldierDataManager>.GetInst.InputData(soldier.soldier_pk, (uint)soldier.soldier_code, false, (uint)soldier.level, (uint)soldier.enchant, true);
+        }
+        CSingleton<CItemInventoryDataMgr>.GetInst.AddItemList(ack_.ItemDataList, true);
+
+        // Shop lists are keyed by tab number + 1 (summon 2 ... honor 6).
+        CMainShopData row = CSingleton<COtherXMLParser>.GetInst.GetShopData_byCode((uint)ack_.ShopIndex);
+        if (row != null)
+        {
+            TabType = row.TabIndex - 1;
+        }
+
         INGUIWinMgr.GetInst.OpenWindow("CGUISummonWin", ack_);
-        RefreshShop();
     }
 
     /// <summary>

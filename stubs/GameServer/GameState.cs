@@ -115,6 +115,7 @@ namespace GameServer
 			On<C2G_ITEM_EQUIP_REQ>(PACKET.C2G_ITEM_EQUIP_REQ, ItemEquip);
 			On<C2G_ITEM_SALE_REQ>(PACKET.C2G_ITEM_SALE_REQ, ItemSale);
 			OnGlobalSkillsAndCheats();
+			OnShop();
 		}
 
 		/// <summary>
@@ -249,6 +250,7 @@ namespace GameServer
 					ack1.AcceptFriendList.Add(FriendData(m_Users[pk]));
 				foreach (long pk in user.FriendRequests)
 					ack1.RequestFriendList.Add(FriendData(m_Users[pk]));
+				ack2.ShopTimeBuy = ShopTimes(user);
 				ack2.Friend_Count = user.Friends.Count;
 				ack2.Friend_Request_Count = user.FriendRequests.Count;
 				ack2.DeleteCount = user.FriendDeleteCount;

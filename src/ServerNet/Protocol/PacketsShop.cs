@@ -85,6 +85,12 @@ namespace ServerNet.Protocol.Tcp
 	{
 		[ProtoMember(1)] public int Result;
 		[ProtoMember(2)] public SShopTimeBuy ShopTimeBuy;
+		[ProtoMember(3)] public int ShopIndex;
+		[ProtoMember(4)] public int UpdateCash;
+		[ProtoMember(5)] public int UpdateGold;
+		[ProtoMember(6)] public int UpdateHonor;
+		[ProtoMember(7)] public List<SSoldierData> SoldierDataList = new List<SSoldierData>();
+		[ProtoMember(8)] public List<SItemData> ItemDataList = new List<SItemData>();
 	}
 
 	[ProtoContract]

@@ -1,0 +1,178 @@
+// The stand-in game server's shop: purchases with carats, gold or honor (C2G_SHOP_BUY_REQ) and the
+// free summon times, from each user's money, soldiers, items and keys. The server holds none of the
+// game's shop table, so its rows (ShopRows) are this stand-in's own: what a store index costs and
+// brings. A summon brings the next codes of its row's list in turn, a gold or key row its amount.
+// Real-money rows (cost type 0) are not sold here: they go through the store and its billing stand-in.
+using System;
+using System.Collections.Generic;
+using ServerNet.MsSql;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+
+namespace GameServer
+{
+	/// <summary>One row of the stand-in's shop.</summary>
+	public sealed class ShopRow
+	{
+		/// <summary>0 real money, 1 carats, 2 gold, 3 honor, 4 carats (premium), as the client's shop table.</summary>
+		public int CostType;
+		public int Cost;
+		/// <summary>1 soldier summon, 2 eleven soldiers, 3 item summon, 4 eleven items, 5 gold, 6 keys.</summary>
+		public int ItemType;
+		/// <summary>The gold or keys a gold or key row brings.</summary>
+		public int ItemValue;
+		/// <summary>The soldier or item codes a summon row brings, in turn.</summary>
+		public int[] Codes = new int[0];
+		/// <summary>Hours between the free summons of the row; 0 for none.</summary>
+		public int FreeHours;
+	}
+
+	public sealed partial class GameState
+	{
+		/// <summary>The shop's rows by store index (a test may change them).</summary>
+		public readonly Dictionary<int, ShopRow> ShopRows = new Dictionary<int, ShopRow>
+		{
+			{ 2000, new ShopRow { CostType = 2, Cost = 3000, ItemType = 1, Codes = new[] { 1001, 1002, 1003 }, FreeHours = 24 } },
+			{ 3000, new ShopRow { CostType = 2, Cost = 30000, ItemType = 2, Codes = new[] { 1001, 1002, 1003 } } },
+			{ 4000, new ShopRow { CostType = 1, Cost = 300, ItemType = 1, Codes = new[] { 1004, 1005, 1006 }, FreeHours = 48 } },
+			{ 6000, new ShopRow { CostType = 2, Cost = 3000, ItemType = 3, Codes = new[] { 501, 502, 503 }, FreeHours = 24 } },
+			{ 8000, new ShopRow { CostType = 1, Cost = 300, ItemType = 3, Codes = new[] { 504, 505, 506 }, FreeHours = 48 } },
+			{ 10000, new ShopRow { CostType = 1, Cost = 100, ItemType = 6, ItemValue = 10 } },
+			{ 12000, new ShopRow { CostType = 1, Cost = 100, ItemType = 5, ItemValue = 10000 } },
+		};
+
+		/// <summary>Each user's next free summon time of each row (a row not listed is free now).</summary>
+		private readonly Dictionary<long, Dictionary<int, DateTime>> m_ShopFree = new Dictionary<long, Dictionary<int, DateTime>>();
+		private readonly Dictionary<int, int> m_ShopTurn = new Dictionary<int, int>();
+
+		private void OnShop()
+		{
+			m_Handlers[PACKET.C2G_SHOP_BUY_REQ] = (session, body) => ShopBuy(session, ProtoLoader.DeserializeProtoObject<C2G_SHOP_BUY_REQ>(body));
+		}
+
+		private DateTime NextFree(User user, int index)
+		{
+			Dictionary<int, DateTime> times;
+			DateTime next;
+			if (m_ShopFree.TryGetValue(user.Data.user_pk, out times) && times.TryGetValue(index, out next))
+				return next;
+			return DateTime.Today;
+		}
+
+		/// <summary>The next free summon of each kind the client keeps (soldier/item, carats/gold).</summary>
+		private SShopTimeBuy ShopTimes(User user)
+		{
+			SShopTimeBuy times = new SShopTimeBuy();
+			foreach (KeyValuePair<int, ShopRow> pair in ShopRows)
+			{
+				ShopRow row = pair.Value;
+				if (row.FreeHours <= 0 || row.ItemType < 1 || row.ItemType > 4)
+					continue;
+				bool soldier = row.ItemType <= 2;
+				bool cash = row.CostType == 1 || row.CostType == 4;
+				DateTime next = NextFree(user, pair.Key);
+				if (soldier && cash) { times.cashsoldier_index = pair.Key; times.cashsoldiertime = next; }
+				else if (soldier) { times.goldsoldier_index = pair.Key; times.goldsoldiertime = next; }
+				else if (cash) { times.cashitem_index = pair.Key; times.cashitemtime = next; }
+				else { times.golditem_index = pair.Key; times.golditemtime = next; }
+			}
+			return times;
+		}
+
+		/// <summary>Takes the row's cost from the money it is paid in; false when there is not enough.</summary>
+		private static bool TakeCost(User user, ShopRow row)
+		{
+			switch (row.CostType)
+			{
+				case 1:
+				case 4:
+					if (user.Data.cash < row.Cost) return false;
+					user.Data.cash -= row.Cost;
+					return true;
+				case 2:
+					if (user.Data.gold < row.Cost) return false;
+					user.Data.gold -= row.Cost;
+					return true;
+				case 3:
+					if (user.Data.honor < row.Cost) return false;
+					user.Data.honor -= row.Cost;
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// A purchase (State 0) or a row's free summon when it is due (State 1): the answer carries the new
+		/// money and what the row brought; a key row's keys come in a key answer before it.
+		/// </summary>
+		private List<KeyValuePair<PACKET, object>> ShopBuy(Session session, C2G_SHOP_BUY_REQ req)
+		{
+			List<KeyValuePair<PACKET, object>> answers = new List<KeyValuePair<PACKET, object>>();
+			C2G_SHOP_BUY_ACK ack = new C2G_SHOP_BUY_ACK { ShopIndex = req.ShopIndex };
+			User user = session.User;
+			ShopRow row;
+			bool summon = false;
+			if (user == null || !ShopRows.TryGetValue(req.ShopIndex, out row) || row.CostType == 0)
+			{
+				ack.Result = (int)ERR_CODE.NO_DATA;
+			}
+			else if ((summon = row.ItemType >= 1 && row.ItemType <= 4) && row.Codes.Length == 0)
+			{
+				ack.Result = (int)ERR_CODE.NO_DATA;
+			}
+			else if (req.State == 1 && (!summon || row.FreeHours <= 0 || NextFree(user, req.ShopIndex) > DateTime.Now))
+			{
+				ack.Result = (int)ERR_CODE.NO_DATA;
+			}
+			else if (req.State != 1 && !TakeCost(user, row))
+			{
+				ack.Result = (int)ERR_CODE.ZEN_NOT_ENOUGH;
+			}
+			else
+			{
+				if (req.State == 1)
+				{
+					if (!m_ShopFree.ContainsKey(user.Data.user_pk))
+						m_ShopFree[user.Data.user_pk] = new Dictionary<int, DateTime>();
+					m_ShopFree[user.Data.user_pk][req.ShopIndex] = DateTime.Now.AddHours(row.FreeHours);
+				}
+				int count = row.ItemType == 2 || row.ItemType == 4 ? 11 : summon ? 1 : 0;
+				int turn;
+				m_ShopTurn.TryGetValue(req.ShopIndex, out turn);
+				for (int i = 0; i < count; i++, turn++)
+				{
+					int code = row.Codes[turn % row.Codes.Length];
+					if (row.ItemType <= 2)
+					{
+						SSoldierData soldier = new SSoldierData { soldier_pk = ++m_NextPk, soldier_code = code, level = 1 };
+						user.Soldiers.Add(soldier);
+						ack.SoldierDataList.Add(soldier);
+					}
+					else
+					{
+						SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = code };
+						user.Items.Add(item);
+						ack.ItemDataList.Add(item);
+					}
+				}
+				m_ShopTurn[req.ShopIndex] = turn;
+				if (row.ItemType == 5)
+					user.Data.gold += row.ItemValue;
+				if (row.ItemType == 6)
+				{
+					user.Key.key_count += row.ItemValue;
+					answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_KEY_LOAD_ACK, FillDefaults(new C2G_KEY_LOAD_ACK { KeyData = user.Key, ServerTime = DateTime.Now })));
+				}
+			}
+			if (user != null)
+			{
+				ack.UpdateCash = user.Data.cash;
+				ack.UpdateGold = user.Data.gold;
+				ack.UpdateHonor = user.Data.honor;
+				ack.ShopTimeBuy = ShopTimes(user);
+			}
+			answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_SHOP_BUY_ACK, FillDefaults(ack)));
+			return answers;
+		}
+	}
+}
