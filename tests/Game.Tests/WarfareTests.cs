@@ -23,6 +23,15 @@ public class WarfareTests
         BattleWorld.Character(1, "Goblin", 10, 1);
         BattleWorld.Soldier(77, 5001, 4);
         CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.TownAtt][4] = 77;
+        // A catapult (weapon 1, code 9011) in the first siege weapon slot.
+        BattleWorld.Character(9011, "Catapult", 500, 50).MemType = eMercenaryType.Siege;
+        CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Add(9010);
+        CSingleton<CTownUnitManager>.GetInst.SetAttUnitList(new System.Collections.Generic.List<ServerNet.MsSql.CTblSiegeAtkWeapon> { new ServerNet.MsSql.CTblSiegeAtkWeapon { siegeatkweapon_pk = 66, siegeatkweapon_code = 1, enchant = 1, advance = 1 } });
+        CSingleton<CTownUnitManager>.GetInst.GetAttUnitSlot[0] = 1;
+        // Siege weapons' models go by their code.
+        Transform catapult = (Resources.Load("Charactor/9011") as GameObject).transform;
+        foreach (string dummy in new[] { "Dummy_R", "Dummy_SHADOW", "Dummy_ID", "Dummy_DAMAGE" })
+            catapult.Find(dummy);
         CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level = 3;
         CSingleton<COtherXMLParser>.GetInst.MemSiegeInfoData[3] = new CSiegeInfoData { UserLevel = 3, GateHp = 100, GateDef = 1, ReSerchGold = 300 };
         // As the lobby registers it.
@@ -54,6 +63,7 @@ public class WarfareTests
             Assert.Equal(eTeamType.Ally, CCharMngr.Get.MemCharData[77].MemBattleInfo.AllyType);
             Assert.Equal(eTeamType.Enemy, CCharMngr.Get.MemCharData[501].MemBattleInfo.AllyType);
             Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemBattleInfo.TypeBattleObj == eTypeBattleObj.Wall && c.MemChrStatus.MemMaxHp == 100);
+            Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemBattleInfo.TypeBattleObj == eTypeBattleObj.Weapon && c.MemBattleInfo.AllyType == eTeamType.Ally);
 
             // The battle lasts Define.WarfareEndTIME seconds: then it is lost and the result asked for.
             for (int i = 0; i < 6000 && !Lobby.WasSent(PACKET.C2G_SIEGE_ENDBATTLE_REQ); i++)
@@ -86,11 +96,121 @@ public class WarfareTests
     }
 
     [Fact]
+    public void TheGateFallingWinsTheSiegeAndTheRewardShowsItsStars()
+    {
+        Found();
+        World.Answer(PACKET.C2G_SIEGE_STARTBATTLE_ACK, new C2G_SIEGE_STARTBATTLE_ACK());
+        EngineLoop.Paced = false;
+        try
+        {
+            for (int i = 0; i < 200 && (Battle == null || Battle.MemLoadLv != eBattleProc.ATTACK); i++)
+                BattleWorld.Step(1);
+            // The gate's last hit (the art's hit events are not there): its HP gone, it falls.
+            CBattleChr gate = null;
+            foreach (CBattleChr chr in CCharMngr.Get.MemCharData.Values)
+                if (chr.MemBattleInfo.TypeBattleObj == eTypeBattleObj.Wall) gate = chr;
+            gate.MemChrStatus.MemHp = 0;
+            gate.CheckDie();
+            Assert.Equal(4, CBattleManager.Get.MemNextWave);
+            BattleWorld.Step(1);
+
+            // No soldier of the player's fell: three stars.
+            C2G_SIEGE_ENDBATTLE_REQ req = Lobby.Sent<C2G_SIEGE_ENDBATTLE_REQ>(PACKET.C2G_SIEGE_ENDBATTLE_REQ);
+            Assert.True(req.Victory);
+            Assert.Equal(3, req.Star);
+
+            World.Answer(PACKET.C2G_SIEGE_ENDBATTLE_ACK, new C2G_SIEGE_ENDBATTLE_ACK { ChangeGold = 5200, ChangeScore = 1100, Star = 3, ChangeMaterialItem = new SMaterialItemData() });
+            INGUIWin reward = INGUIWinMgr.GetInst.FindWindow("CWarfareReward");
+            // The fade out, the allies' victory view, then the reward.
+            for (int i = 0; i < 300 && !reward.MemOpen; i++)
+                BattleWorld.Step(1);
+            Assert.True(reward.MemOpen);
+            Assert.Equal(6, Battle.MemWinProc);
+            Assert.Equal("5200", Lobby.Text(reward, "Body/Gold/Text"));
+            Assert.Equal("1100", Lobby.Text(reward, "Body/Score/Text"));
+            Assert.True(reward.MemWin.transform.Find("Body/Star/Star2").gameObject.activeSelf);
+            Assert.False(INGUIWinMgr.GetInst.FindWindow("CWarfareLose").MemOpen);
+        }
+        finally
+        {
+            EngineLoop.Paced = true;
+        }
+    }
+
+    [Fact]
+    public void TheMatchLobbySearchesOnlyWithAKeyATownSentOutAndTheGoldForIt()
+    {
+        GuildTests.Start();
+        CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+        player.MemPlayerData.Level = 3;
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeInfoData[3] = new CSiegeInfoData { UserLevel = 3, GateHp = 100, GateDef = 1, ReSerchGold = 300 };
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeRank_DegredList.Add(new CSiegeRank_Degred { Index = 1, MinValue = 0, MaxValue = 5000, Name = { [(int)eStringType.en] = "Bronze" } });
+        // The star goals the user data names (none reached yet).
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[int.MaxValue] = new CStarData { ID = int.MaxValue, MaxValue = 10 };
+        // As the lobby registers it; no file names its opener, so it is opened as the siege data shows it (idle).
+        INGUIWinFactory.Create<CGUIMatchLobby>("Match_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMatchLobby", 0);
+        INGUIWin lobby = INGUIWinMgr.GetInst.FindWindow("CGUIMatchLobby");
+        Assert.True(lobby.MemOpen);
+        Assert.Equal("Bronze", Lobby.Text(lobby, "RightView/RightSerch/SiegeInfo/RankMark/Label"));
+        GameObject search = lobby.MemWin.transform.Find("RightView/RightSerch/Name_Serch/Img_Serch").gameObject;
+
+        // No siege key; then no town sent out: refused.
+        UIEventListener.Click(search);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1779), GuildTests.PopupBody());
+        player.MemPlayerData.SiegeKeyValue = 1;
+        UIEventListener.Click(search);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1778), GuildTests.PopupBody());
+
+        // The town is sent out: the lobby shows it in progress.
+        World.Answer(PACKET.C2G_SIEGE_SEND_ACK, new C2G_SIEGE_SEND_ACK { EndTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddHours(1), MinGold = 100, MaxGold = 900 });
+        Assert.Equal(CMatchData.eMatchState.SEND, CSingleton<CMatchData>.GetInst.GetMatchState);
+        Assert.True(lobby.MemWin.transform.Find("LeftView/LeftProgress").gameObject.activeSelf);
+
+        // A search costs 300 gold: with 100 nothing goes out, with 500 the search is sent.
+        player.PlayerGold = 100;
+        UIEventListener.Click(search);
+        Assert.False(Lobby.WasSent(PACKET.C2G_SIEGE_FINDBATTLE_REQ));
+        player.PlayerGold = 500;
+        UIEventListener.Click(search);
+        Assert.True(Lobby.WasSent(PACKET.C2G_SIEGE_FINDBATTLE_REQ));
+    }
+
+    [Fact]
+    public void TheAttackFormationStartsTheSiegeOnlyWithAKeySoldiersAndASiegeWeapon()
+    {
+        Found();
+        CSingleton<CTimeManager>.GetInst.SetServerTime(new System.DateTime(2024, 5, 1, 12, 0, 0).Ticks);
+        // As the lobby registers it.
+        INGUIWinFactory.Create<CGUIMatchFormationAttack>("BattleReadyWin_Match", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWin duel = INGUIWinMgr.GetInst.FindWindow("CGUIMatchDuelInfo");
+        UIEventListener.Click(duel.MemWin.transform.Find("Body/Button_Attack").gameObject);
+        INGUIWin formation = INGUIWinMgr.GetInst.FindWindow("CGUIMatchFormationAttack");
+        Assert.True(formation.MemOpen);
+        Assert.False(duel.MemOpen);
+        GameObject start = formation.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button").gameObject;
+        CSingleton<CTownUnitManager>.GetInst.GetAttUnitSlot[0] = 0;
+
+        UIEventListener.Click(start);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1779), GuildTests.PopupBody());
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.SiegeKeyValue = 1;
+        UIEventListener.Click(start);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(952), GuildTests.PopupBody());
+        Assert.False(Lobby.WasSent(PACKET.C2G_SIEGE_STARTBATTLE_REQ));
+
+        CSingleton<CTownUnitManager>.GetInst.GetAttUnitSlot[0] = 1;
+        UIEventListener.Click(start);
+        Assert.True(Lobby.WasSent(PACKET.C2G_SIEGE_STARTBATTLE_REQ));
+    }
+
+    [Fact]
     public void AStartRefusedForStaminaClosesTheFormationAndSaysSo()
     {
         Found();
-        INGUIWinFactory.Create<CGUIMatchFormationAttack>("BattleReadyWin_Match", 2, UIAnchor.Side.Center, eWinType.Window, false);
+        INGUIWinFactory.Create<CGUIMatchFormationAttack>("BattleReadyWin_Match", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMatchFormationAttack", null);
         World.Answer(PACKET.C2G_SIEGE_STARTBATTLE_ACK, new C2G_SIEGE_STARTBATTLE_ACK { Result = (int)ERR_CODE.MATCH_STAAMINA_FAIL });
+        Assert.False(INGUIWinMgr.GetInst.FindWindow("CGUIMatchFormationAttack").MemOpen);
         Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(2190), GuildTests.PopupBody());
         Assert.False(CSingleton<CFrameManager>.GetInst.MemChangeScene);
     }
