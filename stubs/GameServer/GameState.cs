@@ -116,6 +116,7 @@ namespace GameServer
 			On<C2G_ITEM_SALE_REQ>(PACKET.C2G_ITEM_SALE_REQ, ItemSale);
 			OnGlobalSkillsAndCheats();
 			OnShop();
+			OnGuildBattle();
 		}
 
 		/// <summary>

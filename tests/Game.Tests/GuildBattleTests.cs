@@ -1,5 +1,6 @@
 using System;
 using Common;
+using GameServer;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 using UnityEngine;
@@ -251,5 +252,72 @@ public class GuildBattleTests
         Assert.True(Asked(PACKET.C2G_GUILD_BATTLE_OCCUPY_INFO_REQ));
         Assert.False(Asked(PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ));
         Assert.Equal(eReturnTown.None, CSingleton<CGUINaviPopupMgr>.GetInst.MemReturnTwon);
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { System.Threading.Thread.Sleep(10); World.Frames(1); INGUIWinMgr.GetInst.Update(); }
+    }
+
+    static byte[] Body<T>(T req) => ProtoLoader.SerializeProtoObject(req);
+
+    [Fact]
+    public void TheStandInServerKeepsTheSpotsTheGuildsTake()
+    {
+        GameHost host = new GameHost(0);
+        Assert.True(host.Start());
+        try
+        {
+            // Two guilds, paired by the server; the other guild takes spot 3.
+            Session boss = new Session(), me = new Session();
+            host.State.Handle(boss, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "boss" }));
+            host.State.Handle(boss, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "boss" }));
+            host.State.Handle(boss, PACKET.C2G_GUILD_BUILD_REQ, Body(new C2G_GUILD_BUILD_REQ { Name = "Wolves" }));
+            host.State.Handle(boss, PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ, Body(new C2G_GUILD_BATTLE_OCCUPY_REQ { Pos = 3, Type = CGUIGuildBattleEnterUI_Popup.OccupyEmpty }));
+            host.State.Handle(me, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
+            host.State.Handle(me, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "me" }));
+            host.State.Handle(me, PACKET.C2G_GUILD_BUILD_REQ, Body(new C2G_GUILD_BUILD_REQ { Name = "Bears" }));
+
+            // The player logs in; the windows are registered as the town registers them.
+            GuildTests.Start(0, host.Port);
+            INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
+            INGUIWinFactory.Create<CNGUIGuildBattleReadyUI>("GuildBattle_ReadyUI", 2, UIAnchor.Side.Center, eWinType.Window, false);
+            INGUIWinFactory.Create<CNGUIGuildBattleEnterUI>("GuildBattle_EnterUI", 2, UIAnchor.Side.Center, eWinType.Window, false);
+            INGUIWinFactory.Create<CGUIGuildBattleEnterUI_Popup>("GuildBattle_EnterUI_Popup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+            INGUIWinFactory.Create<CGUIGuildBattleRankPopup>("GuildBattle_RankPopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+            server.SocketConnect();
+            Until(() => server.GetClient.IsConnect);
+            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+            Until(() => CSingleton<CGuildManager>.GetInst.HaveGuild());
+
+            // Info: the player's defence is not in yet; the map: spot 3 is the other guild's, with its 10 points.
+            CSingleton<ServerManager>.GetInst.SendGuildBattleInfo();
+            Until(() => Win("CNGUIGuildBattleReadyUI").MemOpen);
+            Assert.False(Part("CNGUIGuildBattleReadyUI", "Body/Member/Join_Mark").activeSelf);
+            UIEventListener.Click(Part("CNGUIGuildBattleReadyUI", "Body/Btn/Btn_Enter"));
+            Until(() => Win("CNGUIGuildBattleEnterUI").MemOpen);
+            Assert.Equal("10", Text("CNGUIGuildBattleEnterUI", "Score/Enemy_Text"));
+            Assert.True(Part("CNGUIGuildBattleEnterUI", "Map/Point3/Enemy").activeSelf);
+
+            // Spot 3 holds no defender: the player takes it, and the map shows it as the guild's.
+            UIEventListener.Click(Part("CNGUIGuildBattleEnterUI", "Map/Point3"));
+            Until(() => Win("CGUIGuildBattleEnterUI_Popup").MemOpen);
+            Assert.Equal("Lv.1 boss", Text("CGUIGuildBattleEnterUI_Popup", "Body/Name/Name_Text"));
+            UIEventListener.Click(Part("CGUIGuildBattleEnterUI_Popup", "Body/Btn_Battle"));
+            Until(() => Part("CNGUIGuildBattleEnterUI", "Map/Point3/Ally").activeSelf);
+            Assert.True(Part("CNGUIGuildBattleEnterUI", "Map/Point3/Ally").activeSelf);
+            Assert.False(Win("CGUIGuildBattleEnterUI_Popup").MemOpen);
+            Assert.Equal(8, CSingleton<CGuildBattleManager>.GetInst.MemOccupyInfo);
+
+            // Both guilds have 10 points now: the player's guild shares the first rank.
+            CSingleton<ServerManager>.GetInst.SendGuildBattleRank();
+            Until(() => Win("CGUIGuildBattleRankPopup").MemOpen);
+            Assert.Equal("1", Text("CGUIGuildBattleRankPopup", "Body/Rank_Text"));
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }
