@@ -40,7 +40,7 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !m_Done; } }
 
         /// <summary>The address actually requested: http/https go to GAME_WEB_HOST when it is set.</summary>
-        internal static string Redirect(string address)
+        public static string Redirect(string address)
         {
             string host = Environment.GetEnvironmentVariable(WebHostVariable);
             if (string.IsNullOrEmpty(host)) return address;

@@ -1,7 +1,8 @@
 // Stand-in for the BestHTTP plugin's request/response (HTTPRequest, HTTPResponse,
 // HTTPRequestStates): sends the request with HttpClient and calls the callback with the response
-// or the error. As in the plugin, callbacks run on the game's frame (from HTTPUpdateDelegator's
-// Update), not on the network thread. With UseStreaming the body arrives as fragments of
+// or the error; like the engine's WWW, it asks GAME_WEB_HOST when that setting is given. As in the
+// plugin, callbacks run on the game's frame (from HTTPUpdateDelegator's Update), not on the network
+// thread. With UseStreaming the body arrives as fragments of
 // StreamFragmentSize bytes, handed on in Processing callbacks and a last Finished one.
 using System;
 using System.Collections.Generic;
@@ -91,7 +92,7 @@ namespace BestHTTP
 			bool gotHeaders = false;
 			try
 			{
-				using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, Uri))
+				using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, UnityEngine.WWW.Redirect(Uri.ToString())))
 				{
 					if (m_RangeFrom.HasValue)
 						message.Headers.Range = new RangeHeaderValue(m_RangeFrom.Value, null);
