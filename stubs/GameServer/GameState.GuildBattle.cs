@@ -50,6 +50,12 @@ namespace GameServer
 			return session.User != null && m_Guilds.TryGetValue(session.User.GuildPk, out guild) ? guild : null;
 		}
 
+		/// <summary>This stand-in's battle hours, told with the user data: from 20:00 to 22:00 each day.</summary>
+		private static C2G_GUILD_BATTLE_TIME_NTF GuildBattleTime()
+		{
+			return new C2G_GUILD_BATTLE_TIME_NTF { BattleTime = DateTime.Today.AddHours(20), BattleEndTime = DateTime.Today.AddHours(22) };
+		}
+
 		/// <summary>Guilds pair up in the order of their pks: the first with the second, and so on (0: none yet).</summary>
 		private long Opponent(Guild guild)
 		{

@@ -276,7 +276,10 @@ namespace GameServer
 				new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_ACK5, FillDefaults(ack5)),
 			};
 			if (user != null)
+			{
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ATTENDANCE_CHECK_ACK, Attendance(user)));
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_GUILD_BATTLE_TIME_NTF, GuildBattleTime()));
+			}
 			return answers;
 		}
 

@@ -291,10 +291,11 @@ public class GuildBattleTests
             CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
             Until(() => CSingleton<CGuildManager>.GetInst.HaveGuild());
 
-            // Info: the player's defence is not in yet; the map: spot 3 is the other guild's, with its 10 points.
+            // Info: the server's battle hours, the player's defence not in yet; the map: spot 3 is the other guild's, with its 10 points.
             CSingleton<ServerManager>.GetInst.SendGuildBattleInfo();
             Until(() => Win("CNGUIGuildBattleReadyUI").MemOpen);
             Assert.False(Part("CNGUIGuildBattleReadyUI", "Body/Member/Join_Mark").activeSelf);
+            Assert.Equal("20:00 ~ 22:00", Text("CNGUIGuildBattleReadyUI", "Body/Time/Value_Text"));
             UIEventListener.Click(Part("CNGUIGuildBattleReadyUI", "Body/Btn/Btn_Enter"));
             Until(() => Win("CNGUIGuildBattleEnterUI").MemOpen);
             Assert.Equal("10", Text("CNGUIGuildBattleEnterUI", "Score/Enemy_Text"));
