@@ -42,8 +42,8 @@ public static class World
         Reset();
         PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
         PlayerPrefs.SetInt("GameServerPort", port);
-        new GameObject("BuildSetting").AddComponent<CBuildSetting>();
-        new GameObject("ServerManager").AddComponent<CServerConverter>();
+        new GameObject("BuildSetting").AddComponent<CBuildSetting>().gameObject.AddComponent<CDontDestroy>();
+        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
         CSingleton<ServerManager>.GetInst.SerchServerObj();
         Frames(1);
     }
