@@ -29,6 +29,8 @@ namespace GameServer
 		private const int OccupyEmpty = 1, OccupyWon = 3, OccupyLost = 4;
 
 		private readonly Dictionary<long, List<long>> m_GuildBattleDefence = new Dictionary<long, List<long>>();
+		/// <summary>The formation tab of each player's defence lineup.</summary>
+		private readonly Dictionary<long, int> m_GuildBattleBoard = new Dictionary<long, int>();
 		private readonly Dictionary<long, GuildBattleSpot[]> m_GuildBattles = new Dictionary<long, GuildBattleSpot[]>();
 		private readonly Dictionary<long, int> m_GuildBattleScore = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> m_GuildBattleAttack = new Dictionary<long, int>();
@@ -99,7 +101,7 @@ namespace GameServer
 			};
 		}
 
-		/// <summary>The lineup by formation slot; every soldier must be the player's and one at least placed.</summary>
+		/// <summary>The lineup by formation slot and its tab; every soldier must be the player's and one at least placed.</summary>
 		private object GuildBattleDefence(Session session, C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ req)
 		{
 			User user = session.User;
@@ -107,6 +109,7 @@ namespace GameServer
 				|| req.SoldierPKList.Exists(pk => pk > 0 && user.Soldiers.Find(s => s.soldier_pk == pk) == null))
 				return new C2G_GUILD_BATTLE_DEFENCE_SETTING_ACK { Result = (int)ERR_CODE.NO_DATA };
 			m_GuildBattleDefence[user.Data.user_pk] = new List<long>(req.SoldierPKList);
+			m_GuildBattleBoard[user.Data.user_pk] = req.Tab;
 			return new C2G_GUILD_BATTLE_DEFENCE_SETTING_ACK();
 		}
 
@@ -163,6 +166,13 @@ namespace GameServer
 			{
 				defence.User_Name = holder.Data.nickname;
 				defence.User_Level = holder.Data.level;
+				int tab;
+				if (m_GuildBattleBoard.TryGetValue(spot.HolderPk, out tab))
+				{
+					// The board's type counts from 1; its level is the holder's level of that formation.
+					defence.board_type = tab + 1;
+					defence.board_Level = tab == 0 ? holder.Data.boardlevel_atk : tab == 1 ? holder.Data.boardlevel_def : holder.Data.boardlevel_ave;
+				}
 				foreach (int slot in LivingSlots(spot))
 				{
 					SSoldierData soldier = holder.Soldiers.Find(s => s.soldier_pk == m_GuildBattleDefence[spot.HolderPk][slot]);

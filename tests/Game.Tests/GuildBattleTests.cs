@@ -162,6 +162,46 @@ public class GuildBattleTests
         Assert.NotNull(GuildTests.PopupBody());
     }
 
+    [Fact]
+    public void TheDefenceIsSavedWithFiveSoldiersAndItsTabAndTheAnswerShowsThePlayerJoined()
+    {
+        Town(true);
+        BattleWorld.Character(5001, "Knight", 300, 40);
+        long[] defence = CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.GuildBattleDef];
+        for (int i = 0; i < 5; i++)
+        {
+            CSingleton<CSoldierDataManager>.GetInst.InputData_First(new SSoldierData { soldier_pk = 11 + i, soldier_code = 5001, level = 1 });
+            defence[i] = i < 4 ? 11 + i : 0;
+        }
+        World.Answer(PACKET.C2G_GUILD_BATTLE_INFO_ACK, new C2G_GUILD_BATTLE_INFO_ACK { GuildBattleJoinMember = 0 });
+        Assert.False(Part("CNGUIGuildBattleReadyUI", "Body/Member/Join_Mark").activeSelf);
+        UIEventListener.Click(Part("CNGUIGuildBattleReadyUI", "Body/Btn/Btn_Formation"));
+        for (int i = 0; i < 100 && !Win("CGUIGuildBattleFormationDefence").MemOpen; i++)
+            BattleWorld.Step(1);
+
+        // Four soldiers are refused before anything is sent.
+        UIEventListener.Click(Part("CGUIGuildBattleFormationDefence", "InvenBG/Soldier_Promotion/Button"));
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(2654), GuildTests.PopupBody());
+        Assert.False(Asked(PACKET.C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ));
+        CSingleton<CPopupManager>.GetInst.ClosePopup();
+
+        // Five, on the defence tab: the lineup and the tab go out.
+        defence[4] = 15;
+        UIEventListener.Click(Part("CGUIGuildBattleFormationDefence", "InvenBG/Formationselect/Btn_Tap1"));
+        UIEventListener.Click(Part("CGUIGuildBattleFormationDefence", "InvenBG/Soldier_Promotion/Button"));
+        C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ sent = BattleWorld.Sent<C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ>(PACKET.C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ);
+        Assert.Equal(new long[] { 11, 12, 13, 14, 15 }, sent.SoldierPKList.FindAll(pk => pk != 0).ToArray());
+        Assert.Equal((int)eFormationTab.Defence, sent.Tab);
+
+        // The answer closes the formation and asks for the info again, whose answer shows the player in.
+        World.Answer(PACKET.C2G_GUILD_BATTLE_DEFENCE_SETTING_ACK, new C2G_GUILD_BATTLE_DEFENCE_SETTING_ACK());
+        Assert.False(Win("CGUIGuildBattleFormationDefence").MemOpen);
+        Assert.True(Asked(PACKET.C2G_GUILD_BATTLE_INFO_REQ));
+        World.Answer(PACKET.C2G_GUILD_BATTLE_INFO_ACK, new C2G_GUILD_BATTLE_INFO_ACK { GuildBattleInfo = 1, GuildBattleJoinMember = 1 });
+        Assert.True(Part("CNGUIGuildBattleReadyUI", "Body/Member/Join_Mark").activeSelf);
+        Assert.Equal("1/2", Text("CNGUIGuildBattleReadyUI", "Body/Member/Value_Text"));
+    }
+
     /// <summary>From the town to the battle on spot 4 against one defender at 40% HP, the player's soldier 77 attacking.</summary>
     static void GuildBattle()
     {

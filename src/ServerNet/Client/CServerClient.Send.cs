@@ -672,7 +672,7 @@ public partial class CServerClient
 
 	public void SendGuildBattleDefFormationSave()
 	{
-		Send(PACKET.C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ, new C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ { SoldierPKList = Formation(Common.eFormationSlot.GuildBattleDef) });
+		Send(PACKET.C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ, new C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ { SoldierPKList = Formation(Common.eFormationSlot.GuildBattleDef), Tab = (int)CSingleton<CSoldierDataManager>.GetInst.GetFormationTap(Common.eFormationSlot.GuildBattleDef) });
 	}
 
 	public void SendGuildBattleRank()

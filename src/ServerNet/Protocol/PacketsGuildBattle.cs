@@ -78,6 +78,7 @@ namespace ServerNet.Protocol.Tcp
 	public class C2G_GUILD_BATTLE_DEFENCE_SETTING_REQ
 	{
 		[ProtoMember(1)] public List<long> SoldierPKList = new List<long>();
+		[ProtoMember(2)] public int Tab;
 	}
 
 	[ProtoContract]
