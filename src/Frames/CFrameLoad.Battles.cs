@@ -220,11 +220,42 @@ class CFrameLoad_IntroWarfare : CFrameLoad_BattleBase
 }
 
 /// <summary>
-/// Raid boss battle.
+/// Raid boss battle: loads the raid formation's soldiers and the boss of the room being fought.
 /// </summary>
 class CFrameLoad_Raid : CFrameLoad_BattleBase
 {
+    CLoadAssetbundle_Chr MemChrLoader = new CLoadAssetbundle_Chr();
+
     protected override Common.eSceneID TargetScene { get { return Common.eSceneID.Frame_Raid; } }
+
+    protected override bool LoadAssets()
+    {
+        List<long> codes = new List<long>();
+        foreach (long pk in CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)Common.eFormationSlot.RaidDun])
+        {
+            if (0 < pk && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(pk))
+            {
+                codes.Add(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[pk].MemMercenaryBase.MemCode);
+            }
+        }
+        RaidBossData room = CSingleton<CRaidDataManager>.GetInst.GetRaidBossRoomData(CSingleton<CRaidDataManager>.GetInst.RoomPK);
+        if (room != null)
+        {
+            codes.Add(room.BossCode);
+        }
+
+        bool loaded = true;
+        foreach (long code in codes)
+        {
+            MercenaryBase mBase = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(code);
+            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
+                && MemChrLoader.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
+            {
+                loaded = false;
+            }
+        }
+        return loaded;
+    }
 }
 
 /// <summary>

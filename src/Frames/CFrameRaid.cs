@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Raid frame: the player's formation against a raid boss. The boss's death marks the win
-/// (CBattleChr sets MemWinProc to 1); the server's raid battle-end answer then calls
-/// StartBattleReward or StartBattleLose, and the result goes back to the lobby.
+/// Raid frame: the raid formation's soldiers against the boss of the room being fought
+/// (CRaidDataManager.RoomPK), under the raid battle screen (CGUIRaidControl). The fight ends when
+/// the boss dies (its death asks for the next wave, or CBattleChr sets MemWinProc to 1) or when the battle is lost (the raid time runs
+/// out or the party falls); the damage dealt is then sent, and the server's raid battle-end answer
+/// calls StartBattleReward or StartBattleLose, which open the result. Its OK goes back to the lobby.
 /// </summary>
 class CFrameRaid : IFrameBattle
 {
@@ -12,6 +14,11 @@ class CFrameRaid : IFrameBattle
     /// 0: the room or the time was lost, 1: any other end of the raid.
     /// </summary>
     public int MemLoseType;
+
+    /// <summary>The boss's key in the battle (monster keys start here).</summary>
+    const long BOSS_PK = 1000000;
+
+    bool MemEndSent;
 
     public override void Initialize()
     {
@@ -26,13 +33,16 @@ class CFrameRaid : IFrameBattle
         Time.timeScale = CBattleManager.Get.MemTimeScale;
         CBattleManager.Get.Init(Common.eBattleType.Raid);
 
-        CSingleton<CGUIBattleControl>.GetInst.Start();
+        CSingleton<CGUIRaidControl>.GetInst.Start();
         CSkillManager.Get.Init();
 
+        INGUIWinFactory.Create<CRaidVictory>("RaidVictory", 1, UIAnchor.Side.Center, Common.eWinType.Window, false);
+        INGUIWinFactory.Create<CRaidLose>("RaidLose", 1, UIAnchor.Side.Center, Common.eWinType.Window, false);
         INGUIWinFactory.Create<CChatNamePopup>("ChatNamePopup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, Common.eWinType.SingletonWin, true);
         CSingleton<CChatManager>.GetInst.InitDisplayWin_Battle();
         CTriggerManager.Get.Init();
+        CSingleton<CGUIRaidControl>.GetInst.CreateBattleStopBtn(BattleStopTouch);
         INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CGUIHelp>("Help_Popup", 0, UIAnchor.Side.Center, Common.eWinType.Popup, false);
 
@@ -47,9 +57,12 @@ class CFrameRaid : IFrameBattle
 
         MemWinProc = 0;
         MemLostProc = 0;
+        MemEndSent = false;
         MemLoadLv = Common.eBattleProc.CREATE_OBJ;
         CBattleManager.Get.MemNowWave = 0;
         CBattleManager.Get.MemNextWave = 0;
+        CBattleManager.Get.MemRaidCumulateHP = 0.0f;
+        CBattleManager.Get.MemRaidGauge = 0;
 
         FModManager.GetInstance.StopAllBgm();
         FModManager.GetInstance.PlaySoundBgm(Common.eBGMType.Dungeon, 0.2f, 0.7f);
@@ -60,10 +73,36 @@ class CFrameRaid : IFrameBattle
         DestroyImmediate(GameObject.Find("UI Load"));
     }
 
+    /// <summary>
+    /// The raid formation's soldiers and the room's boss, at the HP the room has left.
+    /// </summary>
+    void LoadBattle()
+    {
+        long[] formation = CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)Common.eFormationSlot.RaidDun];
+        for (int i = 0; i < formation.Length; ++i)
+        {
+            if (0 < formation[i] && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(formation[i]))
+            {
+                CSoldierDataBase soldier = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[formation[i]];
+                CCharMngr.Get.Create(soldier.MemMercenaryBase.MemCode, formation[i], i, true, (int)soldier.MemLevel, (int)soldier.MemEnchant, 0, 0, (float)soldier.MemExp, 1);
+                CSingleton<CGUIRaidControl>.GetInst.SetSkillData(formation[i]);
+            }
+        }
+
+        RaidBossData room = CSingleton<CRaidDataManager>.GetInst.GetRaidBossRoomData(CSingleton<CRaidDataManager>.GetInst.RoomPK);
+        CBattleChr boss = CCharMngr.Get.Create((uint)room.BossCode, BOSS_PK, 0, false, room.BossLv, 0, 0, 0, 0, 1, false, room.BossHP);
+        if (null != boss)
+        {
+            boss.MemChrStatus.MemMaxHp = room.BossMaxHp;
+        }
+        CBattleManager.Get.MemNowWave = 1;
+    }
+
     public override void Update()
     {
         if (MemLoadLv == Common.eBattleProc.CREATE_OBJ)
         {
+            LoadBattle();
             MemLoadLv = Common.eBattleProc.BATTLE_START;
         }
         else
@@ -71,22 +110,177 @@ class CFrameRaid : IFrameBattle
             CBattleManager.Get.Update();
             CBattleManager.Get.EffectUpdate();
         }
+        BattleProc();
         CBattleUIManager.GetInstance.Update();
-        CSingleton<CGUIBattleControl>.GetInst.Update();
+        CSingleton<CGUIRaidControl>.GetInst.Update();
         CSkillManager.Get.Update();
         CTriggerManager.Get.Update();
+        EndProc();
+    }
 
-        if (CBattleManager.Get.MemLostProc && MemLostProc == 0)
+    void BattleProc()
+    {
+        switch (MemLoadLv)
+        {
+            case Common.eBattleProc.BATTLE_START:
+                CBattleManager.Get.StartWaveEffect();
+                MemLoadLv = Common.eBattleProc.START_EFFECT;
+                break;
+            case Common.eBattleProc.START_EFFECT:
+                if (!CBattleManager.Get.IsWaveEffect())
+                {
+                    MemLoadLv = Common.eBattleProc.SET_AURA;
+                }
+                break;
+            case Common.eBattleProc.SET_AURA:
+                CBattleManager.Get.MemWaveProc = false;
+                CBattleManager.Get.MemIsAction = 0;
+                CBattleManager.Get.BuffBattle();
+                MemBattleDelayTime = 0.0f;
+                MemLoadLv = Common.eBattleProc.AURA_EFFECT;
+                break;
+            case Common.eBattleProc.AURA_EFFECT:
+                MemBattleDelayTime += Time.deltaTime;
+                if (Common.Define.BuffViewTime < MemBattleDelayTime)
+                {
+                    MemLoadLv = Common.eBattleProc.START_PRIORITY;
+                }
+                break;
+            case Common.eBattleProc.START_PRIORITY:
+                CBattleManager.Get.PreemptiveATB();
+                MemLoadLv = Common.eBattleProc.PRIORITY_EFFECT;
+                break;
+            case Common.eBattleProc.PRIORITY_EFFECT:
+                if (!CBattleManager.Get.IsPriorityEffect())
+                {
+                    MemLoadLv = Common.eBattleProc.TEAM_TURN;
+                }
+                break;
+            case Common.eBattleProc.TEAM_TURN:
+                MemLoadLv = Common.eBattleProc.TEAM_TURN_EFFECT;
+                CBattleManager.Get.CalculationCoolDown();
+                CBattleManager.Get.StartTeamTurnEffect(CBattleManager.Get.MemNowTurnType);
+                break;
+            case Common.eBattleProc.TEAM_TURN_EFFECT:
+                if (!CBattleManager.Get.IsTeamTurnEffect())
+                {
+                    MemBuffDelayTime = CBuffManager.Get.StartTurnBuff(CBattleManager.Get.MemNowTurnType) + 0.3f;
+                    CBattleManager.Get.InitAttack();
+                    CBattleManager.Get.MemFirstATB = true;
+                    // The boss's turn, and the party's with auto skill on, attack without input.
+                    if (CBattleManager.Get.MemNowTurnType == Common.eTeamType.Enemy || PlayerPrefs.GetInt("AutoSkill") == 1)
+                    {
+                        MemLoadLv = Common.eBattleProc.BEFORE_ATTACK_BUFF;
+                    }
+                    else
+                    {
+                        MemLoadLv = Common.eBattleProc.ATTACK_Wait;
+                    }
+                }
+                break;
+            case Common.eBattleProc.BEFORE_ATTACK_BUFF:
+                CBattleManager.Get.StartAttack();
+                MemBattleDelayTime = 0.0f;
+                MemLoadLv = Common.eBattleProc.START_ATTACK;
+                break;
+            case Common.eBattleProc.START_ATTACK:
+                if (MemBuffDelayTime < MemBattleDelayTime)
+                {
+                    MemBuffDelayTime = 0.0f;
+                    MemBattleDelayTime = 0.0f;
+                    MemLoadLv = Common.eBattleProc.ATTACK;
+                }
+                MemBattleDelayTime += Time.deltaTime;
+                break;
+            case Common.eBattleProc.ATTACK:
+                if (CBattleManager.Get.MemNowTurnType == Common.eTeamType.Ally && 0 == PlayerPrefs.GetInt("AutoSkill"))
+                {
+                    MemLoadLv = Common.eBattleProc.ATTACK_Wait;
+                }
+                else if (!CBattleManager.Get.AttackUpdate() && !CBattleManager.Get.IsAction())
+                {
+                    MemLoadLv = Common.eBattleProc.END_ATTACK;
+                }
+                break;
+            case Common.eBattleProc.ATTACK_Wait:
+                if (1 == PlayerPrefs.GetInt("AutoSkill"))
+                {
+                    MemLoadLv = Common.eBattleProc.ATTACK;
+                }
+                else if (CBattleManager.Get.ManualAttack())
+                {
+                    MemLoadLv = Common.eBattleProc.END_ATTACK;
+                }
+                break;
+            case Common.eBattleProc.END_ATTACK:
+                if (CBattleManager.Get.CheckFirstHit() && !CBattleManager.Get.IsAction() && !CBattleManager.Get.IsPassRevival())
+                {
+                    CBuffManager.Get.EndTurnBuff(CBattleManager.Get.MemNowTurnType);
+                    MemLoadLv = Common.eBattleProc.COUNTERATTACK_TURN;
+                    MemBattleDelayTime = 0.0f;
+                    foreach (KeyValuePair<long, CBattleChr> Char in CCharMngr.Get.MemCharData)
+                    {
+                        if (Char.Value.MemBattleInfo.ReserveDead && 0 < Char.Value.MemChrStatus.MemHp)
+                        {
+                            Char.Value.MemBattleInfo.ReserveDead = false;
+                            Char.Value.CheckDie();
+                        }
+                        if (!Char.Value.MemBattleInfo.ReserveDead && 0 >= Char.Value.MemChrStatus.MemHp)
+                        {
+                            Char.Value.MemBattleInfo.ReserveDead = true;
+                            Char.Value.CheckDie();
+                        }
+                    }
+                }
+                break;
+            case Common.eBattleProc.COUNTERATTACK_TURN:
+                MemBattleDelayTime += Time.deltaTime;
+                if (0.5f < MemBattleDelayTime)
+                {
+                    CBattleManager.Get.MemNowTurnType = CBattleManager.Get.MemNowTurnType ^ Common.eTeamType.Enemy;
+                    MemBattleDelayTime = 0.0f;
+                    MemLoadLv = CBattleManager.Get.IsCounterAttack() ? Common.eBattleProc.COUNTERATTACK : Common.eBattleProc.TEAM_TURN;
+                }
+                break;
+            case Common.eBattleProc.COUNTERATTACK:
+                if (!CBattleManager.Get.CounterAttack() && !CBattleManager.Get.IsAction())
+                {
+                    MemLoadLv = Common.eBattleProc.TEAM_TURN;
+                }
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The boss down (MemWinProc 1) or the battle lost: the damage dealt goes to the server once.
+    /// The answer moves a step to 2, and the result window opens (3).
+    /// </summary>
+    void EndProc()
+    {
+        // The boss's death asks for the next wave; the raid has only the one.
+        if (CBattleManager.Get.MemNextWave > CBattleManager.Get.MemNowWave && MemWinProc == 0 && MemLostProc == 0)
+        {
+            MemWinProc = 1;
+        }
+        if (CBattleManager.Get.MemLostProc && MemLostProc == 0 && MemWinProc == 0)
         {
             MemLostProc = 1;
         }
-
-        // A result shown (win or loss) goes back to the lobby, once.
-        if (MemWinProc == 2 || MemLostProc == 2)
+        if (!MemEndSent && (MemWinProc == 1 || MemLostProc == 1))
         {
-            MemWinProc = MemWinProc == 2 ? 3 : MemWinProc;
-            MemLostProc = MemLostProc == 2 ? 3 : MemLostProc;
-            CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(Common.eSceneID.Frame_Load, false, Common.eSceneEffectType.FideInOut, 0.1f, 0.0f);
+            MemEndSent = true;
+            CSingleton<CExitManager>.GetInst.SetCloseFlag(true);
+            CSingleton<ServerManager>.GetInst.SendRaidBattleEnd(Mathf.CeilToInt(CBattleManager.Get.MemRaidCumulateHP));
+        }
+        if (MemWinProc == 2)
+        {
+            MemWinProc = 3;
+            CSingleton<CGUIRaidControl>.GetInst.OpenReward(true, 0);
+        }
+        if (MemLostProc == 2)
+        {
+            MemLostProc = 3;
+            CSingleton<CGUIRaidControl>.GetInst.OpenReward(false, 0);
         }
     }
 
@@ -95,6 +289,7 @@ class CFrameRaid : IFrameBattle
         CBattleManager.Get.MemTimeScale = 1.0f;
         Time.timeScale = CBattleManager.Get.MemTimeScale;
         MemWinProc = 2;
+        MemLostProc = 0;
     }
 
     public void StartBattleLose(int loseType_)
@@ -105,10 +300,19 @@ class CFrameRaid : IFrameBattle
         MemLostProc = 2;
     }
 
+    /// <summary>
+    /// The stop button: the skill phase ends at once and the attack goes on.
+    /// </summary>
+    public void BattleStopTouch(GameObject obj_, object data_)
+    {
+        MemLoadLv = Common.eBattleProc.BEFORE_ATTACK_BUFF;
+        CSingleton<CGUIRaidControl>.GetInst.MemAttackStopBtn.SetActive(false);
+    }
+
     public override void Release()
     {
         CSingleton<CExitManager>.GetInst.SetCloseFlag(false);
-        CSingleton<CGUIBattleControl>.GetInst.Release();
+        CSingleton<CGUIRaidControl>.GetInst.Release();
         CBattleUIManager.GetInstance.Release();
         foreach (KeyValuePair<long, CBattleChr> Char in CCharMngr.Get.MemCharData)
         {
@@ -116,6 +320,7 @@ class CFrameRaid : IFrameBattle
         }
         CCharMngr.Get.MemCharData.Clear();
         CEffectManager.GetInstance.ALLDestroyAsset();
+        INGUIWinMgr.GetInst.SceneWindowClear();
         Time.timeScale = 1.0f;
     }
 }
