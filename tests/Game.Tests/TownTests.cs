@@ -17,7 +17,8 @@ public class TownTests
     static void Town(int castle = 2, int market = 1, int temple = 5, int factory = 1, int gallon = 0, int drawCount = 0)
     {
         GuildTests.Start();
-        Lobby.Strings((2863, "100"));
+        // The downloaded table's numbers: the puzzle's later draw price and the attendance reward thresholds.
+        Lobby.Strings((2863, "100"), (2315, "1"), (2316, "5"), (2317, "10"));
         InvenWorld.SoldierRow(1101, 1);
         COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
         for (int building = 1; building <= 5; building++)
@@ -132,11 +133,19 @@ public class TownTests
     /// <summary>Runs frames as the program's main loop does: the frame, the open windows, the engine.</summary>
     static void Tick(int frames)
     {
-        for (int i = 0; i < frames; i++)
+        EngineLoop.Paced = false;
+        try
         {
-            CSingleton<CFrameManager>.GetInst.UpdateFrame();
-            INGUIWinMgr.GetInst.Update();
-            World.Frames(1);
+            for (int i = 0; i < frames; i++)
+            {
+                CSingleton<CFrameManager>.GetInst.UpdateFrame();
+                INGUIWinMgr.GetInst.Update();
+                World.Frames(1);
+            }
+        }
+        finally
+        {
+            EngineLoop.Paced = true;
         }
     }
 
@@ -206,6 +215,31 @@ public class TownTests
         Assert.Equal(new List<int> { 1, 2, 0, 0 }, Lobby.Sent<C2G_GUILD_SKILL_EQUIP_REQ>(PACKET.C2G_GUILD_SKILL_EQUIP_REQ).Skill);
         World.Answer(PACKET.C2G_GUILD_SKILL_EQUIP_ACK, new C2G_GUILD_SKILL_EQUIP_ACK { Skill = { 1, 2, 0, 0 } });
         Assert.Equal(2, CSingleton<CGuildManager>.GetInst.MemMyInfo.MemSkill_2);
+    }
+
+    [Fact]
+    public void TheStatusBarsAttendanceIsSentAndItsAnswerOpensTheAttendanceWithTheCount()
+    {
+        Town();
+        UIEventListener.Click(GameObject.Find("UI Root/Camera_3").transform.Find("Anchor-TopLeft/Btn_Attendancecheck").gameObject);
+        Assert.True(Lobby.WasSent(PACKET.C2G_GUILD_AGIT_ATTENDANCE_REQ));
+
+        World.Answer(PACKET.C2G_GUILD_AGIT_ATTENDANCE_ACK, new C2G_GUILD_AGIT_ATTENDANCE_ACK { GuildExp = 340, GuildLevel = 7 });
+        CGuildManager guild = CSingleton<CGuildManager>.GetInst;
+        Assert.True(guild.MemMyInfo.MemAttendance);
+        Assert.Equal(7, guild.MemGuildInfo.MemLevel);
+        INGUIWin attendance = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildAttendance");
+        Assert.True(attendance.MemOpen);
+        // One of the guild's 24 places came today: the first extra reward (from 1) is reached, the next (5) not.
+        Assert.Equal("1/24", Lobby.Text(attendance, "Body/Info_People/Label_People"));
+        Assert.True(attendance.MemWin.transform.Find("Body/Info_PlusReward/Reward_01/ClearLine").gameObject.activeSelf);
+        Assert.False(attendance.MemWin.transform.Find("Body/Info_PlusReward/Reward_02/ClearLine").gameObject.activeSelf);
+
+        // Already there today: the server says so and nothing changes.
+        INGUIWinMgr.GetInst.ClouseWindow("CNGUITownGuildAttendance");
+        World.Answer(PACKET.C2G_GUILD_AGIT_ATTENDANCE_ACK, new C2G_GUILD_AGIT_ATTENDANCE_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL });
+        Assert.False(attendance.MemOpen);
+        Assert.NotNull(GuildTests.PopupBody());
     }
 
     static COther_GuildMarket Good(int index, int cost, int unlock) =>
