@@ -177,6 +177,41 @@ public class WarfareTests
     }
 
     [Fact]
+    public void TheSiegeMainSearchesOnlyWithADefenceAndAHundredGold()
+    {
+        GuildTests.Start();
+        CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+        CSingleton<CMatchData>.GetInst.MatchAttCount = 1;
+        // The VIP table's siege count row (three a day at VIP 0).
+        CSingleton<COtherXMLParser>.GetInst.MemVipData[(int)eVipContents.eSigeCount] = new[] { new CVipData { Type = (int)eVipContents.eSigeCount, Value = 3 } };
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeRank_DegredList.Add(new CSiegeRank_Degred { Index = 1, MinValue = 0, MaxValue = 5000 });
+        // As the lobby registers it; the quest navigation and the town tutorial open it by name.
+        INGUIWinFactory.Create<CGUIMatchMain>("Siege_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMatchMain");
+        INGUIWin main = INGUIWinMgr.GetInst.FindWindow("CGUIMatchMain");
+        Assert.True(main.MemOpen);
+        // Attacks left of the day's three.
+        Assert.Equal("2/3", Lobby.Text(main, "RightBG/Name/Number_Text"));
+        // No opponent searched yet: the search panel shows.
+        Assert.True(main.MemWin.transform.Find("RightBG/UserSerch").gameObject.activeSelf);
+        GameObject search = main.MemWin.transform.Find("RightBG/UserSerch/Sprite").gameObject;
+
+        // No soldier defends the town: refused.
+        UIEventListener.Click(search);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(943), GuildTests.PopupBody());
+
+        // With a defender, a search needs 100 gold.
+        CSingleton<CSoldierDataManager>.GetInst.InputData_First(new SSoldierData { soldier_pk = 77, soldier_code = 5001, level = 1 });
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.TownDef1Wave][0] = 77;
+        player.PlayerGold = 99;
+        UIEventListener.Click(search);
+        Assert.False(Lobby.WasSent(PACKET.C2G_SIEGE_FINDBATTLE_REQ));
+        player.PlayerGold = 100;
+        UIEventListener.Click(search);
+        Assert.True(Lobby.WasSent(PACKET.C2G_SIEGE_FINDBATTLE_REQ));
+    }
+
+    [Fact]
     public void TheAttackFormationStartsTheSiegeOnlyWithAKeySoldiersAndASiegeWeapon()
     {
         Found();
