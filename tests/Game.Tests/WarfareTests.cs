@@ -212,6 +212,38 @@ public class WarfareTests
     }
 
     [Fact]
+    public void TheDefenceFormationSendsTheTownOutOnlyWithSoldiersAndAWeaponAndTheAnswerClosesIt()
+    {
+        // The battle's world holds the formation bonus rows the window reads.
+        BattleWorld.Scene();
+        CSingleton<CStringManager>.GetInst.SelectLanguage(eStringType.en);
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        // As the lobby registers it; the send-out time popup opens it with its choice (2 to 4).
+        INGUIWinFactory.Create<CGUIMatchFormationDefence>("BattleReadyWin_Match", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMatchFormationDefence", 3);
+        INGUIWin defence = INGUIWinMgr.GetInst.FindWindow("CGUIMatchFormationDefence");
+        Assert.True(defence.MemOpen);
+        GameObject save = defence.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button").gameObject;
+
+        UIEventListener.Click(save);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(950), GuildTests.PopupBody());
+        CSingleton<CSoldierDataManager>.GetInst.InputData_First(new SSoldierData { soldier_pk = 77, soldier_code = 5001, level = 1 });
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.TownDef1Wave][0] = 77;
+        UIEventListener.Click(save);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(953), GuildTests.PopupBody());
+        Assert.False(Lobby.WasSent(PACKET.C2G_SIEGE_SEND_REQ));
+
+        CSingleton<CTownUnitManager>.GetInst.GetDefUnitSlot[0] = 1;
+        UIEventListener.Click(save);
+        Assert.Equal(3, Lobby.Sent<C2G_SIEGE_SEND_REQ>(PACKET.C2G_SIEGE_SEND_REQ).SendType);
+
+        World.Answer(PACKET.C2G_SIEGE_SEND_ACK, new C2G_SIEGE_SEND_ACK { EndTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddHours(8), MinGold = 100, MaxGold = 900 });
+        Assert.False(defence.MemOpen);
+        Assert.Equal(CMatchData.eMatchState.SEND, CSingleton<CMatchData>.GetInst.GetMatchState);
+        Assert.Equal(100, CSingleton<CMatchData>.GetInst.SaveGoldValue());
+    }
+
+    [Fact]
     public void TheAttackFormationStartsTheSiegeOnlyWithAKeySoldiersAndASiegeWeapon()
     {
         Found();
