@@ -690,7 +690,7 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
 				case 3:
 					// MemTutorialState is switched before BattleReadyProcess, because that method
 					// acts only when the state is SoldierFormation_One.
-					INGUIWinMgr.GetInst.ClouseWindow("TutorialWin");
+					INGUIWinMgr.GetInst.ClouseWindow("CGUITutorialWin");
 					MemTutorialState = Common.eTutorial.SoldierFormation_One;
 					BattleReadyProcess(1);
 				break;

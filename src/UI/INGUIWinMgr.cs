@@ -330,13 +330,14 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     }
 
     /// <summary>
-    /// Closes the window of that class name; "PopupAllClose" closes every open popup.
+    /// Closes the window of that class name; "PopupAllClose" closes every open popup and
+    /// "WindowAllClose" every open window.
     /// </summary>
     public void ClouseWindow(string name_)
     {
-        if (name_ == "PopupAllClose")
+        if (name_ == "PopupAllClose" || name_ == "WindowAllClose")
         {
-            foreach (string popup in MemOpenPopupList.ToArray())
+            foreach (string popup in (name_ == "PopupAllClose" ? MemOpenPopupList : MemOpenWindowList).ToArray())
             {
                 ClouseWindow(popup);
             }
