@@ -177,6 +177,42 @@ public class WarfareTests
     }
 
     [Fact]
+    public void TheSentTownComesBackWithItsGoldOrIsCalledBackToAWait()
+    {
+        GuildTests.Start();
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level = 3;
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeInfoData[3] = new CSiegeInfoData { UserLevel = 3, ReSerchGold = 300 };
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeRank_DegredList.Add(new CSiegeRank_Degred { Index = 1, MinValue = 0, MaxValue = 5000 });
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[int.MaxValue] = new CStarData { ID = int.MaxValue, MaxValue = 10 };
+        // As the lobby registers them.
+        INGUIWinFactory.Create<CGUIMatchLobby>("Match_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUIMatchCompletePopup>("MatchCompletePopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+        CMatchData match = CSingleton<CMatchData>.GetInst;
+        World.Answer(PACKET.C2G_SIEGE_SEND_ACK, new C2G_SIEGE_SEND_ACK { EndTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddHours(1), MinGold = 100, MaxGold = 900 });
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMatchLobby", 1);
+        INGUIWin lobby = INGUIWinMgr.GetInst.FindWindow("CGUIMatchLobby");
+        Assert.True(lobby.MemWin.transform.Find("LeftView/LeftProgress").gameObject.activeSelf);
+
+        // Back with its gold: the gold is the player's, the lobby idle again and the completion shown.
+        World.Answer(PACKET.C2G_SIEGE_COMPLETE_ACK, new C2G_SIEGE_COMPLETE_ACK { Gold = 7300 });
+        Assert.Equal(7300, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
+        Assert.Equal(CMatchData.eMatchState.NONE, match.GetMatchState);
+        Assert.True(INGUIWinMgr.GetInst.FindWindow("CGUIMatchCompletePopup").MemOpen);
+        Assert.True(lobby.MemWin.transform.Find("LeftView/RightIdle").gameObject.activeSelf);
+        Assert.Equal(0, match.SaveGoldValue());
+
+        // Sent again and called back: a new send-out waits until the standby time.
+        World.Answer(PACKET.C2G_SIEGE_SEND_ACK, new C2G_SIEGE_SEND_ACK { EndTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddHours(1), MinGold = 100, MaxGold = 900 });
+        World.Answer(PACKET.C2G_SIEGE_CANCLE_ACK, new C2G_SIEGE_CANCLE_ACK { StandbyTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddMinutes(30) });
+        INGUIWinMgr.GetInst.Update();
+        Transform idle = lobby.MemWin.transform.Find("LeftView/RightIdle");
+        Assert.True(idle.Find("ReDispatch_Text").gameObject.activeSelf);
+        Assert.False(idle.Find("Dispatch_Text").gameObject.activeSelf);
+        UIEventListener.Click(idle.Find("Img_Serch").gameObject);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1596), GuildTests.PopupBody());
+    }
+
+    [Fact]
     public void TheSiegeMainSearchesOnlyWithADefenceAndAHundredGold()
     {
         GuildTests.Start();
