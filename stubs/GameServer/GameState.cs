@@ -117,6 +117,7 @@ namespace GameServer
 			OnGlobalSkillsAndCheats();
 			OnShop();
 			OnGuildBattle();
+			OnTown();
 		}
 
 		/// <summary>
@@ -576,7 +577,7 @@ namespace GameServer
 			{
 				User user = m_Users[pk];
 				SSoldierData leader = user.Soldiers.Find(s => s.soldier_pk == user.Data.leadersoldier_pk);
-				list.Add(new SGuildMember
+				list.Add(WithTown(new SGuildMember
 				{
 					user_pk = pk,
 					nickname = user.Data.nickname,
@@ -584,7 +585,7 @@ namespace GameServer
 					position = pk == guild.MasterPk ? 1 : 0,
 					leadersoldier_code = leader == null ? 0 : leader.soldier_code,
 					last_access_time = user.Data.last_access_time,
-				});
+				}));
 			}
 			return list;
 		}

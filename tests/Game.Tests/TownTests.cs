@@ -1,8 +1,11 @@
 // The guild town's buildings: castle (gold donation, upgrade), puzzle, altar (guild skills), market and the
 // gallon making popup. The town scene's own script opens the buildings (no file names it), so the tests open
 // each building window by its class name as that script would.
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using Common;
+using GameServer;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 using UnityEngine;
@@ -310,5 +313,64 @@ public class TownTests
         Assert.Equal(70, CSingleton<CPlayerManager>.GetInst.PlayerGallon);
         Assert.False(soldiers.MemSoldierData.ContainsKey(42));
         Assert.Equal("0/5", Lobby.Text(make, "Body/Btn_Soldier/Label_number"));
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); World.Frames(1); }
+    }
+
+    [Fact]
+    public void TheStandInServerKeepsTheGuildsGoldAttendanceAndBuildings()
+    {
+        GameHost host = new GameHost(0);
+        Assert.True(host.Start());
+        try
+        {
+            // The player's account and the guild it masters, made by the requests that make them.
+            Session me = new Session();
+            host.State.Handle(me, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
+            host.State.Handle(me, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "me" }));
+            host.State.Handle(me, PACKET.C2G_GUILD_BUILD_REQ, ProtoLoader.SerializeProtoObject(new C2G_GUILD_BUILD_REQ { Name = "Wolves", Text = "hi" }));
+
+            GuildTests.Start(0, host.Port);
+            foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
+                GuildTests.Scroll("ChatWin", list);
+            INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
+            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+            server.SocketConnect();
+            Until(() => server.GetClient.IsConnect);
+            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+            Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
+            CGuildManager guild = CSingleton<CGuildManager>.GetInst;
+            CSingleton<ServerManager>.GetInst.SendGetGuildInfo();
+            Until(() => guild.HaveGuild());
+            int gold = (int)CSingleton<CPlayerManager>.GetInst.PlayerGold;
+
+            // Gold given: the player's goes down, the guild's up.
+            CSingleton<ServerManager>.GetInst.SendGuildGiveGold(3000);
+            Until(() => guild.MemGuildInfo.MemDonategold == 3000);
+            Assert.Equal(gold - 3000, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            Assert.Equal(3000, guild.GetGuildMemegerData(CSingleton<CPlayerManager>.GetInst.MemPlayerData.userpk).MemDonategold);
+
+            // Attendance counts once a day.
+            CSingleton<ServerManager>.GetInst.SendGuildAttendance();
+            Until(() => guild.MemMyInfo.MemAttendance);
+            Assert.Equal(GameState.AttendanceExp, guild.MemGuildInfo.MemExp);
+            CSingleton<ServerManager>.GetInst.SendGuildAttendance();
+            Until(() => GuildTests.PopupBody() != null);
+            Assert.Equal(GameState.AttendanceExp, guild.MemGuildInfo.MemExp);
+
+            // A castle level past the guild's own level is refused; the guild's gold stays.
+            CSingleton<CPopupManager>.GetInst.ClosePopup();
+            CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
+            Until(() => GuildTests.PopupBody() != null);
+            Assert.Equal(1, guild.MemGuildCastle.MemLevel);
+            Assert.Equal(3000, guild.MemGuildInfo.MemDonategold);
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }
