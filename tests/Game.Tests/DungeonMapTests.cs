@@ -1,0 +1,122 @@
+// Tests of the dungeon map jobs: the world's part maps (normal and hell) with their stage buttons and the
+// entry popup, the week and event dungeons, the destiny tower and the level-up window.
+using System;
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The lobby's dungeon windows registered as the lobby frame registers them, and small dungeon tables. Model
+/// names are lower case, as the dungeon window loads its leader's model by the lower-cased name.
+/// </summary>
+static class MapWorld
+{
+    public static void Scene()
+    {
+        BattleWorld.Scene();
+        BattleWorld.Character(5001, "knight", 300, 40);
+        BattleWorld.Soldier(77, 5001, 4);
+        CSingleton<CSoldierDataManager>.GetInst.MemLeaderServerID = 77;
+        // The day's sample helper the ready window offers (one leader a weekday).
+        foreach (uint code in new uint[] { 1063, 1093, 1103, 1123, 1173, 1183, 1193 })
+        {
+            MercenaryBase helper = new MercenaryBase { MemCode = code, MemEName = "helper" + code, MemRank = 1 };
+            for (int i = 0; i < helper.MemName.Length; i++) helper.MemName[i] = "Helper";
+            CSingleton<COtherXMLParser>.GetInst.MemMerCenaryBaseData.Add(helper);
+        }
+        // The dungeon star goal the window's star bar shows.
+        uint star = CSingleton<CStarDataManager>.GetInst.GetNowID(eStarType.Dungeon);
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[star] = new CStarData { ID = star, Type = eStarType.Dungeon, MaxValue = 30 };
+        // The second world's first stage, where its progress starts.
+        CSingleton<COtherXMLParser>.GetInst.MemServerDungeonData[2101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 2101001, MemNextID = 2101002 } };
+        INGUIWinFactory.Create<CGUIBattleReadyWin>("BattleReadyWin_Dun", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUIDungeonPopup>("DungeonEnterPopup", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUINormalDungoen>("DungeonEnter", 2, UIAnchor.Side.Center, eWinType.Window, true);
+    }
+
+    /// <summary>A part map of the world's stages, each stage leading to the next.</summary>
+    public static void PartMap(uint partMap, params uint[] stages)
+    {
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        PartMapData map = new PartMapData { PartMapID = partMap, ResourceName = "PartMap_" + partMap };
+        for (int i = 0; i < map.PartMapName.Length; i++) map.PartMapName[i] = "Forest";
+        map.PartMapInDungeonID.AddRange(stages);
+        parser.MemPartMapData[partMap] = map;
+        for (int i = 0; i < stages.Length; i++)
+        {
+            DungeonBase db = new DungeonBase { DungeonID = stages[i], Type = eMapType.Normal, StagePos = new Vector3(100 * i, 50, 0) };
+            for (int l = 0; l < db.DungeonName.Length; l++) { db.DungeonName[l] = "Stage " + stages[i]; db.Story[l] = "Story"; }
+            parser.MemDungeonBaseData[stages[i]] = db;
+            parser.MemServerDungeonData[stages[i]] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = stages[i], MemNextID = stages[i] + 1, KeyValue = 1 } };
+        }
+    }
+
+    public static void Cleared(uint stage, int star, int count = 1)
+    {
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)stage] = new SClearDungoen(1, stage, (int)stage, star, count, 0, new DateTime());
+    }
+
+    /// <summary>The window manager's and the engine's frames, with no game frame running (the lobby's windows alone).</summary>
+    public static void Step(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            INGUIWinMgr.GetInst.Update();
+            World.Frames(1);
+        }
+    }
+
+    public static Transform Anchor(string path)
+    {
+        return INGUIWinMgr.GetInst.GetAnchor(2, UIAnchor.Side.Center).transform.Find(path);
+    }
+
+    public static T Win<T>() where T : INGUIWin
+    {
+        return (T)INGUIWinMgr.GetInst.FindWindow(typeof(T).Name);
+    }
+}
+
+public class DungeonMapTests
+{
+    [Fact]
+    public void PartMapShowsTheAreasStagesAndAnOpenStageLeadsThroughItsPopupToTheReadyWindow()
+    {
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, 1101002, 1101003);
+        MapWorld.Cleared(1101001, 2);
+        CSingleton<DungeonDataMgr>.GetInst.ClearDungeonSetting();
+
+        INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen");
+        MapWorld.Step(10);
+
+        CGUINormalDungoen map = MapWorld.Win<CGUINormalDungoen>();
+        Assert.True(map.MemOpen);
+        Assert.Equal("1. Forest", map.MemWin.transform.Find("MainWindow/DunName/PartMapName").GetComponent<UILabel>().text);
+        Transform partMap = MapWorld.Anchor("PartMap");
+        Assert.True(partMap.Find("SelectDungeon0/Star/1").gameObject.activeSelf);
+        Assert.False(partMap.Find("SelectDungeon0/Star/2").gameObject.activeSelf);
+        Assert.False(partMap.Find("SelectDungeon1/LockIcon").gameObject.activeSelf);
+        Assert.True(partMap.Find("SelectDungeon2/LockIcon").gameObject.activeSelf);
+        Assert.False(partMap.Find("SelectDungeon3").gameObject.activeSelf);
+
+        UIEventListener.Click(partMap.Find("SelectDungeon2").gameObject);
+        Assert.False(MapWorld.Win<CGUIDungeonPopup>().MemOpen);
+
+        UIEventListener.Click(partMap.Find("SelectDungeon1").gameObject);
+        CGUIDungeonPopup popup = MapWorld.Win<CGUIDungeonPopup>();
+        Assert.True(popup.MemOpen);
+        Assert.Equal("Stage 1101002", popup.MemWin.transform.Find("PopupBg/Title/Title_text").GetComponent<UILabel>().text);
+
+        UIEventListener.Click(popup.MemWin.transform.Find("PopupBg/OkBtn").gameObject);
+        MapWorld.Step(5);
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        Assert.True(ready.MemOpen);
+        Assert.Equal(1101002u, CSingleton<DungeonDataMgr>.GetInst.SelectDungeon);
+        Assert.Equal(eFormationSlot.Dungeon, ready.GetFomationSlot());
+        Assert.Equal(0, EngineLoop.Errors.Count);
+    }
+}
