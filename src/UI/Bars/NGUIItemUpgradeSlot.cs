@@ -17,7 +17,7 @@ public class NGUIItemUpgradeSlot : MonoBehaviour
     {
         m_SlotInfo = info_;
         UIEventListener.Get(gameObject).onClick = delegate_;
-        UIEventListener.Get(gameObject).parameter = info_;
+        UIEventListener.Get(gameObject).parameter = this;
         Transform select = transform.FindChild("Select");
         if (select != null)
         {

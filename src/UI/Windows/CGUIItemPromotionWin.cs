@@ -1,17 +1,26 @@
 using UnityEngine;
 
 /// <summary>
-/// Item promotion part of the inventory window.
+/// Item promotion part of the inventory window: the item to promote and, at the bottom, the
+/// promotion stones the player holds (Material/Slot_0, Slot_1, ... with their count in Text).
 /// </summary>
 public class CGUIItemPromotionWin : INGUIWin
 {
     public CItem MemItem;
     private GameObject MemFlare;
+    private System.Collections.Generic.List<UITexture> MemSlots = new System.Collections.Generic.List<UITexture>();
 
     public void init(GameObject win_)
     {
         MemWin = win_;
         Init();
+    }
+
+    public override void Open(object value_)
+    {
+        base.Open(value_);
+        EquipItemSlotSetting(value_ as CItem);
+        BottomMaterialItemSoltsSetting();
     }
 
     public void EquipItemSlotSetting(CItem data_)
@@ -21,6 +30,16 @@ public class CGUIItemPromotionWin : INGUIWin
 
     public void BottomMaterialItemSoltsSetting()
     {
+        System.Collections.Generic.List<CItem> stones = CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().GetPromotionData();
+        for (int i = 0; i < Mathf.Max(stones.Count, MemSlots.Count); i++)
+        {
+            while (MemSlots.Count <= i)
+            {
+                MemSlots.Add(MemWin.transform.FindChild("Material/Slot_" + MemSlots.Count).GetComponent<UITexture>());
+            }
+            MemSlots[i].sellectTextureNum = i < stones.Count ? stones[i].BaseItem.IconNumber : 1;
+            MemSlots[i].transform.FindChild("Text").GetComponent<UILabel>().text = i < stones.Count ? "x" + stones[i].ItemCount : string.Empty;
+        }
     }
 
     public void HuiFlareHide(bool hide_)

@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using Common;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Clicks through the inventory's windows: rows of the scene's scroll views found by what they hold.</summary>
+public static class Clicks
+{
+    /// <summary>The cell layout and row template the scene gives a scroll view of a window's object.</summary>
+    public static void Scroll3(GameObject win, string path)
+    {
+        UIScrollView3 scroll = win.transform.FindChild(path).GetComponent<UIScrollView3>();
+        scroll.LineCount = 1;
+        scroll.CellWidth = 100;
+        scroll.CellHeight = 100;
+        scroll.panel.baseClipRegion = new Vector4(0, 0, 100, 1000);
+        scroll.TemplatePrefab = (GameObject)Resources.Load("Prefab/" + win.name + "_" + path.Replace("/", "_"));
+    }
+
+    public static GameObject Win(string name)
+    {
+        return INGUIWinMgr.GetInst.MemWinList.ContainsKey(name) ? INGUIWinMgr.GetInst.MemWinList[name].MemWin : INGUIWinMgr.GetInst.MemPopupList[name].MemWin;
+    }
+
+    public static GameObject Find(string win, string path)
+    {
+        return Win(win).transform.FindChild(path).gameObject;
+    }
+
+    /// <summary>The object under root whose press hands on a parameter the test picks.</summary>
+    public static GameObject Row(GameObject root, System.Func<object, bool> match)
+    {
+        foreach (Transform child in root.transform)
+        {
+            UIEventListener listener = child.GetComponent<UIEventListener>();
+            if (listener != null && listener.onClick != null && listener.parameter != null && match(listener.parameter)) return child.gameObject;
+            GameObject below = Row(child.gameObject, match);
+            if (below != null) return below;
+        }
+        return null;
+    }
+
+    public static void Click(GameObject go)
+    {
+        UIEventListener.Click(go);
+    }
+}
+
+public class InventoryTests
+{
+    static CItemInventoryDataMgr Items { get { return CSingleton<CItemInventoryDataMgr>.GetInst; } }
+
+    static void Bag(long pk, int code, int enchant = 0)
+    {
+        Items.AddItemList(new List<SItemData> { new SItemData { item_pk = pk, item_code = code, enchant = enchant } });
+    }
+
+    /// <summary>The option table's row for the item's main stat, as LoadItemOpData reads it.</summary>
+    static void OptionRow(long pk)
+    {
+        CItem item = Items.GetAllItem(pk);
+        CSingleton<COtherXMLParser>.GetInst.LoadItemOpData(InvenWorld.Rows(1, (w, i) =>
+        {
+            w.Write((int)((CEquipItem)item.BaseItem).StatValue1); w.Write((int)(uint)item.OptionOne); w.Write(1); w.Write(5); w.Write(1);
+        }));
+    }
+
+    static CGUIMainInventoryWin OpenInventory()
+    {
+        Clicks.Scroll3(Clicks.Win("CGUIMainInventoryWin"), "InvenBG/Info/EqiupInfo/Scrollview");
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+        return INGUIWinMgr.GetInst.MemWinList["CGUIMainInventoryWin"] as CGUIMainInventoryWin;
+    }
+
+    static GameObject ItemRow(string win, string scroll, long pk)
+    {
+        return Clicks.Row(Clicks.Find(win, scroll), p => p is CItem && ((CItem)p).ItemPk == pk);
+    }
+
+    [Fact]
+    public void TheEquipmentTabListsTheBagAndAnItemsPopupEquipsIt()
+    {
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 10), (601, eItemType.eArmor, 0, 10));
+        InvenWorld.Soldier(10, 1001);
+        Bag(900, 501);
+        Bag(901, 601);
+        OptionRow(901);
+        Items.ItemInvenCount = 30;
+        OpenInventory();
+
+        Clicks.Click(Clicks.Find("CGUIMainInventoryWin", "InvenBG/Btn_Equip"));
+        const string scroll = "InvenBG/Info/EqiupInfo/Scrollview";
+        Assert.True(Clicks.Find("CGUIMainInventoryWin", "InvenBG/Info/EqiupInfo").activeSelf);
+        Assert.Equal("2/30", Clicks.Find("CGUIMainInventoryWin", "InvenBG/Info/EqiupInfo/Count/Text").GetComponent<UILabel>().text);
+        Assert.NotNull(ItemRow("CGUIMainInventoryWin", scroll, 900));
+        GameObject armor = ItemRow("CGUIMainInventoryWin", scroll, 901);
+
+        Clicks.Click(armor);
+        GameObject popup = Clicks.Find("CGUIMainInventoryWin", "InvenBG/ItemPopups/EquipPopup_1");
+        Assert.True(popup.activeSelf);
+        Assert.Equal("[FFCE81] Item601", popup.transform.FindChild("Name_Text").GetComponent<UILabel>().text);
+
+        Clicks.Click(popup.transform.FindChild("Btn_Equip").gameObject);
+        C2G_ITEM_EQUIP_REQ sent = InvenWorld.Sent<C2G_ITEM_EQUIP_REQ>(PACKET.C2G_ITEM_EQUIP_REQ);
+        Assert.Equal(10, sent.SoldierPK);
+        Assert.Equal(901, sent.ItemPK);
+        Assert.Equal(2, sent.EquipType);
+
+        // The answer moves the armour onto the soldier: the list and the count lose it, the popup closes.
+        World.Answer(PACKET.C2G_ITEM_EQUIP_ACK, new C2G_ITEM_EQUIP_ACK { ResultType = 1, ChangeItemPK = 901, SoldierPK = 10, EquipType = 2 });
+        Assert.False(popup.activeSelf);
+        Assert.Null(ItemRow("CGUIMainInventoryWin", scroll, 901));
+        Assert.NotNull(ItemRow("CGUIMainInventoryWin", scroll, 900));
+        Assert.Equal("1/30", Clicks.Find("CGUIMainInventoryWin", "InvenBG/Info/EqiupInfo/Count/Text").GetComponent<UILabel>().text);
+    }
+}
