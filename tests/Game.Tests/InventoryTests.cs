@@ -117,4 +117,65 @@ public class InventoryTests
         Assert.NotNull(ItemRow("CGUIMainInventoryWin", scroll, 900));
         Assert.Equal("1/30", Clicks.Find("CGUIMainInventoryWin", "InvenBG/Info/EqiupInfo/Count/Text").GetComponent<UILabel>().text);
     }
+
+    /// <summary>An equipment row of the item table (LoadItemData) that promotes with stone upgradeId.</summary>
+    static void WeaponRow(uint code, uint upgradeId, int upgradeValue, int upgradeGold)
+    {
+        CSingleton<COtherXMLParser>.GetInst.LoadItemData(InvenWorld.Rows(2, (w, i) =>
+        {
+            w.Write(i == 0 ? code : upgradeId); w.Write("tex"); w.Write(0); w.Write((int)(i == 0 ? eItemType.eWeapon : eItemType.eEquipmentstone)); w.Write(1u);
+            w.Write(10); w.Write(5); w.Write(0); w.Write(10);
+            w.Write(100L); w.Write(100L); w.Write(100);
+            w.Write(upgradeId); w.Write(upgradeValue); w.Write(upgradeGold); w.Write(10); w.Write(0);
+            for (int j = 0; j < 10; j++) w.Write("Item" + code);
+        }));
+    }
+
+    [Fact]
+    public void TheUpgradeButtonsSendTheEnchantWithItsMaterialsAndThePromotionWithItsStone()
+    {
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        WeaponRow(501, 80001, 2, 100);
+        InvenWorld.Soldier(10, 1001);
+        Bag(900, 501);
+        Bag(901, 501);
+        Bag(902, 501, 10);
+        OptionRow(900);
+        Items.AddMaterialItemList(new List<SMaterialItemData> { new SMaterialItemData { item_pk = 950, item_code = 80001, itemcount = 3 } });
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+        Clicks.Scroll3(Clicks.Win("NGUIItemUpgrade"), "InvenBG/Inven/EquipInfo/Scrollview_Reinforcement");
+        Clicks.Scroll3(Clicks.Win("NGUIItemUpgrade"), "InvenBG/Inven/EquipInfo/Scrollview_Promotion");
+        OpenInventory();
+        Clicks.Click(Clicks.Find("CGUIMainInventoryWin", "InvenBG/Btn_Equip"));
+        Clicks.Click(ItemRow("CGUIMainInventoryWin", "InvenBG/Info/EqiupInfo/Scrollview", 900));
+
+        // Below its enchant limit the item goes to the strengthen tab, picked; a bag item is added as material.
+        Clicks.Click(Clicks.Find("CGUIMainInventoryWin", "InvenBG/ItemPopups/EquipPopup_1/Btn_Upgrade"));
+        NGUIItemUpgrade upgrade = INGUIWinMgr.GetInst.MemWinList["NGUIItemUpgrade"] as NGUIItemUpgrade;
+        Assert.True(upgrade.MemOpen);
+        Assert.Equal(eItemUpgradeTab.Strengthen, upgrade.m_SelectedTab);
+        const string strengthenScroll = "InvenBG/Inven/EquipInfo/Scrollview_Reinforcement";
+        Clicks.Click(ItemRow("NGUIItemUpgrade", strengthenScroll, 901));
+        Clicks.Click(Clicks.Find("NGUIItemUpgrade", "Reinforcement/Button"));
+        C2G_ITEM_ENCHANT_REQ enchant = InvenWorld.Sent<C2G_ITEM_ENCHANT_REQ>(PACKET.C2G_ITEM_ENCHANT_REQ);
+        Assert.Equal(900, enchant.ItemPK);
+        Assert.Equal(new List<long> { 901 }, enchant.MaterialItemPKList);
+
+        C2G_ITEM_ENCHANT_ACK ack = new C2G_ITEM_ENCHANT_ACK { ItemData = new SItemData { item_pk = 900, item_code = 501, enchant = 1 }, ChangeMoney = 900 };
+        ack.DeleteItemPKList.Add(901);
+        World.Answer(PACKET.C2G_ITEM_ENCHANT_ACK, ack);
+        Assert.Null(ItemRow("NGUIItemUpgrade", strengthenScroll, 901));
+        Assert.Empty(upgrade.m_Strengthen.MemMaterialPKs);
+
+        // The promotion tab lists the item at its limit; picked, its button sends it with the stone stack.
+        Clicks.Click(Clicks.Find("NGUIItemUpgrade", "Tap/Tap1"));
+        GameObject row = Clicks.Row(Clicks.Find("NGUIItemUpgrade", "InvenBG/Inven/EquipInfo/Scrollview_Promotion"), p => p is NGUIItemUpgradeSlot && ((NGUIItemUpgradeSlot)p).m_SlotInfo.ItemPK == 902);
+        Clicks.Click(row);
+        Assert.Equal(902, upgrade.m_Promotion.m_SelectedPK);
+        Clicks.Click(Clicks.Find("NGUIItemUpgrade", "Advancement/Button"));
+        C2G_ITEM_ADVANCE_REQ advance = InvenWorld.Sent<C2G_ITEM_ADVANCE_REQ>(PACKET.C2G_ITEM_ADVANCE_REQ);
+        Assert.Equal(902, advance.ItemPK);
+        Assert.Equal(950, advance.MaterialItemPK);
+    }
 }

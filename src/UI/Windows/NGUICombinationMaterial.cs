@@ -8,6 +8,19 @@ public class NGUICombinationMaterial : INGUIWin
     public bool MemRefresh;
     public long MemLastItem;
 
+    /// <summary>The tab shares the upgrade window's object: it shows and hides only its own part.</summary>
+    public override void Open()
+    {
+        MemOpen = true;
+        MemWin.transform.FindChild("Synthesis").gameObject.SetActive(true);
+    }
+
+    public override void Close()
+    {
+        MemOpen = false;
+        MemWin.transform.FindChild("Synthesis").gameObject.SetActive(false);
+    }
+
     public void SetRefresh(bool state_)
     {
         MemRefresh = state_;
