@@ -16,6 +16,9 @@ public class StartMain : MonoBehaviour
 
     void Start()
     {
+        // The built-in texts of the language are there from the first frame (the intro's popups show them);
+        // the title lays the downloaded string table over them.
+        CSingleton<CStringManager>.GetInst.Init();
         CSingleton<CSceneLoadingManager>.GetInst.CreatePanel();
         CSingleton<CFrameManager>.GetInst.ChangeSceneID(Common.eSceneID.Frame_Intro, false, Common.eSceneEffectType.FideInOut, 0.0f, 0.0f);
     }

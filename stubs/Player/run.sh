@@ -8,6 +8,8 @@ web_port="${GAME_WEB_PORT:-7701}"
 # The game's web calls (country lookup, asset server) go to the stand-in server's web port.
 export GAME_WEB_HOST="127.0.0.1:$web_port"
 export GAME_PREFS_DIR="${GAME_PREFS_DIR:-$(mktemp -d)}"
+# The project's assets that ship with the code: the data tables (data/Resources) and the view values (data/Views.txt).
+export GAME_ASSETS_DIR="${GAME_ASSETS_DIR:-$PWD/data}"
 dotnet build stubs/GameServer/GameServer.csproj -nologo -v q
 dotnet build stubs/Player/Player.csproj -nologo -v q
 dotnet run --no-build --project stubs/GameServer -- --port "$port" --web-port "$web_port" &

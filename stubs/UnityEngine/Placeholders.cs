@@ -1,6 +1,8 @@
 // Part of the stand-in engine: the content given to blank components on placeholders (objects no code made).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Reflection;
 
 namespace UnityEngine
@@ -12,6 +14,10 @@ namespace UnityEngine
     /// and for references to game objects, transforms and components a placeholder child named after
     /// the field (with a blank component of the field's type), two levels deep at most. Fields declared
     /// by the engine and the UI kit are left as their classes set them.
+    /// The layout values a prefab saves (numbers, flags, choices, text) come from the view values file:
+    /// Views.txt in the folder that the setting GAME_ASSETS_DIR names, one line a component type,
+    /// "TypeName Field=Value ...", applied to a blank component of that type or of a type derived from it
+    /// (the file's top says what it holds).
     /// </summary>
     internal static class Placeholders
     {
@@ -41,8 +47,61 @@ namespace UnityEngine
             return res;
         }
 
+        static string s_ViewsFile;
+        static Dictionary<string, List<KeyValuePair<string, string>>> s_Views;
+
+        /// <summary>The view values file's lines by component type name (read again when the setting changes).</summary>
+        static Dictionary<string, List<KeyValuePair<string, string>>> Views()
+        {
+            string file = Resources.AssetFile("Views.txt");
+            lock (s_Fields)
+            {
+                if (s_Views != null && file == s_ViewsFile) return s_Views;
+                var views = new Dictionary<string, List<KeyValuePair<string, string>>>();
+                if (file != null)
+                {
+                    foreach (string raw in File.ReadAllLines(file))
+                    {
+                        string line = raw.Trim();
+                        if (line.Length == 0 || line.StartsWith("#")) continue;
+                        string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                        var values = new List<KeyValuePair<string, string>>();
+                        for (int i = 1; i < parts.Length; i++)
+                        {
+                            int eq = parts[i].IndexOf('=');
+                            if (eq > 0) values.Add(new KeyValuePair<string, string>(parts[i].Substring(0, eq), parts[i].Substring(eq + 1)));
+                        }
+                        views[parts[0]] = values;
+                    }
+                }
+                s_ViewsFile = file;
+                s_Views = views;
+                return views;
+            }
+        }
+
+        /// <summary>Gives a blank component the view values of its type (and of the types it derives from).</summary>
+        static void ApplyViews(Component c)
+        {
+            var views = Views();
+            if (views.Count == 0) return;
+            for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+            {
+                if (!views.TryGetValue(t.Name, out var values)) continue;
+                foreach (var kv in values)
+                {
+                    FieldInfo f = t.GetField(kv.Key, BindingFlags.Instance | BindingFlags.Public);
+                    if (f == null) { Debug.LogError("Views.txt: " + t.Name + " has no field " + kv.Key); continue; }
+                    object v = f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv.Value)
+                        : Convert.ChangeType(kv.Value, f.FieldType, CultureInfo.InvariantCulture);
+                    f.SetValue(c, v);
+                }
+            }
+        }
+
         internal static void Fill(Component c, int depth)
         {
+            ApplyViews(c);
             foreach (FieldInfo f in SavedFields(c.GetType()))
             {
                 Type ft = f.FieldType;

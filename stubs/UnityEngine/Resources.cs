@@ -1,6 +1,8 @@
-// Part of the stand-in engine: Resources (blank placeholder assets, since no art is written) and TextAsset.
+// Part of the stand-in engine: Resources (blank placeholder assets, since no art is written; data files from the
+// folder the setting GAME_ASSETS_DIR names) and TextAsset.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 
 namespace UnityEngine
@@ -10,10 +12,23 @@ namespace UnityEngine
     /// the same path and type. An untyped load gives a prefab placeholder (a GameObject outside the
     /// scene whose copies grow the children and components the code asks for), except under
     /// "Textures/" (a blank Texture2D), "Sound/" (an AudioClip) and "EffectAnimation/" (an AnimationClip).
+    /// A TextAsset is read from the project's Resources folder when it holds the file: Resources/&lt;path&gt;.bytes
+    /// or .txt under the folder that the setting GAME_ASSETS_DIR names (the project's Assets folder; unset: none).
     /// </summary>
     public static class Resources
     {
+        public const string AssetsVariable = "GAME_ASSETS_DIR";
+
         static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+
+        /// <summary>The file of a resource path with one of the extensions, or null.</summary>
+        internal static string AssetFile(string relative)
+        {
+            string dir = Environment.GetEnvironmentVariable(AssetsVariable);
+            if (string.IsNullOrEmpty(dir)) return null;
+            string file = Path.Combine(dir, relative.Replace('\\', '/'));
+            return File.Exists(file) ? file : null;
+        }
 
         public static Object Load(string path)
         {
@@ -48,6 +63,11 @@ namespace UnityEngine
             {
                 GameObject go = Load(path, typeof(GameObject)) as GameObject;
                 asset = go.GetComponent(type);
+            }
+            else if (type == typeof(TextAsset))
+            {
+                string file = AssetFile("Resources/" + path + ".bytes") ?? AssetFile("Resources/" + path + ".txt");
+                asset = TextAsset.FromBytes(name, file == null ? null : File.ReadAllBytes(file));
             }
             else if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type))
             {

@@ -107,6 +107,7 @@ public class CLoadAssetBundle
 		// A data table that holds nothing (no data was made for it) loads as no object.
 		if (asset is TextAsset && (asset as TextAsset).bytes.Length == 0)
 		{
+			obj_ = null;
 			return 1f;
 		}
 		obj_ = asset;

@@ -35,6 +35,14 @@ public class CLoadAssetbundle_XLS
 		CEffectDataManager e = CEffectDataManager.GetInstance;
 		MemTables = new CTable[]
 		{
+			new CTable("DungeonBaseData", br => p.LoadDungeonBaseData(br)),
+			new CTable("DungeonInfoData", br => p.LoadDungeonInfoData(br)),
+			new CTable("WorldData", br => p.LoadWorldData(br)),
+			new CTable("PartMapData", br => p.LoadPartMapData(br)),
+			new CTable("HellPartMapData", br => p.LoadHellPartMapData(br)),
+			new CTable("ServerDungeonData", br => p.LoadServerDungeonData(br)),
+			new CTable("DungeonJoinDialouge", br => p.LoadDungeonJoinDialouge(br)),
+			new CTable("DungeonBossWaveDialouge", br => p.LoadDungeonBossWaveDialouge(br)),
 			new CTable("DungeonItemRewardInfo", br => p.LoadDungeonItemRewardInfo(br)),
 			new CTable("GuildLevelData", br => p.LoadGuildLevelData(br)),
 			new CTable("GuildAttendData", br => p.LoadGuildAttendData(br)),
@@ -116,6 +124,10 @@ public class CLoadAssetbundle_XLS
 			new CTable("CaratPack", br => p.LoadCaratPack(br)),
 			new CTable("ShopPremiumData", br => p.LoadShopPremiumData(br)),
 			new CTable("EventData", br => p.LoadEventData(br)),
+			new CTable("EventType1", br => p.EventType1Load(br)),
+			new CTable("EventType2", br => p.EventType2Load(br)),
+			new CTable("EventType3", br => p.EventType3Load(br)),
+			new CTable("RouletteInfo", br => p.RouletteInfoLoad(br)),
 			new CTable("AccessTimeData", br => p.LoadAccessTimeData(br)),
 			new CTable("KeyRewardData", br => p.LoadKeyRewardData(br)),
 			new CTable("TutorialDialogue", br => p.LoadTutorialDialogue(br)),

@@ -1,0 +1,123 @@
+// The way into the lobby: from the first scene (as the Player makes it, with the stand-in server in-process) through
+// the title and a guest's log in to the lobby frame, on the data tables and view values the repository ships (data/).
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using GameServer;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+using UnityEngine;
+using Xunit;
+
+public class LobbyStartTests : IDisposable
+{
+    const string GuestKey = "PublisherStandInGuestKey";
+
+    GameHost m_Host;
+    WebHost m_Web;
+
+    public void Dispose()
+    {
+        if (m_Web != null) m_Web.Stop();
+        if (m_Host != null) m_Host.Stop();
+        World.Reset();
+        Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+    }
+
+    /// <summary>The repository's data folder (the project's assets: tables and view values).</summary>
+    static string DataFolder()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "Game.csproj"))) dir = Path.GetDirectoryName(dir);
+        return Path.Combine(dir, "data");
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>The stand-in server on free ports, the shipped data, and the first scene as the Player makes it.</summary>
+    void StartProgram()
+    {
+        World.Reset();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, DataFolder());
+        m_Host = new GameHost(0);
+        Assert.True(m_Host.Start());
+        int webPort = FreePort();
+        m_Web = new WebHost(webPort, null);
+        m_Web.Start();
+        Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
+        PlayerPrefs.DeleteKey("CountryCode");
+        Fenvirio.FenvirioSDK.Auth.logout();
+        PlayerPrefs.DeleteKey(GuestKey);
+        PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
+        PlayerPrefs.SetInt("GameServerPort", m_Host.Port);
+        CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
+        setting.BuildType = Common.eBuildType.Test;
+        setting.SendMessage("OnValidate");
+        setting.gameObject.AddComponent<CDontDestroy>();
+        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
+        new GameObject("Main").AddComponent<StartMain>();
+    }
+
+    static Common.eTitleState TitleState()
+    {
+        object title = CSingleton<CFrameManager>.GetInst.GetNowScene();
+        return (Common.eTitleState)title.GetType().GetField("MemTitleState").GetValue(title);
+    }
+
+    static string NowFrame()
+    {
+        IFrameBase now = CSingleton<CFrameManager>.GetInst.GetNowScene();
+        return now == null ? null : now.GetType().Name;
+    }
+
+    static void Until(Func<bool> done, int n = 900)
+    {
+        for (int i = 0; i < n && !done() && EngineLoop.Errors.Count == 0; i++) World.Frames(1);
+        if (!done())
+            Assert.Fail("not reached in " + n + " frames: frame " + NowFrame() + ", errors: " + string.Join(" | ", EngineLoop.Errors));
+    }
+
+    static void Click(string path)
+    {
+        Input.SetMouseButton(0, true);
+        UIEventListener.Click(GameObject.Find(path));
+        World.Frames(1);
+        Input.SetMouseButton(0, false);
+    }
+
+    [Fact]
+    public void AReturningGuestLogsInAndReachesTheLobby()
+    {
+        StartProgram();
+        // This device's guest already has a user on the server, whose intro siege is done.
+        PlayerPrefs.SetString(GuestKey, "guest-lobby");
+        Session earlier = new Session();
+        m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-lobby" }));
+        m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
+        m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
+
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title && TitleState() == Common.eTitleState.SERVER_CONNECT);
+        // The title loaded the shipped tables: the second line's first stage leads to the next.
+        Assert.Equal(2101002u, CSingleton<COtherXMLParser>.GetInst.GetDungeonData(2101001)[0].MemNextID);
+        Click("ServerSelect_PopupUI/ServerBtn");
+        Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIActozLogin"].MemOpen);
+        Click("ActozLogin/GuestLoginBtn");
+        Until(() => TitleState() == Common.eTitleState.SERVER_LOGIN_TOUCH);
+        Click("UI Root");
+
+        Until(() => NowFrame() == "CFrameLobby");
+        World.Frames(60);
+        Assert.Equal("Vet", (string)CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick);
+        Assert.Equal(2101002u, (uint)CSingleton<DungeonDataMgr>.GetInst.MemNextStageNum2);
+        Assert.Empty(EngineLoop.Errors);
+    }
+}
