@@ -62,7 +62,8 @@ public class CGUIEquipInfo : INGUIWin
     }
 
     /// <summary>
-    /// Lists the window's items again (empty rows up to the bag size) at the same scroll position.
+    /// Lists the window's items again (empty rows up to the bag size) at the same scroll position;
+    /// while the part is hidden the scroll waits for Open.
     /// </summary>
     public void ScrolRrenew()
     {
@@ -76,6 +77,10 @@ public class CGUIEquipInfo : INGUIWin
             }
         }
         int count = Mathf.Max(MemShowList.Count, CSingleton<CItemInventoryDataMgr>.GetInst.ItemInvenCount);
+        if (!MemOpen)
+        {
+            return;
+        }
         if (!MemScrollInit)
         {
             MemScrollInit = true;

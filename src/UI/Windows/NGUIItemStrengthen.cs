@@ -28,6 +28,7 @@ public class NGUIItemStrengthen : INGUIWin
 
     public override void Open()
     {
+        MemOpen = true;
         MemTab.SetActive(true);
         MemScroll.gameObject.SetActive(true);
         ReFresh();
@@ -35,6 +36,7 @@ public class NGUIItemStrengthen : INGUIWin
 
     public override void Close()
     {
+        MemOpen = false;
         MemTab.SetActive(false);
         MemScroll.gameObject.SetActive(false);
         MemSelectedPK = 0;
@@ -66,6 +68,10 @@ public class NGUIItemStrengthen : INGUIWin
             MemList.Insert(0, selected);
         }
         int count = Mathf.Max(MemList.Count, CSingleton<CItemInventoryDataMgr>.GetInst.ItemInvenCount);
+        if (!MemOpen)
+        {
+            return;
+        }
         if (!MemScrollInit)
         {
             MemScrollInit = true;
