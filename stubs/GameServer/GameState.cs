@@ -118,6 +118,7 @@ namespace GameServer
 			OnShop();
 			OnGuildBattle();
 			OnTown();
+			OnSiege();
 		}
 
 		/// <summary>

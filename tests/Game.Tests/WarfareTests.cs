@@ -1,6 +1,9 @@
 // Town and siege (warfare): the opponent found, the start answer loading the siege battle, the battle
 // running to its end (the time limit) and the result windows.
+using System;
+using System.Threading;
 using Common;
+using GameServer;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 using UnityEngine;
@@ -316,5 +319,68 @@ public class WarfareTests
         Assert.False(INGUIWinMgr.GetInst.FindWindow("CGUIMatchFormationAttack").MemOpen);
         Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(2190), GuildTests.PopupBody());
         Assert.False(CSingleton<CFrameManager>.GetInst.MemChangeScene);
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); World.Frames(1); }
+    }
+
+    static void Request<T>(GameHost host, Session session, PACKET packet, T body) =>
+        host.State.Handle(session, packet, ProtoLoader.SerializeProtoObject(body));
+
+    [Fact]
+    public void TheStandInServerFindsATownSentOutAndPaysTheSiegesWin()
+    {
+        GameHost host = new GameHost(0);
+        Assert.True(host.Start());
+        try
+        {
+            // Ann leaves her defence and sends her town out; the player has an account.
+            Session ann = new Session(), me = new Session();
+            Request(host, ann, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "ann" });
+            Request(host, ann, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "ann" });
+            Request(host, ann, PACKET.C2G_TOWN_DEFENCE_SETTING_REQ, new C2G_TOWN_DEFENCE_SETTING_REQ { First = true, Wave1 = { 0, 0, 0, 0, 555 } });
+            Request(host, ann, PACKET.C2G_SIEGE_SEND_REQ, new C2G_SIEGE_SEND_REQ { SendType = 2 });
+            Request(host, me, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "me" });
+            Request(host, me, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "me" });
+
+            GuildTests.Start(0, host.Port);
+            foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
+                GuildTests.Scroll("ChatWin", list);
+            INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
+            CSingleton<COtherXMLParser>.GetInst.MemSiegeInfoData[1] = new CSiegeInfoData { UserLevel = 1, GateHp = 100, ReSerchGold = 300 };
+            INGUIWinFactory.Create<CGUIMatchDuelInfo>("Match_DuelInfo", 2, UIAnchor.Side.Center, eWinType.Popup, true);
+            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+            server.SocketConnect();
+            Until(() => server.GetClient.IsConnect);
+            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+            Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
+
+            // The search finds Ann's town, out for four hours from 100 gold.
+            CSingleton<ServerManager>.GetInst.SendMatchSerch();
+            INGUIWin duel = INGUIWinMgr.GetInst.FindWindow("CGUIMatchDuelInfo");
+            Until(() => duel.MemOpen);
+            Assert.Equal("Lv.1 ann", Lobby.Text(duel, "Body/UserInfo/Name"));
+            Assert.Equal(100, CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserData.Gold);
+
+            // The battle starts (the loading frame is asked for) and its win takes the gold Ann gathered.
+            CSingleton<ServerManager>.GetInst.MatchStart();
+            Until(() => CSingleton<CFrameManager>.GetInst.MemChangeScene);
+            Assert.True(CSingleton<CFrameManager>.GetInst.MemChangeScene);
+            CSingleton<ServerManager>.GetInst.SendWarfareRewardReq(true, 100f, 0, 0, 3);
+            Until(() => CSingleton<CMatchData>.GetInst.MemScore == GameState.WinScore);
+            Assert.Equal(GameState.WinScore, CSingleton<CMatchData>.GetInst.MemScore);
+            Assert.Equal(GameState.StartGold + 100, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+            // Ann's town was robbed of that gold: a second search shows it with nothing left to take.
+            CSingleton<ServerManager>.GetInst.SendMatchSerch();
+            Until(() => CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserData.Gold == 0);
+            Assert.Equal(0, CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserData.Gold);
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }

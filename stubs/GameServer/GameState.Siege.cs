@@ -1,0 +1,210 @@
+// The stand-in game server's siege (town match): each player's town defence lineup, the town sent out to
+// gather gold, the opponent a search found, the score and the record, changed only by the siege requests.
+// The numbers are this stand-in's own rules, not the game's tables: a town sent with type 2, 3 or 4 stays
+// out 4, 8 or 12 hours and gathers from SendGold per level up to that times the hours; a call-back makes the
+// next send-out wait StandbyMinutes; a search finds another player whose town is out; a battle takes a
+// siege key and SiegeAttacks a day at most; a win takes the share of the defender's gathered gold the
+// attack destroyed and WinScore points (and the defender loses LoseScore), a loss costs LoseScore; the
+// stars a player's wins brought add up.
+using System;
+using System.Collections.Generic;
+using ServerNet.Protocol;
+using ServerNet.Protocol.Tcp;
+
+namespace GameServer
+{
+	/// <summary>A player's siege: the defence lineup, the town out, the opponent found and the record.</summary>
+	public sealed class SiegeTown
+	{
+		public List<long> Wave1 = new List<long>();
+		public int State;
+		public DateTime SendTime, EndTime, Standby;
+		public int MinGold, MaxGold;
+		public int Score, Wins, Losses, Stars;
+		public DateTime AttackDay;
+		public int Attacks;
+		public long Opponent;
+		public bool Fighting;
+	}
+
+	public sealed partial class GameState
+	{
+		public const int SendGold = 100, StandbyMinutes = 30, SiegeAttacks = 3, WinScore = 20, LoseScore = 10;
+		private const int SiegeNone = 0, SiegeStandby = 1, SiegeSent = 2;
+
+		private readonly Dictionary<long, SiegeTown> m_Sieges = new Dictionary<long, SiegeTown>();
+		private readonly Random m_SiegeRandom = new Random();
+
+		private void OnSiege()
+		{
+			m_Handlers[PACKET.C2G_TOWN_DEFENCE_SETTING_REQ] = (s, body) =>
+			{
+				C2G_TOWN_DEFENCE_SETTING_REQ req = ProtoLoader.DeserializeProtoObject<C2G_TOWN_DEFENCE_SETTING_REQ>(body);
+				if (s.User != null)
+					Siege(s.User).Wave1 = new List<long>(req.Wave1);
+				return new List<KeyValuePair<PACKET, object>>();
+			};
+			On<C2G_SIEGE_MYDATA_REQ>(PACKET.C2G_SIEGE_MYDATA_REQ, SiegeMyData);
+			On<C2G_SIEGE_SEND_REQ>(PACKET.C2G_SIEGE_SEND_REQ, SiegeSend);
+			On<C2G_SIEGE_CANCLE_REQ>(PACKET.C2G_SIEGE_CANCLE_REQ, SiegeCancel);
+			On<C2G_SIEGE_COMPLETE_REQ>(PACKET.C2G_SIEGE_COMPLETE_REQ, SiegeComplete);
+			On<C2G_SIEGE_FINDBATTLE_REQ>(PACKET.C2G_SIEGE_FINDBATTLE_REQ, SiegeFind);
+			On<C2G_SIEGE_STARTBATTLE_REQ>(PACKET.C2G_SIEGE_STARTBATTLE_REQ, SiegeStart);
+			On<C2G_SIEGE_ENDBATTLE_REQ>(PACKET.C2G_SIEGE_ENDBATTLE_REQ, SiegeEnd);
+		}
+
+		private SiegeTown Siege(User user)
+		{
+			SiegeTown town;
+			if (!m_Sieges.TryGetValue(user.Data.user_pk, out town))
+			{
+				town = new SiegeTown();
+				m_Sieges.Add(user.Data.user_pk, town);
+			}
+			if (town.State == SiegeStandby && town.Standby <= DateTime.Now)
+				town.State = SiegeNone;
+			if (town.AttackDay != DateTime.Today)
+			{
+				town.AttackDay = DateTime.Today;
+				town.Attacks = 0;
+			}
+			return town;
+		}
+
+		/// <summary>The gold a town out has gathered so far.</summary>
+		private static int Gathered(SiegeTown town)
+		{
+			if (town.State != SiegeSent)
+				return 0;
+			double total = (town.EndTime - town.SendTime).TotalSeconds;
+			double passed = Math.Min(total, (DateTime.Now - town.SendTime).TotalSeconds);
+			return town.MinGold + (int)((town.MaxGold - town.MinGold) * (total <= 0 ? 1 : passed / total));
+		}
+
+		private object SiegeMyData(Session session, C2G_SIEGE_MYDATA_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_SIEGE_MYDATA_ACK { Result = (int)ERR_CODE.NO_DATA };
+			SiegeTown town = Siege(session.User);
+			int rank = 1;
+			foreach (SiegeTown other in m_Sieges.Values)
+			{
+				if (other.Score > town.Score)
+					rank++;
+			}
+			return new C2G_SIEGE_MYDATA_ACK
+			{
+				MyData = new SiegeMyData { Rank = rank, Score = town.Score, WinCount = town.Wins, LoseCount = town.Losses, AtkCount = town.Attacks, State = town.State, SendTime = town.SendTime, EndTime = town.EndTime, MinGold = town.MinGold, MaxGold = town.MaxGold },
+			};
+		}
+
+		private object SiegeSend(Session session, C2G_SIEGE_SEND_REQ req)
+		{
+			if (session.User == null || req.SendType < 2 || req.SendType > 4)
+				return new C2G_SIEGE_SEND_ACK { Result = (int)ERR_CODE.NO_DATA };
+			SiegeTown town = Siege(session.User);
+			if (town.State != SiegeNone || town.Wave1.TrueForAll(pk => pk <= 0))
+				return new C2G_SIEGE_SEND_ACK { Result = (int)ERR_CODE.MATCH_M_SOLDIER_FAIL };
+			int hours = (req.SendType - 1) * 4;
+			town.State = SiegeSent;
+			town.SendTime = DateTime.Now;
+			town.EndTime = town.SendTime.AddHours(hours);
+			town.MinGold = SendGold * Math.Max(1, session.User.Data.level);
+			town.MaxGold = town.MinGold * hours;
+			return new C2G_SIEGE_SEND_ACK { EndTime = town.EndTime, MinGold = town.MinGold, MaxGold = town.MaxGold };
+		}
+
+		private object SiegeCancel(Session session, C2G_SIEGE_CANCLE_REQ req)
+		{
+			if (session.User == null || Siege(session.User).State != SiegeSent)
+				return new C2G_SIEGE_CANCLE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			SiegeTown town = Siege(session.User);
+			town.State = SiegeStandby;
+			town.Standby = DateTime.Now.AddMinutes(StandbyMinutes);
+			return new C2G_SIEGE_CANCLE_ACK { StandbyTime = town.Standby };
+		}
+
+		private object SiegeComplete(Session session, C2G_SIEGE_COMPLETE_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_SIEGE_COMPLETE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			SiegeTown town = Siege(session.User);
+			if (town.State != SiegeSent || town.EndTime > DateTime.Now)
+				return new C2G_SIEGE_COMPLETE_ACK { Result = (int)ERR_CODE.NO_DATA, Gold = session.User.Data.gold };
+			session.User.Data.gold += Gathered(town);
+			town.State = SiegeNone;
+			return new C2G_SIEGE_COMPLETE_ACK { Gold = session.User.Data.gold };
+		}
+
+		/// <summary>Another player whose town is out, with the defence lineup it left.</summary>
+		private object SiegeFind(Session session, C2G_SIEGE_FINDBATTLE_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_SIEGE_FINDBATTLE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			List<long> found = new List<long>();
+			foreach (KeyValuePair<long, SiegeTown> pair in m_Sieges)
+			{
+				if (pair.Key != session.User.Data.user_pk && pair.Value.State == SiegeSent)
+					found.Add(pair.Key);
+			}
+			if (found.Count == 0)
+				return new C2G_SIEGE_FINDBATTLE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			User defender = m_Users[found[m_SiegeRandom.Next(found.Count)]];
+			SiegeTown town = Siege(defender);
+			Siege(session.User).Opponent = defender.Data.user_pk;
+			SiegeData data = new SiegeData
+			{
+				User_PK = defender.Data.user_pk, User_Name = defender.Data.nickname, User_Level = defender.Data.level,
+				User_Gold = Gathered(town), User_Score = town.Score, User_WinPoint = town.Wins, TownLevel = 1,
+			};
+			for (int place = 0; place < town.Wave1.Count; place++)
+			{
+				SSoldierData soldier = defender.Soldiers.Find(s => s.soldier_pk == town.Wave1[place]);
+				if (soldier != null)
+					data.Soldier.Add(new Defence_SoldierData { Place = place, PK = soldier.soldier_pk, Code = (uint)soldier.soldier_code, Level = soldier.level, Enchant = soldier.enchant });
+			}
+			return new C2G_SIEGE_FINDBATTLE_ACK { MatchUser_Defence = data };
+		}
+
+		private object SiegeStart(Session session, C2G_SIEGE_STARTBATTLE_REQ req)
+		{
+			if (session.User == null || Siege(session.User).Opponent == 0)
+				return new C2G_SIEGE_STARTBATTLE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			SiegeTown town = Siege(session.User);
+			if (town.Attacks >= SiegeAttacks || session.User.Key.siege_key_count <= 0)
+				return new C2G_SIEGE_STARTBATTLE_ACK { Result = (int)ERR_CODE.MATCH_STAAMINA_FAIL };
+			town.Attacks++;
+			session.User.Key.siege_key_count--;
+			town.Fighting = true;
+			return new C2G_SIEGE_STARTBATTLE_ACK();
+		}
+
+		private object SiegeEnd(Session session, C2G_SIEGE_ENDBATTLE_REQ req)
+		{
+			if (session.User == null || !Siege(session.User).Fighting || Siege(session.User).Opponent != req.DefenceUserPK)
+				return new C2G_SIEGE_ENDBATTLE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			User attacker = session.User;
+			SiegeTown town = Siege(attacker);
+			SiegeTown defence = Siege(m_Users[req.DefenceUserPK]);
+			town.Fighting = false;
+			town.Opponent = 0;
+			if (req.Victory)
+			{
+				int taken = (int)(Gathered(defence) * Math.Min(100f, Math.Max(0f, req.PerHp)) / 100f);
+				attacker.Data.gold += taken;
+				defence.MinGold = Math.Max(0, defence.MinGold - taken);
+				defence.MaxGold = Math.Max(defence.MinGold, defence.MaxGold - taken);
+				town.Score += WinScore;
+				town.Wins++;
+				town.Stars += Math.Max(0, req.Star);
+				defence.Score = Math.Max(0, defence.Score - LoseScore);
+			}
+			else
+			{
+				town.Score = Math.Max(0, town.Score - LoseScore);
+				town.Losses++;
+			}
+			return new C2G_SIEGE_ENDBATTLE_ACK { ChangeGold = attacker.Data.gold, ChangeScore = town.Score, Star = town.Stars };
+		}
+	}
+}
