@@ -131,10 +131,20 @@ English, Unknown    }
         internal static void ResetState() { width = 1280; height = 720; fullScreen = true; }
     }
 
-    /// <summary>A fixed description of the machine the stand-in runs on.</summary>
+    /// <summary>
+    /// A fixed description of the machine the stand-in runs on: 4096 MB of memory, or the megabytes that the
+    /// setting GAME_DEVICE_MEMORY_MB gives (a smaller device).
+    /// </summary>
     public static class SystemInfo
     {
-        public static int systemMemorySize { get { return 4096; } }
+        public static int systemMemorySize
+        {
+            get
+            {
+                int mb;
+                return int.TryParse(Environment.GetEnvironmentVariable("GAME_DEVICE_MEMORY_MB"), out mb) ? mb : 4096;
+            }
+        }
     }
 
     /// <summary>No device: vibration does nothing.</summary>
