@@ -46,6 +46,16 @@ public static class Clicks
     {
         UIEventListener.Click(go);
     }
+
+    /// <summary>Frames with the window updated, as StartMain has the window manager do each frame.</summary>
+    public static void Frames(INGUIWin win, int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            if (win.MemOpen) win.Update();
+            World.Frames(1);
+        }
+    }
 }
 
 public class InventoryTests
@@ -177,5 +187,74 @@ public class InventoryTests
         C2G_ITEM_ADVANCE_REQ advance = InvenWorld.Sent<C2G_ITEM_ADVANCE_REQ>(PACKET.C2G_ITEM_ADVANCE_REQ);
         Assert.Equal(902, advance.ItemPK);
         Assert.Equal(950, advance.MaterialItemPK);
+    }
+
+    static GameObject SellRow(string scroll, long id)
+    {
+        return Clicks.Row(Clicks.Find("CInvenSoldierSell_Popup", scroll), p => p is SellPopupInfo && ((SellPopupInfo)p).SerID == id);
+    }
+
+    static bool Sent(PACKET packet)
+    {
+        return CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(packet);
+    }
+
+    [Fact]
+    public void TheSellPopupMarksRowsAndSendsOneSaleEveryHalfSecond()
+    {
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.ItemRows((501, eItemType.eWeapon, 0, 40));
+        for (long pk = 10; pk <= 13; pk++) InvenWorld.Soldier(pk, 1001);
+        CSingleton<CSoldierDataManager>.GetInst.MemLeaderServerID = 10;
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.TownDef1Wave][0] = 13;
+        CSingleton<COtherXMLParser>.GetInst.MemSoldierSellData.Add(new CSoldierSellData { Grade = 1, Level = 1, SellGold = 300 });
+        Bag(900, 501);
+        foreach (string path in new[] { "Body/Scroll", "Body/Scroll_item" })
+        {
+            // The scene's clip area, ten rows high; the popup built its rows before, so they are laid out again.
+            UIScrollView3 scroll = Clicks.Find("CInvenSoldierSell_Popup", path).GetComponent<UIScrollView3>();
+            scroll.panel.baseClipRegion = new Vector4(0, 0, 100, 1000);
+            scroll.ReSelectDateItemList(0);
+        }
+        OpenInventory();
+        Clicks.Click(Clicks.Find("CGUIMainInventoryWin", "InvenBG/Info/CharInfo/Btn_SellPlus"));
+        UILabel gold = Clicks.Find("CInvenSoldierSell_Popup", "Body/Gold/Img_Gold/Label_Gold").GetComponent<UILabel>();
+        INGUIWin sell = INGUIWinMgr.GetInst.MemPopupList["CInvenSoldierSell_Popup"];
+
+        // The equipment tab marks items by their sell price; going back to the soldiers drops the marks.
+        Clicks.Click(Clicks.Find("CInvenSoldierSell_Popup", "Body/Tap/Tap_equip"));
+        Clicks.Click(SellRow("Body/Scroll_item", 900));
+        Assert.Equal("40", gold.text);
+        Clicks.Click(Clicks.Find("CInvenSoldierSell_Popup", "Body/Tap/Tap_Soldier"));
+        Assert.Equal("0", gold.text);
+
+        // The leader and a defence soldier are not offered; marking and unmarking keeps the total.
+        Assert.Null(SellRow("Body/Scroll", 10));
+        Assert.Null(SellRow("Body/Scroll", 13));
+        Clicks.Click(SellRow("Body/Scroll", 11));
+        Clicks.Click(SellRow("Body/Scroll", 12));
+        Assert.Equal("600", gold.text);
+        Clicks.Click(SellRow("Body/Scroll", 12));
+        Assert.Equal("300", gold.text);
+        Clicks.Click(SellRow("Body/Scroll", 12));
+        Clicks.Click(Clicks.Find("CInvenSoldierSell_Popup", "Body/Btn_Ok"));
+        Assert.Contains("600", InvenWorld.PopupBody);
+        Clicks.Click(Clicks.Find("CPopup", "PopupBg/OkBtn"));
+
+        // One sale goes out per half second (15 frames of 1/30 s), the next after the first is answered.
+        Clicks.Frames(sell, 10);
+        Assert.False(Sent(PACKET.C2G_SOLDIER_SALE_REQ));
+        Clicks.Frames(sell, 8);
+        Assert.Equal(new List<long> { 11 }, InvenWorld.Sent<C2G_SOLDIER_SALE_REQ>(PACKET.C2G_SOLDIER_SALE_REQ).SoldierPKList);
+        C2G_SOLDIER_SALE_ACK ack = new C2G_SOLDIER_SALE_ACK { ChangeMoney = 300 };
+        ack.SaleSoldierList.Add(new SDeleteSoldierData { DeleteSoldierPK = 11 });
+        World.Answer(PACKET.C2G_SOLDIER_SALE_ACK, ack);
+        Clicks.Frames(sell, 10);
+        Assert.False(Sent(PACKET.C2G_SOLDIER_SALE_REQ));
+        Clicks.Frames(sell, 8);
+        Assert.Equal(new List<long> { 12 }, InvenWorld.Sent<C2G_SOLDIER_SALE_REQ>(PACKET.C2G_SOLDIER_SALE_REQ).SoldierPKList);
+        Clicks.Frames(sell, 1);
+        Assert.False(sell.MemOpen);
     }
 }
