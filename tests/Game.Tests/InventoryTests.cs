@@ -257,4 +257,69 @@ public class InventoryTests
         Clicks.Frames(sell, 1);
         Assert.False(sell.MemOpen);
     }
+
+    /// <summary>A premium shop row list (COtherXMLParser.MemShopPremiumData) of a store product.</summary>
+    static void Pack(uint index, int entries)
+    {
+        List<CPremiumData> list = new List<CPremiumData>();
+        for (int j = 0; j < entries; j++)
+        {
+            CPremiumData row = new CPremiumData { StoreIndex = index, CostType = ShopCostType.Pay, ImageName = "5", Order = j + 1, UserLevel = 1, CostText = "$1", AppleStoreID = "pack_" + index, GoogleStoreID = "pack_" + index, AmountText = "1000000" };
+            for (int k = 0; k < 10; k++) { row.ItemName[k] = "Pack" + index; row.Iteminfo[k] = "Reward" + j; row.Text[k] = "Info"; }
+            list.Add(row);
+        }
+        CSingleton<COtherXMLParser>.GetInst.MemShopPremiumData[index] = list;
+    }
+
+    static void Buy(string win, string button, int index)
+    {
+        Clicks.Click(Clicks.Find(win, button));
+        Assert.Equal(index, InvenWorld.Sent<C2G_PREMIUM_BUY_REQ>(PACKET.C2G_PREMIUM_BUY_REQ).ShopIndex);
+        Assert.False(Sent(PACKET.C2G_SHOP_CASH_BUY_REQ));
+    }
+
+    [Fact]
+    public void APackageBuyGoesThroughTheStoreWhichAnswersUnpaidSoNothingIsGranted()
+    {
+        InvenWorld.Open();
+        Pack(90000001, 1);
+        foreach (uint index in new uint[] { 10000011, 10000012, 10000013 }) Pack(index, 4);
+        Pack(10000021, 2);
+        Pack(10000022, 2);
+        Pack(10000041, 3);
+        INGUIWinFactory.Create<CGUIPackagePopup>("PackeagePopupUI", 2, UIAnchor.Side.Center, eWinType.Window, false);
+        INGUIWinFactory.Create<CGUIStarterPackPopup>("BMEventUI_StarterPackage", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUILevelUpPackPopup>("BMEventUI_LevelUpPackage", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIExpPackagePopup>("BMEventUI_Type1Package", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIPremumPopup>("PremumPopupUI", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        CSingleton<CPlayerManager>.GetInst.PlayerCash = 50;
+
+        // Each buy button asks the server to check the product first (on a device, not in the editor).
+        INGUIWinMgr.GetInst.OpenWindow("CGUIPackagePopup", 0);
+        Buy("CGUIPackagePopup", "Body/Premium/Btn", 90000001);
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 90000001 });
+        INGUIWinMgr.GetInst.OpenWindow("CGUIStarterPackPopup");
+        Buy("CGUIStarterPackPopup", "Reward_2/Btn_OK", 10000012);
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 10000012 });
+        INGUIWinMgr.GetInst.OpenWindow("CGUILevelUpPackPopup", 0);
+        Buy("CGUILevelUpPackPopup", "Reward_2/Btn_OK", 10000022);
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 10000022 });
+        INGUIWinMgr.GetInst.OpenWindow("CGUIPremumPopup");
+        Buy("CGUIPremumPopup", "Body/Premium/Btn", 10000011);
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 10000011 });
+        INGUIWinMgr.GetInst.OpenWindow("CGUIExpPackagePopup");
+        Buy("CGUIExpPackagePopup", "Btn_OK", 10000041);
+
+        if (PublisherStandIn.LoginType == PublisherStandIn.LoginTypeGuest)
+            return;
+        // Checked, the product is paid at the store: the stand-in answers unpaid, so nothing is verified or granted.
+        World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { ShopIndex = 10000041 });
+        Assert.True(Sent(PACKET.C2G_PAY_LOAD_REQ));
+        World.Answer(PACKET.C2G_PAY_LOAD_PUBLISH_ACK, new C2G_PAY_LOAD_PUBLISH_ACK { payload = "load-1" });
+        World.Frames(2);
+        Assert.False(CSingleton<ServerManager>.GetInst.m_TryBuyCash);
+        Assert.False(Sent(PACKET.C2G_PAY_VERIFICATION_REQ));
+        Assert.False(Sent(PACKET.C2G_SHOP_CASH_BUY_REQ));
+        Assert.Equal(50, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+    }
 }
