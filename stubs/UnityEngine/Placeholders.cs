@@ -47,16 +47,17 @@ namespace UnityEngine
             return res;
         }
 
-        static string s_ViewsFile;
+        static string s_ViewsDir;
         static Dictionary<string, List<KeyValuePair<string, string>>> s_Views;
 
         /// <summary>The view values file's lines by component type name (read again when the setting changes).</summary>
         static Dictionary<string, List<KeyValuePair<string, string>>> Views()
         {
-            string file = Resources.AssetFile("Views.txt");
+            string dir = Environment.GetEnvironmentVariable(Resources.AssetsVariable);
             lock (s_Fields)
             {
-                if (s_Views != null && file == s_ViewsFile) return s_Views;
+                if (s_Views != null && dir == s_ViewsDir) return s_Views;
+                string file = Resources.AssetFile("Views.txt");
                 var views = new Dictionary<string, List<KeyValuePair<string, string>>>();
                 if (file != null)
                 {
@@ -74,7 +75,7 @@ namespace UnityEngine
                         views[parts[0]] = values;
                     }
                 }
-                s_ViewsFile = file;
+                s_ViewsDir = dir;
                 s_Views = views;
                 return views;
             }
