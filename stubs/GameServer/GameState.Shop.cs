@@ -48,6 +48,18 @@ namespace GameServer
 		private void OnShop()
 		{
 			m_Handlers[PACKET.C2G_SHOP_BUY_REQ] = (session, body) => ShopBuy(session, ProtoLoader.DeserializeProtoObject<C2G_SHOP_BUY_REQ>(body));
+			On<C2G_PREMIUM_BUY_REQ>(PACKET.C2G_PREMIUM_BUY_REQ, PremiumCheck);
+		}
+
+		/// <summary>
+		/// The check before a package is paid at the store: a logged-in user may go on to the store with
+		/// that index (this stand-in keeps no package limits; the store's billing stand-in decides the rest).
+		/// </summary>
+		private object PremiumCheck(Session session, C2G_PREMIUM_BUY_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = req.ShopIndex };
+			return new C2G_PREMIUM_BUY_ACK { ShopIndex = req.ShopIndex };
 		}
 
 		private DateTime NextFree(User user, int index)
