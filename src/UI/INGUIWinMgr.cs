@@ -208,7 +208,9 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     {
         if (win_.MemWin != null && win_.MemInit)
         {
-            return true;
+            // A closed window loads again before it opens (the formation windows' Close destroys
+            // the models their BeforeLoading made).
+            return win_.MemOpen || win_.BeforeLoading();
         }
         if (!win_.BeforeLoading())
         {
@@ -408,6 +410,8 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
         MemOpenWindowList.Clear();
         MemOpenPopupList.Clear();
         MemOpenLoadList.Clear();
+        // The scene's top bar goes with it.
+        CSingleton<CTopBarManager>.GetInst.SetClear();
     }
 
     /// <summary>

@@ -7,7 +7,9 @@ using UnityEngine;
 public class CGUIMianLobbyWin : INGUIWin
 {
     /// <summary>
-    /// The lobby's bottom menu: content buttons, the map and their effects.
+    /// The lobby's bottom menu: content buttons, the map and their effects. The content buttons
+    /// share one handler that picks the content by the button's parameter, as the tutorials'
+    /// copies of these buttons pass it (1 soldier upgrade, 4 siege upgrade, 6 shop).
     /// </summary>
     public class CGUIMainMenu
     {
@@ -17,7 +19,6 @@ public class CGUIMianLobbyWin : INGUIWin
         private GameObject MemEffect;
         private GameObject MemInvenNew;
         private GameObject MemShopSign;
-        private GameObject MemMenuOpen;
 
         public void Init(GameObject menu_)
         {
@@ -26,18 +27,37 @@ public class CGUIMianLobbyWin : INGUIWin
             MemMap = MemMenu.transform.FindChild("Map").gameObject;
             MemEffect = MemMenu.transform.FindChild("Effect").gameObject;
             MemInvenNew = MemMenu.transform.FindChild("BottomRight/InvenBtn/New").gameObject;
-            MemShopSign = MemMenu.transform.FindChild("BottomRight/ShopBtn/Sign").gameObject;
-            MemMenuOpen = MemMenu.transform.FindChild("BottomRight/MenuBtn").gameObject;
-            UIEventListener.Get(MemMenuOpen).onClick = MenuOpen;
+            MemShopSign = MemMenu.transform.FindChild("BottomRight/07_Shop/Sign").gameObject;
+            MenuButton("BottomRight/02_UpGrade", 1);
+            MenuButton("BottomRight/04_SiegeUpgrade", 4);
+            MenuButton("BottomRight/07_Shop", 6);
+        }
+
+        private void MenuButton(string path_, int menu_)
+        {
+            GameObject button = MemMenu.transform.FindChild(path_).gameObject;
+            UIEventListener.Get(button).parameter = menu_;
+            UIEventListener.Get(button).onClick = MenuOpen;
         }
 
         private void MenuOpen(GameObject obj_, object data_)
         {
-            MemBottomRight.SetActive(true);
+            switch ((int)data_)
+            {
+                case 1:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUISoldierUpgrade");
+                    break;
+                case 4:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUISiegeUpgradeWin");
+                    break;
+                case 6:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIMainShopWin", 1);
+                    break;
+            }
         }
 
         /// <summary>
-        /// The menu button's handler (the tutorials press it for the player).
+        /// The content buttons' handler (the tutorials' copies of the buttons call it).
         /// </summary>
         public UIEventListener.VoidDelegate GetMenuOpenDelegate()
         {
@@ -76,7 +96,9 @@ public class CGUIMianLobbyWin : INGUIWin
     }
 
     /// <summary>
-    /// The lobby's top bar: level, nickname, gold, carats and keys, and the event button's mark.
+    /// The lobby's top: level, nickname, gold, carats, and the event button's mark; its TopBar
+    /// child is the bar CTopBarManager keeps counting (keys, gold, carats, mail, chat) while the
+    /// lobby is up, over the windows opened from it.
     /// </summary>
     public class CGUIMainTopMenu
     {
@@ -146,6 +168,7 @@ public class CGUIMianLobbyWin : INGUIWin
     public override void Open()
     {
         base.Open();
+        CSingleton<CTopBarManager>.GetInst.SetTopBar(MemMainTopMenu.MemTop);
         MemMainTopMenu.StatusUpdate();
     }
 }
