@@ -58,6 +58,8 @@ namespace GameServer
 		public DateTime AttendanceDate;
 		public int AttendanceDay;
 		public int AttendanceStraight;
+		public List<SDestinyTower> Towers = new List<SDestinyTower>();
+		public int HellResets;
 	}
 
 	public sealed class Guild
@@ -119,6 +121,7 @@ namespace GameServer
 			OnGuildBattle();
 			OnTown();
 			OnSiege();
+			OnDungeons();
 		}
 
 		/// <summary>
@@ -247,6 +250,7 @@ namespace GameServer
 				ack1.GlobalSkill = user.GlobalSkill;
 				ack1.DailyDungeonList = user.Daily;
 				ack1.DungeonDataList.AddRange(user.Dungeons.Values);
+				ack1.DestinyTowerList.AddRange(user.Towers);
 				ack1.KeyDataList.Add(user.Key);
 				ack1.MailBoxDataList.AddRange(user.Mails);
 				foreach (long pk in user.Friends)
@@ -257,6 +261,8 @@ namespace GameServer
 				ack2.Friend_Count = user.Friends.Count;
 				ack2.Friend_Request_Count = user.FriendRequests.Count;
 				ack2.DeleteCount = user.FriendDeleteCount;
+				ack2.HellInitSpend = HellResetPrice(user);
+				ack2.HellInitCount = user.HellResets;
 				ack2.RecommendFriendList.AddRange(Recommend(user));
 				ack3.SoldierDataList.AddRange(user.Soldiers);
 				ack4.ItemDataList.AddRange(user.Items);

@@ -17,7 +17,7 @@ static class MapWorld
     public static void Scene()
     {
         BattleWorld.Scene();
-        BattleWorld.Character(5001, "knight", 300, 40);
+        Character(5001, "knight");
         BattleWorld.Soldier(77, 5001, 4);
         CSingleton<CSoldierDataManager>.GetInst.MemLeaderServerID = 77;
         // The day's sample helper the ready window offers (one leader a weekday).
@@ -32,9 +32,34 @@ static class MapWorld
         CSingleton<COtherXMLParser>.GetInst.MemStarData[star] = new CStarData { ID = star, Type = eStarType.Dungeon, MaxValue = 30 };
         // The second world's first stage, where its progress starts.
         CSingleton<COtherXMLParser>.GetInst.MemServerDungeonData[2101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 2101001, MemNextID = 2101002 } };
+        // The ready window's soldier list and helper list as its prefab holds them.
+        ScrollList("BattleReadyWin_Dun", "InvenBG/Soldier_Promotion/SoldierInven/Scrollview", typeof(CGUIBattleReadyBar));
+        ScrollList("BattleReadyWin_Dun", "Popup/Popup_Friend/Scroll View", typeof(CGUIBattlereadyFrBar));
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
         INGUIWinFactory.Create<CGUIBattleReadyWin>("BattleReadyWin_Dun", 2, UIAnchor.Side.Center, eWinType.Window, true);
         INGUIWinFactory.Create<CGUIDungeonPopup>("DungeonEnterPopup", 2, UIAnchor.Side.Center, eWinType.Popup, false);
         INGUIWinFactory.Create<CGUINormalDungoen>("DungeonEnter", 2, UIAnchor.Side.Center, eWinType.Window, true);
+    }
+
+    /// <summary>
+    /// A character row and its model, whose first dummy holds the name and shadow points the lobby's
+    /// models follow, before the battle's dummy points.
+    /// </summary>
+    public static MercenaryBase Character(uint code, string name)
+    {
+        Transform model = (Resources.Load("Charactor/" + name) as GameObject).transform;
+        model.Find("Dummy_" + name + "/Dummy_ID");
+        model.Find("Dummy_" + name + "/Bip01/Dummy_SHADOW");
+        MercenaryBase m = BattleWorld.Character(code, name, 300, 40);
+        m.MemName[(int)eStringType.en] = name;
+        return m;
+    }
+
+    /// <summary>A prefab's scroll list with its grid, row template and a clip that shows ten rows, as the prefab holds them.</summary>
+    public static void ScrollList(string prefab, string path, Type row)
+    {
+        Lobby.Scroll2(prefab, path, row);
+        Lobby.Prefab(prefab).transform.Find(path).GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 1000f, 1000f);
     }
 
     /// <summary>A part map of the world's stages, each stage leading to the next.</summary>
