@@ -144,4 +144,46 @@ public class DungeonMapTests
         Assert.Equal(eFormationSlot.Dungeon, ready.GetFomationSlot());
         Assert.Equal(0, EngineLoop.Errors.Count);
     }
+
+    [Fact]
+    public void TowerWindowOffersTheFloorAboveTheHighestHeldAndItsEnterSendsTheTowerRequest()
+    {
+        MapWorld.Scene();
+        INGUIWinFactory.Create<CNGUITowerWin>("TowerWin", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        for (uint id = 8100001; id <= 8100003; id++)
+        {
+            parser.MemDungeonBaseData[id] = new DungeonBase { DungeonID = id, Type = eMapType.Tower };
+            parser.MemServerDungeonData[id] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = id, KeyValue = 1 } };
+        }
+        CPlayerData player = CSingleton<CPlayerManager>.GetInst.MemPlayerData;
+        player.MemDestinyTowerList = new List<SDestinyTower> { new SDestinyTower { mapid = 8100001, tower_pk = 3 } };
+        player.KeyValue = 10;
+        // The tower formation holds as many as the dungeon formation the lobby's ready window counted when made.
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.infiniteTower] = (long[])CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.Dungeon].Clone();
+
+        INGUIWinMgr.GetInst.OpenWindow("CNGUITowerWin");
+        CNGUITowerWin tower = MapWorld.Win<CNGUITowerWin>();
+        Assert.True(tower.MemRealOpen);
+        Assert.Equal("2", tower.MemWin.transform.Find("tower/Floor").GetComponent<UILabel>().text);
+        Assert.Equal("-1", tower.MemWin.transform.Find("Btn_Formation01/Button/Texture/Label").GetComponent<UILabel>().text);
+
+        UIEventListener.Click(tower.MemWin.transform.Find("Btn_Formation01/Button").gameObject);
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
+        Assert.True(ready.MemOpen);
+        Assert.Equal(eFormationSlot.infiniteTower, ready.GetFomationSlot());
+        Assert.False(tower.MemIsGoEnter);
+
+        UIEventListener.Click(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button").gameObject);
+        Assert.Equal(8100002, Lobby.Sent<C2G_DESINTY_TOWER_ENTER_REQ>(PACKET.C2G_DESINTY_TOWER_ENTER_REQ).TowerID);
+        Assert.False(Lobby.WasSent(PACKET.C2G_DUNGEON_ENTER_REQ));
+
+        World.Answer(PACKET.C2G_DESINTY_TOWER_ENTER_ACK, new C2G_DESINTY_TOWER_ENTER_ACK { Info = new SDungeonEnterInfo { TotalMonsterDropGold = 90 } });
+        Assert.True(ready.GetEnterState());
+        Assert.Equal(90, CSingleton<DungeonDataMgr>.GetInst.MemRewardData.MemGainGold);
+        MapWorld.Step(120);
+        Assert.Equal("CFrameLoad_Battle", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
+        Assert.Equal(eFormationSlot.infiniteTower, CSingleton<DungeonDataMgr>.GetInst.FormationSlot);
+    }
 }
