@@ -132,4 +132,134 @@ public class LobbyMenuTests : IDisposable
         Assert.True(INGUIWinMgr.GetInst.MemWinList["CGUIMainShopWin"].MemOpen);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    static Transform Child(INGUIWin win, string path)
+    {
+        return win.MemWin.transform.FindChild(path);
+    }
+
+    static string[] Texts(string text)
+    {
+        string[] texts = new string[10];
+        for (int i = 0; i < texts.Length; i++) texts[i] = text;
+        return texts;
+    }
+
+    [Fact]
+    public void TheAccessTimeRewardWindowOffersEachRewardWhenDueAndMarksItTaken()
+    {
+        Lobby.Start();
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        for (int i = 1; i <= 5; i++)
+        {
+            CAccessTimeReward reward = new CAccessTimeReward { Index = i, Time = i * 60 };
+            reward.ItemType[0] = TimeRewardType.Gold;
+            reward.ItemValue[0] = i * 100;
+            CSingleton<COtherXMLParser>.GetInst.MemAccessTimeRewardData[i] = reward;
+        }
+        CAsscessTimeManager access = CSingleton<CAsscessTimeManager>.GetInst;
+        access.SetAcessTime(90);
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+        CGUIConnectionReward win = INGUIWinFactory.Create<CGUIConnectionReward>("ConnectionReward", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIConnectionReward");
+
+        // A minute and a half played: the first reward is due, the second has half a minute to go.
+        Assert.Equal("x100", Child(win, "Body/Grid/1_Reward/Item_0/Text").GetComponent<UILabel>().text);
+        Assert.True(Child(win, "Body/Grid/1_Reward/Btn_Get").gameObject.activeSelf);
+        Assert.False(Child(win, "Body/Grid/2_Reward/Btn_Get").gameObject.activeSelf);
+        Assert.Equal("00:30", Child(win, "Body/Grid/2_Reward/Time_Text").GetComponent<UILabel>().text);
+
+        UIEventListener.Click(Child(win, "Body/Grid/1_Reward/Btn_Get").gameObject);
+        Assert.Equal(1, Lobby.Sent<C2G_TR_ACCESSTIME_REWARD_REQ>(PACKET.C2G_TR_ACCESSTIME_REWARD_REQ).Index);
+        World.Answer(PACKET.C2G_TR_ACCESSTIME_REWARD_ACK, new C2G_TR_ACCESSTIME_REWARD_ACK { Item1_Type = (int)TimeRewardType.Gold, Item1_Value = 1100, TR_AccessTime = new STR_AccessTime { process_count = 1 } });
+        Assert.Equal(1100, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+        Assert.True(Child(win, "Body/Grid/1_Reward/Check").gameObject.activeSelf);
+        Assert.False(Child(win, "Body/Grid/1_Reward/Btn_Get").gameObject.activeSelf);
+
+        // Play time counts on while the window is open, and the second comes due in place.
+        for (int i = 0; i < 3000 && access.GetAsscessTime() < 120; i++) { access.Update(); World.Frames(1); }
+        INGUIWinMgr.GetInst.Update();
+        Assert.True(Child(win, "Body/Grid/2_Reward/Btn_Get").gameObject.activeSelf);
+        Assert.Equal(string.Empty, Child(win, "Body/Grid/2_Reward/Time_Text").GetComponent<UILabel>().text);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheHelpPopupShowsItsContentsTextAndTheKeyRewardShowsTheKeysGiven()
+    {
+        Lobby.Start();
+        CHelpTextData help = new CHelpTextData { Type = (int)eHelpTextType.eVip, Title = Texts("VIP"), Text = Texts("VIP levels") };
+        CSingleton<COtherXMLParser>.GetInst.MemHelpTextData.Add(new CHelpTextData { Type = (int)eHelpTextType.eChet, Title = Texts("Chat"), Text = Texts("Chat rules") });
+        CSingleton<COtherXMLParser>.GetInst.MemHelpTextData.Add(help);
+        CGUIHelp win = INGUIWinFactory.Create<CGUIHelp>("Help_Popup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIHelp", eHelpTextType.eVip, 0);
+        Assert.Equal("VIP", Lobby.Text(win, "Body/Title/Name_Text"));
+        Assert.Equal("VIP levels", Lobby.Text(win, "Body/InfoList/ScrollView/InfoSet/Label"));
+        UIEventListener.Click(Child(win, "Body/Btn_Close").gameObject);
+        Assert.False(win.MemOpen);
+
+        // The timed key reward: the answer shows the step's keys, then moves to the next step.
+        CSingleton<COtherXMLParser>.GetInst.MemKeyRewardData[1] = new CKeyReward { Index = 1, Key = 5, Time = 600 };
+        CSingleton<COtherXMLParser>.GetInst.MemKeyRewardData[2] = new CKeyReward { Index = 2, Key = 10, Time = 1200 };
+        CGUIOneBtValuePopup popup = INGUIWinFactory.Create<CGUIOneBtValuePopup>("ItemOneBtPopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+        CSingleton<CEventManager>.GetInst.SetKeyRewardInit();
+        DateTime last = new DateTime(2026, 1, 1, 12, 0, 0);
+        World.Answer(PACKET.C2G_TR_KEYREWARD_REWARD_ACK, new C2G_TR_KEYREWARD_REWARD_ACK { TR_KeyReward = new STR_KeyReward { process_count = 2, lastrewardtime = last } });
+        Assert.True(popup.MemOpen);
+        Assert.Equal("x5", Lobby.Text(popup, "PopupBg/Type_3/Value_text"));
+        Assert.Equal(2, CSingleton<CEventManager>.GetInst.ProgressCount);
+        Assert.Equal(last.AddSeconds(1200), CSingleton<CEventManager>.GetInst.GetKeyRewardTime);
+        UIEventListener.Click(Child(popup, "PopupBg/CenterBtn").gameObject);
+        Assert.False(popup.MemOpen);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheEventWindowsOfferWhatThePiecesAndLevelsAllowAndSendThePick()
+    {
+        Lobby.Start();
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        tables.MemEventType1.Add(new CEventType1Data { Index = 11, Price = 20, RewardText = Texts("Key x5") });
+        tables.MemEventType1.Add(new CEventType1Data { Index = 12, Price = 50, RewardText = Texts("Carats x30") });
+        tables.MemEventType2.Add(new CEventType2Data { Index = 21, Level = 10, RewardText = Texts("Gold") });
+        tables.MemEventType2.Add(new CEventType2Data { Index = 22, Level = 20, RewardText = Texts("Carats") });
+        tables.MemEventType2.Add(new CEventType2Data { Index = 23, Level = 30, RewardText = Texts("Soldier") });
+        CGUIEventType1 luna = INGUIWinFactory.Create<CGUIEventType1>("EventUI_LunaScrap", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        CGUIEventType2 levels = INGUIWinFactory.Create<CGUIEventType2>("EventUI_LevelAttainment", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        CSingleton<CEventManager>.GetInst.EventDunInit();
+        World.Answer(PACKET.C2G_PLAY_EVENT_LOAD_ACK, new C2G_PLAY_EVENT_LOAD_ACK
+        {
+            LunaPiece = new SPlayEventCount { count = 30 },
+            LevelUp = new SPlayEventLevelUp { Info = { new SPlayEventLevelUpInfo { level = 10, state = 2 }, new SPlayEventLevelUpInfo { level = 20, state = 1 }, new SPlayEventLevelUpInfo { level = 30, state = 0 } } },
+            Roulette = new SPlayEventCount(),
+            Dungeon = new SPlayEventDungeon(),
+        });
+
+        // 30 pieces buy the first row, not the second.
+        INGUIWinMgr.GetInst.OpenWindow("CGUIEventType1");
+        Assert.Equal("30", Lobby.Text(luna, "Body/Piece_Text"));
+        Assert.Equal("Key x5", Lobby.Text(luna, "Body/Grid/1_Item/Name_Text"));
+        Assert.True(Child(luna, "Body/Grid/1_Item/Btn_Buy").gameObject.activeSelf);
+        Assert.False(Child(luna, "Body/Grid/2_Item/Btn_Buy").gameObject.activeSelf);
+        UIEventListener.Click(Child(luna, "Body/Grid/1_Item/Btn_Buy").gameObject);
+        Assert.Equal(11, Lobby.Sent<C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ>(PACKET.C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ).Index);
+        Assert.Equal(0, CSingleton<CEventManager>.GetInst.SelectEventType1Index);
+        // The pieces spent come back as an update: the open window redraws.
+        World.Answer(PACKET.C2G_PLAY_EVENT_UPDATE_ACK, new C2G_PLAY_EVENT_UPDATE_ACK { type = 1, value = 10 });
+        Assert.Equal("10", Lobby.Text(luna, "Body/Piece_Text"));
+        Assert.False(Child(luna, "Body/Grid/1_Item/Btn_Buy").gameObject.activeSelf);
+
+        // Level rewards: taken, ready, not reached.
+        INGUIWinMgr.GetInst.OpenWindow("CGUIEventType2");
+        Assert.True(Child(levels, "Body/Grid/1_Item/Check").gameObject.activeSelf);
+        Assert.True(Child(levels, "Body/Grid/2_Item/Btn_Get").gameObject.activeSelf);
+        Assert.True(Child(levels, "Body/Grid/3_Item/Btn_Gray").gameObject.activeSelf);
+        Assert.False(Child(levels, "Body/Grid/3_Item/Btn_Get").gameObject.activeSelf);
+        UIEventListener.Click(Child(levels, "Body/Grid/2_Item/Btn_Get").gameObject);
+        Assert.Equal(22, Lobby.Sent<C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ>(PACKET.C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ).Index);
+        World.Answer(PACKET.C2G_PLAY_EVENT_UPDATE_ACK, new C2G_PLAY_EVENT_UPDATE_ACK { type = 4, level_event_type = 20, level_event_state = 2 });
+        Assert.True(Child(levels, "Body/Grid/2_Item/Check").gameObject.activeSelf);
+        Assert.False(Child(levels, "Body/Grid/2_Item/Btn_Get").gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
