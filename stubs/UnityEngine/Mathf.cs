@@ -54,6 +54,8 @@ namespace UnityEngine
     {
         static System.Random s_Rng = new System.Random();
 
+        public static void InitState(int seed) { s_Rng = new System.Random(seed); }
+
         public static float value { get { return (float)s_Rng.NextDouble(); } }
 
         public static int Range(int min, int max) { return max <= min ? min : s_Rng.Next(min, max); }

@@ -25,6 +25,8 @@ public static class World
     public static void Reset()
     {
         EngineLoop.Reset();
+        // The same draws each run, so a test's outcome does not hang on chance.
+        UnityEngine.Random.InitState(1);
         foreach (Type type in typeof(ServerManager).Assembly.GetTypes())
         {
             if (type.IsGenericTypeDefinition) continue;
