@@ -122,6 +122,7 @@ namespace GameServer
 			OnTown();
 			OnSiege();
 			OnDungeons();
+			OnRewards();
 		}
 
 		/// <summary>
@@ -264,6 +265,7 @@ namespace GameServer
 				ack2.HellInitSpend = HellResetPrice(user);
 				ack2.HellInitCount = user.HellResets;
 				ack2.RecommendFriendList.AddRange(Recommend(user));
+				ack2.TR_AccessTime = new STR_AccessTime { process_count = AccessRewards(user) };
 				ack3.SoldierDataList.AddRange(user.Soldiers);
 				ack4.ItemDataList.AddRange(user.Items);
 				ack4.MaterialItemDataList.AddRange(user.Materials);

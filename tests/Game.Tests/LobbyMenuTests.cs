@@ -99,6 +99,20 @@ public class LobbyMenuTests : IDisposable
         EnterLobby();
         CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
         string bar = "UI Root/Camera_3/Anchor-Top/MainTopMenu/TopBar/";
+        Assert.Equal("10,000", Find(bar + "Gold/Text").GetComponent<UILabel>().text);
+
+        // An access-time reward taken from the lobby's reward window: the server's new gold shows on the bar.
+        CAccessTimeReward first = new CAccessTimeReward { Index = 1, Time = 0 };
+        first.ItemType[0] = TimeRewardType.Gold;
+        CSingleton<COtherXMLParser>.GetInst.MemAccessTimeRewardData[1] = first;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIConnectionReward");
+        INGUIWin reward = INGUIWinMgr.GetInst.MemWinList["CGUIConnectionReward"];
+        UIEventListener.Click(Child(reward, "Body/Grid/1_Reward/Btn_Get").gameObject);
+        Until(() => CSingleton<CAsscessTimeManager>.GetInst.GetGetReward(0));
+        Assert.Equal("10,100", Find(bar + "Gold/Text").GetComponent<UILabel>().text);
+        Assert.True(Child(reward, "Body/Grid/1_Reward/Check").gameObject.activeSelf);
+        INGUIWinMgr.GetInst.ClouseWindow("CGUIConnectionReward");
+
         player.PlayerGold = 1234567;
         player.PlayerCash = 80;
         player.PlayerKey = 12;
