@@ -186,4 +186,94 @@ public class DungeonMapTests
         Assert.Equal("CFrameLoad_Battle", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
         Assert.Equal(eFormationSlot.infiniteTower, CSingleton<DungeonDataMgr>.GetInst.FormationSlot);
     }
+
+    static void Request<T>(GameServer.GameHost host, GameServer.Session session, PACKET packet, T body)
+    {
+        host.State.Handle(session, packet, ProtoLoader.SerializeProtoObject(body));
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { System.Threading.Thread.Sleep(10); MapWorld.Step(1); }
+    }
+
+    [Fact]
+    public void HellMapRefusesAStageWhoseTriesAreUsedAndItsPaidResetGivesThemBackThroughTheServer()
+    {
+        const uint Hell = 1101011;
+        GameServer.GameHost host = new GameServer.GameHost(0);
+        Assert.True(host.Start());
+        try
+        {
+            // The player has 120 carats and has played the hell stage once.
+            GameServer.Session me = new GameServer.Session();
+            Request(host, me, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "me" });
+            Request(host, me, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "me" });
+            Request(host, me, PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 3, Money = 120 });
+            Request(host, me, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = (int)Hell });
+            Request(host, me, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = (int)Hell, Win = true, Star = 3 });
+
+            MapWorld.Scene();
+            ChatTests.ChatWindow();
+            COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+            parser.MemHellPartMapData[1101].PartMapInDungeonID[0] = Hell;
+            parser.MemHellPartMapData[1101].PartMapName[(int)eStringType.en] = "Fire";
+            parser.MemHellPartMapData[1101].ResourceName = "HellPartMap_1101";
+            parser.MemDungeonBaseData[Hell] = new DungeonBase { DungeonID = Hell, Type = eMapType.Hell };
+            parser.MemServerDungeonData[Hell] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = Hell, MemHell = 1 } };
+            parser.MemServerDungeonData[1101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 1101001, MemNextID = 1101002 } };
+            // One hell try a day at VIP level 0.
+            parser.MemVipData[(int)eVipContents.eHellDungeonTry] = new CVipData[11];
+            parser.MemVipData[(int)eVipContents.eHellDungeonTry][0] = new CVipData { VipLevel = 0, Value = 1 };
+            INGUIWinFactory.Create<CGUIHellDungoen>("DungeonEnter", 2, UIAnchor.Side.Center, eWinType.Window, true);
+            // The star goals the user data reads.
+            uint star = 1;
+            foreach (eStarType type in new[] { eStarType.Dungeon, eStarType.Arena, eStarType.Collection, eStarType.Warfare })
+                parser.MemStarData[star] = new CStarData { ID = star++, Type = type, MaxValue = 1 };
+
+            GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
+            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+            server.SocketConnect();
+            Until(() => server.GetClient.IsConnect);
+            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+            Until(() => CSingleton<CPlayerManager>.GetInst.MemSetEndUserData);
+            Assert.Equal(1, CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)Hell].Clearcount);
+            Assert.Equal(GameServer.GameState.HellResetCash, CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitMoney);
+
+            INGUIWinMgr.GetInst.OpenWindow("CGUIHellDungoen");
+            CGUIHellDungoen map = MapWorld.Win<CGUIHellDungoen>();
+            Until(() => map.MemOpen);
+            Assert.True(map.MemOpen);
+            Assert.Equal("1. Fire", map.MemWin.transform.Find("MainWindow/DunName/PartMapName").GetComponent<UILabel>().text);
+            Transform partMap = MapWorld.Anchor("HellPartMap");
+            Assert.True(partMap.Find("SelectDungeon0/ClearTxt").gameObject.activeSelf);
+
+            UIEventListener.Click(partMap.Find("SelectDungeon0").gameObject);
+            Assert.False(MapWorld.Win<CGUIDungeonPopup>().MemOpen);
+            Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1677), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+
+            UIEventListener.Click(partMap.Find("Btn_Re/Button").gameObject);
+            UIEventListener.Click(MapWorld.Win<CPopup>().MemWin.transform.Find("PopupBg/OkBtn").gameObject);
+            Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)Hell].Clearcount == 0);
+            Assert.Equal(0, CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)Hell].Clearcount);
+            Assert.Equal(70, (int)CSingleton<CPlayerManager>.GetInst.PlayerCash);
+            Assert.Equal(2 * GameServer.GameState.HellResetCash, CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitMoney);
+            Assert.False(partMap.Find("SelectDungeon0/ClearTxt").gameObject.activeSelf);
+
+            // The stage opens its entry popup again; the hell formation goes to the ready window.
+            UIEventListener.Click(partMap.Find("SelectDungeon0").gameObject);
+            CGUIDungeonPopup popup = MapWorld.Win<CGUIDungeonPopup>();
+            Assert.True(popup.MemOpen);
+            UIEventListener.Click(popup.MemWin.transform.Find("PopupBg/OkBtn").gameObject);
+            Assert.Equal(eFormationSlot.HellDun, MapWorld.Win<CGUIBattleReadyWin>().GetFomationSlot());
+
+            // A second reset now costs more than the carats left.
+            C2G_HELL_DUNGEON_INIT_ACK again = (C2G_HELL_DUNGEON_INIT_ACK)host.State.Handle(me, PACKET.C2G_HELL_DUNGEON_INIT_REQ, new byte[0])[0].Value;
+            Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, again.Result);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
