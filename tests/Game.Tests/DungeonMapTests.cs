@@ -276,4 +276,53 @@ public class DungeonMapTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void WeekDungeonOffersTodaysDungeonAndOnlyItsUnlockedLevelsOpenTheReadyWindow()
+    {
+        MapWorld.Scene();
+        INGUIWinFactory.Create<CGUIWeekDungeon>("WeekDunWin", 2, UIAnchor.Side.Center, eWinType.Window, false);
+        INGUIWinFactory.Create<CGUIWeekDungeonPopup>("WeekDun_Popup", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        // Each level's two dungeons of both week dungeons.
+        for (uint level = 0; level < 4; level++)
+            for (uint id = 7000111 + level * 10; id <= 7000212 + level * 10; id += 100)
+                for (uint pick = 0; pick < 2; pick++)
+                {
+                    parser.MemDungeonBaseData[id + pick] = new DungeonBase { DungeonID = id + pick, Type = eMapType.Dailly };
+                    parser.MemServerDungeonData[id + pick] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = id + pick, KeyValue = 2 } };
+                }
+        Define.eWeekDun today = CGUIWeekDungeon.TodayDungeon();
+        CWeekDungeonMngr week = CWeekDungeonMngr.GetInst;
+        week.MemClearLv[(int)today] = 1;
+        week.MemClearCnt[(int)today] = 2;
+
+        INGUIWinMgr.GetInst.OpenWindow("CGUIWeekDungeon");
+        CGUIWeekDungeon win = MapWorld.Win<CGUIWeekDungeon>();
+        GameObject button = win.MemWin.transform.Find("Btn_Formation0" + ((int)today + 1)).gameObject;
+        Assert.True(button.activeSelf);
+        Assert.False(win.MemWin.transform.Find("Btn_Formation0" + (2 - (int)today)).gameObject.activeSelf);
+        Assert.Equal("3/5", button.transform.Find("Count").GetComponent<UILabel>().text);
+
+        UIEventListener.Click(button);
+        CGUIWeekDungeonPopup popup = MapWorld.Win<CGUIWeekDungeonPopup>();
+        Assert.True(popup.MemOpen);
+        Assert.Equal(today, week.MemDunType);
+        Assert.Equal("-2", popup.MemWin.transform.Find("Body/Grid/1_DunLeve/Key/Label").GetComponent<UILabel>().text);
+        Assert.True(popup.MemWin.transform.Find("Body/Grid/2_DunLeve/Lock").gameObject.activeSelf);
+
+        UIEventListener.Click(popup.MemWin.transform.Find("Body/Grid/2_DunLeve/Lock").gameObject);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(961), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+
+        // The same formation count as the dungeon formation the ready window counted when made.
+        eFormationSlot slot = today == Define.eWeekDun.Dun01 ? eFormationSlot.WeekDun1_2 : eFormationSlot.WeekDun2_2;
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)slot] = (long[])CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.Dungeon].Clone();
+        UIEventListener.Click(popup.MemWin.transform.Find("Body/Grid/1_DunLeve/BG").gameObject);
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
+        Assert.True(ready.MemOpen);
+        Assert.False(popup.MemOpen);
+        Assert.Equal(slot, ready.GetFomationSlot());
+        Assert.Contains(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon, today == Define.eWeekDun.Dun01 ? new uint[] { 7000121, 7000122 } : new uint[] { 7000221, 7000222 });
+    }
 }
