@@ -325,4 +325,56 @@ public class DungeonMapTests
         Assert.Equal(slot, ready.GetFomationSlot());
         Assert.Contains(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon, today == Define.eWeekDun.Dun01 ? new uint[] { 7000121, 7000122 } : new uint[] { 7000221, 7000222 });
     }
+
+    [Fact]
+    public void EventPopupShowsTheEventsGoalAndDungeonsTakesTheGoalsRewardAndEntersADungeon()
+    {
+        MapWorld.Scene();
+        INGUIWinFactory.Create<CGUIEventDungeonPopup>("EventDun_TypeAUI", 2, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWinFactory.Create<CNGUIGetItemPopup>("ItemTwoBtPopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        for (uint id = 9100001; id <= 9100002; id++)
+        {
+            parser.MemDungeonBaseData[id] = new DungeonBase { DungeonID = id, Type = eMapType.Event };
+            parser.MemServerDungeonData[id] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = id, KeyValue = 1 } };
+        }
+        // Two goals: five plays, then ten.
+        foreach (uint goal in new uint[] { 900, 901 })
+        {
+            CStarData star = new CStarData { ID = goal, Type = eStarType.Dungeon, MaxValue = goal == 900 ? 5 : 10 };
+            for (int l = 0; l < star.Title.Length; l++) { star.Title[l] = "Goal " + goal; star.Text[l] = "Play"; }
+            parser.MemStarData[goal] = star;
+        }
+        CEventManager events = CSingleton<CEventManager>.GetInst;
+        events.EventDunInit();
+        events.MemEventDungeon.DunPlayCnt = 5;
+        events.MemEventDungeon.DunClearCnt[1] = 2;
+        events.MemEventDungeon.RewardInfo.Add(new CServerStarData { MemCode = 900, MemType = 5 });
+        events.MemEventDungeon.RewardInfo.Add(new CServerStarData { MemCode = 901, MemType = 5 });
+
+        INGUIWinMgr.GetInst.OpenWindow("CGUIEventDungeonPopup");
+        CGUIEventDungeonPopup popup = MapWorld.Win<CGUIEventDungeonPopup>();
+        Transform body = popup.MemWin.transform.Find("Body");
+        Assert.True(popup.MemOpen);
+        Assert.Equal("5/5", body.Find("Collection/Gage_BG01/Text_Value").GetComponent<UILabel>().text);
+        Assert.Equal("2", body.Find("Grid/01_Dungeon/Count").GetComponent<UILabel>().text);
+        Assert.False(body.Find("Grid/02_Dungeon").gameObject.activeSelf);
+
+        UIEventListener.Click(body.Find("Collection/Btn_Reward").gameObject);
+        Assert.Equal(900u, Lobby.Sent<C2G_PLAY_EVENT_DUNGEON_REWARD_REQ>(PACKET.C2G_PLAY_EVENT_DUNGEON_REWARD_REQ).Code);
+        World.Answer(PACKET.C2G_PLAY_EVENT_DUNGEON_REWARD_ACK, new C2G_PLAY_EVENT_DUNGEON_REWARD_ACK { Check = 900 });
+        Assert.Equal(1, popup.MemClearUpdateCount);
+        Assert.Equal("5/10", body.Find("Collection/Gage_BG01/Text_Value").GetComponent<UILabel>().text);
+        Assert.Equal("Goal 901", body.Find("Collection/Label_Name").GetComponent<UILabel>().text);
+
+        UIEventListener.Click(body.Find("Grid/01_Dungeon/Btn_Enter").gameObject);
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
+        Assert.True(ready.MemOpen);
+        Assert.False(popup.MemOpen);
+        Assert.Equal(9100002u, CSingleton<DungeonDataMgr>.GetInst.SelectDungeon);
+        // An event dungeon has the plain enter button, and no repeat.
+        Assert.True(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button").gameObject.activeSelf);
+        Assert.False(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/RE_Check").gameObject.activeSelf);
+    }
 }
