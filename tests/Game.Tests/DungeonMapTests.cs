@@ -377,4 +377,38 @@ public class DungeonMapTests
         Assert.True(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button").gameObject.activeSelf);
         Assert.False(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/RE_Check").gameObject.activeSelf);
     }
+
+    [Fact]
+    public void ALevelGainedInBattleIsShownByTheLevelUpWindowWhenTheLobbyIsFreeAndItsTapEndsIt()
+    {
+        MapWorld.Scene();
+        BattleWorld.NormalDungeon(1);
+        INGUIWinFactory.Create<CGUIPlayerLevelUpWin>("PlayerLevelUpWin", 2, UIAnchor.Side.Center, eWinType.Popup, true);
+        INGUIEventStack stack = CSingleton<INGUIEventStack>.GetInst;
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level = 3;
+        stack.FadeEndStack();
+        stack.Update();
+        Assert.False(MapWorld.Win<CGUIPlayerLevelUpWin>().MemOpen);
+
+        World.Answer(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, BattleWorld.ClearAnswer(1500, 4, 35));
+        // Nothing shows while a window is open.
+        INGUIWinMgr.GetInst.OpenWindow("CGUIDungeonPopup", BattleWorld.Dungeon);
+        stack.Update();
+        CGUIPlayerLevelUpWin win = MapWorld.Win<CGUIPlayerLevelUpWin>();
+        Assert.False(win.MemOpen);
+        INGUIWinMgr.GetInst.ClouseWindow("CGUIDungeonPopup");
+        stack.Update();
+        Assert.True(win.MemOpen);
+        Assert.True(stack.EventStackState);
+        UILabel text = win.MemWin.transform.Find("Text_Bg/Label_Contents").GetComponent<UILabel>();
+        string message = CSingleton<CStringManager>.GetInst.GetLsmString(46);
+        MapWorld.Step(4);
+        Assert.True(text.text.Length > 0 && text.text.Length < message.Length);
+        for (int i = 0; i < 300 && text.text != message; i++) MapWorld.Step(1);
+        Assert.Equal(message, text.text);
+
+        UIEventListener.Click(win.MemWin.transform.Find("Text_Bg").gameObject);
+        Assert.False(win.MemOpen);
+        Assert.False(stack.EventStackState);
+    }
 }

@@ -19,7 +19,22 @@ public class CPlayerData
 	public int InviteCount;
 	public int InviteRewardSt;
 
-	public int Level;
+	private int m_Level;
+	/// <summary>
+	/// A level gained after the user data set the first one is shown by the lobby's level-up window.
+	/// </summary>
+	public int Level
+	{
+		get { return m_Level; }
+		set
+		{
+			if (m_Level > 0 && value > m_Level)
+			{
+				CSingleton<INGUIEventStack>.GetInst.AddEventStack(Common.eEventStack.PlayerLevelUp);
+			}
+			m_Level = value;
+		}
+	}
 	public int Exp;
 	public int VipLevel;
 	public int VipExp;
