@@ -411,4 +411,58 @@ public class DungeonMapTests
         Assert.False(win.MemOpen);
         Assert.False(stack.EventStackState);
     }
+
+    [Fact]
+    public void DungeonWindowOpensOnTheNextStagesAreaAndItsArrowsAndDifficultyKeepToTheProgress()
+    {
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, 1101002, 1101003);
+        MapWorld.PartMap(1102, 1102001, 1102002);
+        CSingleton<COtherXMLParser>.GetInst.MemServerDungeonData[1101003][0].MemNextID = 1102001;
+        CSingleton<COtherXMLParser>.GetInst.MemPartMapData[1102].PartMapName[(int)eStringType.en] = "Swamp";
+        for (uint stage = 1101001; stage <= 1101003; stage++) MapWorld.Cleared(stage, 3);
+        CSingleton<DungeonDataMgr>.GetInst.ClearDungeonSetting();
+
+        INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen");
+        MapWorld.Step(10);
+        CGUINormalDungoen map = MapWorld.Win<CGUINormalDungoen>();
+        Transform main = map.MemWin.transform.Find("MainWindow");
+        UILabel name = main.Find("DunName/PartMapName").GetComponent<UILabel>();
+        Assert.Equal("2. Swamp", name.text);
+        Assert.True(main.Find("LeftButton").gameObject.activeSelf);
+        Assert.False(main.Find("RightButton").gameObject.activeSelf);
+        Transform partMap = MapWorld.Anchor("PartMap");
+        Assert.False(partMap.Find("SelectDungeon0/LockIcon").gameObject.activeSelf);
+        Assert.True(partMap.Find("SelectDungeon1/LockIcon").gameObject.activeSelf);
+
+        UIEventListener.Click(main.Find("LeftButton").gameObject);
+        Assert.Equal("1. Forest", name.text);
+        Assert.False(main.Find("LeftButton").gameObject.activeSelf);
+        Assert.True(main.Find("RightButton").gameObject.activeSelf);
+        Assert.True(partMap.Find("SelectDungeon2/Star/2").gameObject.activeSelf);
+
+        // The normal difficulty is refused while the next stage is still an easy one.
+        UIEventListener.Click(main.Find("dif_btn_part/Button_s").gameObject);
+        UIEventListener.Click(main.Find("dif_btn_part/Button_n").gameObject);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(852), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+        Assert.Equal("1. Forest", name.text);
+        Assert.Equal(eDifficultType.Easy, CSingleton<DungeonDataMgr>.GetInst.DifficultType);
+    }
+
+    [Fact]
+    public void WorldMapShowsThePartsReachedAndAPickedPartBecomesTheMapNumber()
+    {
+        MapWorld.Scene();
+        INGUIWinFactory.Create<CNGUIWorldMap>("WorldMap", 2, UIAnchor.Side.Center, eWinType.Window, false);
+        CSingleton<DungeonDataMgr>.GetInst.LastDungeon = 1103005;
+
+        INGUIWinMgr.GetInst.OpenWindow("CNGUIWorldMap");
+        CNGUIWorldMap world = MapWorld.Win<CNGUIWorldMap>();
+        Assert.True(world.MemWin.transform.Find("SelectMap/3").gameObject.activeSelf);
+        Assert.False(world.MemWin.transform.Find("SelectMap/4").gameObject.activeSelf);
+
+        UIEventListener.Click(world.MemWin.transform.Find("SelectMap/3").gameObject);
+        Assert.Equal(103u, CSingleton<DungeonDataMgr>.GetInst.NowMapNumber);
+        Assert.False(world.MemOpen);
+    }
 }
