@@ -124,8 +124,17 @@ public class BattleReadyTests
         friends.GetMyFriendList[501] = new CMyFriendData(new SFriendData { user_pk = 501, nickname = "Ann", level = 12, leader_code = 6001, leader_level = 9 });
         friends.GetMyFriendList[502] = new CMyFriendData(new SFriendData { user_pk = 502, nickname = "Bob", leader_code = 6001, rent = true });
 
+        // The popup's move button takes the helper's cell to the next cell tapped.
         UIEventListener.Click(Find(ready, "CharPoint/Char0/Plane"));
         GameObject popup = Find(ready, "Popup/Popup_Friend");
+        Assert.True(popup.activeSelf);
+        UIEventListener.Click(popup.transform.Find("MoveBtn").gameObject);
+        Assert.False(popup.activeSelf);
+        UIEventListener.Click(Find(ready, "CharPoint/Char3/Plane"));
+        Assert.Equal(-1, Formation[3]);
+        Assert.Equal(0, Formation[0]);
+
+        UIEventListener.Click(Find(ready, "CharPoint/Char3/Plane"));
         Assert.True(popup.activeSelf);
         List<GameObject> rows = Lobby.Rows(popup.transform.Find("Scroll View/Grid"), typeof(CGUIBattlereadyFrBar));
         Assert.Equal(2, rows.Count);

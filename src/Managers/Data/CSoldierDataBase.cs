@@ -12,7 +12,11 @@ public class CSoldierDataBase
 		public uint code_;
 	}
 
-	public MercenaryBase MemMercenaryBase;
+	/// <summary>
+	/// An empty row until the soldier's is set: the ready window's moved helper cell is a bare
+	/// soldier whose name it compares.
+	/// </summary>
+	public MercenaryBase MemMercenaryBase = new MercenaryBase();
 	public long MemServerId;
 	public int MemLevel;
 	public uint MemExp;
