@@ -163,6 +163,15 @@ public class BattleReadyTests
         UIEventListener.Press(bar, false);
         Assert.Equal(77, Formation[4]);
 
+        // Its first skill's icon shows the skill in the window's tooltip.
+        CActSkillData skill = CSingleton<COtherXMLParser>.GetInst.GetActSkillData(50011);
+        skill.SkillName[(int)eStringType.en] = "Shield Bash";
+        skill.SkillInfo[(int)eStringType.en] = "Stuns";
+        UIEventListener.Click(popup.transform.Find("Skill/Skilltex0").gameObject);
+        Assert.True(Find(ready, "ToolTip").activeSelf);
+        Assert.Equal("Shield Bash", Find(ready, "ToolTip/Title").GetComponent<UILabel>().text);
+        Assert.Equal("Stuns", Find(ready, "ToolTip/Info").GetComponent<UILabel>().text);
+
         UIEventListener.Click(popup.transform.Find("CloseBtn").gameObject);
         Assert.False(popup.activeSelf);
     }
