@@ -197,6 +197,29 @@ public class DungeonMapTests
         for (int i = 0; i < 300 && !done(); i++) { System.Threading.Thread.Sleep(10); MapWorld.Step(1); }
     }
 
+    /// <summary>
+    /// The lobby's dungeon windows with the tables the user data reads (the first stages, the star goals)
+    /// and the caller's own, then the log in to the stand-in server as "me" until the user data is in.
+    /// </summary>
+    static void LogIn(GameServer.GameHost host, Action tables)
+    {
+        MapWorld.Scene();
+        ChatTests.ChatWindow();
+        COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+        parser.MemServerDungeonData[1101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 1101001, MemNextID = 1101002 } };
+        uint star = 1;
+        foreach (eStarType type in new[] { eStarType.Dungeon, eStarType.Arena, eStarType.Collection, eStarType.Warfare })
+            parser.MemStarData[star] = new CStarData { ID = star++, Type = type, MaxValue = 1 };
+        tables();
+        GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
+        CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+        server.SocketConnect();
+        Until(() => server.GetClient.IsConnect);
+        CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+        Until(() => CSingleton<CPlayerManager>.GetInst.MemSetEndUserData);
+        Assert.True(CSingleton<CPlayerManager>.GetInst.MemSetEndUserData, string.Join(" | ", EngineLoop.Errors));
+    }
+
     [Fact]
     public void HellMapRefusesAStageWhoseTriesAreUsedAndItsPaidResetGivesThemBackThroughTheServer()
     {
@@ -213,30 +236,19 @@ public class DungeonMapTests
             Request(host, me, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = (int)Hell });
             Request(host, me, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = (int)Hell, Win = true, Star = 3 });
 
-            MapWorld.Scene();
-            ChatTests.ChatWindow();
-            COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
-            parser.MemHellPartMapData[1101].PartMapInDungeonID[0] = Hell;
-            parser.MemHellPartMapData[1101].PartMapName[(int)eStringType.en] = "Fire";
-            parser.MemHellPartMapData[1101].ResourceName = "HellPartMap_1101";
-            parser.MemDungeonBaseData[Hell] = new DungeonBase { DungeonID = Hell, Type = eMapType.Hell };
-            parser.MemServerDungeonData[Hell] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = Hell, MemHell = 1 } };
-            parser.MemServerDungeonData[1101001] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = 1101001, MemNextID = 1101002 } };
-            // One hell try a day at VIP level 0.
-            parser.MemVipData[(int)eVipContents.eHellDungeonTry] = new CVipData[11];
-            parser.MemVipData[(int)eVipContents.eHellDungeonTry][0] = new CVipData { VipLevel = 0, Value = 1 };
-            INGUIWinFactory.Create<CGUIHellDungoen>("DungeonEnter", 2, UIAnchor.Side.Center, eWinType.Window, true);
-            // The star goals the user data reads.
-            uint star = 1;
-            foreach (eStarType type in new[] { eStarType.Dungeon, eStarType.Arena, eStarType.Collection, eStarType.Warfare })
-                parser.MemStarData[star] = new CStarData { ID = star++, Type = type, MaxValue = 1 };
-
-            GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
-            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
-            server.SocketConnect();
-            Until(() => server.GetClient.IsConnect);
-            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
-            Until(() => CSingleton<CPlayerManager>.GetInst.MemSetEndUserData);
+            LogIn(host, () =>
+            {
+                COtherXMLParser parser = CSingleton<COtherXMLParser>.GetInst;
+                parser.MemHellPartMapData[1101].PartMapInDungeonID[0] = Hell;
+                parser.MemHellPartMapData[1101].PartMapName[(int)eStringType.en] = "Fire";
+                parser.MemHellPartMapData[1101].ResourceName = "HellPartMap_1101";
+                parser.MemDungeonBaseData[Hell] = new DungeonBase { DungeonID = Hell, Type = eMapType.Hell };
+                parser.MemServerDungeonData[Hell] = new List<ServerDungeonData> { new ServerDungeonData { MemMapId = Hell, MemHell = 1 } };
+                // One hell try a day at VIP level 0.
+                parser.MemVipData[(int)eVipContents.eHellDungeonTry] = new CVipData[11];
+                parser.MemVipData[(int)eVipContents.eHellDungeonTry][0] = new CVipData { VipLevel = 0, Value = 1 };
+                INGUIWinFactory.Create<CGUIHellDungoen>("DungeonEnter", 2, UIAnchor.Side.Center, eWinType.Window, true);
+            });
             Assert.Equal(1, CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)Hell].Clearcount);
             Assert.Equal(GameServer.GameState.HellResetCash, CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitMoney);
 
@@ -464,5 +476,53 @@ public class DungeonMapTests
         UIEventListener.Click(world.MemWin.transform.Find("SelectMap/3").gameObject);
         Assert.Equal(103u, CSingleton<DungeonDataMgr>.GetInst.NowMapNumber);
         Assert.False(world.MemOpen);
+    }
+
+    [Fact]
+    public void TowerFloorsAreEnteredOneAboveTheHighestHeldAndAWonFloorIsKeptThroughTheServer()
+    {
+        GameServer.GameHost host = new GameServer.GameHost(0);
+        Assert.True(host.Start());
+        try
+        {
+            GameServer.Session me = new GameServer.Session();
+            Request(host, me, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "me" });
+            Request(host, me, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "me" });
+            LogIn(host, () =>
+            {
+                INGUIWinFactory.Create<CNGUITowerWin>("TowerWin", 2, UIAnchor.Side.Center, eWinType.Window, true);
+                for (uint id = 8100001; id <= 8100003; id++)
+                    CSingleton<COtherXMLParser>.GetInst.MemDungeonBaseData[id] = new DungeonBase { DungeonID = id, Type = eMapType.Tower };
+            });
+            ServerManager server = CSingleton<ServerManager>.GetInst;
+            CPlayerData player = CSingleton<CPlayerManager>.GetInst.MemPlayerData;
+            int gold = player.Gold;
+
+            // A floor above the next one is refused.
+            server.SendDestinyTowerEnter(8100002);
+            Until(() => CSingleton<CPopupManager>.GetInst.popupopen);
+            Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+            Assert.Null(CSingleton<CFrameManager>.GetInst.GetNextSceneClass());
+
+            // The first floor is entered (the battle load is asked for) and won.
+            server.SendDestinyTowerEnter(8100001);
+            Until(() => CSingleton<CFrameManager>.GetInst.GetNextSceneClass() != null);
+            Assert.Equal("CFrameLoad_Battle", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
+            Assert.Equal(eFormationSlot.infiniteTower, CSingleton<DungeonDataMgr>.GetInst.FormationSlot);
+            server.SendClearDestinyTower(1, new List<long>(), 40);
+            Until(() => player.MemDestinyTowerList.Count == 1);
+            Assert.Equal(8100001, player.MemDestinyTowerList[0].mapid);
+            Assert.True(player.Gold > gold);
+
+            // The tower window now offers the second floor.
+            INGUIWinMgr.GetInst.OpenWindow("CNGUITowerWin");
+            CNGUITowerWin tower = MapWorld.Win<CNGUITowerWin>();
+            Assert.Equal(8100002u, tower.MemNextFloorID);
+            Assert.Equal("2", tower.MemWin.transform.Find("tower/Floor").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }
