@@ -44,33 +44,21 @@ public class LobbyMenuTests : IDisposable
     void EnterLobby()
     {
         World.Reset();
-        string dir = AppContext.BaseDirectory;
-        while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "Game.csproj"))) dir = System.IO.Path.GetDirectoryName(dir);
-        Environment.SetEnvironmentVariable(Resources.AssetsVariable, System.IO.Path.Combine(dir, "data"));
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
         m_Host = new GameServer.GameHost(0);
         Assert.True(m_Host.Start());
-        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        free.Start();
-        int webPort = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        int webPort = World.FreePort();
         m_Web = new GameServer.WebHost(webPort, null);
         m_Web.Start();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
         Fenvirio.FenvirioSDK.Auth.logout();
         PlayerPrefs.DeleteKey("CountryCode");
         PlayerPrefs.SetString("PublisherStandInGuestKey", "guest-menu");
-        PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
-        PlayerPrefs.SetInt("GameServerPort", m_Host.Port);
         GameServer.Session earlier = new GameServer.Session();
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-menu" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
-        CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
-        setting.BuildType = eBuildType.Test;
-        setting.SendMessage("OnValidate");
-        setting.gameObject.AddComponent<CDontDestroy>();
-        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
-        new GameObject("Main").AddComponent<StartMain>();
+        World.FirstScene(m_Host.Port);
 
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Title && TitleState() == eTitleState.SERVER_CONNECT);
         Click("ServerSelect_PopupUI/ServerBtn");

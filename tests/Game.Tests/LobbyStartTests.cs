@@ -27,44 +27,21 @@ public class LobbyStartTests : IDisposable
     }
 
     /// <summary>The repository's data folder (the project's assets: tables and view values).</summary>
-    static string DataFolder()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Game.csproj"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "data");
-    }
-
-    static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
     /// <summary>The stand-in server on free ports, the shipped data, and the first scene as the Player makes it.</summary>
     void StartProgram()
     {
         World.Reset();
-        Environment.SetEnvironmentVariable(Resources.AssetsVariable, DataFolder());
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
         m_Host = new GameHost(0);
         Assert.True(m_Host.Start());
-        int webPort = FreePort();
+        int webPort = World.FreePort();
         m_Web = new WebHost(webPort, null);
         m_Web.Start();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
         PlayerPrefs.DeleteKey("CountryCode");
         Fenvirio.FenvirioSDK.Auth.logout();
         PlayerPrefs.DeleteKey(GuestKey);
-        PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
-        PlayerPrefs.SetInt("GameServerPort", m_Host.Port);
-        CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
-        setting.BuildType = Common.eBuildType.Test;
-        setting.SendMessage("OnValidate");
-        setting.gameObject.AddComponent<CDontDestroy>();
-        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
-        new GameObject("Main").AddComponent<StartMain>();
+        World.FirstScene(m_Host.Port);
     }
 
     static Common.eTitleState TitleState()

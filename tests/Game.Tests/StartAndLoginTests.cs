@@ -27,22 +27,13 @@ public class StartAndLoginTests : IDisposable
         CStringManager.MemStringType = m_Language;
     }
 
-    static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
     /// <summary>The stand-in server on free ports, and the first scene as the Player makes it.</summary>
     void StartProgram(int gamePort = 0, string webRoot = null, string assetPath = null)
     {
         World.Reset();
         m_Host = new GameHost(0);
         Assert.True(m_Host.Start());
-        int webPort = FreePort();
+        int webPort = World.FreePort();
         m_Web = new WebHost(webPort, webRoot);
         m_Web.Start();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
@@ -51,16 +42,9 @@ public class StartAndLoginTests : IDisposable
         // A fresh device: no SDK session and no guest key left from an earlier run.
         Fenvirio.FenvirioSDK.Auth.logout();
         PlayerPrefs.DeleteKey(GuestKey);
-        PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
-        PlayerPrefs.SetInt("GameServerPort", gamePort != 0 ? gamePort : m_Host.Port);
-        CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
-        setting.BuildType = Common.eBuildType.Test;
-        setting.SendMessage("OnValidate");
+        CBuildSetting setting = World.FirstScene(gamePort != 0 ? gamePort : m_Host.Port);
         if (assetPath != null)
             setting.Path = assetPath;
-        setting.gameObject.AddComponent<CDontDestroy>();
-        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
-        new GameObject("Main").AddComponent<StartMain>();
     }
 
     static Common.eTitleState TitleState()
@@ -243,7 +227,7 @@ public class StartAndLoginTests : IDisposable
     {
         // Nothing listens on the build setting's port: the connection fails, the title shows its server
         // error and opens the server list again.
-        int fakePort = FreePort();
+        int fakePort = World.FreePort();
         StartProgram(fakePort);
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title && TitleState() == Common.eTitleState.SERVER_CONNECT);
         Click("ServerSelect_PopupUI/ServerBtn");

@@ -50,6 +50,41 @@ public static class World
         Frames(1);
     }
 
+    /// <summary>
+    /// The first scene as the Player makes it: the build setting (a test build, validated as the scene loads)
+    /// pointed at the game server's port, the server object, and "Main" with StartMain.
+    /// </summary>
+    public static CBuildSetting FirstScene(int gamePort)
+    {
+        PlayerPrefs.SetString("GameServerIP", "127.0.0.1");
+        PlayerPrefs.SetInt("GameServerPort", gamePort);
+        CBuildSetting setting = new GameObject("BuildSetting").AddComponent<CBuildSetting>();
+        setting.BuildType = Common.eBuildType.Test;
+        setting.SendMessage("OnValidate");
+        setting.gameObject.AddComponent<CDontDestroy>();
+        new GameObject("ServerManager").AddComponent<CServerConverter>().gameObject.AddComponent<CDontDestroy>();
+        new GameObject("Main").AddComponent<StartMain>();
+        return setting;
+    }
+
+    /// <summary>A loopback port nothing listens on now.</summary>
+    public static int FreePort()
+    {
+        System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>The repository's data/ folder (the shipped data tables and view values).</summary>
+    public static string DataFolder()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "Game.csproj"))) dir = Path.GetDirectoryName(dir);
+        return Path.Combine(dir, "data");
+    }
+
     public static void Frames(int n)
     {
         for (int i = 0; i < n; i++) EngineLoop.Step();
