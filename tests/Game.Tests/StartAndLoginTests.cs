@@ -28,7 +28,7 @@ public class StartAndLoginTests : IDisposable
     }
 
     /// <summary>The stand-in server on free ports, and the first scene as the Player makes it.</summary>
-    void StartProgram(int gamePort = 0, string webRoot = null, string assetPath = null)
+    void StartProgram(int gamePort = 0, string webRoot = null, string assetPath = null, string signedInGuest = null)
     {
         World.Reset();
         m_Host = new GameHost(0);
@@ -42,6 +42,12 @@ public class StartAndLoginTests : IDisposable
         // A fresh device: no SDK session and no guest key left from an earlier run.
         Fenvirio.FenvirioSDK.Auth.logout();
         PlayerPrefs.DeleteKey(GuestKey);
+        if (signedInGuest != null)
+        {
+            // The SDK keeps a guest's sign-in on the device: the key and its open session.
+            PlayerPrefs.SetString(GuestKey, signedInGuest);
+            PlayerPrefs.SetInt("PublisherStandInLoginType", PublisherStandIn.LoginTypeGuest);
+        }
         CBuildSetting setting = World.FirstScene(gamePort != 0 ? gamePort : m_Host.Port);
         if (assetPath != null)
             setting.Path = assetPath;
@@ -125,9 +131,9 @@ public class StartAndLoginTests : IDisposable
     }
 
     /// <summary>The title up to its server list, then the server picked: connected and the version passed.</summary>
-    void ToLogin()
+    void ToLogin(string signedInGuest = null)
     {
-        StartProgram();
+        StartProgram(0, null, null, signedInGuest);
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title && TitleState() == Common.eTitleState.SERVER_CONNECT);
         TableRows();
         Click("ServerSelect_PopupUI/ServerBtn");
@@ -204,17 +210,16 @@ public class StartAndLoginTests : IDisposable
     [Fact]
     public void AReturningPlayerSkipsTheNicknameAndGoesToTheLobby()
     {
-        // This device's guest already has a user on the server, whose intro siege is done.
-        ToLogin();
-        PlayerPrefs.SetString(GuestKey, "guest-returning");
+        // This device's guest already has a user on the server, whose intro siege is done, and is still signed in.
+        ToLogin("guest-returning");
         Session earlier = new Session();
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-returning" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
 
-        Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIActozLogin"].MemOpen);
-        Click("ActozLogin/GuestLoginBtn");
+        // No login window: a touch logs the kept guest in.
         Until(() => TitleState() == Common.eTitleState.SERVER_LOGIN_TOUCH);
+        Assert.False(INGUIWinMgr.GetInst.FindWindow("CNGUIActozLogin").MemOpen);
         Click("UI Root");
         Until(() => NextFrame() == "CFrameLoad_Lobby" || CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLoad_Lobby");
         Assert.Equal("Vet", (string)CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick);

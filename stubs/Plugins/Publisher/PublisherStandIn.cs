@@ -1,6 +1,6 @@
 // Stand-in for the publisher's account and billing service behind the Actoz and Fenvirio SDKs
 // (both facades share it). Sign-in answers not signed in unless the user picks guest; a guest
-// keeps one key per device (PlayerPrefs). Billing answers unpaid; only a test's own call to
+// keeps one key per device, and the session stays open across starts until logout (PlayerPrefs). Billing answers unpaid; only a test's own call to
 // SetTestPaymentResult makes it answer paid. Answers reach the listeners on a later frame, as the
 // SDK's messages to the engine would, through SdkAnswerDispatcher.
 using System;
@@ -12,13 +12,20 @@ public static class PublisherStandIn
 	public const int LoginTypeGuest = 2;
 
 	private const string GuestKeyPref = "PublisherStandInGuestKey";
+	private const string LoginTypePref = "PublisherStandInLoginType";
 
 	private static bool s_TestPaid = false;
 
-	/// <summary>0 when nobody is signed in, 2 for a guest.</summary>
-	public static int LoginType { get; private set; }
+	/// <summary>0 when nobody is signed in (or the device's guest key is gone), 2 for a guest.</summary>
+	public static int LoginType
+	{
+		get { return PlayerPrefs.HasKey(GuestKeyPref) ? PlayerPrefs.GetInt(LoginTypePref, LoginTypeNone) : LoginTypeNone; }
+	}
 
-	public static string UserKey { get; private set; }
+	public static string UserKey
+	{
+		get { return SignedIn ? PlayerPrefs.GetString(GuestKeyPref, string.Empty) : string.Empty; }
+	}
 
 	public static string Language { get; set; }
 
@@ -40,16 +47,15 @@ public static class PublisherStandIn
 		{
 			key = "guest-" + Guid.NewGuid().ToString("N");
 			PlayerPrefs.SetString(GuestKeyPref, key);
-			PlayerPrefs.Save();
 		}
-		LoginType = LoginTypeGuest;
-		UserKey = key;
+		PlayerPrefs.SetInt(LoginTypePref, LoginTypeGuest);
+		PlayerPrefs.Save();
 	}
 
 	internal static void SignOut()
 	{
-		LoginType = LoginTypeNone;
-		UserKey = string.Empty;
+		PlayerPrefs.SetInt(LoginTypePref, LoginTypeNone);
+		PlayerPrefs.Save();
 	}
 
 	/// <summary>
