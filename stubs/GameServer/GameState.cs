@@ -4,6 +4,7 @@
 // this stand-in's own simple rules, not the game's tables.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using ServerNet.MsSql;
 using ServerNet.Protocol;
@@ -83,7 +84,11 @@ namespace GameServer
 		private readonly Dictionary<long, User> m_Users = new Dictionary<long, User>();
 		private readonly Dictionary<long, Guild> m_Guilds = new Dictionary<long, Guild>();
 		private readonly Dictionary<PACKET, Func<Session, byte[], List<KeyValuePair<PACKET, object>>>> m_Handlers = new Dictionary<PACKET, Func<Session, byte[], List<KeyValuePair<PACKET, object>>>>();
+		private readonly HashSet<string> m_TablesRead = new HashSet<string>();
 		private long m_NextPk = 1000;
+
+		/// <summary>The game's data tables as this server has read them (its own parser, not the client's).</summary>
+		public readonly COtherXMLParser Tables = new COtherXMLParser();
 
 		public GameState()
 		{
@@ -123,6 +128,23 @@ namespace GameServer
 			OnSiege();
 			OnDungeons();
 			OnRewards();
+		}
+
+		/// <summary>
+		/// Reads one of the game's data tables into Tables with the game's own reader, as the client's
+		/// CLoadAssetbundle_XLS does: the TextAsset "XLS/NAME" of the stand-in engine's Resources (the file
+		/// Resources/XLS/NAME.bytes in the folder GAME_ASSETS_DIR names). Each table is read once; one with no
+		/// file stays empty. Called while the state is made (each area's On... method).
+		/// </summary>
+		private void ReadTable(string name, Action<COtherXMLParser, BinaryReader> reader)
+		{
+			if (!m_TablesRead.Add(name))
+				return;
+			UnityEngine.TextAsset text = UnityEngine.Resources.Load("XLS/" + name, typeof(UnityEngine.TextAsset)) as UnityEngine.TextAsset;
+			if (text == null || text.bytes.Length == 0)
+				return;
+			using (BinaryReader br = new BinaryReader(new MemoryStream(text.bytes)))
+				reader(Tables, br);
 		}
 
 		/// <summary>

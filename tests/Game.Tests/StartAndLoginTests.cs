@@ -24,6 +24,7 @@ public class StartAndLoginTests : IDisposable
         if (m_Host != null) m_Host.Stop();
         World.Reset();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         CStringManager.MemStringType = m_Language;
     }
 
@@ -31,6 +32,7 @@ public class StartAndLoginTests : IDisposable
     void StartProgram(int gamePort = 0, string webRoot = null, string assetPath = null, string signedInGuest = null)
     {
         World.Reset();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
         m_Host = new GameHost(0);
         Assert.True(m_Host.Start());
         int webPort = World.FreePort();
