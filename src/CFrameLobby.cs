@@ -451,7 +451,7 @@ internal class CFrameLobby : IFrameBase
         CSingleton<CSoldierDataManager>.GetInst.DestroyInst();
     }
 
-    private void SelectLobbyOpen(eReturnLobby ReturnID)
+    public void SelectLobbyOpen(eReturnLobby ReturnID)
     {
         switch (ReturnID)
         {

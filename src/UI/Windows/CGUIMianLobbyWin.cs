@@ -1,3 +1,4 @@
+using Common;
 using UnityEngine;
 
 /// <summary>
@@ -8,8 +9,10 @@ public class CGUIMianLobbyWin : INGUIWin
 {
     /// <summary>
     /// The lobby's bottom menu: content buttons, the map and their effects. The content buttons
-    /// share one handler that picks the content by the button's parameter, as the tutorials'
-    /// copies of these buttons pass it (1 soldier upgrade, 4 siege upgrade, 6 shop).
+    /// (and the top menu's) share one handler that picks the content by the button's parameter,
+    /// as the tutorials' copies of these buttons pass it (1 soldier upgrade, 4 siege upgrade,
+    /// 6 shop); each opens what the game's own code opens for it (the lobby's return cases, the
+    /// navigation moves, the tutorial's lobby buttons).
     /// </summary>
     public class CGUIMainMenu
     {
@@ -28,16 +31,45 @@ public class CGUIMianLobbyWin : INGUIWin
             MemEffect = MemMenu.transform.FindChild("Effect").gameObject;
             MemInvenNew = MemMenu.transform.FindChild("BottomRight/InvenBtn/New").gameObject;
             MemShopSign = MemMenu.transform.FindChild("BottomRight/07_Shop/Sign").gameObject;
-            MenuButton("BottomRight/02_UpGrade", 1);
-            MenuButton("BottomRight/04_SiegeUpgrade", 4);
-            MenuButton("BottomRight/07_Shop", 6);
+            MenuButton(MemMenu, "BottomRight/02_UpGrade", 1);
+            MenuButton(MemMenu, "BottomRight/04_SiegeUpgrade", 4);
+            MenuButton(MemMenu, "BottomRight/07_Shop", 6);
+            MenuButton(MemMenu, "BottomRight/InvenBtn", 7);
+            MenuButton(MemMenu, "Map", 8);
+            MenuButton(MemMenu, "BattleMenu/DungeonEnterBtn", 9);
+            MenuButton(MemMenu, "BattleMenu/HellDungeonBtn", 10);
+            MenuButton(MemMenu, "BattleMenu/WeekDungeonBtn", 11);
+            MenuButton(MemMenu, "BattleMenu/TowerEnterBtn", 12);
+            MenuButton(MemMenu, "BattleMenu/TownEnterBtn", 13);
+            MenuButton(MemMenu, "BattleMenu/BattleEnterBtn", 14);
+            MenuButton(MemMenu, "BattleMenu/SiegeBtn", 15);
+            MenuButton(MemMenu, "BattleMenu/RaidBtn", 16);
+            MenuButton(MemMenu, "BottomRight/QuestBtn", 17);
+            MenuButton(MemMenu, "BottomRight/AchievementBtn", 18);
+            MenuButton(MemMenu, "BottomRight/CollectionBtn", 19);
+            MenuButton(MemMenu, "BottomRight/GlobalSkillBtn", 20);
+            MenuButton(MemMenu, "BottomRight/FriendBtn", 21);
+            MenuButton(MemMenu, "BottomRight/GuildBtn", 22);
         }
 
-        private void MenuButton(string path_, int menu_)
+        /// <summary>
+        /// The top menu's buttons: events, settings, access-time rewards, and the cheat window's
+        /// button, shown in the Test build only.
+        /// </summary>
+        public void TopButtons(GameObject top_)
         {
-            GameObject button = MemMenu.transform.FindChild(path_).gameObject;
+            MenuButton(top_, "EventBtn", 23);
+            MenuButton(top_, "SettingBtn", 24);
+            MenuButton(top_, "ConnectionRewardBtn", 25);
+            MenuButton(top_, "CheatBtn", 26).SetActive(CSingleton<CBuildSettingManger>.GetInst.GetBuildType() == eBuildType.Test);
+        }
+
+        private GameObject MenuButton(GameObject root_, string path_, int menu_)
+        {
+            GameObject button = root_.transform.FindChild(path_).gameObject;
             UIEventListener.Get(button).parameter = menu_;
             UIEventListener.Get(button).onClick = MenuOpen;
+            return button;
         }
 
         private void MenuOpen(GameObject obj_, object data_)
@@ -52,6 +84,68 @@ public class CGUIMianLobbyWin : INGUIWin
                     break;
                 case 6:
                     INGUIWinMgr.GetInst.OpenWindow("CGUIMainShopWin", 1);
+                    break;
+                case 7:
+                    CSingleton<CGUIItemInvenMgr>.GetInst.InvenOpen();
+                    break;
+                case 8:
+                    INGUIWinMgr.GetInst.OpenWindow("CNGUIWorldMap");
+                    break;
+                case 9:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen");
+                    break;
+                case 10:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIHellDungoen");
+                    break;
+                case 11:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIWeekDungeon");
+                    break;
+                case 12:
+                    INGUIWinMgr.GetInst.OpenWindow("CNGUITowerWin");
+                    break;
+                case 13:
+                    CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Town>(eSceneID.Frame_Load, false, eSceneEffectType.FideInOut, 0.1f, 0.0f);
+                    break;
+                case 14:
+                    // The opponent search's answer opens the arena window.
+                    ((CFrameLobby)CSingleton<CFrameManager>.GetInst.GetNowScene()).SelectLobbyOpen(eReturnLobby.GoArena);
+                    break;
+                case 15:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIMatchLobby");
+                    break;
+                case 16:
+                    // The raid list's answer opens the raid window.
+                    CSingleton<ServerManager>.GetInst.SendGetRaidBossList();
+                    break;
+                case 17:
+                    ((CFrameLobby)CSingleton<CFrameManager>.GetInst.GetNowScene()).SelectLobbyOpen(eReturnLobby.GoQuest);
+                    break;
+                case 18:
+                    INGUIWinMgr.GetInst.OpenWindow("CNGUIAchievement");
+                    break;
+                case 19:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUICollection");
+                    break;
+                case 20:
+                    INGUIWinMgr.GetInst.OpenWindow("CNGUIGlobalSkillWin");
+                    break;
+                case 21:
+                    ((CFrameLobby)CSingleton<CFrameManager>.GetInst.GetNowScene()).SelectLobbyOpen(eReturnLobby.GoFriend);
+                    break;
+                case 22:
+                    INGUIWinMgr.GetInst.OpenWindow("CNGUIGuildWin");
+                    break;
+                case 23:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIEventType1");
+                    break;
+                case 24:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", 1);
+                    break;
+                case 25:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUIConnectionReward");
+                    break;
+                case 26:
+                    INGUIWinMgr.GetInst.OpenWindow("CGUICheatManager");
                     break;
             }
         }
@@ -162,6 +256,7 @@ public class CGUIMianLobbyWin : INGUIWin
         MemWin = GameObject.Find("UI Root/Camera_3/Anchor-Center/MainLobby");
         MemMainMenu.Init(GameObject.Find("UI Root/Camera_3/Anchor-Bottom/MainMenu"));
         MemMainTopMenu.Init(GameObject.Find("UI Root/Camera_3/Anchor-Top/MainTopMenu"));
+        MemMainMenu.TopButtons(MemMainTopMenu.MemTop);
         base.Init();
     }
 
