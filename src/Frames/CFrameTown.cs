@@ -7,15 +7,38 @@ using UnityEngine;
 class CFrameTown : IFrameBase
 {
     /// <summary>
-    /// The town's buildings: the scene object "Town" that holds them.
+    /// The town's buildings: the scene object "Town" that holds them, each building (Town/NAME) with
+    /// its touch area opening that building's window.
     /// </summary>
     public class CTownBuildBase
     {
         private GameObject MemTownObj;
+        /// <summary>The buildings (eBuildingType's names, then the item factory) and the windows they open.</summary>
+        private static readonly string[,] BUILDINGS =
+        {
+            { "Castle", "CNGUITownGuildCastle" }, { "Market", "CNGUITownGuildMarket" }, { "Temple", "CNGUITownGuildAltar" },
+            { "Lab", "CNGUITownGuildMakeGallon" }, { "Remains", "CNGUITownGuildPuzzle" }, { "Factory", "CNGUITownGuildFactory" },
+        };
+        private CGuildBuildingSet[] MemBuildings = new CGuildBuildingSet[BUILDINGS.GetLength(0)];
 
         public void Init()
         {
             MemTownObj = GameObject.Find("Town");
+            for (int i = 0; i < MemBuildings.Length; i++)
+            {
+                CGuildBuildingSet building = new CGuildBuildingSet();
+                building.Set = MemTownObj.transform.FindChild(BUILDINGS[i, 0]).gameObject;
+                building.Touch = building.Set.transform.FindChild("Touch").gameObject;
+                UIEventListener.Get(building.Touch).parameter = BUILDINGS[i, 1];
+                UIEventListener.Get(building.Touch).onClick = BuildingDelegate;
+                MemBuildings[i] = building;
+            }
+        }
+
+        private void BuildingDelegate(GameObject obj_, object data_)
+        {
+            FModManager.GetInstance.PlaySoundUI(6022);
+            INGUIWinMgr.GetInst.OpenWindow((string)data_);
         }
 
         /// <summary>

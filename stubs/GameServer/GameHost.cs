@@ -60,6 +60,8 @@ namespace GameServer
 		{
 			IAsyncSocketClient client = e.ClientSocket;
 			Session session = new Session();
+			session.Push = (packet, message) => client.Send((int)packet, Serialize(message));
+			m_State.Join(session);
 			lock (m_Sessions)
 				m_Sessions[client] = session;
 			client.OnReceive += (s, r) => OnReceive(client, session, r);

@@ -18,6 +18,8 @@ namespace GameServer
 		public Account Account;
 		public DungeonRun Dungeon;
 		public string PayLoad;
+		/// <summary>Sends a packet to this connection outside an answer (GameHost sets it).</summary>
+		public Action<PACKET, object> Push;
 
 		public User User
 		{
@@ -123,6 +125,7 @@ namespace GameServer
 			On<C2G_ITEM_SALE_REQ>(PACKET.C2G_ITEM_SALE_REQ, ItemSale);
 			OnGlobalSkillsAndCheats();
 			OnShop();
+			OnGuild();
 			OnGuildBattle();
 			OnTown();
 			OnSiege();
@@ -162,7 +165,10 @@ namespace GameServer
 		public void Leave(Session session)
 		{
 			lock (m_Lock)
+			{
 				session.Dungeon = null;
+				m_Online.Remove(session);
+			}
 		}
 
 		/// <summary>Number of accounts, for a look from a test.</summary>
@@ -613,7 +619,7 @@ namespace GameServer
 					user_pk = pk,
 					nickname = user.Data.nickname,
 					level = user.Data.level,
-					position = pk == guild.MasterPk ? 1 : 0,
+					position = Position(guild, pk),
 					leadersoldier_code = leader == null ? 0 : leader.soldier_code,
 					last_access_time = user.Data.last_access_time,
 				}));
@@ -628,6 +634,9 @@ namespace GameServer
 				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
 			if (string.IsNullOrEmpty(req.Name) || m_Guilds.Values.Count > 0 && FindGuild(req.Name) != null)
 				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_NAME_FAIL, Gold = user.Data.gold };
+			if (user.Data.gold < GuildBuildGold)
+				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_CASH_FAIL, Gold = user.Data.gold };
+			user.Data.gold -= GuildBuildGold;
 			Guild guild = new Guild { MasterPk = user.Data.user_pk };
 			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = GuildMaxMembers, join_type = 1, notice = string.Empty };
 			guild.Members.Add(user.Data.user_pk);

@@ -312,11 +312,11 @@ public class GuildBattleTests
             Session boss = new Session(), me = new Session();
             host.State.Handle(boss, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "boss" }));
             host.State.Handle(boss, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "boss" }));
-            host.State.Handle(boss, PACKET.C2G_GUILD_BUILD_REQ, Body(new C2G_GUILD_BUILD_REQ { Name = "Wolves" }));
+            GuildTests.Found(host.State, boss, "Wolves");
             host.State.Handle(boss, PACKET.C2G_GUILD_BATTLE_OCCUPY_REQ, Body(new C2G_GUILD_BATTLE_OCCUPY_REQ { Pos = 3, Type = CGUIGuildBattleEnterUI_Popup.OccupyEmpty }));
             host.State.Handle(me, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
             host.State.Handle(me, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "me" }));
-            host.State.Handle(me, PACKET.C2G_GUILD_BUILD_REQ, Body(new C2G_GUILD_BUILD_REQ { Name = "Bears" }));
+            GuildTests.Found(host.State, me, "Bears");
 
             // The player logs in; the windows are registered as the town registers them.
             GuildTests.Start(0, host.Port);

@@ -247,6 +247,13 @@ public class GuildTests
 
     static byte[] Body<T>(T req) => ProtoLoader.SerializeProtoObject(req);
 
+    /// <summary>The player of the session founds a guild with the gold it costs, given by the cheat request.</summary>
+    public static void Found(GameState state, Session session, string name)
+    {
+        state.Handle(session, PACKET.C2G_CHEAT_MONEY_REQ, ProtoLoader.SerializeProtoObject(new C2G_CHEAT_MONEY_REQ { MoneyType = 1, Money = GameState.GuildBuildGold }));
+        state.Handle(session, PACKET.C2G_GUILD_BUILD_REQ, ProtoLoader.SerializeProtoObject(new C2G_GUILD_BUILD_REQ { Name = name, Text = "hi" }));
+    }
+
     [Fact]
     public void JoiningAGuildTheStandInServerHolds()
     {
@@ -258,7 +265,7 @@ public class GuildTests
             Session boss = new Session(), me = new Session();
             host.State.Handle(boss, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "boss" }));
             host.State.Handle(boss, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "boss" }));
-            host.State.Handle(boss, PACKET.C2G_GUILD_BUILD_REQ, Body(new C2G_GUILD_BUILD_REQ { Name = "Wolves", Text = "hi" }));
+            Found(host.State, boss, "Wolves");
             host.State.Handle(me, PACKET.C2G_ACCOUNT_LOGIN_REQ, Body(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
             host.State.Handle(me, PACKET.C2G_USER_CREATE_REQ, Body(new C2G_USER_CREATE_REQ { NickName = "me" }));
 

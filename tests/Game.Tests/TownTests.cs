@@ -331,7 +331,7 @@ public class TownTests
             Session me = new Session();
             host.State.Handle(me, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
             host.State.Handle(me, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "me" }));
-            host.State.Handle(me, PACKET.C2G_GUILD_BUILD_REQ, ProtoLoader.SerializeProtoObject(new C2G_GUILD_BUILD_REQ { Name = "Wolves", Text = "hi" }));
+            GuildTests.Found(host.State, me, "Wolves");
 
             GuildTests.Start(0, host.Port);
             foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })

@@ -184,13 +184,15 @@ public class CGuildManager : CSingleton<CGuildManager>
 		return MemRequestGuildList.Exists(g => g.MemName == name_);
 	}
 
+	/// <summary>The members of a guild the info popup shows (asked for from a guild list's row).</summary>
 	public void SetGuildMemberList(C2G_GUILD_MEMBERINFO_ACK ack)
 	{
+		List<CGuildMember> members = new List<CGuildMember>();
 		if (ack.MemberList != null)
 		{
-			SetMembers(ack.MemberList);
+			members = ack.MemberList.ConvertAll(m => new CGuildMember(m));
 		}
-		UpdateGuildInfoWin();
+		(INGUIWinMgr.GetInst.FindWindow("CNGUIGuildInfoPopup") as CNGUIGuildInfoPopup).SetMemberList(members);
 	}
 
 	public void SetGuildJoinType(C2G_GUILD_JOIN_TYPE_ACK ack)
