@@ -1,7 +1,6 @@
 // Part of the stand-in UI kit (NGUI): child creation helpers and the message delivery that stands in for SendMessage.
 using System;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 public static class NGUITools
@@ -29,6 +28,7 @@ public static class NGUITools
 	/// <summary>
 	/// Calls the method called name on every component of go, as the engine's SendMessage does:
 	/// a method with one parameter gets arg, one with none is called bare. Returns true when one was found.
+	/// An exception thrown by the method is logged as a script error (EngineLoop.Report) and the others still run.
 	/// </summary>
 	internal static bool Send(GameObject go, string name, object arg, bool hasArg)
 	{
@@ -48,7 +48,7 @@ public static class NGUITools
 			}
 			catch (TargetInvocationException e)
 			{
-				ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw();
+				EngineLoop.Report(e.InnerException ?? e, c);
 			}
 		}
 		return found;

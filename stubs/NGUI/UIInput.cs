@@ -1,4 +1,5 @@
 // Part of the stand-in UI kit (NGUI): an input field keeps its text, shows it on its label, and runs onSubmit on Submit().
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -58,13 +59,21 @@ public class UIInput : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Submits the field as the enter key does: runs onSubmit with current set to this field.
+	/// Submits the field as the enter key does: runs onSubmit with current set to this field. An exception
+	/// thrown by a handler is logged as a script error (EngineLoop.Report), as the engine does in the field's update.
 	/// </summary>
 	public void Submit()
 	{
 		UIInput prev = current;
 		current = this;
-		EventDelegate.Execute(onSubmit);
+		try
+		{
+			EventDelegate.Execute(onSubmit);
+		}
+		catch (Exception e)
+		{
+			EngineLoop.Report(e, this);
+		}
 		current = prev;
 	}
 

@@ -7,6 +7,8 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject m_GameObject;
+        /// <summary>Added blank to a placeholder: stands for a component of unwritten content.</summary>
+        internal bool m_Blank;
 
         public GameObject gameObject { get { return m_GameObject; } }
 

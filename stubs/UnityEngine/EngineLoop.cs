@@ -13,7 +13,7 @@
 //   EngineLoop.Reset();             destroys every object, stops coroutines and timers, clears the
 //                                   quit flag, input, level state and Time (PlayerPrefs are kept).
 //   EngineLoop.Broadcast("OnApplicationQuit");  sends a message to every live behaviour.
-//   EngineLoop.Errors               exceptions thrown by scripts' messages/coroutines (also logged).
+//   EngineLoop.Errors               exceptions thrown by scripts' messages/coroutines/UI events (also logged).
 //   Application.QuitRequested       true once the game called Application.Quit.
 //   Input.PressKey / SetMouseButton / SetMousePosition / SetTouches   feed input before a Step.
 using System;
@@ -365,7 +365,8 @@ namespace UnityEngine
             return null;
         }
 
-        internal static void Report(Exception e, Object context)
+        /// <summary>Logs a script's exception and keeps it in Errors (the UI kit's events report theirs here).</summary>
+        public static void Report(Exception e, Object context)
         {
             Errors.Add(e);
             Debug.LogException(e, context);

@@ -81,7 +81,10 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType) { return AddComponentCore(componentType, -1); }
 
-        /// <summary>Adds a component; fillDepth >= 0 first gives it placeholder content (see Placeholders).</summary>
+        /// <summary>
+        /// Adds a component; fillDepth >= 0 first gives it placeholder content (see Placeholders) and marks it
+        /// blank. A blank game component that it derives from is replaced (see BlankComponent).
+        /// </summary>
         internal Component AddComponentCore(Type componentType, int fillDepth)
         {
             if (componentType == typeof(Transform)) return m_Transform;
@@ -98,9 +101,29 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
-            if (fillDepth >= 0) Placeholders.Fill(c, fillDepth);
+            if (fillDepth >= 0)
+            {
+                c.m_Blank = true;
+                Placeholders.Fill(c, fillDepth);
+                Component baseBlank = m_Components.Find(b => b.m_Blank && !IsNull(b) && !ReferenceEquals(b, c) && b.GetType() != componentType
+                    && b.GetType().IsAssignableFrom(componentType) && Placeholders.IsGameType(b.GetType()));
+                if (baseBlank != null) TakeOver(baseBlank, c);
+            }
             EngineLoop.ComponentAdded(c);
             return c;
+        }
+
+        /// <summary>
+        /// A prefab holds one component where its code asks for a base class first and later for the class
+        /// itself (a list row: UIListItem asks for cUIScrollListBase, the list's own code for its row class).
+        /// The blank base component made for the first ask gives its values to the derived one and goes.
+        /// </summary>
+        static void TakeOver(Component from, Component to)
+        {
+            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly) f.SetValue(to, f.GetValue(from));
+            EngineLoop.ComponentDestroyed(from);
         }
 
         /// <summary>Old string form: the component type named typeName.</summary>

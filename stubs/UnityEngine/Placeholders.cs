@@ -24,6 +24,12 @@ namespace UnityEngine
         const int MaxDepth = 2;
         static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
+        /// <summary>A type of the game's own code (not of the engine or the UI kit).</summary>
+        internal static bool IsGameType(Type t)
+        {
+            return t.Assembly != typeof(Object).Assembly && t.Assembly.GetName().Name != "NGUI";
+        }
+
         static FieldInfo[] SavedFields(Type type)
         {
             lock (s_Fields)
@@ -33,8 +39,7 @@ namespace UnityEngine
             List<FieldInfo> list = new List<FieldInfo>();
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
-                string asm = t.Assembly.GetName().Name;
-                if (t.Assembly == typeof(Object).Assembly || asm == "NGUI") continue;
+                if (!IsGameType(t)) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute))) continue;
