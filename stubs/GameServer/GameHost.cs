@@ -1,14 +1,16 @@
 // The stand-in game server's network side: listens with src's AdvancedAsyncSocketServer, reads each
 // request frame, hands it to GameState and sends back the answer frames. A request GameState has no
-// handler for still gets its answer packet (request id + 1): the answer contract with its defaults,
-// Result SUCCESS. The server also pings each connection, as the game's server does.
+// handler for is refused with ERR_CODE NO_DATA in its answer packet (request id + 1). The server also
+// pings each connection, as the game's server does.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using ServerNet;
 using ServerNet.Event;
 using ServerNet.Impl;
+using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 
 namespace GameServer
@@ -94,22 +96,33 @@ namespace GameServer
 				return;
 			}
 			if (answers == null)
-				answers = DefaultAnswer(packet);
+				answers = Refusal(packet);
 			foreach (KeyValuePair<PACKET, object> answer in answers)
 				client.Send((int)answer.Key, Serialize(answer.Value));
 		}
 
-		/// <summary>The request's answer packet with its contract's defaults; nothing for an answer or notification.</summary>
-		private static List<KeyValuePair<PACKET, object>> DefaultAnswer(PACKET packet)
+		/// <summary>
+		/// A request GameState has no handler for is refused: its answer packet (request id + 1) with Result
+		/// NO_DATA, which the client's answer handler shows as the server's error. A request whose answer has
+		/// no Result, and a packet that is no request, get nothing.
+		/// </summary>
+		private static List<KeyValuePair<PACKET, object>> Refusal(PACKET packet)
 		{
 			List<KeyValuePair<PACKET, object>> answers = new List<KeyValuePair<PACKET, object>>();
-			string name = Enum.GetName(typeof(PACKET), packet);
-			if (name == null || !name.EndsWith("_REQ"))
+			if (!Array.Exists(Enum.GetNames(typeof(PACKET)), n => n.EndsWith("_REQ") && (PACKET)Enum.Parse(typeof(PACKET), n) == packet))
 				return answers;
-			PACKET ack = packet + 1;
-			string ackName = Enum.GetName(typeof(PACKET), ack);
-			Type type = ackName == null ? null : typeof(PACKET).Assembly.GetType("ServerNet.Protocol.Tcp." + ackName);
-			answers.Add(new KeyValuePair<PACKET, object>(ack, type == null ? null : GameState.FillDefaults(Activator.CreateInstance(type))));
+			foreach (string name in Enum.GetNames(typeof(PACKET)))
+			{
+				Type type = typeof(PACKET).Assembly.GetType("ServerNet.Protocol.Tcp." + name);
+				FieldInfo result = type == null ? null : type.GetField("Result");
+				if (result == null || (PACKET)Enum.Parse(typeof(PACKET), name) != packet + 1)
+					continue;
+				object answer = GameState.FillDefaults(Activator.CreateInstance(type));
+				result.SetValue(answer, (int)ERR_CODE.NO_DATA);
+				answers.Add(new KeyValuePair<PACKET, object>(packet + 1, answer));
+				break;
+			}
+			Console.Error.WriteLine("[server] no handler for " + packet + (answers.Count == 0 ? ": no answer" : ": refused"));
 			return answers;
 		}
 

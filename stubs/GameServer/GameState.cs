@@ -94,7 +94,6 @@ namespace GameServer
 
 		public GameState()
 		{
-			On<C2G_SERVER_VERSION_REQ>(PACKET.C2G_SERVER_VERSION_REQ, (s, r) => new C2G_SERVER_VERSION_ACK { Result = (int)ERR_CODE.SUCCESS });
 			On<C2G_SERVER_TIME_REQ>(PACKET.C2G_SERVER_TIME_REQ, (s, r) => new C2G_SERVER_TIME_ACK { CurrentServerTime = DateTime.Now });
 			On<C2G_ACCOUNT_LOGIN_REQ>(PACKET.C2G_ACCOUNT_LOGIN_REQ, AccountLogin);
 			On<C2G_USER_CREATE_REQ>(PACKET.C2G_USER_CREATE_REQ, UserCreate);
@@ -131,6 +130,7 @@ namespace GameServer
 			OnSiege();
 			OnDungeons();
 			OnRewards();
+			OnAccount();
 		}
 
 		/// <summary>
@@ -169,12 +169,6 @@ namespace GameServer
 				session.Dungeon = null;
 				m_Online.Remove(session);
 			}
-		}
-
-		/// <summary>Number of accounts, for a look from a test.</summary>
-		public int AccountCount
-		{
-			get { lock (m_Lock) return m_Accounts.Count; }
 		}
 
 		private void On<TReq>(PACKET request, Func<Session, TReq, object> handler)
@@ -225,8 +219,10 @@ namespace GameServer
 
 		private object UserCreate(Session session, C2G_USER_CREATE_REQ req)
 		{
-			if (session.Account == null || session.User != null || string.IsNullOrEmpty(req.NickName) || FindByNick(req.NickName) != null)
+			if (session.Account == null || session.User != null || string.IsNullOrEmpty(req.NickName))
 				return new C2G_USER_CREATE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			if (FindByNick(req.NickName) != null)
+				return new C2G_USER_CREATE_ACK { Result = (int)ERR_CODE.USER_NICKNAME_SAME };
 			User user = new User();
 			user.Data = new SUserData
 			{

@@ -282,6 +282,8 @@ public class InventoryTests
     public void APackageBuyGoesThroughTheStoreWhichAnswersUnpaidSoNothingIsGranted()
     {
         InvenWorld.Open();
+        // A member's device: no guest signed in (an earlier test's guest stays signed in on the device).
+        Fenvirio.FenvirioSDK.Auth.logout();
         Pack(90000001, 1);
         foreach (uint index in new uint[] { 10000011, 10000012, 10000013 }) Pack(index, 4);
         Pack(10000021, 2);
@@ -310,8 +312,6 @@ public class InventoryTests
         INGUIWinMgr.GetInst.OpenWindow("CGUIExpPackagePopup");
         Buy("CGUIExpPackagePopup", "Btn_OK", 10000041);
 
-        if (PublisherStandIn.LoginType == PublisherStandIn.LoginTypeGuest)
-            return;
         // Checked, the product is paid at the store: the stand-in answers unpaid, so nothing is verified or granted.
         World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { ShopIndex = 10000041 });
         Assert.True(Sent(PACKET.C2G_PAY_LOAD_REQ));

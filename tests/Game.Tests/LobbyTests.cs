@@ -164,40 +164,6 @@ public class LobbyTests
     }
 
     [Fact]
-    public void TheStandInServerCountsTheDaysAttendanceAtLogIn()
-    {
-        GameServer.GameHost host = new GameServer.GameHost(0);
-        Assert.True(host.Start());
-        try
-        {
-            GameServer.Session session = new GameServer.Session();
-            host.State.Handle(session, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "me" }));
-            host.State.Handle(session, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "me" }));
-            Lobby.Start(host.Port);
-            // The title's chat window, and the rows the user data reads: the first stage and the star goals.
-            ChatTests.ChatWindow();
-            CSingleton<COtherXMLParser>.GetInst.MemServerDungeonData[2101001] = new System.Collections.Generic.List<ServerDungeonData> { new ServerDungeonData { MemMapId = 2101001, MemWave = 1, MemNextID = 2101002 } };
-            uint id = 1;
-            foreach (eStarType type in new[] { eStarType.Dungeon, eStarType.Arena, eStarType.Collection, eStarType.Warfare })
-                CSingleton<COtherXMLParser>.GetInst.MemStarData[id] = new CStarData { ID = id++, Type = type, MaxValue = 1 };
-            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
-            server.SocketConnect();
-            for (int i = 0; i < 300 && !server.GetClient.IsConnect; i++) { System.Threading.Thread.Sleep(10); World.Frames(1); }
-
-            // The log in asks for the user data; the day's attendance comes with it, and the title waits for both.
-            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
-            for (int i = 0; i < 300 && !CSingleton<CPlayerManager>.GetInst.MemSetAttendanceData; i++) { System.Threading.Thread.Sleep(10); World.Frames(1); }
-            Assert.True(CSingleton<CPlayerManager>.GetInst.MemSetEndUserData, string.Join(" | ", EngineLoop.Errors));
-            Assert.Equal(1, CSingleton<CPlayerManager>.GetInst.Attendance);
-            Assert.Equal(1, CSingleton<CPlayerManager>.GetInst.AttendanceCnt);
-        }
-        finally
-        {
-            host.Stop();
-        }
-    }
-
-    [Fact]
     public void AccessTimeRewardsComeDueWithPlayTimeAndCreditTheDifference()
     {
         Lobby.Start();

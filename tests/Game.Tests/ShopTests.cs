@@ -49,12 +49,12 @@ public class ShopTests
     public void PremiumCheckAnswerAsksForAPayloadOrShowsItsOwnRefusal()
     {
         InvenWorld.Open();
+        // A member's device: no guest signed in (an earlier test's guest stays signed in on the device).
+        Fenvirio.FenvirioSDK.Auth.logout();
         World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = 24001 });
         Assert.Equal(Strings.GetString(1482), InvenWorld.PopupBody);
         Assert.False(CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_LOAD_REQ));
 
-        if (PublisherStandIn.LoginType == PublisherStandIn.LoginTypeGuest)
-            return;
         World.Answer(PACKET.C2G_PREMIUM_BUY_ACK, new C2G_PREMIUM_BUY_ACK { ShopIndex = 24001 });
         Assert.True(CSingleton<ServerManager>.GetInst.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_LOAD_REQ));
         Assert.Equal(24001, CSingleton<CGUISummonMgr>.GetInst.StoreIndex);

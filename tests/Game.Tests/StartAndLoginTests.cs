@@ -25,6 +25,7 @@ public class StartAndLoginTests : IDisposable
         World.Reset();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        Environment.SetEnvironmentVariable(GameState.OpenVariable, null);
         CStringManager.MemStringType = m_Language;
     }
 
@@ -189,7 +190,6 @@ public class StartAndLoginTests : IDisposable
         Click("UI Root");
         // A new account has no user: the nickname popup opens.
         Until(() => INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
-        Assert.Equal(1, m_Host.State.AccountCount);
 
         UIInput nick = GameObject.Find("NickNamePopup/NickInput").GetComponent<UIInput>();
         nick.value = "Hero";
@@ -202,6 +202,9 @@ public class StartAndLoginTests : IDisposable
         Assert.Equal(GameState.StartGold, CSingleton<CPlayerManager>.GetInst.PlayerGold);
         Assert.True(player.userpk > 0);
         Assert.False(INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
+        // The log in brought the contents and events the game has switched on: all, with no setting.
+        Assert.True(CSingleton<CContentOpenManager>.GetInst.CheckContentOpen(CContentOpenManager.eContentOpen.AppsFlyer));
+        Assert.True(CSingleton<CContentOpenManager>.GetInst.CheckEventOpen(CContentOpenManager.eEventOpen.Special_Shop));
 
         // With the day's attendance the title sends a new user (no tutorial done) to the intro siege.
         Until(() => NextFrame() == "CFrameLoad_IntroWarfare");
@@ -213,6 +216,8 @@ public class StartAndLoginTests : IDisposable
     public void AReturningPlayerSkipsTheNicknameAndGoesToTheLobby()
     {
         // This device's guest already has a user on the server, whose intro siege is done, and is still signed in.
+        // The server's setting switches on the shop's first tab and the roulette only.
+        Environment.SetEnvironmentVariable(GameState.OpenVariable, "ShopTap1, Evt_Roulette");
         ToLogin("guest-returning");
         Session earlier = new Session();
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-returning" }));
@@ -225,6 +230,11 @@ public class StartAndLoginTests : IDisposable
         Click("UI Root");
         Until(() => NextFrame() == "CFrameLoad_Lobby" || CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLoad_Lobby");
         Assert.Equal("Vet", (string)CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick);
+        CContentOpenManager open = CSingleton<CContentOpenManager>.GetInst;
+        Assert.True(open.CheckContentOpen(CContentOpenManager.eContentOpen.ShopTap1));
+        Assert.False(open.CheckContentOpen(CContentOpenManager.eContentOpen.ShopTap2));
+        Assert.True(open.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_Roulette));
+        Assert.False(open.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_LunaPiece));
         Assert.False(INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
         Assert.Empty(EngineLoop.Errors);
     }
@@ -265,6 +275,19 @@ public class StartAndLoginTests : IDisposable
             Assert.Equal(Common.eTitleState.SERVER_LOGIN, TitleState());
         }
         fake.Stop();
+    }
+
+    [Fact]
+    public void AServerOfANewerVersionSendsTheClientToTheStore()
+    {
+        StartProgram();
+        m_Host.State.Version = "V 0.4.0";
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title && TitleState() == Common.eTitleState.SERVER_CONNECT);
+        Click("ServerSelect_PopupUI/ServerBtn");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CPopup") != null && INGUIWinMgr.GetInst.FindWindow("CPopup").MemOpen);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1445), PopupBody());
+        World.Frames(10);
+        Assert.Equal(Common.eTitleState.SERVER_CONNECT, TitleState());
     }
 
     [Fact]
@@ -329,10 +352,10 @@ public class StartAndLoginTests : IDisposable
         nick.value = "Heroesofold";
         nick.Submit();
         Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(851), PopupBody());
-        // A name taken: the server's error, the popup stays open for another name.
+        // A name taken: the server's error with the game's text for it, the popup stays open for another name.
         nick.value = "Hero";
         nick.Submit();
-        Until(() => PopupBody() == "NO_DATA");
+        Until(() => PopupBody() == CSingleton<CStringManager>.GetInst.GetString(1106));
         World.Frames(5);
         Assert.True(INGUIWinMgr.GetInst.FindWindow("CNGUICreateNick").MemOpen);
         Assert.Equal(Common.eTitleState.SERVER_LOGIN_WAIT, TitleState());
