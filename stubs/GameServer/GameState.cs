@@ -131,6 +131,7 @@ namespace GameServer
 			OnDungeons();
 			OnRewards();
 			OnAccount();
+			OnSoldiers();
 		}
 
 		/// <summary>
@@ -159,7 +160,11 @@ namespace GameServer
 			if (!m_Handlers.TryGetValue(packet, out handler))
 				return null;
 			lock (m_Lock)
-				return handler(session, body);
+			{
+				List<KeyValuePair<PACKET, object>> answers = handler(session, body);
+				AddNewCollection(session, answers);
+				return answers;
+			}
 		}
 
 		public void Leave(Session session)
@@ -278,6 +283,7 @@ namespace GameServer
 				ack1.DestinyTowerList.AddRange(user.Towers);
 				ack1.KeyDataList.Add(user.Key);
 				ack1.MailBoxDataList.AddRange(user.Mails);
+				ack1.SoldierCollectionList.AddRange(Collection(user, null));
 				foreach (long pk in user.Friends)
 					ack1.AcceptFriendList.Add(FriendData(m_Users[pk]));
 				foreach (long pk in user.FriendRequests)
@@ -426,26 +432,21 @@ namespace GameServer
 			return new C2G_SOLDIER_CHANGELEADER_ACK { SoldierPK = req.SoldierPK };
 		}
 
-		/// <summary>This stand-in's price rule: a soldier sells for 100 gold a level; the items it wore go with it.</summary>
+		/// <summary>A sale of soldiers other than the leader, each at its rank and level's price (SoldierSellData); the items they wore go with them.</summary>
 		private object SoldierSale(Session session, C2G_SOLDIER_SALE_REQ req)
 		{
 			User user = session.User;
 			if (user == null || req.SoldierPKList.Count == 0 || req.SoldierPKList.Contains(user.Data.leadersoldier_pk)
-				|| req.SoldierPKList.Exists(pk => user.Soldiers.Find(s => s.soldier_pk == pk) == null))
+				|| req.SoldierPKList.Exists(pk => Row(Own(user, pk)) == null))
 				return new C2G_SOLDIER_SALE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
 			C2G_SOLDIER_SALE_ACK ack = new C2G_SOLDIER_SALE_ACK();
 			foreach (long pk in req.SoldierPKList)
 			{
-				SSoldierData soldier = user.Soldiers.Find(s => s.soldier_pk == pk);
-				user.Soldiers.Remove(soldier);
-				user.Data.gold += soldier.level * 100;
-				SDeleteSoldierData sold = new SDeleteSoldierData { DeleteSoldierPK = pk };
-				foreach (SItemData item in user.Items.FindAll(i => i.equiped_soldier == pk))
-				{
-					sold.DeleteEquipItemPK.Add(item.item_pk);
-					user.Items.Remove(item);
-				}
-				ack.SaleSoldierList.Add(sold);
+				SSoldierData soldier = Own(user, pk);
+				if (soldier == null)
+					continue;
+				user.Data.gold += Tables.GetSoldierSellGold(Row(soldier).MemRank, soldier.level);
+				ack.SaleSoldierList.Add(RemoveSoldier(user, soldier));
 			}
 			ack.ChangeMoney = user.Data.gold;
 			return ack;
