@@ -60,6 +60,8 @@ public class CGUIHellPartMap
         MemInitBtTxt = MemHellCountInitBt.transform.FindChild("Label").GetComponent<UILabel>();
         MemMoneyTxt = MemHellCountInitBt.transform.FindChild("Cash/Label").GetComponent<UILabel>();
         #endregion
+        // Shown only while the hell dungeon window is open (its Open shows it, Close hides it).
+        HidePartMapObj(false);
     }
 
     public void LanguageSetting()

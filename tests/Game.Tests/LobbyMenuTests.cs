@@ -58,7 +58,14 @@ public class LobbyMenuTests : IDisposable
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-menu" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
+        // A soldier of the first table row leads (the dungeon windows show the leader).
+        earlier.User.Soldiers.Add(new SSoldierData { soldier_pk = 1, soldier_code = 1001, level = 1 });
+        earlier.User.Data.leadersoldier_pk = 1;
         World.FirstScene(m_Host.Port);
+        // The leader's model as its prefab holds it: the dummy with the name and shadow points.
+        Transform model = (Resources.Load("Charactor/1001") as GameObject).transform;
+        model.Find("Dummy_1001/Dummy_ID");
+        model.Find("Dummy_1001/Bip01/Dummy_SHADOW");
 
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Title && TitleState() == eTitleState.SERVER_CONNECT);
         Click("ServerSelect_PopupUI/ServerBtn");
@@ -123,15 +130,46 @@ public class LobbyMenuTests : IDisposable
     }
 
     [Fact]
-    public void TheMenusContentButtonsOpenTheirWindows()
+    public void TheLobbysButtonsOpenEachContent()
     {
         EnterLobby();
-        string menu = "UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight/";
-        UIEventListener.Click(Find(menu + "02_UpGrade"));
-        Assert.True(INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"].MemOpen);
-        INGUIWinMgr.GetInst.ClouseWindow("CGUISoldierUpgrade");
-        UIEventListener.Click(Find(menu + "07_Shop"));
-        Assert.True(INGUIWinMgr.GetInst.MemWinList["CGUIMainShopWin"].MemOpen);
+        string menu = "UI Root/Camera_3/Anchor-Bottom/MainMenu/";
+        string top = "UI Root/Camera_3/Anchor-Top/MainTopMenu/";
+        // The hell part map shows only while the hell dungeon window is open.
+        Assert.False(INGUIWinMgr.GetInst.GetAnchor(2, UIAnchor.Side.Center).transform.FindChild("HellPartMap").gameObject.activeSelf);
+        // The cheat window's button is for the Test build only.
+        Assert.Equal(CSingleton<CBuildSettingManger>.GetInst.GetBuildType() == eBuildType.Test, Find(top + "CheatBtn").activeSelf);
+
+        // Each window opens over the lobby and closes back to it.
+        string[,] opens =
+        {
+            { menu + "Map", "CNGUIWorldMap" },
+            { menu + "BattleMenu/WeekDungeonBtn", "CGUIWeekDungeon" },
+            { menu + "BattleMenu/TowerEnterBtn", "CNGUITowerWin" },
+            { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
+            { menu + "BottomRight/07_Shop", "CGUIMainShopWin" },
+            { menu + "BottomRight/QuestBtn", "CNGUIQuest" },
+            { menu + "BottomRight/AchievementBtn", "CNGUIAchievement" },
+            { menu + "BottomRight/CollectionBtn", "CGUICollection" },
+            { menu + "BottomRight/GuildBtn", "CNGUIGuildWin" },
+            { top + "EventBtn", "CGUIEventType1" },
+            { top + "SettingBtn", "CGUIGameSettingWin" },
+            { top + "ConnectionRewardBtn", "CGUIConnectionReward" },
+            // The arena and the raid open on the server's answer to the search the button sends.
+            { menu + "BattleMenu/BattleEnterBtn", "CGUIArenaMain" },
+            { menu + "BattleMenu/RaidBtn", "CGUIRaidBossListWin" },
+        };
+        for (int i = 0; i < opens.GetLength(0); i++)
+        {
+            string win = opens[i, 1];
+            Click(opens[i, 0]);
+            Until(() => INGUIWinMgr.GetInst.FindWindow(win).MemOpen);
+            INGUIWinMgr.GetInst.ClouseWindow(win);
+            World.Frames(2);
+        }
+
+        Click(menu + "BattleMenu/TownEnterBtn");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Town_0);
         Assert.Empty(EngineLoop.Errors);
     }
 
