@@ -1,6 +1,6 @@
 // The stand-in game server's in-memory state and its answers: accounts, users (their data, soldiers,
 // items, cleared dungeons, mail, friends) and guilds, changed only by the requests themselves. The
-// numbers it makes up itself (starting gold, a dungeon's gold and exp, the exp a level takes) are
+// numbers it makes up itself (starting gold, the exp a level takes) are
 // this stand-in's own simple rules, not the game's tables.
 using System;
 using System.Collections.Generic;
@@ -99,8 +99,6 @@ namespace GameServer
 			On<C2G_USER_CREATE_REQ>(PACKET.C2G_USER_CREATE_REQ, UserCreate);
 			m_Handlers[PACKET.C2G_USER_DATA_REQ] = (s, body) => UserData(s);
 			On<C2G_USER_TUTORIAL_REQ>(PACKET.C2G_USER_TUTORIAL_REQ, Tutorial);
-			On<C2G_DUNGEON_ENTER_REQ>(PACKET.C2G_DUNGEON_ENTER_REQ, DungeonEnter);
-			On<C2G_REWARD_DUNGEON_CLEAR_REQ>(PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, DungeonClear);
 			On<C2G_PAY_LOAD_REQ>(PACKET.C2G_PAY_LOAD_REQ, PayLoad);
 			On<C2G_MAILBOX_LOAD_REQ>(PACKET.C2G_MAILBOX_LOAD_REQ, MailLoad);
 			On<C2G_MAILBOX_REWARDGET_REQ>(PACKET.C2G_MAILBOX_REWARDGET_REQ, MailReward);
@@ -294,6 +292,7 @@ namespace GameServer
 				ack2.DeleteCount = user.FriendDeleteCount;
 				ack2.HellInitSpend = HellResetPrice(user);
 				ack2.HellInitCount = user.HellResets;
+				FillStars(user, ack2);
 				ack2.RecommendFriendList.AddRange(Recommend(user));
 				ack2.TR_AccessTime = new STR_AccessTime { process_count = AccessRewards(user) };
 				ack3.SoldierDataList.AddRange(user.Soldiers);
@@ -318,6 +317,7 @@ namespace GameServer
 			if (user != null)
 			{
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ATTENDANCE_CHECK_ACK, Attendance(user)));
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_LOAD_ACK, FillDefaults(EventLoad(user))));
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_GUILD_BATTLE_TIME_NTF, GuildBattleTime()));
 			}
 			return answers;
@@ -348,67 +348,6 @@ namespace GameServer
 		}
 
 		// ---- dungeons ----
-
-		private object DungeonEnter(Session session, C2G_DUNGEON_ENTER_REQ req)
-		{
-			User user = session.User;
-			if (user == null || req.MapID <= 0)
-				return new C2G_DUNGEON_ENTER_ACK { Result = (int)ERR_CODE.NO_DATA };
-			foreach (long pk in req.SoldierPKList)
-			{
-				if (pk != 0 && user.Soldiers.Find(s => s.soldier_pk == pk) == null)
-					return new C2G_DUNGEON_ENTER_ACK { Result = (int)ERR_CODE.MATCH_M_SOLDIER_FAIL };
-			}
-			int stage = req.MapID % 1000;
-			session.Dungeon = new DungeonRun { MapID = req.MapID, SoldierPKs = new List<long>(req.SoldierPKList), Gold = 50 + stage * 10, Exp = 20 + stage * 5 };
-			C2G_DUNGEON_ENTER_ACK ack = new C2G_DUNGEON_ENTER_ACK();
-			ack.EnterInfo = new SDungeonEnterInfo { TotalMonsterDropGold = session.Dungeon.Gold, DungeonExp = session.Dungeon.Exp };
-			return ack;
-		}
-
-		private object DungeonClear(Session session, C2G_REWARD_DUNGEON_CLEAR_REQ req)
-		{
-			User user = session.User;
-			DungeonRun run = session.Dungeon;
-			if (user == null || run == null || run.MapID != req.MapID)
-				return new C2G_REWARD_DUNGEON_CLEAR_ACK { Result = (int)ERR_CODE.NO_DATA, DailyDungeon = user == null ? null : user.Daily };
-			session.Dungeon = null;
-			C2G_REWARD_DUNGEON_CLEAR_ACK ack = new C2G_REWARD_DUNGEON_CLEAR_ACK { DailyDungeon = user.Daily };
-			if (req.Win)
-			{
-				SClearDungoenData clear;
-				if (!user.Dungeons.TryGetValue(req.MapID, out clear))
-				{
-					clear = new SClearDungoenData { user_pk = (int)user.Data.user_pk, dungeon_pk = ++m_NextPk, mapid = req.MapID, cleartimetick = req.ClearTimeTick };
-					user.Dungeons.Add(req.MapID, clear);
-				}
-				clear.star = Math.Max(clear.star, req.Star);
-				clear.clearcount++;
-				clear.cleartimetick = Math.Min(clear.cleartimetick, req.ClearTimeTick);
-				clear.cleartime = DateTime.Now;
-				user.Data.gold += run.Gold;
-				AddUserExp(user, run.Exp);
-				foreach (long pk in run.SoldierPKs)
-				{
-					SSoldierData soldier = user.Soldiers.Find(s => s.soldier_pk == pk);
-					if (soldier == null)
-						continue;
-					soldier.exp += run.Exp;
-					while (soldier.exp >= soldier.level * 100)
-					{
-						soldier.exp -= soldier.level * 100;
-						soldier.level++;
-					}
-					ack.EnterSoldierList.Add(soldier);
-				}
-				ack.ClearDungeon = clear;
-				ack.Star_Count = clear.star;
-			}
-			ack.RewardGold = user.Data.gold;
-			ack.UserLevel = user.Data.level;
-			ack.UserExp = user.Data.exp;
-			return ack;
-		}
 
 		/// <summary>This stand-in's level rule: a level takes level * 100 exp.</summary>
 		private static void AddUserExp(User user, int exp)

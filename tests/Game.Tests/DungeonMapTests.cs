@@ -187,9 +187,25 @@ public class DungeonMapTests
         Assert.Equal(eFormationSlot.infiniteTower, CSingleton<DungeonDataMgr>.GetInst.FormationSlot);
     }
 
-    static void Request<T>(GameServer.GameHost host, GameServer.Session session, PACKET packet, T body)
+    static List<KeyValuePair<PACKET, object>> Request<T>(GameServer.GameHost host, GameServer.Session session, PACKET packet, T body)
     {
-        host.State.Handle(session, packet, ProtoLoader.SerializeProtoObject(body));
+        return host.State.Handle(session, packet, ProtoLoader.SerializeProtoObject(body));
+    }
+
+    /// <summary>The stand-in server on the game's tables in data/ (the test's finally clears the setting).</summary>
+    public static GameServer.GameHost Server()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        GameServer.GameHost host = new GameServer.GameHost(0);
+        Assert.True(host.Start());
+        return host;
+    }
+
+    /// <summary>An enter and a won clear of the map with three stars, as the server answers them.</summary>
+    public static C2G_REWARD_DUNGEON_CLEAR_ACK Win(GameServer.GameHost host, GameServer.Session me, uint map)
+    {
+        Request(host, me, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = (int)map });
+        return (C2G_REWARD_DUNGEON_CLEAR_ACK)Request(host, me, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = (int)map, Win = true, Star = 3 })[0].Value;
     }
 
     static void Until(Func<bool> done)
@@ -224,17 +240,16 @@ public class DungeonMapTests
     public void HellMapRefusesAStageWhoseTriesAreUsedAndItsPaidResetGivesThemBackThroughTheServer()
     {
         const uint Hell = 1101011;
-        GameServer.GameHost host = new GameServer.GameHost(0);
-        Assert.True(host.Start());
+        GameServer.GameHost host = Server();
         try
         {
-            // The player has 120 carats and has played the hell stage once.
+            // The player has 120 carats, has won the first part (which opens its hell stage) and played the hell stage once.
             GameServer.Session me = new GameServer.Session();
             Request(host, me, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "me" });
             Request(host, me, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "me" });
             Request(host, me, PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 3, Money = 120 });
-            Request(host, me, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = (int)Hell });
-            Request(host, me, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = (int)Hell, Win = true, Star = 3 });
+            foreach (uint stage in new uint[] { 1101001, 1101002, 1101003, Hell })
+                Win(host, me, stage);
 
             LogIn(host, () =>
             {
@@ -286,6 +301,7 @@ public class DungeonMapTests
         finally
         {
             host.Stop();
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         }
     }
 
@@ -481,8 +497,7 @@ public class DungeonMapTests
     [Fact]
     public void TowerFloorsAreEnteredOneAboveTheHighestHeldAndAWonFloorIsKeptThroughTheServer()
     {
-        GameServer.GameHost host = new GameServer.GameHost(0);
-        Assert.True(host.Start());
+        GameServer.GameHost host = Server();
         try
         {
             GameServer.Session me = new GameServer.Session();
@@ -491,7 +506,7 @@ public class DungeonMapTests
             LogIn(host, () =>
             {
                 INGUIWinFactory.Create<CNGUITowerWin>("TowerWin", 2, UIAnchor.Side.Center, eWinType.Window, true);
-                for (uint id = 8100001; id <= 8100003; id++)
+                for (uint id = 8000001; id <= 8000003; id++)
                     CSingleton<COtherXMLParser>.GetInst.MemDungeonBaseData[id] = new DungeonBase { DungeonID = id, Type = eMapType.Tower };
             });
             ServerManager server = CSingleton<ServerManager>.GetInst;
@@ -499,30 +514,31 @@ public class DungeonMapTests
             int gold = player.Gold;
 
             // A floor above the next one is refused.
-            server.SendDestinyTowerEnter(8100002);
+            server.SendDestinyTowerEnter(8000002);
             Until(() => CSingleton<CPopupManager>.GetInst.popupopen);
             Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
             Assert.Null(CSingleton<CFrameManager>.GetInst.GetNextSceneClass());
 
             // The first floor is entered (the battle load is asked for) and won.
-            server.SendDestinyTowerEnter(8100001);
+            server.SendDestinyTowerEnter(8000001);
             Until(() => CSingleton<CFrameManager>.GetInst.GetNextSceneClass() != null);
             Assert.Equal("CFrameLoad_Battle", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
             Assert.Equal(eFormationSlot.infiniteTower, CSingleton<DungeonDataMgr>.GetInst.FormationSlot);
             server.SendClearDestinyTower(1, new List<long>(), 40);
             Until(() => player.MemDestinyTowerList.Count == 1);
-            Assert.Equal(8100001, player.MemDestinyTowerList[0].mapid);
+            Assert.Equal(8000001, player.MemDestinyTowerList[0].mapid);
             Assert.True(player.Gold > gold);
 
             // The tower window now offers the second floor.
             INGUIWinMgr.GetInst.OpenWindow("CNGUITowerWin");
             CNGUITowerWin tower = MapWorld.Win<CNGUITowerWin>();
-            Assert.Equal(8100002u, tower.MemNextFloorID);
+            Assert.Equal(8000002u, tower.MemNextFloorID);
             Assert.Equal("2", tower.MemWin.transform.Find("tower/Floor").GetComponent<UILabel>().text);
         }
         finally
         {
             host.Stop();
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         }
     }
 }
