@@ -1,10 +1,11 @@
 // The stand-in game server's guild town: gold given to the guild, the day's attendance, the puzzle board,
 // the altar's skills, the buildings' levels and the gallons soldiers and items are melted into, all kept
-// per guild and member and changed only by these requests. The numbers are this stand-in's own rules, not
-// the game's tables: a building level costs UpgradeCost times that level in guild gold and can't pass the
-// guild's level, a castle level holds CastleMembers more members, an attendance or a melt adds guild exp
-// (GuildLevelExp exp a level), a melted soldier gives SoldierGallon per level and an item ItemGallon, the
-// day's first puzzle draw is free and the next cost PuzzleGallon.
+// per guild and member and changed only by these requests. A building level costs the guild gold of its
+// GuildUpgradeData row and can't pass the guild's level, a castle level holds the members of its
+// GuildMaxMemberData row, and the guild's level is the last GuildLevelData row whose total exp it has.
+// This stand-in's own rules: an attendance adds AttendanceExp guild exp, a melted soldier gives
+// SoldierGallon gallons and exp per level and an item ItemGallon, the day's first puzzle draw is free
+// and the next cost PuzzleGallon.
 using System;
 using System.Collections.Generic;
 using ServerNet.Protocol;
@@ -25,7 +26,7 @@ namespace GameServer
 
 	public sealed partial class GameState
 	{
-		public const int UpgradeCost = 10000, CastleMembers = 2, AttendanceExp = 10, GuildLevelExp = 1000;
+		public const int AttendanceExp = 10;
 		public const int SoldierGallon = 10, ItemGallon = 5, PuzzleGallon = 100, PuzzlePieces = 16;
 		private const int BuildingCastle = 1, BuildingMarket = 2, BuildingTemple = 3, BuildingFactory = 4;
 
@@ -34,6 +35,9 @@ namespace GameServer
 
 		private void OnTown()
 		{
+			ReadTable("GuildLevelData", (p, br) => p.LoadGuildLevelData(br));
+			ReadTable("GuildUpgradeData", (p, br) => p.LoadGuildUpgradeData(br));
+			ReadTable("GuildMaxMemberData", (p, br) => p.LoadGuildMaxMemberData(br));
 			On<C2G_GUILD_GOLD_DONATE_REQ>(PACKET.C2G_GUILD_GOLD_DONATE_REQ, GuildDonate);
 			On<C2G_GUILD_AGIT_ATTENDANCE_REQ>(PACKET.C2G_GUILD_AGIT_ATTENDANCE_REQ, GuildAttendance);
 			On<C2G_GUILD_PUZZLE_DRAW_REQ>(PACKET.C2G_GUILD_PUZZLE_DRAW_REQ, GuildPuzzle);
@@ -67,10 +71,20 @@ namespace GameServer
 			return member;
 		}
 
-		private static void AddGuildExp(Guild guild, int exp)
+		private void AddGuildExp(Guild guild, int exp)
 		{
 			guild.Info.exp += exp;
-			guild.Info.level = 1 + guild.Info.exp / GuildLevelExp;
+			foreach (COther_GuildLevel row in Tables.MemGuildLevelData.Values)
+			{
+				if (row.Level > guild.Info.level && guild.Info.exp >= row.Maxexp)
+					guild.Info.level = row.Level;
+			}
+		}
+
+		/// <summary>The members a castle of that level holds (its GuildMaxMemberData row).</summary>
+		private int CastleMembers(int level)
+		{
+			return Tables.MemGuildMaxMemberData[level].MaxMember;
 		}
 
 		private object GuildDonate(Session session, C2G_GUILD_GOLD_DONATE_REQ req)
@@ -144,16 +158,17 @@ namespace GameServer
 			if (guild.MasterPk != session.User.Data.user_pk)
 				return new C2G_GUILD_AGIT_UPGRADE_ACK { Result = (int)ERR_CODE.GUILD_LEVEL_FAIL };
 			int level = BuildingLevel(guild.Info, req.Type) + 1;
-			if (level > guild.Info.level)
+			COther_GuildAgitUpgrade cost;
+			if (level > guild.Info.level || !Tables.MemGuildUpgradeData.TryGetValue(level, out cost))
 				return new C2G_GUILD_AGIT_UPGRADE_ACK { Result = (int)ERR_CODE.GUILD_LEVEL_FAIL };
-			if (guild.Info.donategold < UpgradeCost * level)
+			if (guild.Info.donategold < cost.Upcost)
 				return new C2G_GUILD_AGIT_UPGRADE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH };
-			guild.Info.donategold -= UpgradeCost * level;
+			guild.Info.donategold -= cost.Upcost;
 			switch (req.Type)
 			{
 				case BuildingCastle:
 					guild.Info.castle_level = level;
-					guild.Info.max_member_count += CastleMembers;
+					guild.Info.max_member_count = CastleMembers(level);
 					break;
 				case BuildingMarket: guild.Info.market_level = level; break;
 				case BuildingTemple: guild.Info.temple_level = level; break;

@@ -78,7 +78,6 @@ namespace GameServer
 	{
 		public const int StartGold = 10000;
 		public const int StartKeys = 30;
-		public const int GuildMaxMembers = 30;
 		public const int AttendanceDays = 28;
 
 		private readonly object m_Lock = new object();
@@ -574,7 +573,7 @@ namespace GameServer
 				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_CASH_FAIL, Gold = user.Data.gold };
 			user.Data.gold -= GuildBuildGold;
 			Guild guild = new Guild { MasterPk = user.Data.user_pk };
-			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = GuildMaxMembers, join_type = 1, notice = string.Empty };
+			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = CastleMembers(1), join_type = 1, notice = string.Empty };
 			guild.Members.Add(user.Data.user_pk);
 			guild.Info.member_count = guild.Members.Count;
 			m_Guilds.Add(guild.Info.guild_pk, guild);

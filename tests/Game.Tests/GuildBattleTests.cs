@@ -304,8 +304,7 @@ public class GuildBattleTests
     [Fact]
     public void TheStandInServerKeepsTheSpotsTheGuildsTake()
     {
-        GameHost host = new GameHost(0);
-        Assert.True(host.Start());
+        GameHost host = GuildTests.Server();
         try
         {
             // Two guilds, paired by the server; the other guild takes spot 3.
@@ -359,6 +358,7 @@ public class GuildBattleTests
         finally
         {
             host.Stop();
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         }
     }
 }

@@ -247,6 +247,15 @@ public class GuildTests
 
     static byte[] Body<T>(T req) => ProtoLoader.SerializeProtoObject(req);
 
+    /// <summary>A stand-in server on a free port that reads the shipped data tables.</summary>
+    public static GameHost Server()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        GameHost host = new GameHost(0);
+        Assert.True(host.Start());
+        return host;
+    }
+
     /// <summary>The player of the session founds a guild with the gold it costs, given by the cheat request.</summary>
     public static void Found(GameState state, Session session, string name)
     {
@@ -257,8 +266,7 @@ public class GuildTests
     [Fact]
     public void JoiningAGuildTheStandInServerHolds()
     {
-        GameHost host = new GameHost(0);
-        Assert.True(host.Start());
+        GameHost host = Server();
         try
         {
             // Another player's guild, and the player's own account, made by the requests that make them.
@@ -305,6 +313,7 @@ public class GuildTests
         finally
         {
             host.Stop();
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         }
     }
 }

@@ -323,8 +323,7 @@ public class TownTests
     [Fact]
     public void TheStandInServerKeepsTheGuildsGoldAttendanceAndBuildings()
     {
-        GameHost host = new GameHost(0);
-        Assert.True(host.Start());
+        GameHost host = GuildTests.Server();
         try
         {
             // The player's account and the guild it masters, made by the requests that make them.
@@ -361,16 +360,33 @@ public class TownTests
             Until(() => GuildTests.PopupBody() != null);
             Assert.Equal(GameState.AttendanceExp, guild.MemGuildInfo.MemExp);
 
-            // A castle level past the guild's own level is refused; the guild's gold stays.
+            // The attendance's exp reaches level 2 of the guild level table, which lets the castle rise
+            // to 2: refused while the guild's gold is short of its upgrade row's cost, then done, the
+            // castle holding the members of its row.
+            Assert.Equal(2, guild.MemGuildInfo.MemLevel);
             CSingleton<CPopupManager>.GetInst.ClosePopup();
             CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
             Until(() => GuildTests.PopupBody() != null);
             Assert.Equal(1, guild.MemGuildCastle.MemLevel);
             Assert.Equal(3000, guild.MemGuildInfo.MemDonategold);
+            CSingleton<CPopupManager>.GetInst.ClosePopup();
+            CSingleton<ServerManager>.GetInst.SendShowMeTheGold(20000);
+            CSingleton<ServerManager>.GetInst.SendGuildGiveGold(20000);
+            Until(() => guild.MemGuildInfo.MemDonategold == 23000);
+            CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
+            Until(() => guild.MemGuildCastle.MemLevel == 2);
+            Assert.Equal(3000, guild.MemGuildInfo.MemDonategold);
+            Assert.Equal(32, guild.MemGuildInfo.MemMax_member_count);
+
+            // A level past the guild's own is refused.
+            CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
+            Until(() => GuildTests.PopupBody() != null);
+            Assert.Equal(2, guild.MemGuildCastle.MemLevel);
         }
         finally
         {
             host.Stop();
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         }
     }
 }
