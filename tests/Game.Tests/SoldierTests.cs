@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using GameServer;
 using Common;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
@@ -123,6 +125,50 @@ public static class InvenWorld
         scroll.Grid.cellWidth = 100;
         scroll.Grid.cellHeight = 100;
         scroll.TemplatePrefab = (GameObject)Resources.Load("Prefab/" + prefab + "_Row");
+    }
+}
+
+/// <summary>
+/// The stand-in server's state over the shipped tables (data/), and users who log in, create and get soldiers
+/// by the server's own requests: a shop row of the test's (the shop's rows are the test's to change) brings
+/// eleven soldiers of one code a buy.
+/// </summary>
+public static class ServerWorld
+{
+    public const int TestShopRow = 99;
+
+    public static GameState State()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        try { return new GameState(); }
+        finally { Environment.SetEnvironmentVariable(Resources.AssetsVariable, null); }
+    }
+
+    public static List<KeyValuePair<PACKET, object>> Ask<T>(GameState state, Session session, PACKET packet, T body)
+    {
+        return state.Handle(session, packet, ProtoLoader.SerializeProtoObject(body));
+    }
+
+    /// <summary>The answer of that type among a request's answers.</summary>
+    public static TAck Ack<TAck>(GameState state, Session session, PACKET packet, object body) where TAck : class
+    {
+        return (TAck)Ask(state, session, packet, body).Find(a => a.Value is TAck).Value;
+    }
+
+    public static Session User(GameState state, string nick)
+    {
+        Session session = new Session();
+        Ask(state, session, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = nick });
+        Ask(state, session, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = nick });
+        return session;
+    }
+
+    /// <summary>Eleven new soldiers of that code from the shop; their pks.</summary>
+    public static List<long> Summon(GameState state, Session session, int code)
+    {
+        state.ShopRows[TestShopRow] = new ShopRow { CostType = 2, Cost = 0, ItemType = 2, Codes = new[] { code } };
+        C2G_SHOP_BUY_ACK ack = Ack<C2G_SHOP_BUY_ACK>(state, session, PACKET.C2G_SHOP_BUY_REQ, new C2G_SHOP_BUY_REQ { ShopIndex = TestShopRow });
+        return ack.SoldierDataList.ConvertAll(s => s.soldier_pk);
     }
 }
 
@@ -306,5 +352,157 @@ public class SoldierTests
         Assert.True(CSingleton<CCollectionManager>.GetInst.CheckSoldier(1001));
         Assert.Equal(70, CSingleton<CCollectionManager>.GetInst.GetSoldierCollection(1001).CollectionPk);
         Assert.True(CSingleton<CCollectionManager>.GetInst.MemCollectionNewState);
+    }
+
+    static TAck Ask<TAck>(GameState state, Session session, PACKET packet, object body) where TAck : class
+    {
+        return ServerWorld.Ack<TAck>(state, session, packet, body);
+    }
+
+    static void Cheat(GameState state, Session session, int type, int money)
+    {
+        ServerWorld.Ask(state, session, PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = type, Money = money });
+    }
+
+    /// <summary>Random level-ups until the soldier stands at level 30 (each ten carats, never past the cap).</summary>
+    static void LevelTo30(GameState state, Session me, long pk)
+    {
+        for (int cash = me.User.Data.cash; me.User.Soldiers.Find(s => s.soldier_pk == pk).level < GameState.SoldierLevelMax; cash -= GameState.RandomLevelUpCash)
+        {
+            C2G_SOLDIER_RANDOMLEVELUP_ACK up = Ask<C2G_SOLDIER_RANDOMLEVELUP_ACK>(state, me, PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ, new C2G_SOLDIER_RANDOMLEVELUP_REQ { SoldierPK = pk });
+            Assert.Equal(cash - GameState.RandomLevelUpCash, up.ChangeCash);
+            Assert.InRange(up.SoldierData.level, 2, GameState.SoldierLevelMax);
+        }
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_SOLDIER_RANDOMLEVELUP_ACK>(state, me, PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ, new C2G_SOLDIER_RANDOMLEVELUP_REQ { SoldierPK = pk }).Result);
+    }
+
+    static C2G_SOLDIER_ENCHANT_ACK Enchant(GameState state, Session me, long main, params long[] subs)
+    {
+        return Ask<C2G_SOLDIER_ENCHANT_ACK>(state, me, PACKET.C2G_SOLDIER_ENCHANT_REQ, new C2G_SOLDIER_ENCHANT_REQ { MainSoldierPK = main, SubSoldierPKList = new List<long>(subs) });
+    }
+
+    [Fact]
+    public void TheServerGrowsSoldiersByTheTablesAndRefusesWhatTheyDoNotAllow()
+    {
+        GameState state = ServerWorld.State();
+        Session me = ServerWorld.User(state, "me");
+        List<long> ones = ServerWorld.Summon(state, me, 1001);
+        long main = ones[0];
+
+        // Enchant: rank 1 materials are worth 100 exp, a step of the enchant table, for 100 gold each.
+        C2G_SOLDIER_ENCHANT_ACK enchant = Enchant(state, me, main, ones[1], ones[2], ones[3], ones[4], ones[5]);
+        Assert.Equal(5, enchant.SoldierData.enchant);
+        Assert.Equal(GameState.StartGold - 500, enchant.ChangeMoney);
+        Assert.Equal(new[] { ones[1], ones[2], ones[3], ones[4], ones[5] }, enchant.DeleteSoldierDataList.ConvertAll(d => d.DeleteSoldierPK));
+        Assert.Equal(6, me.User.Soldiers.Count);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enchant(state, me, main, main).Result);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enchant(state, me, main, ones[1]).Result);
+        Assert.Equal(10, Enchant(state, me, main, ones[6], ones[7], ones[8], ones[9], ones[10]).SoldierData.enchant);
+        List<long> more = ServerWorld.Summon(state, me, 1001);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enchant(state, me, main, more[0]).Result);
+        Assert.Equal(GameState.StartGold - 1000, me.User.Data.gold);
+
+        Cheat(state, me, 3, 1000);
+        LevelTo30(state, me, main);
+
+        // Evolution: the line's next soldier from level 1, for rank 1's 500 gold; its new code joins the collection.
+        List<KeyValuePair<PACKET, object>> answers = ServerWorld.Ask(state, me, PACKET.C2G_SOLDIER_EVOLUTION_REQ, new C2G_SOLDIER_EVOLUTION_REQ { MainSoldierPK = main });
+        C2G_SOLDIER_EVOLUTION_ACK evolved = (C2G_SOLDIER_EVOLUTION_ACK)answers[0].Value;
+        Assert.Equal(1002, evolved.SoldierData.soldier_code);
+        Assert.Equal(1, evolved.SoldierData.level);
+        Assert.Equal(0, evolved.SoldierData.enchant);
+        Assert.Equal(8500, evolved.ChangeMoney);
+        C2G_SOLDIER_COLLECTION_ACK collected = (C2G_SOLDIER_COLLECTION_ACK)answers[1].Value;
+        Assert.Equal(1002, collected.SoldierCodeList[0].soldiercode);
+        Assert.Equal(2, collected.Count);
+        for (int rank = 2; rank <= 5; rank++)
+            Ask<C2G_SOLDIER_EVOLUTION_ACK>(state, me, PACKET.C2G_SOLDIER_EVOLUTION_REQ, new C2G_SOLDIER_EVOLUTION_REQ { MainSoldierPK = main });
+        Assert.Equal(1006, me.User.Soldiers.Find(s => s.soldier_pk == main).soldier_code);
+        Assert.Equal(1500, me.User.Data.gold);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_SOLDIER_EVOLUTION_ACK>(state, me, PACKET.C2G_SOLDIER_EVOLUTION_REQ, new C2G_SOLDIER_EVOLUTION_REQ { MainSoldierPK = main }).Result);
+
+        // Awakening takes a soldier of the row's awakening material (1006) and 6000 gold.
+        List<long> sixes = ServerWorld.Summon(state, me, 1006);
+        C2G_SOLDIER_WAKEUP_REQ wake = new C2G_SOLDIER_WAKEUP_REQ { MainSoldierPK = main, SubSoldierPK = more[1] };
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_SOLDIER_WAKEUP_ACK>(state, me, PACKET.C2G_SOLDIER_WAKEUP_REQ, wake).Result);
+        wake.SubSoldierPK = sixes[0];
+        C2G_SOLDIER_WAKEUP_ACK poor = Ask<C2G_SOLDIER_WAKEUP_ACK>(state, me, PACKET.C2G_SOLDIER_WAKEUP_REQ, wake);
+        Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, poor.Result);
+        Assert.Equal(1500, poor.ChangeMoney);
+        Assert.NotNull(me.User.Soldiers.Find(s => s.soldier_pk == sixes[0]));
+        Cheat(state, me, 1, 10000);
+        C2G_SOLDIER_WAKEUP_ACK awake = Ask<C2G_SOLDIER_WAKEUP_ACK>(state, me, PACKET.C2G_SOLDIER_WAKEUP_REQ, wake);
+        Assert.Equal(1007, awake.SoldierData.soldier_code);
+        Assert.Equal(sixes[0], awake.SendDeleteSoldierDataList[0].DeleteSoldierPK);
+        Assert.Equal(5500, awake.ChangeMoney);
+
+        // Transcendence: a rank 7 soldier takes a rank 6 one (rank 7's 3500 gold); another rank takes the
+        // transcendence table's row of the material's rank (500 gold for rank 1).
+        C2G_SOLDIER_TRANSCEND_ACK trans = Ask<C2G_SOLDIER_TRANSCEND_ACK>(state, me, PACKET.C2G_SOLDIER_TRANSCEND_REQ, new C2G_SOLDIER_TRANSCEND_REQ { MainSoldierPK = main, SubSoldierPK = sixes[1] });
+        Assert.Equal(1, trans.SoldierData.transcend);
+        Assert.Equal(2000, trans.ChangeMoney);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_SOLDIER_TRANSCEND_ACK>(state, me, PACKET.C2G_SOLDIER_TRANSCEND_REQ, new C2G_SOLDIER_TRANSCEND_REQ { MainSoldierPK = main, SubSoldierPK = more[1] }).Result);
+        C2G_SOLDIER_TRANSCEND_TYPE2_ACK trans2 = Ask<C2G_SOLDIER_TRANSCEND_TYPE2_ACK>(state, me, PACKET.C2G_SOLDIER_TRANSCEND_TYPE2_REQ, new C2G_SOLDIER_TRANSCEND_TYPE2_REQ { MainSoldierPK = main, SubSoldierPK = more[1] });
+        Assert.Equal(2, trans2.SoldierData.transcend);
+        Assert.Equal(1500, trans2.ChangeMoney);
+
+        // Combine: two rank 1 soldiers only at their level and enchant maximum (a rank 6 material is worth 600 exp).
+        C2G_SOLDIER_COMBINE_REQ combine = new C2G_SOLDIER_COMBINE_REQ { MainSoldierPK = more[2], SubSoldierPK = more[3] };
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_SOLDIER_COMBINE_ACK>(state, me, PACKET.C2G_SOLDIER_COMBINE_REQ, combine).Result);
+        Assert.Equal(10, Enchant(state, me, more[2], sixes[2], sixes[3]).SoldierData.enchant);
+        Assert.Equal(10, Enchant(state, me, more[3], sixes[4], sixes[5]).SoldierData.enchant);
+        LevelTo30(state, me, more[2]);
+        LevelTo30(state, me, more[3]);
+        C2G_SOLDIER_COMBINE_ACK combined = Ask<C2G_SOLDIER_COMBINE_ACK>(state, me, PACKET.C2G_SOLDIER_COMBINE_REQ, combine);
+        Assert.Equal(1002, combined.SoldierData.soldier_code);
+        Assert.Equal(more[3], combined.DeleteSoldierDataList[0].DeleteSoldierPK);
+        Assert.Equal(1500 - 400 - 300, combined.ChangeMoney);
+    }
+
+    [Fact]
+    public void TheServerSellsBoardsAndCollectsForEachUser()
+    {
+        GameState state = ServerWorld.State();
+        Session me = ServerWorld.User(state, "me");
+        Session other = ServerWorld.User(state, "other");
+        List<long> pks = ServerWorld.Summon(state, me, 1001);
+
+        // The leader is not for sale; two others sell at the sale table's price (rank 1, level 1: 100).
+        ServerWorld.Ask(state, me, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
+        C2G_SOLDIER_SALE_ACK refused = Ask<C2G_SOLDIER_SALE_ACK>(state, me, PACKET.C2G_SOLDIER_SALE_REQ, new C2G_SOLDIER_SALE_REQ { SoldierPKList = { pks[0], pks[1] } });
+        Assert.Equal((int)ERR_CODE.NO_DATA, refused.Result);
+        Assert.Equal(11, me.User.Soldiers.Count);
+        C2G_SOLDIER_SALE_ACK sold = Ask<C2G_SOLDIER_SALE_ACK>(state, me, PACKET.C2G_SOLDIER_SALE_REQ, new C2G_SOLDIER_SALE_REQ { SoldierPKList = { pks[1], pks[2] } });
+        Assert.Equal(GameState.StartGold + 200, sold.ChangeMoney);
+        Assert.Equal(9, me.User.Soldiers.Count);
+
+        // The formation board's level at the popup's price; the soldier inventory for carats.
+        C2G_BOARD_LEVELUP_ACK board = Ask<C2G_BOARD_LEVELUP_ACK>(state, me, PACKET.C2G_BOARD_LEVELUP_REQ, new C2G_BOARD_LEVELUP_REQ { BoardType = 1 });
+        Assert.Equal(2, board.BoardType);
+        Assert.Equal(2, board.BoardLevel);
+        Assert.Equal(GameState.StartGold + 200 - 250, board.ChangeMoney);
+        Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, Ask<C2G_USER_SOLDIERINVEN_UPGRADE_ACK>(state, me, PACKET.C2G_USER_SOLDIERINVEN_UPGRADE_REQ, new C2G_USER_SOLDIERINVEN_UPGRADE_REQ()).Result);
+        Cheat(state, me, 3, GameState.SoldierInvenCash);
+        Assert.Equal(30 + GameState.SoldierInvenStep, Ask<C2G_USER_SOLDIERINVEN_UPGRADE_ACK>(state, me, PACKET.C2G_USER_SOLDIERINVEN_UPGRADE_REQ, new C2G_USER_SOLDIERINVEN_UPGRADE_REQ()).ChangeSoldierInven);
+
+        // The user data carries each user's own collection.
+        Assert.Equal(1001, Ask<C2G_USER_DATA_ACK1>(state, me, PACKET.C2G_USER_DATA_REQ, null).SoldierCollectionList[0].soldiercode);
+        Assert.Empty(Ask<C2G_USER_DATA_ACK1>(state, other, PACKET.C2G_USER_DATA_REQ, null).SoldierCollectionList);
+
+        // A soldier's board: one line a user, read by another, liked once, gone when its writer deletes it.
+        Assert.Equal((int)ERR_CODE.E_SOLDIER_BOARD_NOT_EXIST, Ask<C2G_WRITE_SOLDIER_VISITORBOOK_ACK>(state, me, PACKET.C2G_WRITE_SOLDIER_VISITORBOOK_REQ, new C2G_WRITE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 42, Text = "hi" }).Result);
+        Assert.Equal("hello", Ask<C2G_WRITE_SOLDIER_VISITORBOOK_ACK>(state, me, PACKET.C2G_WRITE_SOLDIER_VISITORBOOK_REQ, new C2G_WRITE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, Text = "hello" }).Board.Comment);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_WRITE_SOLDIER_VISITORBOOK_ACK>(state, me, PACKET.C2G_WRITE_SOLDIER_VISITORBOOK_REQ, new C2G_WRITE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, Text = "again" }).Result);
+        C2G_REQUEST_SOLDIER_VISITORBOOK_ACK page = Ask<C2G_REQUEST_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_REQUEST_SOLDIER_VISITORBOOK_REQ, new C2G_REQUEST_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, Type = 1 });
+        Assert.Equal("me", page.BoardList[0].Nick);
+        Assert.False(page.IsMore);
+        C2G_LIKE_SOLDIER_VISITORBOOK_REQ like = new C2G_LIKE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, NickName = "me" };
+        Assert.Equal(1, Ask<C2G_LIKE_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_LIKE_SOLDIER_VISITORBOOK_REQ, like).LikeCount);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_LIKE_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_LIKE_SOLDIER_VISITORBOOK_REQ, like).Result);
+        Assert.Equal("me", Ask<C2G_REPORT_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_REPORT_SOLDIER_VISITORBOOK_REQ, new C2G_REPORT_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, NickName = "me" }).Nick);
+        Assert.True(Ask<C2G_REQUEST_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_REQUEST_SOLDIER_VISITORBOOK_REQ, new C2G_REQUEST_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, Type = 1 }).BoardList[0].Reported);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Ask<C2G_DELETE_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_DELETE_SOLDIER_VISITORBOOK_REQ, new C2G_DELETE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001 }).Result);
+        Assert.Equal((int)ERR_CODE.SUCCESS, Ask<C2G_DELETE_SOLDIER_VISITORBOOK_ACK>(state, me, PACKET.C2G_DELETE_SOLDIER_VISITORBOOK_REQ, new C2G_DELETE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001 }).Result);
+        Assert.Empty(Ask<C2G_REQUEST_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_REQUEST_SOLDIER_VISITORBOOK_REQ, new C2G_REQUEST_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, Type = 1 }).BoardList);
     }
 }
