@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using GameServer;
 using Common;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
@@ -91,5 +94,81 @@ public class GrowthTests
         Assert.Equal(10, sent.MainSoldierPK);
         Assert.Equal(11, sent.SubSoldierPK);
         Assert.True(Clicks.Find("CGUISoldierUpgrade", "Bluck_Panel").activeSelf);
+    }
+
+    /// <summary>The shipped soldier tables, read into the client's tables by the game's readers.</summary>
+    static void ShippedTables()
+    {
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        string xls = Path.Combine(World.DataFolder(), "Resources", "XLS");
+        BinaryReader Table(string name) => new BinaryReader(File.OpenRead(Path.Combine(xls, name + ".bytes")));
+        tables.MercenaryData(Table("MercenaryData"));
+        tables.MercenaryEnchantCostData(Table("MercenaryEnchantCostData"));
+        tables.MercenaryEvolutionCostData(Table("MercenaryEvolutionCostData"));
+        tables.LoadServerDungeonData(Table("ServerDungeonData"));
+        tables.LoadStarData(Table("StarData"));
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { System.Threading.Thread.Sleep(10); World.Frames(1); }
+    }
+
+    [Fact]
+    public void ReinforcementThroughTheServerRaisesTheEnchantAndTakesTheGoldAndAShortPurseIsRefused()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        GameHost host = new GameHost(0);
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        Assert.True(host.Start());
+        try
+        {
+            // "me" holds eleven soldiers from the shop, the first the leader.
+            Session setup = ServerWorld.User(host.State, "me");
+            List<long> pks = ServerWorld.Summon(host.State, setup, 1001);
+            ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
+
+            InvenWorld.Open();
+            ChatTests.ChatWindow();
+            ShippedTables();
+            GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
+            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+            server.SocketConnect();
+            Until(() => server.GetClient.IsConnect);
+            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+            Until(() => CSingleton<CPlayerManager>.GetInst.MemSetEndUserData);
+            Assert.True(CSingleton<CPlayerManager>.GetInst.MemSetEndUserData, string.Join(" | ", EngineLoop.Errors.ConvertAll(e => e.ToString())));
+            Assert.Equal(11, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
+
+            OpenGrowth();
+            PickSoldier(pks[1]);
+            PickSoldier(pks[2]);
+            PopupOk();
+            Assert.Equal("100", Clicks.Find("CGUISoldierUpgrade", "Reinforcement/Button/Gold_Text").GetComponent<UILabel>().text);
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Reinforcement/Button"));
+            Until(() => !CSingleton<CSoldierDataManager>.GetInst.FindSoldierData(pks[2]));
+
+            Assert.Equal(1, (int)CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pks[1]).MemEnchant);
+            Assert.Equal(GameState.StartGold - 100, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            Assert.Equal(GameState.StartGold - 100, setup.User.Data.gold);
+
+            // The gold is spent elsewhere (a shop buy of the same account): the server refuses the next
+            // enchant with its message, and the soldiers stay.
+            host.State.ShopRows[98] = new ShopRow { CostType = 2, Cost = GameState.StartGold - 150, ItemType = 5 };
+            ServerWorld.Ask(host.State, setup, PACKET.C2G_SHOP_BUY_REQ, new C2G_SHOP_BUY_REQ { ShopIndex = 98 });
+            PickSoldier(pks[1]);
+            PickSoldier(pks[3]);
+            PopupOk();
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Reinforcement/Button"));
+            Until(() => CSingleton<CPopupManager>.GetInst.popupopen);
+            Assert.Equal("ZEN_NOT_ENOUGH", InvenWorld.PopupBody);
+            Assert.True(CSingleton<CSoldierDataManager>.GetInst.FindSoldierData(pks[3]));
+            Assert.Equal(1, (int)CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pks[1]).MemEnchant);
+            Assert.Equal(50, setup.User.Data.gold);
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }
