@@ -32,6 +32,9 @@ namespace GameServer
 		public long Pk;
 		public string Name;
 		public User User;
+		public string Email;
+		public string HomePush;
+		public List<string> Reports = new List<string>();
 	}
 
 	public sealed class DungeonRun
@@ -63,6 +66,19 @@ namespace GameServer
 		public int AttendanceStraight;
 		public List<SDestinyTower> Towers = new List<SDestinyTower>();
 		public int HellResets;
+		public DateTime Created = DateTime.Now;
+		/// <summary>The log in that ended an absence of GameState.EventDays or more (the comeback event's start).</summary>
+		public DateTime ComebackDate;
+		public int NewUserRewards;
+		public DateTime NewUserRewardDate;
+		public int ComebackRewards;
+		public DateTime ComebackRewardDate;
+		/// <summary>The grow package bought (a store purchase) and its levels' rewards taken.</summary>
+		public bool GrowPackage;
+		public HashSet<int> GrowRewards = new HashSet<int>();
+		public bool Reviewed;
+		/// <summary>The last kill count the battle reported for each dungeon.</summary>
+		public Dictionary<int, int> DungeonKills = new Dictionary<int, int>();
 	}
 
 	public sealed class Guild
@@ -215,7 +231,11 @@ namespace GameServer
 			}
 			session.Account = account;
 			if (account.User != null)
+			{
+				if (account.User.Data.last_access_time.AddDays(EventDays) <= DateTime.Now)
+					account.User.ComebackDate = DateTime.Now;
 				account.User.Data.last_access_time = DateTime.Now;
+			}
 			return new C2G_ACCOUNT_LOGIN_ACK { Result = (int)ERR_CODE.SUCCESS, UserExist = account.User == null ? 0 : 1 };
 		}
 

@@ -57,7 +57,8 @@ public class LobbyMenuTests : IDisposable
         GameServer.Session earlier = new GameServer.Session();
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-menu" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
-        m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
+        // Past the intro siege and the shop tutorial (the shops' contents are open, so the lobby would start it).
+        m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 | 4 }));
         // A soldier of the first table row leads (the dungeon windows show the leader).
         earlier.User.Soldiers.Add(new SSoldierData { soldier_pk = 1, soldier_code = 1001, level = 1 });
         earlier.User.Data.leadersoldier_pk = 1;
