@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Registers windows with the window manager: a window of class T, made from the prefab
 /// "Prefab/{prefabName}" under the anchor "Anchor-{side}" of UI camera anchorIndex, kept under
-/// its class name. With load_ the prefab is made (and Init run) at once; otherwise on first open.
+/// its class name. With load_ the prefab is made (and Init run) at once, or as soon as its BeforeLoading
+/// allows; otherwise on first open.
 /// </summary>
 public static class INGUIWinFactory
 {
@@ -30,11 +31,7 @@ public static class INGUIWinFactory
 
         if (load_)
         {
-            INGUIWinMgr.GetInst.LoadWindow(win);
-            if (type_ == Common.eWinType.SingletonWin && win.MemWin != null)
-            {
-                Object.DontDestroyOnLoad(win.MemWin);
-            }
+            INGUIWinMgr.GetInst.LoadOrRetry(win);
         }
         return win;
     }

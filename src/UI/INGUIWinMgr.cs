@@ -112,6 +112,10 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     /// Opens waiting for their window's BeforeLoading to allow the load.
     /// </summary>
     public List<INGUIWinData> MemOpenLoadList = new List<INGUIWinData>();
+    /// <summary>
+    /// Windows made at once (the factory's load) whose BeforeLoading refused: tried again each frame until they load.
+    /// </summary>
+    public List<INGUIWin> MemLoadList = new List<INGUIWin>();
 
     /// <summary>
     /// The quest tab and quest the quest window opens on.
@@ -157,6 +161,7 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
         if (list.TryGetValue(name_, out old) && old != win_)
         {
             RemoveOpen(name_);
+            MemLoadList.Remove(old);
             old.Destroy();
         }
         list[name_] = win_;
@@ -276,6 +281,8 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
             Debug.LogWarning("OpenWindow: no window " + data_.ClassName);
             return;
         }
+        // The open's own load goes on from here.
+        MemLoadList.Remove(win);
 
         if (!LoadWindow(win))
         {
@@ -410,15 +417,39 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
         MemOpenWindowList.Clear();
         MemOpenPopupList.Clear();
         MemOpenLoadList.Clear();
+        MemLoadList.RemoveAll(x => x.MemType != Common.eWinType.SingletonWin);
         // The scene's top bar goes with it.
         CSingleton<CTopBarManager>.GetInst.SetClear();
     }
 
     /// <summary>
-    /// Each frame: opens the windows whose load was waiting, then updates every open window.
+    /// Loads a window now, or, while its BeforeLoading refuses, each frame until it loads. A singleton window
+    /// outlives the scene once loaded.
+    /// </summary>
+    public void LoadOrRetry(INGUIWin win_)
+    {
+        if (!LoadWindow(win_))
+        {
+            if (!MemLoadList.Contains(win_)) MemLoadList.Add(win_);
+            return;
+        }
+        MemLoadList.Remove(win_);
+        if (win_.MemType == Common.eWinType.SingletonWin && win_.MemWin != null)
+        {
+            Object.DontDestroyOnLoad(win_.MemWin);
+        }
+    }
+
+    /// <summary>
+    /// Each frame: loads the windows whose load was refused, opens the windows whose load was waiting, then
+    /// updates every open window.
     /// </summary>
     public void Update()
     {
+        foreach (INGUIWin win in MemLoadList.ToArray())
+        {
+            LoadOrRetry(win);
+        }
         if (MemOpenLoadList.Count > 0)
         {
             foreach (INGUIWinData data in MemOpenLoadList.ToArray())

@@ -94,6 +94,8 @@ namespace GameServer
 	{
 		public const int StartGold = 10000;
 		public const int StartKeys = 30;
+		/// <summary>A new user's first soldier, its leader (the lobby's windows load the leader's model, friends see its icon).</summary>
+		public const int StartSoldier = 1001;
 		public const int AttendanceDays = 28;
 
 		private readonly object m_Lock = new object();
@@ -262,6 +264,9 @@ namespace GameServer
 				last_logout_time = DateTime.Now,
 			};
 			user.Daily.user_pk = user.Data.user_pk;
+			SSoldierData leader = new SSoldierData { soldier_pk = ++m_NextPk, soldier_code = StartSoldier, level = 1 };
+			user.Soldiers.Add(leader);
+			user.Data.leadersoldier_pk = leader.soldier_pk;
 			user.Key = new SKeyData { key_pk = ++m_NextPk, key_count = StartKeys, key_Max_time = DateTime.Now, siege_key_count = 5, siege_key_Max_time = DateTime.Now };
 			session.Account.User = user;
 			m_Users.Add(user.Data.user_pk, user);

@@ -57,7 +57,10 @@ namespace UnityEngine
             Object asset;
             if (type == typeof(GameObject))
             {
-                asset = new GameObject(name, true, true);
+                GameObject model = new GameObject(name, true, true);
+                foreach (string child in ModelChildren(path))
+                    model.transform.Find(child);
+                asset = model;
             }
             else if (typeof(Component).IsAssignableFrom(type))
             {
@@ -77,6 +80,33 @@ namespace UnityEngine
             else return null;
             s_Cache[key] = asset;
             return asset;
+        }
+
+        static string s_ModelsDir;
+        static Dictionary<string, string[]> s_Models;
+
+        /// <summary>
+        /// The named points (children) that the art's prefabs in the path's folder carry, from Models.txt in the
+        /// assets folder: one line a resource folder, "Folder Child Child ...".
+        /// </summary>
+        static string[] ModelChildren(string path)
+        {
+            string dir = Environment.GetEnvironmentVariable(AssetsVariable);
+            if (s_Models == null || dir != s_ModelsDir)
+            {
+                var models = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+                string file = AssetFile("Models.txt");
+                if (file != null)
+                    foreach (string raw in File.ReadAllLines(file))
+                    {
+                        string[] parts = raw.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                        if (parts.Length > 0 && !parts[0].StartsWith("#")) models[parts[0]] = parts[1..];
+                    }
+                s_ModelsDir = dir;
+                s_Models = models;
+            }
+            int slash = path.Replace('\\', '/').LastIndexOf('/');
+            return slash > 0 && s_Models.TryGetValue(path.Substring(0, slash), out string[] children) ? children : new string[0];
         }
 
         public static AsyncOperation UnloadUnusedAssets()

@@ -69,6 +69,21 @@ public class BattleReadyTests
     }
 
     [Fact]
+    public void TheWindowMadeAtTheLobbysStartOpensForTheTowerFormation()
+    {
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, Stage);
+        MapWorld.Step(5);
+        CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
+        CSingleton<CSoldierDataManager>.GetInst.GetFormation(eFormationSlot.infiniteTower)[4] = 77;
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        ready.SetFomationSlot(eFormationSlot.infiniteTower);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
+        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
+        Assert.True(ready.MemOpen);
+    }
+
+    [Fact]
     public void NoKeyOrNoSoldierRefusesTheEnter()
     {
         CGUIBattleReadyWin ready = Open();

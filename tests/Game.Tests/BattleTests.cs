@@ -46,12 +46,12 @@ static class BattleWorld
     }
 
     /// <summary>
-    /// The enter answer for the dungeon with the ready window registered (closed, as after a quick
+    /// The enter answer for the dungeon with the ready window registered (closed and not loaded, as after a quick
     /// entry), then frames until the battle frame has placed its units.
     /// </summary>
     public static void EnterBattle()
     {
-        INGUIWinFactory.Create<CGUIBattleReadyWin>("BattleReadyWin_Dun", 2, UIAnchor.Side.Center, Common.eWinType.Window, true);
+        INGUIWinFactory.Create<CGUIBattleReadyWin>("BattleReadyWin_Dun", 2, UIAnchor.Side.Center, Common.eWinType.Window, false);
         World.Answer(PACKET.C2G_DUNGEON_ENTER_ACK, new C2G_DUNGEON_ENTER_ACK { EnterInfo = new SDungeonEnterInfo { TotalMonsterDropGold = 150, RewardValue = 300 } });
         Step(60);
     }
