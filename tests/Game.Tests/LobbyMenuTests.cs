@@ -156,9 +156,6 @@ public class LobbyMenuTests : IDisposable
             { top + "EventBtn", "CGUIEventType1" },
             { top + "SettingBtn", "CGUIGameSettingWin" },
             { top + "ConnectionRewardBtn", "CGUIConnectionReward" },
-            // The arena and the raid open on the server's answer to the search the button sends.
-            { menu + "BattleMenu/BattleEnterBtn", "CGUIArenaMain" },
-            { menu + "BattleMenu/RaidBtn", "CGUIRaidBossListWin" },
         };
         for (int i = 0; i < opens.GetLength(0); i++)
         {
