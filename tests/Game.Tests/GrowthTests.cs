@@ -107,38 +107,62 @@ public class GrowthTests
         tables.MercenaryEvolutionCostData(Table("MercenaryEvolutionCostData"));
         tables.LoadServerDungeonData(Table("ServerDungeonData"));
         tables.LoadStarData(Table("StarData"));
+        tables.LoadSoldierSellData(Table("SoldierSellData"));
     }
 
-    static void Until(Func<bool> done)
+    public static void Until(Func<bool> done)
     {
         for (int i = 0; i < 300 && !done(); i++) { System.Threading.Thread.Sleep(10); World.Frames(1); }
     }
 
-    [Fact]
-    public void ReinforcementThroughTheServerRaisesTheEnchantAndTakesTheGoldAndAShortPurseIsRefused()
+    public static GameHost Host()
     {
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
         GameHost host = new GameHost(0);
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         Assert.True(host.Start());
+        return host;
+    }
+
+    /// <summary>
+    /// "me" gets eleven soldiers of each code from the shop (the first the leader), then the client logs in to
+    /// the server over the shipped tables until the user data is in; the soldiers' pks.
+    /// </summary>
+    public static List<long> LogIn(GameHost host, out Session setup, params int[] codes)
+    {
+        setup = ServerWorld.User(host.State, "me");
+        List<long> pks = new List<long>();
+        foreach (int code in codes)
+            pks.AddRange(ServerWorld.Summon(host.State, setup, code));
+        ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
+        Connect(host);
+        Assert.Equal(pks.Count, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
+        return pks;
+    }
+
+    /// <summary>The client logs in to the server as "me" over the shipped tables until the user data is in.</summary>
+    public static void Connect(GameHost host)
+    {
+        InvenWorld.Open();
+        ChatTests.ChatWindow();
+        ShippedTables();
+        GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
+        CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+        server.SocketConnect();
+        Until(() => server.GetClient.IsConnect);
+        CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+        Until(() => CSingleton<CPlayerManager>.GetInst.MemSetEndUserData);
+        Assert.True(CSingleton<CPlayerManager>.GetInst.MemSetEndUserData, string.Join(" | ", EngineLoop.Errors.ConvertAll(e => e.ToString())));
+    }
+
+    [Fact]
+    public void ReinforcementThroughTheServerRaisesTheEnchantAndTakesTheGoldAndAShortPurseIsRefused()
+    {
+        GameHost host = Host();
         try
         {
-            // "me" holds eleven soldiers from the shop, the first the leader.
-            Session setup = ServerWorld.User(host.State, "me");
-            List<long> pks = ServerWorld.Summon(host.State, setup, 1001);
-            ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
-
-            InvenWorld.Open();
-            ChatTests.ChatWindow();
-            ShippedTables();
-            GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
-            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
-            server.SocketConnect();
-            Until(() => server.GetClient.IsConnect);
-            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
-            Until(() => CSingleton<CPlayerManager>.GetInst.MemSetEndUserData);
-            Assert.True(CSingleton<CPlayerManager>.GetInst.MemSetEndUserData, string.Join(" | ", EngineLoop.Errors.ConvertAll(e => e.ToString())));
-            Assert.Equal(11, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
+            Session setup;
+            List<long> pks = LogIn(host, out setup, 1001);
 
             OpenGrowth();
             PickSoldier(pks[1]);

@@ -505,4 +505,71 @@ public class SoldierTests
         Assert.Equal((int)ERR_CODE.SUCCESS, Ask<C2G_DELETE_SOLDIER_VISITORBOOK_ACK>(state, me, PACKET.C2G_DELETE_SOLDIER_VISITORBOOK_REQ, new C2G_DELETE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001 }).Result);
         Assert.Empty(Ask<C2G_REQUEST_SOLDIER_VISITORBOOK_ACK>(state, other, PACKET.C2G_REQUEST_SOLDIER_VISITORBOOK_REQ, new C2G_REQUEST_SOLDIER_VISITORBOOK_REQ { SoldierCode = 1001, Type = 1 }).BoardList);
     }
+
+    static string Label(string win, string path) => Clicks.Find(win, path).GetComponent<UILabel>().text;
+
+    static List<long> Listed(CGUIMainInventoryWin inventory) => inventory.MemSoldierDataList.ConvertAll(d => d.MemServerId);
+
+    [Fact]
+    public void TheInventoryListsTheServersSoldiersShowsOneAndSellsOtherThanTheLeader()
+    {
+        GameHost host = GrowthTests.Host();
+        try
+        {
+            // "me" holds eleven soldiers of rank 1, the first the leader, one of them raised a level, and eleven of rank 3.
+            Session setup = ServerWorld.User(host.State, "me");
+            List<long> pks = ServerWorld.Summon(host.State, setup, 1001);
+            pks.AddRange(ServerWorld.Summon(host.State, setup, 1003));
+            ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
+            Cheat(host.State, setup, 3, GameState.RandomLevelUpCash);
+            ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ, new C2G_SOLDIER_RANDOMLEVELUP_REQ { SoldierPK = pks[5] });
+            GrowthTests.Connect(host);
+            const string Inven = "CGUIMainInventoryWin";
+            CSingleton<CGUIItemInvenMgr>.GetInst.InvenOpen();
+            CGUIMainInventoryWin inventory = (CGUIMainInventoryWin)INGUIWinMgr.GetInst.MemWinList[Inven];
+            Assert.Equal(22, inventory.MemSoldierDataList.Count);
+            Assert.Equal("Team 22/30", Label(Inven, "TopBar/NameTex/Text"));
+            // The leader's info: the row of its table's soldier.
+            Assert.Equal("1001", Label(Inven, "InvenBG/Info/CharInfo/Data/Name"));
+            Assert.Equal("100", Label(Inven, "InvenBG/Info/CharInfo/Data/Info_Hp_Text/Hp_Value"));
+
+            // The grade order puts the rank 3 soldiers first.
+            Assert.Equal(1003u, inventory.MemSoldierDataList[0].MemMercenaryBase.MemCode);
+            Clicks.Click(Clicks.Find(Inven, "InvenBG/Soldier_Scroll_1/CharName/ScrollChange_Btn"));
+
+            // A rank 3 soldier picked from the list shows in the info and in the detail popup.
+            GameObject row = Clicks.Row(Clicks.Find(Inven, "InvenBG/Soldier_Scroll_2/Scrollview"), p => p is CNGUIInvenSoldier_Bar && ((CNGUIInvenSoldier_Bar)p).MemSoldierData != null && ((CNGUIInvenSoldier_Bar)p).MemSoldierData.MemMercenaryBase.MemCode == 1003);
+            long sold = ((CNGUIInvenSoldier_Bar)row.GetComponent<UIEventListener>().parameter).MemSoldierData.MemServerId;
+            Clicks.Click(row);
+            Assert.True(EngineLoop.Errors.Count == 0, string.Join(" | ", EngineLoop.Errors.ConvertAll(e => e.ToString())));
+            Assert.Equal("1003", Label(Inven, "InvenBG/Info/CharInfo/Data/Name"));
+            Assert.Equal("300", Label(Inven, "InvenBG/Info/CharInfo/Data/Info_Hp_Text/Hp_Value"));
+            Clicks.Click(Clicks.Find(Inven, "InvenBG/Info/CharInfo/Btn_Detail"));
+            Assert.True(INGUIWinMgr.GetInst.MemPopupList["CGUICharDetailPopup"].MemOpen);
+            Assert.Equal("1003", Label("CGUICharDetailPopup", "PopupBg/Name"));
+            Assert.Equal("300", Label("CGUICharDetailPopup", "PopupBg/Stat/Hp"));
+            INGUIWinMgr.GetInst.ClouseWindow("CGUICharDetailPopup");
+
+            // Its sale pays the sale table's price (rank 3, level 1: 300).
+            Clicks.Click(Clicks.Find(Inven, "InvenBG/Info/CharInfo/Btn_Sell"));
+            CSingleton<CPopupManager>.GetInst.GetPopupData().MemOkdelegate(null, null);
+            GrowthTests.Until(() => !CSingleton<CSoldierDataManager>.GetInst.FindSoldierData(sold));
+            Assert.Equal(GameState.StartGold + 300, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            Assert.Equal(21, setup.User.Soldiers.Count);
+
+            // The level order puts the soldier raised a level first.
+            Clicks.Click(Clicks.Find(Inven, "InvenBG/Soldier_Scroll_2/Sort/SortBtn_2"));
+            Assert.Equal(pks[5], inventory.MemSoldierDataList[0].MemServerId);
+
+            // The leader is not for sale.
+            Assert.Equal(pks[0], inventory.ModelData.MemServerId);
+            Clicks.Click(Clicks.Find(Inven, "InvenBG/Info/CharInfo/Btn_Sell"));
+            Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(877), InvenWorld.PopupBody);
+            Assert.True(EngineLoop.Errors.Count == 0, string.Join(" | ", EngineLoop.Errors.ConvertAll(e => e.ToString())));
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }

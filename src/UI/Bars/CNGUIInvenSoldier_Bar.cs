@@ -15,7 +15,8 @@ public class CNGUIInvenSoldier_Bar : MonoBehaviour
         MemNumber = number_;
         gameObject.SetActive(true);
         UIEventListener.Get(gameObject).onClick = delegate_;
-        UIEventListener.Get(gameObject).parameter = number_;
+        // The inventory's lists read a pressed slot as its bar (its soldier and number).
+        UIEventListener.Get(gameObject).parameter = this;
     }
 
     public void SetFriendSoldierData(long soldierPK_, UIEventListener.VoidDelegate delegate_, long selectPK_)
