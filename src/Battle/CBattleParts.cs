@@ -3,23 +3,25 @@ using UnityEngine;
 using Common;
 
 /// <summary>
-/// Fixed siege line-up for running a siege battle without server match data: the attacking and
+/// Fixed siege line-up for the intro siege, which has no server match data: the attacking and
 /// defending soldiers (data id and server id per formation slot, 0 for an empty slot), the siege
-/// weapons of both sides, and the defenders of the third wave. It starts empty; a test or cheat
-/// fills the slots it wants.
+/// weapons of both sides, and the defenders of the second wave. The server ids are the ones the
+/// intro's tutorial steps (CWarfareTutorialManager) and the battle manager address: attackers
+/// 1-5, defenders 201-204, the defenders' garrison weapons 301-304, second-wave defenders
+/// 10000-10003.
 /// </summary>
 public class CTESTWarfare : CSingleton<CTESTWarfare>
 {
-    public uint[] MemAtkFormation = new uint[Define.MAX_FORMATION];
-    public long[] MemAtkSerID = new long[Define.MAX_FORMATION];
-    public uint[] MemDefFormation = new uint[Define.MAX_FORMATION];
-    public long[] MemDefSerID = new long[Define.MAX_FORMATION];
-    public uint[] MemDefFormation2 = new uint[Define.MAX_FORMATION];
-    public long[] MemDefSerID2 = new long[Define.MAX_FORMATION];
+    public uint[] MemAtkFormation = { 1063, 1093, 1103, 1123, 1173, 0, 0, 0, 0 };
+    public long[] MemAtkSerID = { 1, 2, 3, 4, 5, 0, 0, 0, 0 };
+    public uint[] MemDefFormation = { 1183, 1193, 1183, 1193, 0, 0, 0, 0, 0 };
+    public long[] MemDefSerID = { 201, 202, 203, 204, 0, 0, 0, 0, 0 };
+    public uint[] MemDefFormation2 = { 1183, 1193, 1183, 1193, 0, 0, 0, 0, 0 };
+    public long[] MemDefSerID2 = { 10000, 10001, 10002, 10003, 0, 0, 0, 0, 0 };
     public uint[] MemAtkWeapon = new uint[(int)eSoldierPosByTeam.Max];
     public long[] MemAtkWeaponSerID = new long[(int)eSoldierPosByTeam.Max];
-    public uint[] MemDefWeapon = new uint[(int)eSoldierPosByTeam.Max];
-    public long[] MemDefWeaponSerID = new long[(int)eSoldierPosByTeam.Max];
+    public uint[] MemDefWeapon = { 9021, 9021, 9021, 9021, 0, 0, 0, 0 };
+    public long[] MemDefWeaponSerID = { 301, 302, 303, 304, 0, 0, 0, 0 };
 }
 
 /// <summary>

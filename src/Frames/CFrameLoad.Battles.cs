@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -185,16 +186,18 @@ class CFrameLoad_Warfare : CFrameLoad_BattleBase
         }
         foreach (uint weapon in weapons)
         {
-            if (0 < weapon && parser.GetMercenaryData(weapon) != null && !CCharMngr.Get.MemChrAsset.ContainsKey(weapon.ToString())
-                && CCharMngr.Get.LoadWeaponOBJ(weapon) < 1f)
-            {
-                loaded = false;
-            }
+            loaded &= LoadWeapon(weapon);
         }
         return loaded;
     }
 
-    bool LoadChr(MercenaryBase mBase_)
+    protected bool LoadWeapon(uint weapon)
+    {
+        return 0 == weapon || CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(weapon) == null || CCharMngr.Get.MemChrAsset.ContainsKey(weapon.ToString())
+            || CCharMngr.Get.LoadWeaponOBJ(weapon) >= 1f;
+    }
+
+    protected bool LoadChr(MercenaryBase mBase_)
     {
         return mBase_ == null || CCharMngr.Get.MemChrAsset.ContainsKey(mBase_.MemEName)
             || MemChrLoader.Load(mBase_.MemEName, "Charactor", mBase_.MemVariation, false) >= 1f;
@@ -207,11 +210,28 @@ class CFrameLoad_Warfare : CFrameLoad_BattleBase
 }
 
 /// <summary>
-/// The first siege a new account plays, the story intro: the warfare frame runs its intro mode.
+/// The first siege a new account plays, the story intro: loads the intro's fixed line-up
+/// (CTESTWarfare), then the warfare frame runs its intro mode.
 /// </summary>
-class CFrameLoad_IntroWarfare : CFrameLoad_BattleBase
+class CFrameLoad_IntroWarfare : CFrameLoad_Warfare
 {
-    protected override Common.eSceneID TargetScene { get { return Common.eSceneID.Frame_Warfare; } }
+    protected override bool LoadAssets()
+    {
+        CTESTWarfare lineUp = CSingleton<CTESTWarfare>.GetInst;
+        bool loaded = true;
+        foreach (uint code in lineUp.MemAtkFormation.Concat(lineUp.MemDefFormation).Concat(lineUp.MemDefFormation2))
+        {
+            if (0 < code)
+            {
+                loaded &= LoadChr(CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(code));
+            }
+        }
+        foreach (uint weapon in lineUp.MemAtkWeapon.Concat(lineUp.MemDefWeapon))
+        {
+            loaded &= LoadWeapon(weapon);
+        }
+        return loaded;
+    }
 
     protected override void BeforeChange()
     {
