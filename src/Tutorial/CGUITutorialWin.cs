@@ -177,21 +177,16 @@ public class CGUITutorialWin : INGUIWin
     }
 
     /// <summary>
-    /// A lobby button let through by the guide opens what the lobby's own button opens.
+    /// A lobby button let through by the guide opens what the lobby's own button opens: its step
+    /// number (1 dungeon, 2 town, 3 arena, 4 tower, 5 week dungeon, 6 soldier upgrade, 7 inventory)
+    /// goes to the lobby menu's handler as that button's parameter.
     /// </summary>
     private void LobbyBtn(GameObject ptr_, object obj_)
     {
         LobbyWinClose();
         MainBgActive(false);
-        switch ((int)obj_)
-        {
-            case 1: INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen"); break;
-            case 3: INGUIWinMgr.GetInst.OpenWindow("CGUIArenaMain"); break;
-            case 4: INGUIWinMgr.GetInst.OpenWindow("CNGUITowerWin"); break;
-            case 5: INGUIWinMgr.GetInst.OpenWindow("CGUIWeekDungeon"); break;
-            case 6: INGUIWinMgr.GetInst.OpenWindow("CGUISoldierUpgrade"); break;
-            case 7: INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin"); break;
-        }
+        int[] menu = { 0, 9, 13, 14, 12, 11, 1, 7 };
+        ((CFrameLobby)CSingleton<CFrameManager>.GetInst.GetNowScene()).MemMainLobbyWin.GetMainMenu().GetMenuOpenDelegate()(ptr_, menu[(int)obj_]);
     }
     #endregion
 

@@ -31,8 +31,13 @@ public class LobbyMenuTests : IDisposable
 
     static void Click(string path)
     {
+        Click(GameObject.Find(path));
+    }
+
+    static void Click(GameObject button)
+    {
         Input.SetMouseButton(0, true);
-        UIEventListener.Click(GameObject.Find(path));
+        UIEventListener.Click(button);
         World.Frames(1);
         Input.SetMouseButton(0, false);
     }
@@ -166,7 +171,12 @@ public class LobbyMenuTests : IDisposable
             World.Frames(2);
         }
 
-        Click(menu + "BattleMenu/TownEnterBtn");
+        // The lobby tutorial's copy of the town button goes where the lobby's own goes: to the town.
+        CGUITutorialWin tutorial = (CGUITutorialWin)INGUIWinMgr.GetInst.FindWindow("CGUITutorialWin");
+        INGUIWinMgr.GetInst.OpenWindow("CGUITutorialWin");
+        tutorial.LobbyWinOpen();
+        Click(tutorial.MemWin.transform.FindChild("LobbyWin/BattleMenu/TownEnterBtn").gameObject);
+        Assert.False(tutorial.MemWin.transform.FindChild("LobbyWin").gameObject.activeSelf);
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Town_0);
         Assert.Empty(EngineLoop.Errors);
     }
