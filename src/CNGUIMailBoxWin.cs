@@ -48,6 +48,16 @@ public class CNGUIMailBoxWin : INGUIWin
 
     public override bool BeforeLoading()
     {
+        // The mail is asked for again after the window closed; the window opens once it arrives.
+        if (!CSingleton<CMailManager>.GetInst.MemSetMaillData)
+        {
+            if (!CSingleton<CMailManager>.GetInst.MemAskMailData)
+            {
+                CSingleton<ServerManager>.GetInst.SendMailBoxLoad();
+            }
+            return false;
+        }
+
         // Lists must be loaded before Init so that each scroll view gets its item count.
         SetScrollData();
 

@@ -347,6 +347,8 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 
 		//	우편함 세팅
 		CSingleton<CMailManager>.GetInst.SetMailData(data_.MailBoxDataList);
+		// The user data carries the mailbox: the mail window opens on it without asking again.
+		CSingleton<CMailManager>.GetInst.MemSetMaillData = true;
 
 		//	공성전 세팅
 		CSingleton<CMatchData>.GetInst.UserDataLoad(data_);
@@ -610,6 +612,8 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 		{
 			MemAttendance = ack.AttendanceData.chacknum;
 			MemAttendanceCnt = ack.AttendanceData.straight;
+			// The day's check: the attendance window plays its stamp on that day.
+			MemAttendceEffect = true;
 		}
 		else
 		{}

@@ -1,10 +1,12 @@
 // The stand-in game server's shop: purchases with carats, gold or honor (C2G_SHOP_BUY_REQ) and the
-// free summon times, from each user's money, soldiers, items and keys. The server holds none of the
-// game's shop table, so its rows (ShopRows) are this stand-in's own: what a store index costs and
-// brings. A summon brings the next codes of its row's list in turn, a gold or key row its amount.
-// Real-money rows (cost type 0) are not sold here: they go through the store and its billing stand-in.
+// free summon times, from each user's money, soldiers, items and keys. What a store index costs and
+// brings is the game's shop table (MainShopData); a summon brings the soldiers of the collection
+// table (CollectionSoilderData) that MercenaryData holds, of the summon's ranks, in turn, and a gold or
+// key row its amount. The free summon times are this stand-in's own rule (FreeHours). Real-money rows
+// (cost type 0) are not sold here: they go through the store and its billing stand-in.
 using System;
 using System.Collections.Generic;
+using Common;
 using ServerNet.MsSql;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
@@ -29,17 +31,13 @@ namespace GameServer
 
 	public sealed partial class GameState
 	{
-		/// <summary>The shop's rows by store index (a test may change them).</summary>
-		public readonly Dictionary<int, ShopRow> ShopRows = new Dictionary<int, ShopRow>
-		{
-			{ 2000, new ShopRow { CostType = 2, Cost = 3000, ItemType = 1, Codes = new[] { 1001, 1002, 1003 }, FreeHours = 24 } },
-			{ 3000, new ShopRow { CostType = 2, Cost = 30000, ItemType = 2, Codes = new[] { 1001, 1002, 1003 } } },
-			{ 4000, new ShopRow { CostType = 1, Cost = 300, ItemType = 1, Codes = new[] { 1004, 1005, 1006 }, FreeHours = 48 } },
-			{ 6000, new ShopRow { CostType = 2, Cost = 3000, ItemType = 3, Codes = new[] { 501, 502, 503 }, FreeHours = 24 } },
-			{ 8000, new ShopRow { CostType = 1, Cost = 300, ItemType = 3, Codes = new[] { 504, 505, 506 }, FreeHours = 48 } },
-			{ 10000, new ShopRow { CostType = 1, Cost = 100, ItemType = 6, ItemValue = 10 } },
-			{ 12000, new ShopRow { CostType = 1, Cost = 100, ItemType = 5, ItemValue = 10000 } },
-		};
+		/// <summary>This stand-in's rule: a single summon is free once a day for gold, every two days for carats.</summary>
+		public const int GoldFreeHours = 24, CashFreeHours = 48;
+		/// <summary>The highest soldier rank a gold summon brings; a carat summon brings one rank more.</summary>
+		public const int GoldSummonRank = 2;
+
+		/// <summary>The shop's rows by store index, from the shop table (a test may change them).</summary>
+		public readonly Dictionary<int, ShopRow> ShopRows = new Dictionary<int, ShopRow>();
 
 		/// <summary>Each user's next free summon time of each row (a row not listed is free now).</summary>
 		private readonly Dictionary<long, Dictionary<int, DateTime>> m_ShopFree = new Dictionary<long, Dictionary<int, DateTime>>();
@@ -47,8 +45,28 @@ namespace GameServer
 
 		private void OnShop()
 		{
+			ReadTable("MainShopData", (p, br) => p.LoadMainShopData(br));
+			ReadTable("MercenaryData", (p, br) => p.MercenaryData(br));
+			ReadTable("CollectionSoilderData", (p, br) => p.CollectionSoilderDataLoad(br));
+			foreach (List<CMainShopData> list in Tables.MemMainShopData.Values)
+			{
+				foreach (CMainShopData data in list)
+				{
+					int kind = (int)data.ItemType;
+					bool cash = data.CostType == ShopCostType.Cash || data.CostType == ShopCostType.Premium;
+					ShopRow row = new ShopRow { CostType = (int)data.CostType, Cost = (int)data.CostValue[0], ItemType = kind, ItemValue = data.ItemValue };
+					if (kind == 1 || kind == 2)
+						row.Codes = SummonCodes(cash ? GoldSummonRank + 1 : GoldSummonRank);
+					if (kind == 1)
+						row.FreeHours = cash ? CashFreeHours : GoldFreeHours;
+					ShopRows[(int)data.StoreIndex] = row;
+				}
+			}
 			m_Handlers[PACKET.C2G_SHOP_BUY_REQ] = (session, body) => ShopBuy(session, ProtoLoader.DeserializeProtoObject<C2G_SHOP_BUY_REQ>(body));
 			On<C2G_PREMIUM_BUY_REQ>(PACKET.C2G_PREMIUM_BUY_REQ, PremiumCheck);
+			ReadTable("CaratPack", (p, br) => p.LoadCaratPack(br));
+			On<C2G_CARAT_PACK_BUY_REQ>(PACKET.C2G_CARAT_PACK_BUY_REQ, CaratPackBuy);
+			On<C2G_PAY_VERIFICATION_REQ>(PACKET.C2G_PAY_VERIFICATION_REQ, PayVerification);
 		}
 
 		/// <summary>
@@ -60,6 +78,72 @@ namespace GameServer
 			if (session.User == null)
 				return new C2G_PREMIUM_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, ShopIndex = req.ShopIndex };
 			return new C2G_PREMIUM_BUY_ACK { ShopIndex = req.ShopIndex };
+		}
+
+		/// <summary>A carat pack of the table for its carats, at its level: its rewards go to the mailbox.</summary>
+		private object CaratPackBuy(Session session, C2G_CARAT_PACK_BUY_REQ req)
+		{
+			User user = session.User;
+			List<CCaratPack> pack;
+			if (user == null || !Tables.MemCaratPackData.TryGetValue(req.Index, out pack) || user.Data.level < pack[0].Level)
+				return new C2G_CARAT_PACK_BUY_ACK { Result = (int)ERR_CODE.NO_DATA, Carat = user == null ? 0 : user.Data.cash };
+			if (user.Data.cash < pack[0].Cost)
+				return new C2G_CARAT_PACK_BUY_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, Carat = user.Data.cash };
+			user.Data.cash -= pack[0].Cost;
+			foreach (CCaratPack row in pack)
+				AddMail(user, row.RewardCode, "Shop");
+			return new C2G_CARAT_PACK_BUY_ACK { Carat = user.Data.cash };
+		}
+
+		/// <summary>
+		/// A store receipt: the carats of the shop's real-money row of its product are given only when the
+		/// receipt carries the payload this session was handed; the answer (which has no result) ends the
+		/// client's purchase either way.
+		/// </summary>
+		private object PayVerification(Session session, C2G_PAY_VERIFICATION_REQ req)
+		{
+			string payload = null, product = null;
+			try
+			{
+				using (System.Text.Json.JsonDocument receipt = System.Text.Json.JsonDocument.Parse(req.Receipt ?? string.Empty))
+				{
+					System.Text.Json.JsonElement value;
+					if (receipt.RootElement.TryGetProperty("developerPayload", out value)) payload = value.GetString();
+					if (receipt.RootElement.TryGetProperty("productId", out value)) product = value.GetString();
+				}
+			}
+			catch (System.Text.Json.JsonException)
+			{
+			}
+			if (session.User != null && payload != null && payload == session.PayLoad)
+			{
+				foreach (List<CMainShopData> list in Tables.MemMainShopData.Values)
+				{
+					CMainShopData row = list.Find(r => r.CostType == ShopCostType.Pay && (r.AppleStoreID == product || r.OneStoreID == product));
+					if (row == null)
+						continue;
+					session.PayLoad = null;
+					session.User.Data.cash += row.ItemValue + row.Bonus;
+					break;
+				}
+			}
+			return new C2G_PAY_VERIFICATION_ACK();
+		}
+
+		/// <summary>The collection's soldiers that MercenaryData holds, of that rank or lower.</summary>
+		private int[] SummonCodes(int rank)
+		{
+			List<int> codes = new List<int>();
+			foreach (List<CollectionSoilderData> page in Tables.MemCollectionSoilderData2.Values)
+			{
+				foreach (CollectionSoilderData place in page)
+				{
+					MercenaryBase soldier = Tables.GetMercenaryData(place.SoilderCode);
+					if (soldier != null && soldier.MemRank <= rank && !codes.Contains((int)place.SoilderCode))
+						codes.Add((int)place.SoilderCode);
+				}
+			}
+			return codes.ToArray();
 		}
 
 		private DateTime NextFree(User user, int index)

@@ -145,6 +145,8 @@ namespace GameServer
 			OnSiege();
 			OnDungeons();
 			OnRewards();
+			OnEvents();
+			OnFriends();
 			OnAccount();
 			OnSoldiers();
 		}
@@ -292,6 +294,8 @@ namespace GameServer
 			C2G_USER_DATA_ACK3 ack3 = new C2G_USER_DATA_ACK3();
 			C2G_USER_DATA_ACK4 ack4 = new C2G_USER_DATA_ACK4();
 			C2G_USER_DATA_ACK5 ack5 = new C2G_USER_DATA_ACK5();
+			// Counted first, so the day's attendance mail is in the mailbox the answer carries.
+			C2G_ATTENDANCE_CHECK_ACK attendance = user == null ? null : Attendance(user);
 			if (user == null)
 			{
 				ack1.Result = (int)ERR_CODE.NO_DATA;
@@ -319,6 +323,7 @@ namespace GameServer
 				FillStars(user, ack2);
 				ack2.RecommendFriendList.AddRange(Recommend(user));
 				ack2.TR_AccessTime = new STR_AccessTime { process_count = AccessRewards(user) };
+				ack2.Tr_KeyReward = PlayEvents(user).KeyReward;
 				ack3.SoldierDataList.AddRange(user.Soldiers);
 				ack4.ItemDataList.AddRange(user.Items);
 				ack4.MaterialItemDataList.AddRange(user.Materials);
@@ -340,8 +345,8 @@ namespace GameServer
 			};
 			if (user != null)
 			{
-				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ATTENDANCE_CHECK_ACK, Attendance(user)));
-				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_LOAD_ACK, FillDefaults(EventLoad(user))));
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ATTENDANCE_CHECK_ACK, attendance));
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_LOAD_ACK, PlayEventLoad(user)));
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_GUILD_BATTLE_TIME_NTF, GuildBattleTime()));
 			}
 			return answers;
@@ -349,9 +354,9 @@ namespace GameServer
 
 		/// <summary>
 		/// The day's attendance, counted at the first user data of each day: the month's day (1 to 28, then
-		/// again from 1) and the days in a row.
+		/// again from 1) and the days in a row; the day's reward goes to the mailbox.
 		/// </summary>
-		private static C2G_ATTENDANCE_CHECK_ACK Attendance(User user)
+		private C2G_ATTENDANCE_CHECK_ACK Attendance(User user)
 		{
 			DateTime today = DateTime.Today;
 			if (user.AttendanceDate != today)
@@ -359,6 +364,7 @@ namespace GameServer
 				user.AttendanceStraight = user.AttendanceDate == today.AddDays(-1) ? user.AttendanceStraight + 1 : 1;
 				user.AttendanceDay = user.AttendanceDay % AttendanceDays + 1;
 				user.AttendanceDate = today;
+				AttendanceMail(user);
 			}
 			return new C2G_ATTENDANCE_CHECK_ACK { AttendanceData = new SAttendance { chacknum = user.AttendanceDay, straight = user.AttendanceStraight } };
 		}
@@ -472,15 +478,6 @@ namespace GameServer
 			C2G_MAILBOX_LOAD_ACK ack = new C2G_MAILBOX_LOAD_ACK { ServerTime = DateTime.Now };
 			ack.Mail.AddRange(session.User.Mails);
 			return ack;
-		}
-
-		private object MailReward(Session session, C2G_MAILBOX_REWARDGET_REQ req)
-		{
-			SMailBox mail = session.User == null ? null : session.User.Mails.Find(m => m.mail_pk == req.Mailbox_pk);
-			if (mail == null)
-				return new C2G_MAILBOX_REWARDGET_ACK { Result = (int)ERR_CODE.MAIL_NONE, Mailbox_pk = req.Mailbox_pk };
-			session.User.Mails.Remove(mail);
-			return new C2G_MAILBOX_REWARDGET_ACK { Mailbox_pk = req.Mailbox_pk };
 		}
 
 		// ---- friends ----

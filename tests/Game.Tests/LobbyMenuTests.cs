@@ -124,8 +124,8 @@ public class LobbyMenuTests : IDisposable
         player.PlayerKey = 31;
         Assert.Equal("30/30", Find(bar + "Key/Text").GetComponent<UILabel>().text);
 
-        // No mail waiting: no mark on the mailbox, which opens the mail window.
-        Assert.False(Find(bar + "MailBox").transform.FindChild("New").gameObject.activeSelf);
+        // The day's attendance mail waits: a mark on the mailbox, which opens the mail window.
+        Assert.True(Find(bar + "MailBox").transform.FindChild("New").gameObject.activeSelf);
         UIEventListener.Click(Find(bar + "MailBox"));
         Assert.True(INGUIWinMgr.GetInst.MemPopupList["CNGUIMailBoxWin"].MemOpen);
 

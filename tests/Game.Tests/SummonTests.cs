@@ -15,8 +15,16 @@ public class SummonTests
 {
     static CPlayerManager Player { get { return CSingleton<CPlayerManager>.GetInst; } }
 
-    GameState m_Server = new GameState();
+    GameState m_Server;
     Session m_Me = new Session();
+
+    /// <summary>The stand-in server with the shipped tables (its shop rows and summon codes).</summary>
+    public SummonTests()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        m_Server = new GameState();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+    }
 
     /// <summary>The client's last request of that kind handed to the stand-in server, and its answers back to the client.</summary>
     void Relay(PACKET request)
