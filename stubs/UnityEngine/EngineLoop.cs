@@ -124,6 +124,7 @@ namespace UnityEngine
             Application.ResetState();
             Screen.ResetState();
             Resources.ClearCache();
+            GameObject.ResetAddedByCode();
         }
 
         /// <summary>Sends a message (e.g. "OnApplicationQuit") to every live behaviour.</summary>

@@ -101,6 +101,8 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
+            if (fillDepth < 0 && typeof(MonoBehaviour).IsAssignableFrom(componentType) && Placeholders.IsGameType(componentType))
+                lock (s_AddedByCode) s_AddedByCode.Add(componentType);
             if (fillDepth >= 0)
             {
                 c.m_Blank = true;
@@ -140,11 +142,29 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>The first component of the type; on a placeholder a missing one is added blank.</summary>
+        /// <summary>
+        /// Game behaviours that the game's code adds itself (AddComponent): parts made at run time, which no
+        /// prefab holds (a model's LobbyChr, a battle unit's CBattleChr).
+        /// </summary>
+        static readonly HashSet<Type> s_AddedByCode = new HashSet<Type>();
+
+        internal static void ResetAddedByCode() { lock (s_AddedByCode) s_AddedByCode.Clear(); }
+
+        /// <summary>Whether a placeholder, standing for unwritten content, holds a blank component of the type.</summary>
+        static bool HoldsBlank(Type type)
+        {
+            if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return false;
+            lock (s_AddedByCode) return !s_AddedByCode.Contains(type);
+        }
+
+        /// <summary>
+        /// The first component of the type; on a placeholder a missing one is added blank, except a game behaviour
+        /// that code adds at run time (the placeholder's content would not hold it).
+        /// </summary>
         public Component GetComponent(Type type)
         {
             Component c = GetComponentNoAdd(type);
-            if (c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            if (c == null && m_Placeholder && !m_Destroyed && HoldsBlank(type))
                 c = AddComponentCore(type, 0);
             return c;
         }
@@ -182,7 +202,7 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             Component c = FindInChildren(this, type, includeInactive);
-            if (c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            if (c == null && m_Placeholder && !m_Destroyed && HoldsBlank(type))
                 c = AddComponentCore(type, 0);
             return c;
         }

@@ -66,6 +66,7 @@ public class BattleReadyTests
         MapWorld.Step(120);
         Assert.Equal("CFrameLoad_Battle", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
         Assert.Equal(eFormationSlot.Dungeon, CSingleton<DungeonDataMgr>.GetInst.FormationSlot);
+        Assert.Empty(EngineLoop.Errors);
     }
 
     [Fact]

@@ -136,7 +136,7 @@ public class GrowthTests
             pks.AddRange(ServerWorld.Summon(host.State, setup, code));
         ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
         Connect(host);
-        Assert.Equal(pks.Count, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
+        Assert.Equal(1 + pks.Count, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count); // and the starting soldier
         return pks;
     }
 

@@ -394,7 +394,7 @@ public class SoldierTests
         Assert.Equal(5, enchant.SoldierData.enchant);
         Assert.Equal(GameState.StartGold - 500, enchant.ChangeMoney);
         Assert.Equal(new[] { ones[1], ones[2], ones[3], ones[4], ones[5] }, enchant.DeleteSoldierDataList.ConvertAll(d => d.DeleteSoldierPK));
-        Assert.Equal(6, me.User.Soldiers.Count);
+        Assert.Equal(1 + 6, me.User.Soldiers.Count); // the starting leader, and eleven summoned less the five used
         Assert.Equal((int)ERR_CODE.NO_DATA, Enchant(state, me, main, main).Result);
         Assert.Equal((int)ERR_CODE.NO_DATA, Enchant(state, me, main, ones[1]).Result);
         Assert.Equal(10, Enchant(state, me, main, ones[6], ones[7], ones[8], ones[9], ones[10]).SoldierData.enchant);
@@ -471,10 +471,10 @@ public class SoldierTests
         ServerWorld.Ask(state, me, PACKET.C2G_SOLDIER_CHANGELEADER_REQ, new C2G_SOLDIER_CHANGELEADER_REQ { SoldierPK = pks[0] });
         C2G_SOLDIER_SALE_ACK refused = Ask<C2G_SOLDIER_SALE_ACK>(state, me, PACKET.C2G_SOLDIER_SALE_REQ, new C2G_SOLDIER_SALE_REQ { SoldierPKList = { pks[0], pks[1] } });
         Assert.Equal((int)ERR_CODE.NO_DATA, refused.Result);
-        Assert.Equal(11, me.User.Soldiers.Count);
+        Assert.Equal(1 + 11, me.User.Soldiers.Count);
         C2G_SOLDIER_SALE_ACK sold = Ask<C2G_SOLDIER_SALE_ACK>(state, me, PACKET.C2G_SOLDIER_SALE_REQ, new C2G_SOLDIER_SALE_REQ { SoldierPKList = { pks[1], pks[2] } });
         Assert.Equal(GameState.StartGold + 200, sold.ChangeMoney);
-        Assert.Equal(9, me.User.Soldiers.Count);
+        Assert.Equal(1 + 9, me.User.Soldiers.Count);
 
         // The formation board's level at the popup's price; the soldier inventory for carats.
         C2G_BOARD_LEVELUP_ACK board = Ask<C2G_BOARD_LEVELUP_ACK>(state, me, PACKET.C2G_BOARD_LEVELUP_REQ, new C2G_BOARD_LEVELUP_REQ { BoardType = 1 });
@@ -487,7 +487,7 @@ public class SoldierTests
 
         // The user data carries each user's own collection.
         Assert.Equal(1001, Ask<C2G_USER_DATA_ACK1>(state, me, PACKET.C2G_USER_DATA_REQ, null).SoldierCollectionList[0].soldiercode);
-        Assert.Empty(Ask<C2G_USER_DATA_ACK1>(state, other, PACKET.C2G_USER_DATA_REQ, null).SoldierCollectionList);
+        Assert.Equal(GameState.StartSoldier, Assert.Single(Ask<C2G_USER_DATA_ACK1>(state, other, PACKET.C2G_USER_DATA_REQ, null).SoldierCollectionList).soldiercode);
 
         // A soldier's board: one line a user, read by another, liked once, gone when its writer deletes it.
         Assert.Equal((int)ERR_CODE.E_SOLDIER_BOARD_NOT_EXIST, Ask<C2G_WRITE_SOLDIER_VISITORBOOK_ACK>(state, me, PACKET.C2G_WRITE_SOLDIER_VISITORBOOK_REQ, new C2G_WRITE_SOLDIER_VISITORBOOK_REQ { SoldierCode = 42, Text = "hi" }).Result);
