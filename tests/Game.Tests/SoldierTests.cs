@@ -516,7 +516,7 @@ public class SoldierTests
         GameHost host = GrowthTests.Host();
         try
         {
-            // "me" holds eleven soldiers of rank 1, the first the leader, one of them raised a level, and eleven of rank 3.
+            // "me" holds its starting soldier, eleven soldiers of rank 1, the first the leader, one of them raised a level, and eleven of rank 3.
             Session setup = ServerWorld.User(host.State, "me");
             List<long> pks = ServerWorld.Summon(host.State, setup, 1001);
             pks.AddRange(ServerWorld.Summon(host.State, setup, 1003));
@@ -527,8 +527,8 @@ public class SoldierTests
             const string Inven = "CGUIMainInventoryWin";
             CSingleton<CGUIItemInvenMgr>.GetInst.InvenOpen();
             CGUIMainInventoryWin inventory = (CGUIMainInventoryWin)INGUIWinMgr.GetInst.MemWinList[Inven];
-            Assert.Equal(22, inventory.MemSoldierDataList.Count);
-            Assert.Equal("Team 22/30", Label(Inven, "TopBar/NameTex/Text"));
+            Assert.Equal(23, inventory.MemSoldierDataList.Count);
+            Assert.Equal("Team 23/30", Label(Inven, "TopBar/NameTex/Text"));
             // The leader's info: the row of its table's soldier.
             Assert.Equal("1001", Label(Inven, "InvenBG/Info/CharInfo/Data/Name"));
             Assert.Equal("100", Label(Inven, "InvenBG/Info/CharInfo/Data/Info_Hp_Text/Hp_Value"));
@@ -555,7 +555,7 @@ public class SoldierTests
             CSingleton<CPopupManager>.GetInst.GetPopupData().MemOkdelegate(null, null);
             GrowthTests.Until(() => !CSingleton<CSoldierDataManager>.GetInst.FindSoldierData(sold));
             Assert.Equal(GameState.StartGold + 300, CSingleton<CPlayerManager>.GetInst.PlayerGold);
-            Assert.Equal(21, setup.User.Soldiers.Count);
+            Assert.Equal(22, setup.User.Soldiers.Count);
 
             // The level order puts the soldier raised a level first.
             Clicks.Click(Clicks.Find(Inven, "InvenBG/Soldier_Scroll_2/Sort/SortBtn_2"));
