@@ -150,6 +150,7 @@ public class LobbyMenuTests : IDisposable
         string[,] opens =
         {
             { menu + "Map", "CNGUIWorldMap" },
+            { menu + "BattleMenu/DungeonEnterBtn", "CGUINormalDungoen" },
             { menu + "BattleMenu/WeekDungeonBtn", "CGUIWeekDungeon" },
             { menu + "BattleMenu/TowerEnterBtn", "CNGUITowerWin" },
             { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
