@@ -99,6 +99,12 @@ public class CNGUIWorldMap : INGUIWin
         // Part index i maps to map number 101 + i.
         DungeonDataMgr.GetInst.NowMapNumber = (uint)(100 + 1 + (int)data_);
         INGUIWinMgr.GetInst.ClouseWindow("CNGUIWorldMap");
+        // The dungeon window opens on the picked part (part map 1000 + the map number), at its first stage.
+        PartMapData part;
+        if (COtherXMLParser.GetInst.MemPartMapData.TryGetValue(1000 + DungeonDataMgr.GetInst.NowMapNumber, out part))
+        {
+            INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen", part.PartMapInDungeonID[0]);
+        }
     }
 
 

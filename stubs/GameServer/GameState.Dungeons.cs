@@ -1,11 +1,12 @@
 // The stand-in game server's dungeons: the enter and clear of the normal, hell, week and event dungeons and
 // of the destiny tower, the dungeon stars and their goals, the event dungeons' plays and goal, and the hell
 // dungeon reset, answered from each user's clears, tower floors, keys, cash and resets and the game's
-// tables (DungeonBaseData, ServerDungeonData, StarData). A stage is open when no stage leads to it (a line's
+// tables (DungeonBaseData, ServerDungeonData, StarData, PlayerExpData: the user's exp is its total). A stage is open when no stage leads to it (a line's
 // first) or a cleared one does; a hell stage when a cleared stage of its line leads past it; a week level
 // when the level below it is cleared; an event dungeon always; a tower floor when it is the one above the
-// highest held. The keys a run spends and the gold and exp it pays are its table rows'. A hell reset costs
-// HellResetCash times the resets made so far plus one.
+// highest held. The keys a run spends and the gold and exp it pays are its table rows'. This stand-in's own
+// rules: a soldier's level takes its level * 100 exp, a hell reset costs HellResetCash times the resets made
+// so far plus one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +40,7 @@ namespace GameServer
 			ReadTable("DungeonBaseData", (p, br) => p.LoadDungeonBaseData(br));
 			ReadTable("ServerDungeonData", (p, br) => p.LoadServerDungeonData(br));
 			ReadTable("StarData", (p, br) => p.LoadStarData(br));
+			ReadTable("PlayerExpData", (p, br) => p.LoadPlayerExpData(br));
 			m_Handlers[PACKET.C2G_DUNGEON_ENTER_REQ] = (s, body) => DungeonEnter(s, ProtoLoader.DeserializeProtoObject<C2G_DUNGEON_ENTER_REQ>(body));
 			m_Handlers[PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ] = (s, body) => DungeonClear(s, ProtoLoader.DeserializeProtoObject<C2G_REWARD_DUNGEON_CLEAR_REQ>(body));
 			m_Handlers[PACKET.C2G_DESINTY_TOWER_ENTER_REQ] = (s, body) => TowerEnter(s, ProtoLoader.DeserializeProtoObject<C2G_DESINTY_TOWER_ENTER_REQ>(body));
@@ -121,6 +123,21 @@ namespace GameServer
 		private List<KeyValuePair<PACKET, object>> DungeonEnter(Session session, C2G_DUNGEON_ENTER_REQ req)
 		{
 			return StartRun(session, req.MapID, false, req.SoldierPKList, PACKET.C2G_DUNGEON_ENTER_ACK, (result, info) => new C2G_DUNGEON_ENTER_ACK { Result = result, EnterInfo = info });
+		}
+
+		/// <summary>
+		/// The user's exp is its total, as the client reads it; a level is gained where the total reaches the
+		/// level's total of the player exp table (up to its last level), each with a global skill point.
+		/// </summary>
+		private void AddUserExp(User user, int exp)
+		{
+			user.Data.exp += exp;
+			CPlayerExp row;
+			while (Tables.MemPlayerExpData.TryGetValue(user.Data.level, out row) && user.Data.exp >= row.TotalExp && Tables.MemPlayerExpData.ContainsKey(user.Data.level + 1))
+			{
+				user.Data.level++;
+				user.Data.globalskillpoint++;
+			}
 		}
 
 		/// <summary>Pays a won run's gold and exp to the user and its soldiers (this stand-in's level rule: level * 100 exp a level).</summary>

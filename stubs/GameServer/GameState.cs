@@ -1,6 +1,6 @@
 // The stand-in game server's in-memory state and its answers: accounts, users (their data, soldiers,
 // items, cleared dungeons, mail, friends) and guilds, changed only by the requests themselves. The
-// numbers it makes up itself (starting gold, the exp a level takes) are
+// numbers it makes up itself (starting gold) are
 // this stand-in's own simple rules, not the game's tables.
 using System;
 using System.Collections.Generic;
@@ -378,18 +378,6 @@ namespace GameServer
 		}
 
 		// ---- dungeons ----
-
-		/// <summary>This stand-in's level rule: a level takes level * 100 exp.</summary>
-		private static void AddUserExp(User user, int exp)
-		{
-			user.Data.exp += exp;
-			while (user.Data.exp >= user.Data.level * 100)
-			{
-				user.Data.exp -= user.Data.level * 100;
-				user.Data.level++;
-				user.Data.globalskillpoint++;
-			}
-		}
 
 		// ---- soldiers and items ----
 

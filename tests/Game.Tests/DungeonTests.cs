@@ -1,3 +1,6 @@
+using System;
+using Common;
+using UnityEngine;
 using System.Collections.Generic;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
@@ -89,5 +92,136 @@ public class DungeonTests
 
         World.Answer(PACKET.C2G_DESTINYTOWER_CLEAR_ACK, new C2G_DESTINYTOWER_CLEAR_ACK { Result = (int)ERR_CODE.NO_DATA });
         Assert.Equal("CFrameLoad_Lobby", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
+    }
+}
+
+/// <summary>
+/// A dungeon played from the lobby's buttons to its result, as a user does it: the program from its first
+/// scene on the stand-in server and the shipped data/, a returning guest whose server state holds two
+/// soldiers (the first leading).
+/// </summary>
+public class DungeonFromTheLobbyTests : IDisposable
+{
+    GameServer.GameHost m_Host;
+    GameServer.WebHost m_Web;
+    GameServer.Session m_Me = new GameServer.Session();
+
+    public void Dispose()
+    {
+        if (m_Web != null) m_Web.Stop();
+        if (m_Host != null) m_Host.Stop();
+        World.Reset();
+        Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+    }
+
+    static void Until(Func<bool> done, int n = 900) { LobbyMenuTests.Until(done, n); }
+
+    static void Click(string path) { LobbyMenuTests.Click(path); }
+
+    static T Win<T>() where T : INGUIWin
+    {
+        return (T)INGUIWinMgr.GetInst.FindWindow(typeof(T).Name);
+    }
+
+    void EnterLobby()
+    {
+        World.Reset();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        m_Host = DungeonMapTests.Server();
+        int webPort = World.FreePort();
+        m_Web = new GameServer.WebHost(webPort, null);
+        m_Web.Start();
+        Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
+        Fenvirio.FenvirioSDK.Auth.logout();
+        PlayerPrefs.SetString("PublisherStandInGuestKey", "guest-dungeon");
+        m_Host.State.Handle(m_Me, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-dungeon" }));
+        m_Host.State.Handle(m_Me, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Delver" }));
+        m_Host.State.Handle(m_Me, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
+        m_Me.User.Soldiers.Add(new SSoldierData { soldier_pk = 1, soldier_code = 1001, level = 1 });
+        m_Me.User.Soldiers.Add(new SSoldierData { soldier_pk = 2, soldier_code = 1002, level = 1 });
+        m_Me.User.Data.leadersoldier_pk = 1;
+        PlayerPrefs.DeleteKey("CountryCode");
+        World.FirstScene(m_Host.Port);
+        // The models as their prefabs hold them (the soldiers', the sample helpers', the monsters'): the dummy
+        // with the name and shadow points.
+        foreach (string name in new[] { "1001", "1002", "1063", "1093", "1103", "1123", "1173", "1183", "1193", "20001" })
+        {
+            Transform model = (Resources.Load("Charactor/" + name) as GameObject).transform;
+            model.Find("Dummy_" + name + "/Dummy_ID");
+            model.Find("Dummy_" + name + "/Bip01/Dummy_SHADOW");
+            foreach (string dummy in new[] { "Dummy_R", "Dummy_SHADOW", "Dummy_ID", "Dummy_DAMAGE" })
+                model.Find(dummy);
+        }
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Title && LobbyMenuTests.TitleState() == eTitleState.SERVER_CONNECT);
+        Click("ServerSelect_PopupUI/ServerBtn");
+        Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIActozLogin"].MemOpen);
+        Click("ActozLogin/GuestLoginBtn");
+        Until(() => LobbyMenuTests.TitleState() == eTitleState.SERVER_LOGIN_TOUCH);
+        Click("UI Root");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() != null && CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLobby");
+        World.Frames(60);
+    }
+
+    [Fact]
+    public void ANormalStagePickedOnTheWorldMapIsWonAndItsGoldAndExpCredited()
+    {
+        EnterLobby();
+        CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+        int gold = player.PlayerGold;
+
+        Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/Map");
+        Until(() => Win<CNGUIWorldMap>().MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/WorldMap/SelectMap/1");
+        Until(() => Win<CGUINormalDungoen>().MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
+        Until(() => Win<CGUIDungeonPopup>().MemOpen);
+        Click(Win<CGUIDungeonPopup>().MemWin.name + "/PopupBg/OkBtn");
+        CGUIBattleReadyWin ready = Win<CGUIBattleReadyWin>();
+        Until(() => ready.MemOpen);
+
+        // Both soldiers picked onto the formation and the day's sample helper into its cell, then the enter:
+        // the server takes the stage's keys.
+        Place(ready, 1, 4);
+        Place(ready, 2, 1);
+        UIEventListener.Click(ready.MemWin.transform.Find("CharPoint/Char0/Plane").gameObject);
+        Transform helpers = ready.MemWin.transform.Find("Popup/Popup_Friend/Scroll View/Grid");
+        UIEventListener.Click(Lobby.Rows(helpers, typeof(CGUIBattlereadyFrBar))[0].transform.Find("Soldier_Icon/Btn").gameObject);
+        World.Frames(30);
+        UIEventListener.Click(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button_Re").gameObject);
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Load);
+        // The battle scene's camera as the scene holds it.
+        GameObject.Find("CamRoot/CameraGroup/Main Camera");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() is IFrameBattle);
+        Assert.Equal(GameServer.GameState.StartKeys - 5, player.MemPlayerData.KeyValue);
+        Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemChrStatus.MemDataID == 20001);
+
+        // The win as the battle reports it (the stand-in engine lands no blows yet): the result shows the
+        // stage's gold (its monster's drop and its reward) and exp, and its lobby button goes back to the lobby.
+        CSingleton<ServerManager>.GetInst.DungeonClearReward(1101001, 3, 30, 0, new List<long> { 1, 2 }, true);
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemOpen);
+        Assert.Equal(gold + 100, player.PlayerGold);
+        Assert.Equal(10, (int)player.MemPlayerData.Exp);
+        Assert.Equal(3, m_Me.User.Dungeons[1101001].star);
+        Click(INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemWin.name + "/Body/Btn_Lobby");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() != null && CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLobby");
+        Assert.Equal(gold + 100, player.PlayerGold);
+        Assert.Equal("1101002", CSingleton<DungeonDataMgr>.GetInst.MemNextStageNum.ToString());
+    }
+
+    /// <summary>A tap on the soldier's bar in the ready window's list, then on the formation's cell.</summary>
+    static void Place(CGUIBattleReadyWin ready, long pk, int cell)
+    {
+        foreach (GameObject row in Lobby.Rows(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/SoldierInven/Scrollview/Grid"), typeof(CGUIBattleReadyBar)))
+        {
+            if (row.GetComponent<CGUIBattleReadyBar>().MemSoldierPK == pk)
+            {
+                UIEventListener.Press(row, true);
+                UIEventListener.Press(row, false);
+            }
+        }
+        UIEventListener.Click(ready.MemWin.transform.Find("CharPoint/Char" + cell + "/Plane").gameObject);
+        World.Frames(30);
+        Assert.Equal(pk, CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.Dungeon][cell]);
     }
 }

@@ -23,13 +23,13 @@ public class LobbyMenuTests : IDisposable
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
     }
 
-    static void Until(Func<bool> done, int n = 900)
+    internal static void Until(Func<bool> done, int n = 900)
     {
         for (int i = 0; i < n && !done() && EngineLoop.Errors.Count == 0; i++) World.Frames(1);
         Assert.True(done(), string.Join(" | ", EngineLoop.Errors));
     }
 
-    static void Click(string path)
+    internal static void Click(string path)
     {
         Click(GameObject.Find(path));
     }
@@ -83,7 +83,7 @@ public class LobbyMenuTests : IDisposable
         World.Frames(60);
     }
 
-    static eTitleState TitleState()
+    internal static eTitleState TitleState()
     {
         object title = CSingleton<CFrameManager>.GetInst.GetNowScene();
         return (eTitleState)title.GetType().GetField("MemTitleState").GetValue(title);
