@@ -225,3 +225,89 @@ public class DungeonFromTheLobbyTests : IDisposable
         Assert.Equal(pk, CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.Dungeon][cell]);
     }
 }
+
+/// <summary>The stand-in server's dungeon rules on the shipped tables: what is open, the keys, the stars and the goals.</summary>
+public class DungeonServerTests : IDisposable
+{
+    GameServer.GameHost m_Host = DungeonMapTests.Server();
+    GameServer.Session m_Me = new GameServer.Session();
+
+    public DungeonServerTests()
+    {
+        Ask(PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "me" });
+        Ask(PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "me" });
+    }
+
+    public void Dispose()
+    {
+        m_Host.Stop();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+    }
+
+    List<KeyValuePair<PACKET, object>> Ask<T>(PACKET packet, T body)
+    {
+        return m_Host.State.Handle(m_Me, packet, ProtoLoader.SerializeProtoObject(body));
+    }
+
+    int Enter(int map)
+    {
+        List<KeyValuePair<PACKET, object>> answers = Ask(PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = map });
+        return ((C2G_DUNGEON_ENTER_ACK)answers[answers.Count - 1].Value).Result;
+    }
+
+    [Fact]
+    public void OnlyOpenStagesAreEnteredEachForItsKeysAndAWinOpensTheNext()
+    {
+        // A stage a cleared one leads to, a hell stage, a week level above the first: not open yet.
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enter(1101002));
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enter(1101011));
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enter(7000121));
+        Assert.Equal(GameServer.GameState.StartKeys, m_Me.User.Key.key_count);
+
+        // The line's first stage: its row's 5 keys, pushed before the answer; a loss pays nothing and opens nothing.
+        List<KeyValuePair<PACKET, object>> answers = Ask(PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+        Assert.Equal(25, ((C2G_KEY_LOAD_ACK)answers[0].Value).KeyData.key_count);
+        Assert.Equal(50, ((C2G_DUNGEON_ENTER_ACK)answers[1].Value).EnterInfo.TotalMonsterDropGold);
+        Ask(PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = false });
+        Assert.Equal(GameServer.GameState.StartGold, m_Me.User.Data.gold);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enter(1101002));
+
+        // Won: the next stage opens; the third opens the part's hell stage.
+        C2G_REWARD_DUNGEON_CLEAR_ACK won = DungeonMapTests.Win(m_Host, m_Me, 1101001);
+        Assert.Equal(GameServer.GameState.StartGold + 100, won.RewardGold);
+        Assert.Equal(10, won.UserExp);
+        DungeonMapTests.Win(m_Host, m_Me, 1101002);
+        Assert.Equal((int)ERR_CODE.NO_DATA, Enter(1101011));
+        C2G_REWARD_DUNGEON_CLEAR_ACK third = DungeonMapTests.Win(m_Host, m_Me, 1101003);
+        Assert.Equal(60, third.UserExp);
+        Assert.Equal(9, third.Star_Count);
+        Assert.Equal(0, Enter(1101011));
+
+        // Keys run out: 5 runs took 25, a sixth empties them and a seventh is refused.
+        Assert.Equal(0, Enter(7000111));
+        Assert.Equal(0, m_Me.User.Key.key_count);
+        Assert.Equal((int)ERR_CODE.MATCH_STAAMINA_FAIL, Enter(1101001));
+    }
+
+    [Fact]
+    public void StarAndEventGoalsArePaidOnceWhenReached()
+    {
+        C2G_STAR_REWARD_REQ goal = new C2G_STAR_REWARD_REQ { Code = 1 };
+        Assert.Equal((int)ERR_CODE.NO_DATA, ((C2G_STAR_REWARD_ACK)Ask(PACKET.C2G_STAR_REWARD_REQ, goal)[0].Value).Result);
+        DungeonMapTests.Win(m_Host, m_Me, 1101001);
+        Assert.Equal(1, ((C2G_STAR_REWARD_ACK)Ask(PACKET.C2G_STAR_REWARD_REQ, goal)[0].Value).Code);
+        Assert.Equal(1, m_Me.User.Mails[0].reward_code);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ((C2G_STAR_REWARD_ACK)Ask(PACKET.C2G_STAR_REWARD_REQ, goal)[0].Value).Result);
+
+        // The event goal: refused before a play; an event dungeon's win is counted and pushed, then the goal pays.
+        C2G_PLAY_EVENT_DUNGEON_REWARD_REQ eventGoal = new C2G_PLAY_EVENT_DUNGEON_REWARD_REQ { Code = 5 };
+        Assert.Equal((int)ERR_CODE.NO_DATA, ((C2G_PLAY_EVENT_DUNGEON_REWARD_ACK)Ask(PACKET.C2G_PLAY_EVENT_DUNGEON_REWARD_REQ, eventGoal)[0].Value).Result);
+        Assert.Equal(0, Enter(9000002));
+        List<KeyValuePair<PACKET, object>> answers = Ask(PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 9000002, Win = true, Star = 3 });
+        SPlayEventDungeon plays = ((C2G_PLAY_EVENT_UPDATE_DUNGEON_ACK)answers[1].Value).Dungeon;
+        Assert.Equal(new[] { 0, 1, 1 }, new[] { plays.dungeon1, plays.dungeon2, plays.playcount });
+        Assert.Equal(5, ((C2G_PLAY_EVENT_DUNGEON_REWARD_ACK)Ask(PACKET.C2G_PLAY_EVENT_DUNGEON_REWARD_REQ, eventGoal)[0].Value).Check);
+        Assert.Equal(2, m_Me.User.Mails.Count);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ((C2G_PLAY_EVENT_DUNGEON_REWARD_ACK)Ask(PACKET.C2G_PLAY_EVENT_DUNGEON_REWARD_REQ, eventGoal)[0].Value).Result);
+    }
+}
