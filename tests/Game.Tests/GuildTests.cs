@@ -294,7 +294,18 @@ public class GuildTests
             Assert.Single(rows);
             Assert.Equal("Wolves", rows[0].transform.Find("Label_Name").GetComponent<UILabel>().text);
 
+            // The row shows the guild in the info popup with the members the server holds.
+            Scroll("Popup_GuildInfo", "Body/Scroll");
+            UIEventListener.Click(rows[0].gameObject);
+            CNGUIGuildInfoPopup info = (CNGUIGuildInfoPopup)INGUIWinMgr.GetInst.FindWindow("CNGUIGuildInfoPopup");
+            Until(() => { INGUIWinMgr.GetInst.Update(); return info.MemOpen; });
+            Assert.Equal("hi", info.MemWin.transform.Find("Body/Label_Text").GetComponent<UILabel>().text);
+            Assert.Equal("boss", Assert.Single(Rows<CNGUIGuildFriendBar>(info, "Body/Scroll/Grid")).MemData.MemNickname);
+            Assert.Empty(CSingleton<CGuildManager>.GetInst.MemGuildMemberList);
+            UIEventListener.Click(info.MemWin.transform.Find("Body/Btn_Close").gameObject);
+
             // Join and confirm: the open guild takes the player at once.
+            rows = Rows<CNGUIGuildBar>(win, "GuildJoinBG/BodyScroll/Scrollview/Grid");
             UIEventListener.Click(rows[0].transform.Find("JoinBtn").gameObject);
             CSingleton<CPopupManager>.GetInst.GetPopupData().MemOkdelegate(null, null);
             CGuildManager guild = CSingleton<CGuildManager>.GetInst;
@@ -315,5 +326,71 @@ public class GuildTests
             host.Stop();
             Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
         }
+    }
+
+    static List<KeyValuePair<PACKET, object>> Ask<T>(GameState state, Session session, PACKET packet, T req) =>
+        state.Handle(session, packet, ProtoLoader.SerializeProtoObject(req));
+
+    static T Answer<T>(GameState state, Session session, PACKET packet, object req) =>
+        (T)state.Handle(session, packet, ProtoLoader.SerializeProtoObject(req))[0].Value;
+
+    static Session Player(GameState state, string name)
+    {
+        Session session = new Session();
+        Ask(state, session, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = name });
+        Ask(state, session, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = name });
+        return session;
+    }
+
+    [Fact]
+    public void TheStandInServerChargesTheFoundingTakesInOnTheMastersWordAndCarriesTheGuildChat()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        GameState state = new GameState();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        Session boss = Player(state, "boss"), me = Player(state, "me"), other = Player(state, "other");
+
+        // Founding costs the window's 100000 gold: refused with the starting gold, then paid.
+        Assert.Equal((int)ERR_CODE.GUILD_CASH_FAIL, Answer<C2G_GUILD_BUILD_ACK>(state, boss, PACKET.C2G_GUILD_BUILD_REQ, new C2G_GUILD_BUILD_REQ { Name = "Wolves" }).Result);
+        Ask(state, boss, PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 1, Money = GameState.GuildBuildGold });
+        C2G_GUILD_BUILD_ACK built = Answer<C2G_GUILD_BUILD_ACK>(state, boss, PACKET.C2G_GUILD_BUILD_REQ, new C2G_GUILD_BUILD_REQ { Name = "Wolves" });
+        Assert.Equal(GameState.StartGold, built.Gold);
+        long guild = built.GuildInfo.guild_pk;
+
+        // A guild that approves each request: the requests wait, only the master answers them.
+        Ask(state, boss, PACKET.C2G_GUILD_JOIN_TYPE_REQ, new C2G_GUILD_JOIN_TYPE_REQ { JoinType = 2, GuildPK = guild });
+        Assert.False(Answer<C2G_GUILD_REQUEST_ACK>(state, me, PACKET.C2G_GUILD_REQUEST_REQ, new C2G_GUILD_REQUEST_REQ { GuildPK = guild }).Join);
+        Ask(state, other, PACKET.C2G_GUILD_REQUEST_REQ, new C2G_GUILD_REQUEST_REQ { GuildPK = guild });
+        List<SGuildRequestUser> asking = Answer<C2G_GUILD_REQUEST_LIST_ACK>(state, boss, PACKET.C2G_GUILD_REQUEST_LIST_REQ, new C2G_GUILD_REQUEST_LIST_REQ { GuildPK = guild }).UserList;
+        long mePk = asking[0].user_pk, otherPk = asking[1].user_pk;
+        C2G_GUILD_JOIN_ACK taken = Answer<C2G_GUILD_JOIN_ACK>(state, boss, PACKET.C2G_GUILD_JOIN_REQ, new C2G_GUILD_JOIN_REQ { UserPK = mePk, Type = 1 });
+        Assert.Equal("me", taken.Member.nickname);
+        Assert.Equal((int)ERR_CODE.GUILD_LEVEL_FAIL, Answer<C2G_GUILD_JOIN_ACK>(state, me, PACKET.C2G_GUILD_JOIN_REQ, new C2G_GUILD_JOIN_REQ { UserPK = otherPk, Type = 1 }).Result);
+        Assert.Null(Answer<C2G_GUILD_JOIN_ACK>(state, boss, PACKET.C2G_GUILD_JOIN_REQ, new C2G_GUILD_JOIN_REQ { UserPK = otherPk, Type = 2 }).Member.nickname);
+        Assert.Equal(2, Answer<C2G_GUILD_MEMBERINFO_ACK>(state, other, PACKET.C2G_GUILD_MEMBERINFO_REQ, new C2G_GUILD_MEMBERINFO_REQ { GuildPK = guild }).MemberList.Count);
+
+        // The guild chat: a line reaches the members on line, and one asking later gets the lines past its last.
+        List<KeyValuePair<PACKET, object>> pushed = new List<KeyValuePair<PACKET, object>>();
+        boss.Push = (packet, message) => pushed.Add(new KeyValuePair<PACKET, object>(packet, message));
+        other.Push = boss.Push;
+        state.Join(boss);
+        state.Join(other);
+        C2G_GUILDCHAT_MESSAGE_ACK line = Answer<C2G_GUILDCHAT_MESSAGE_ACK>(state, me, PACKET.C2G_GUILDCHAT_MESSAGE_REQ, new C2G_GUILDCHAT_MESSAGE_REQ { ChatMsg = "hello" });
+        Assert.Equal("me\r\nhello", line.ChatMsg);
+        Assert.Equal(line, Assert.Single(pushed).Value);
+        Assert.Equal("hello", Assert.Single(Answer<C2G_REQUEST_GUILDMESSAGE_ACK>(state, boss, PACKET.C2G_REQUEST_GUILDMESSAGE_REQ, new C2G_REQUEST_GUILDMESSAGE_REQ { Index = 0 }).ChatMsg).chatmessage);
+        Assert.Equal((int)ERR_CODE.GUILD_MESSAGE_NOT_EXIST, Answer<C2G_REQUEST_GUILDMESSAGE_ACK>(state, boss, PACKET.C2G_REQUEST_GUILDMESSAGE_REQ, new C2G_REQUEST_GUILDMESSAGE_REQ { Index = line.NewSeq }).Result);
+        Assert.Equal((int)ERR_CODE.GUILD_INFO_FAIL, Answer<C2G_GUILDCHAT_MESSAGE_ACK>(state, other, PACKET.C2G_GUILDCHAT_MESSAGE_REQ, new C2G_GUILDCHAT_MESSAGE_REQ { ChatMsg = "hi" }).Result);
+
+        // A sub-master writes the notice; the guild with a member can't be disbanded, handed over it is the new master's.
+        Assert.Equal((int)ERR_CODE.GUILD_INFO_FAIL, Answer<C2G_GUILD_TEXT_UPDATE_ACK>(state, me, PACKET.C2G_GUILD_TEXT_UPDATE_REQ, new C2G_GUILD_TEXT_UPDATE_REQ { Type = 0, Text = "x" }).Result);
+        Assert.Equal(2, Answer<C2G_GUILD_MASTER_ACK>(state, boss, PACKET.C2G_GUILD_MASTER_REQ, new C2G_GUILD_MASTER_REQ { Type = 2, UserPK = mePk }).Position);
+        Assert.Equal("war", Answer<C2G_GUILD_TEXT_UPDATE_ACK>(state, me, PACKET.C2G_GUILD_TEXT_UPDATE_REQ, new C2G_GUILD_TEXT_UPDATE_REQ { Type = 0, Text = "war" }).Text);
+        Assert.Equal((int)ERR_CODE.GUILD_LEVEL_FAIL, Answer<C2G_GUILD_DISBAND_ACK>(state, boss, PACKET.C2G_GUILD_DISBAND_REQ, new C2G_GUILD_DISBAND_REQ()).Result);
+        Assert.Equal(0, Answer<C2G_GUILD_MASTER_ACK>(state, boss, PACKET.C2G_GUILD_MASTER_REQ, new C2G_GUILD_MASTER_REQ { Type = 1, UserPK = mePk }).my_position);
+        Assert.Equal((int)ERR_CODE.GUILD_LEVEL_FAIL, Answer<C2G_GUILD_MASTER_ACK>(state, boss, PACKET.C2G_GUILD_MASTER_REQ, new C2G_GUILD_MASTER_REQ { Type = 2, UserPK = mePk }).Result);
+        Ask(state, boss, PACKET.C2G_GUILD_WITHDRAWAL_REQ, new C2G_GUILD_WITHDRAWAL_REQ { GuildPK = guild });
+        Assert.Equal(0, Answer<C2G_GUILD_DISBAND_ACK>(state, me, PACKET.C2G_GUILD_DISBAND_REQ, new C2G_GUILD_DISBAND_REQ()).Result);
+        Assert.Empty(Answer<C2G_GUILD_FIND_ACK>(state, other, PACKET.C2G_GUILD_FIND_REQ, new C2G_GUILD_FIND_REQ { Name = "0" }).GuildList);
     }
 }
