@@ -158,13 +158,21 @@ namespace UnityEngine
             {
                 if (go.name == parts[0]) { t = go.transform; if (ReferenceEquals(t.m_Parent, null)) break; }
             }
-            if (ReferenceEquals(t, null)) t = new GameObject(parts[0], true, false).transform;
+            if (ReferenceEquals(t, null)) t = SceneChildren(new GameObject(parts[0], true, false).transform, parts, 0);
             for (int i = 1; i < parts.Length; i++)
             {
                 Transform next = t.FindDirect(parts[i]);
-                t = ReferenceEquals(next, null) ? MakePlaceholderChild(t, parts[i]) : next;
+                t = ReferenceEquals(next, null) ? SceneChildren(MakePlaceholderChild(t, parts[i]), parts, i) : next;
             }
             return t.gameObject;
+        }
+
+        /// <summary>A scene object's placeholder gets the children that data/Models.txt lists for its path ("/path").</summary>
+        static Transform SceneChildren(Transform t, string[] parts, int last)
+        {
+            foreach (string child in Resources.Children("/" + string.Join("/", parts, 0, last + 1)))
+                if (ReferenceEquals(t.FindDirect(child), null)) MakePlaceholderChild(t, child);
+            return t;
         }
 
         internal static Transform MakePlaceholderChild(Transform parent, string name)

@@ -87,9 +87,16 @@ namespace UnityEngine
 
         /// <summary>
         /// The named points (children) that the art's prefabs in the path's folder carry, from Models.txt in the
-        /// assets folder: one line a resource folder, "Folder Child Child ...".
+        /// assets folder: one line a resource folder, or a scene object's path after "/", then "=" and the children
+        /// separated by commas.
         /// </summary>
         static string[] ModelChildren(string path)
+        {
+            int slash = path.Replace('\\', '/').LastIndexOf('/');
+            return slash > 0 ? Children(path.Substring(0, slash)) : new string[0];
+        }
+
+        internal static string[] Children(string key)
         {
             string dir = Environment.GetEnvironmentVariable(AssetsVariable);
             if (s_Models == null || dir != s_ModelsDir)
@@ -99,14 +106,14 @@ namespace UnityEngine
                 if (file != null)
                     foreach (string raw in File.ReadAllLines(file))
                     {
-                        string[] parts = raw.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                        if (parts.Length > 0 && !parts[0].StartsWith("#")) models[parts[0]] = parts[1..];
+                        int eq = raw.IndexOf('=');
+                        if (eq > 0 && !raw.TrimStart().StartsWith("#"))
+                            models[raw.Substring(0, eq).Trim()] = Array.ConvertAll(raw.Substring(eq + 1).Split(','), c => c.Trim());
                     }
                 s_ModelsDir = dir;
                 s_Models = models;
             }
-            int slash = path.Replace('\\', '/').LastIndexOf('/');
-            return slash > 0 && s_Models.TryGetValue(path.Substring(0, slash), out string[] children) ? children : new string[0];
+            return s_Models.TryGetValue(key, out string[] children) ? children : new string[0];
         }
 
         public static AsyncOperation UnloadUnusedAssets()
