@@ -113,6 +113,7 @@ public class DungeonFromTheLobbyTests : IDisposable
         World.Reset();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        Environment.SetEnvironmentVariable(GameServer.GameState.OpenVariable, null);
     }
 
     static void Until(Func<bool> done, int n = 900) { LobbyMenuTests.Until(done, n); }
@@ -124,7 +125,8 @@ public class DungeonFromTheLobbyTests : IDisposable
         return (T)INGUIWinMgr.GetInst.FindWindow(typeof(T).Name);
     }
 
-    void EnterLobby()
+    /// <summary>The log in of a guest of that account (each test its own, as the device keeps its formations).</summary>
+    void EnterLobby(string account)
     {
         World.Reset();
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
@@ -134,8 +136,8 @@ public class DungeonFromTheLobbyTests : IDisposable
         m_Web.Start();
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + webPort);
         Fenvirio.FenvirioSDK.Auth.logout();
-        PlayerPrefs.SetString("PublisherStandInGuestKey", "guest-dungeon");
-        m_Host.State.Handle(m_Me, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-dungeon" }));
+        PlayerPrefs.SetString("PublisherStandInGuestKey", account);
+        m_Host.State.Handle(m_Me, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = account }));
         m_Host.State.Handle(m_Me, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Delver" }));
         m_Host.State.Handle(m_Me, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
         m_Me.User.Soldiers.Add(new SSoldierData { soldier_pk = 1, soldier_code = 1001, level = 1 });
@@ -166,7 +168,7 @@ public class DungeonFromTheLobbyTests : IDisposable
     [Fact]
     public void ANormalStagePickedOnTheWorldMapIsWonAndItsGoldAndExpCredited()
     {
-        EnterLobby();
+        EnterLobby("guest-dungeon");
         CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
         int gold = player.PlayerGold;
 
@@ -180,19 +182,7 @@ public class DungeonFromTheLobbyTests : IDisposable
         CGUIBattleReadyWin ready = Win<CGUIBattleReadyWin>();
         Until(() => ready.MemOpen);
 
-        // Both soldiers picked onto the formation and the day's sample helper into its cell, then the enter:
-        // the server takes the stage's keys.
-        Place(ready, 1, 4);
-        Place(ready, 2, 1);
-        UIEventListener.Click(ready.MemWin.transform.Find("CharPoint/Char0/Plane").gameObject);
-        Transform helpers = ready.MemWin.transform.Find("Popup/Popup_Friend/Scroll View/Grid");
-        UIEventListener.Click(Lobby.Rows(helpers, typeof(CGUIBattlereadyFrBar))[0].transform.Find("Soldier_Icon/Btn").gameObject);
-        World.Frames(30);
-        UIEventListener.Click(ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button_Re").gameObject);
-        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Load);
-        // The battle scene's camera as the scene holds it.
-        GameObject.Find("CamRoot/CameraGroup/Main Camera");
-        Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() is IFrameBattle);
+        EnterBattle(ready);
         Assert.Equal(GameServer.GameState.StartKeys - 5, player.MemPlayerData.KeyValue);
         Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemChrStatus.MemDataID == 20001);
 
@@ -207,6 +197,48 @@ public class DungeonFromTheLobbyTests : IDisposable
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() != null && CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLobby");
         Assert.Equal(gold + 100, player.PlayerGold);
         Assert.Equal("1101002", CSingleton<DungeonDataMgr>.GetInst.MemNextStageNum.ToString());
+    }
+
+    /// <summary>
+    /// Both soldiers picked onto the open ready window's formation and the day's sample helper into its cell,
+    /// then the enter, until the battle frame runs.
+    /// </summary>
+    static void EnterBattle(CGUIBattleReadyWin ready)
+    {
+        Until(() => ready.MemOpen);
+        Place(ready, 1, 4);
+        Place(ready, 2, 1);
+        UIEventListener.Click(ready.MemWin.transform.Find("CharPoint/Char0/Plane").gameObject);
+        Transform helpers = ready.MemWin.transform.Find("Popup/Popup_Friend/Scroll View/Grid");
+        UIEventListener.Click(Lobby.Rows(helpers, typeof(CGUIBattlereadyFrBar))[0].transform.Find("Soldier_Icon/Btn").gameObject);
+        World.Frames(30);
+        // The enter button the stage shows (the plain one for an event dungeon).
+        Transform enter = ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button_Re");
+        UIEventListener.Click((enter.gameObject.activeSelf ? enter : ready.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button")).gameObject);
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == eSceneID.Frame_Load);
+        // The battle scene's camera as the scene holds it.
+        GameObject.Find("CamRoot/CameraGroup/Main Camera");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() is IFrameBattle);
+    }
+
+    [Fact]
+    public void TheEventButtonOpensTheEventDungeonsWhoseWinIsCountedOnTheirGoal()
+    {
+        // The event dungeons are the running event (every content on, of the events only theirs).
+        Environment.SetEnvironmentVariable(GameServer.GameState.OpenVariable, string.Join(",", Enum.GetNames(typeof(CContentOpenManager.eContentOpen))) + ",Evt_EventDun");
+        EnterLobby("guest-event");
+        Click("UI Root/Camera_3/Anchor-Top/MainTopMenu/EventBtn");
+        CGUIEventDungeonPopup popup = Win<CGUIEventDungeonPopup>();
+        Until(() => popup.MemOpen);
+        Assert.Equal("0/1", popup.MemWin.transform.Find("Body/Collection/Gage_BG01/Text_Value").GetComponent<UILabel>().text);
+        Click(popup.MemWin.name + "/Body/Grid/00_Dungeon/Btn_Enter");
+        EnterBattle(Win<CGUIBattleReadyWin>());
+        Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemChrStatus.MemDataID == 20001);
+
+        CSingleton<ServerManager>.GetInst.DungeonClearReward(9000001, 3, 30, 0, new List<long> { 1, 2 }, true);
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemOpen);
+        Assert.Equal(1, CSingleton<CEventManager>.GetInst.MemEventDungeon.DunPlayCnt);
+        Assert.Equal(1, CSingleton<CEventManager>.GetInst.MemEventDungeon.DunClearCnt[0]);
     }
 
     /// <summary>A tap on the soldier's bar in the ready window's list, then on the formation's cell.</summary>

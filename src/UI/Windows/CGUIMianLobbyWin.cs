@@ -136,7 +136,16 @@ public class CGUIMianLobbyWin : INGUIWin
                     INGUIWinMgr.GetInst.OpenWindow("CNGUIGuildWin");
                     break;
                 case 23:
-                    INGUIWinMgr.GetInst.OpenWindow("CGUIEventType1");
+                    // The running event's window: the luna scrap event's, else the event dungeons' popup.
+                    CContentOpenManager open = CSingleton<CContentOpenManager>.GetInst;
+                    if (!open.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_LunaPiece) && open.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_EventDun))
+                    {
+                        INGUIWinMgr.GetInst.OpenWindow("CGUIEventDungeonPopup");
+                    }
+                    else
+                    {
+                        INGUIWinMgr.GetInst.OpenWindow("CGUIEventType1");
+                    }
                     break;
                 case 24:
                     INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", 1);
