@@ -149,6 +149,7 @@ namespace GameServer
 			OnFriends();
 			OnAccount();
 			OnSoldiers();
+			OnChat();
 		}
 
 		/// <summary>
@@ -190,6 +191,7 @@ namespace GameServer
 			{
 				session.Dungeon = null;
 				m_Online.Remove(session);
+				m_ChatChannels.Remove(session);
 			}
 		}
 

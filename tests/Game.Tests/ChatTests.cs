@@ -48,6 +48,7 @@ public class ChatTests
         World.Answer(PACKET.C2G_CHAT_MESSAGE_ACK, new C2G_CHAT_MESSAGE_ACK { MessageType = 1, ChatMsg = "Ann\r\nhello" });
         Common.sChatting line = Lines(win).Find(l => l.MemText == "hello");
         Assert.Equal("Ann", line.MemName);
+        Assert.Contains(Lobby.Rows(win.MemWin.transform.FindChild("Chatting/Scroll View/Grid"), typeof(CGUIChatItemList)), r => r.transform.FindChild("Text").GetComponent<UILabel>().text == "hello");
 
         UIInput input = win.MemWin.transform.FindChild("Inputbtn").GetComponent<UIInput>();
         input.value = "Well DARN it, this message is longer than forty letters";
@@ -56,5 +57,47 @@ public class ChatTests
         Assert.Equal("well **** it, this message is longer tha", sent);
         Assert.Equal(string.Empty, input.value);
         Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheStandInServerSendsALineToTheUsersOfItsChannel()
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        try
+        {
+            GameServer.GameState state = new GameServer.GameHost(0).State;
+            var got = new Dictionary<string, List<string>>();
+            GameServer.Session User(string name)
+            {
+                var session = new GameServer.Session();
+                got[name] = new List<string>();
+                session.Push = (packet, body) => got[name].Add(((C2G_CHAT_MESSAGE_ACK)body).ChatMsg);
+                state.Join(session);
+                state.Handle(session, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = name }));
+                state.Handle(session, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = name }));
+                return session;
+            }
+            C2G_CHAT_MESSAGE_ACK Say(GameServer.Session session, string text) => (C2G_CHAT_MESSAGE_ACK)state.Handle(session, PACKET.C2G_CHAT_MESSAGE_REQ, ProtoLoader.SerializeProtoObject(new CHAT_MESSAGE_REQ { ChatMsg = text }))[0].Value;
+            int Channel(GameServer.Session session, int channel) => ((C2G_CHAT_CHANNEL_SETTING_ACK)state.Handle(session, PACKET.C2G_CHAT_CHANNEL_SETTING_REQ, ProtoLoader.SerializeProtoObject(new C2G_CHAT_CHANNEL_SETTING_REQ { Channel = channel }))[0].Value).Channel;
+
+            GameServer.Session ann = User("Ann"), bob = User("Bob"), cid = User("Cid");
+            // No channel yet: refused. Asking for any channel gives the first.
+            Assert.Equal((int)ERR_CODE.NO_DATA, Say(ann, "hi").Result);
+            Assert.Equal(1, Channel(ann, 0));
+            Assert.Equal(1, Channel(bob, 1));
+            Assert.Equal(2, Channel(cid, 2));
+            Assert.Equal("Ann\r\nhello", Say(ann, "hello").ChatMsg);
+            Assert.Equal(new[] { "Ann\r\nhello" }, got["Bob"]);
+            Assert.Empty(got["Ann"]);
+            Assert.Empty(got["Cid"]);
+            // Bob moves to channel 2: Ann's next line reaches no one.
+            Channel(bob, 2);
+            Say(ann, "again");
+            Assert.Single(got["Bob"]);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        }
     }
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One line of the chat list (a row of its scroll views, so it carries the row base they number).
+/// One line of the chat list (a row of its scroll views, so it carries the row base they number):
+/// the writer's name and the line's text on its labels.
 /// </summary>
 public class CGUIChatItemList : cUIScrollListBase
 {
@@ -12,5 +13,7 @@ public class CGUIChatItemList : cUIScrollListBase
     {
         MemIndex = index_;
         MemChat = chat_;
+        transform.FindChild("Name").GetComponent<UILabel>().text = chat_.MemName;
+        transform.FindChild("Text").GetComponent<UILabel>().text = chat_.MemText + chat_.MemWhatorwhere + chat_.MemGain;
     }
 }
