@@ -22,4 +22,17 @@ public class CItemEvolutionTutorialManager : CStepTutorialManager<CItemEvolution
     public void Tuto7() { GoStep(7); }
     public void Tuto8() { GoStep(8); }
     public void Tuto9() { GoStep(9); }
+
+    /// <summary>
+    /// Step 2 points at the lobby's inventory, where the item upgrade window opens (step 3).
+    /// </summary>
+    protected override void OnStep(int step_)
+    {
+        LobbyGuideStep(step_, 2, 7);
+    }
+
+    protected override void OnEnd()
+    {
+        CloseGuide<CGUITutorialWin>();
+    }
 }

@@ -17,4 +17,20 @@ public class CItemTutorialManager : CStepTutorialManager<CItemTutorialManager, S
     public void NewStart_Lobby() { GoStep((int)SetItemTutorial.eEQUIP_ITEM_POPUP); }
     public void EquipItem() { GoStep((int)SetItemTutorial.eEQUIP_ITEM); }
     public void ExitItem() { GoStep((int)SetItemTutorial.eEXIT_EQUIP_ITEM); }
+
+    /// <summary>
+    /// The first step points at the lobby's inventory, where the item is equipped.
+    /// </summary>
+    protected override void OnStep(int step_)
+    {
+        if (step_ == (int)SetItemTutorial.eEQUIP_ITEM_POPUP)
+            LobbyGuide(7);
+        else
+            CloseGuide<CGUITutorialWin>();
+    }
+
+    protected override void OnEnd()
+    {
+        CloseGuide<CGUITutorialWin>();
+    }
 }

@@ -16,4 +16,17 @@ public class CItemUpTutorialManager : CStepTutorialManager<CItemUpTutorialManage
 
     public void Tuto1() { GoStep(1); }
     public void Tuto3() { GoStep(3); }
+
+    /// <summary>
+    /// Step 2 points at the lobby's inventory, where the item upgrade window opens (step 3).
+    /// </summary>
+    protected override void OnStep(int step_)
+    {
+        LobbyGuideStep(step_, 2, 7);
+    }
+
+    protected override void OnEnd()
+    {
+        CloseGuide<CGUITutorialWin>();
+    }
 }

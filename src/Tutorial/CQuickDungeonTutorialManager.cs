@@ -25,4 +25,17 @@ public class CQuickDungeonTutorialManager : CStepTutorialManager<CQuickDungeonTu
             TutorialState = QuickDungeonTutorial.eTUTORIAL_4;
         }
     }
+
+    /// <summary>
+    /// Step 4 points at the lobby's dungeon button, whose window brings step 5.
+    /// </summary>
+    protected override void OnStep(int step_)
+    {
+        LobbyGuideStep(step_, 4, 1);
+    }
+
+    protected override void OnEnd()
+    {
+        CloseGuide<CGUITutorialWin>();
+    }
 }

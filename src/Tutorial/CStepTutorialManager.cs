@@ -151,6 +151,32 @@ public class CStepTutorialManager<T, E> : CSingleton<T>
             INGUIWinMgr.GetInst.OpenWindow(name, set_);
     }
 
+    /// <summary>
+    /// Opens the lobby guide (the tutorial window's copy of the lobby's buttons) showing only the
+    /// lobby button button_ (CGUITutorialWin.MainLobby_Tutorial: 1 dungeon, 7 inventory, ...).
+    /// </summary>
+    protected void LobbyGuide(int button_)
+    {
+        CGUITutorialWin win = INGUIWinMgr.GetInst.FindWindow("CGUITutorialWin") as CGUITutorialWin;
+        if (win == null)
+            return;
+        INGUIWinMgr.GetInst.OpenWindow("CGUITutorialWin");
+        win.MainLobby_Tutorial(button_);
+        win.LobbyWinOpen();
+    }
+
+    /// <summary>
+    /// The lobby guide to button button_ at step guide_, taken away at the step after it (reached
+    /// from the window that button opens).
+    /// </summary>
+    protected void LobbyGuideStep(int step_, int guide_, int button_)
+    {
+        if (step_ == guide_)
+            LobbyGuide(button_);
+        else if (step_ == guide_ + 1)
+            CloseGuide<CGUITutorialWin>();
+    }
+
     protected void CloseGuide<W>() where W : INGUIWin
     {
         string name = typeof(W).Name;
