@@ -247,6 +247,43 @@ public class GuildTests
 
     static byte[] Body<T>(T req) => ProtoLoader.SerializeProtoObject(req);
 
+    [Fact]
+    public void FoundingRefusesAnEmptyNameAndTooLittleGoldBeforeAskingTheServer()
+    {
+        Start();
+        CSingleton<COtherXMLParser>.GetInst.MemContantsLevelData[7] = new CContantsLevel { Contants = 7, UnlockLevel = 1 };
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level = 1;
+        CNGUIGuildWin win = OpenJoinWindow();
+        World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK());
+        World.Frames(1);
+        INGUIWinMgr.GetInst.Update();
+        UIEventListener.Click(win.MemWin.transform.Find("GuildJoinBG/Taps/Tap_3").gameObject);
+        GameObject make = win.MemWin.transform.Find("GuildJoinBG/GuildMake/Btn_Make").gameObject;
+
+        // No name: refused with a notice only.
+        UIEventListener.Click(make);
+        Assert.Equal(ePopupBtnType.Type_Ok, CSingleton<CPopupManager>.GetInst.GetPopupData().MemBtnType);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1996), PopupBody());
+        CSingleton<CPopupManager>.GetInst.ClosePopup();
+
+        // A name and greeting, but less than the 100000 gold: the gold shop's offer.
+        win.MemWin.transform.Find("GuildJoinBG/GuildMake/Guild_Name/BG").GetComponent<UIInput>().value = "Wolves";
+        win.MemWin.transform.Find("GuildJoinBG/GuildMake/Guild_Greeting/Scroll/Label_NickName").GetComponent<UIInput>().value = "hi";
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 99999;
+        UIEventListener.Click(make);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(909), PopupBody());
+        CSingleton<CPopupManager>.GetInst.ClosePopup();
+        Assert.False(Lobby.WasSent(PACKET.C2G_GUILD_BUILD_REQ));
+
+        // With the gold: confirmed, the request carries the name, greeting and emblem.
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 100000;
+        UIEventListener.Click(make);
+        CSingleton<CPopupManager>.GetInst.GetPopupData().MemOkdelegate(null, null);
+        C2G_GUILD_BUILD_REQ req = Lobby.Sent<C2G_GUILD_BUILD_REQ>(PACKET.C2G_GUILD_BUILD_REQ);
+        Assert.Equal(new[] { "Wolves", "hi" }, new[] { req.Name, req.Text });
+        Assert.Equal(1, req.Emblem);
+    }
+
     /// <summary>A stand-in server on a free port that reads the shipped data tables.</summary>
     public static GameHost Server()
     {
