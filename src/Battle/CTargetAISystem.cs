@@ -255,13 +255,23 @@ public class CAnimatorMngr
         MemReported = false;
     }
 
+    /// <summary>
+    /// The name of the state that has played to its end (once a start), or null. The hit events set the
+    /// "State" parameter back to Idle while their state still plays, so the state itself is named.
+    /// </summary>
     public string Update(Animator animator_)
     {
         if (!MemStarted || MemReported || null == animator_)
             return null;
-        if (1f > animator_.GetCurrentAnimatorStateInfo(0).normalizedTime)
+        AnimatorStateInfo info = animator_.GetCurrentAnimatorStateInfo(0);
+        if (1f > info.normalizedTime)
             return null;
         MemReported = true;
+        foreach (AniState state in System.Enum.GetValues(typeof(AniState)))
+        {
+            if (info.IsName(state.ToString()))
+                return state.ToString();
+        }
         return ((AniState)animator_.GetInteger("State")).ToString();
     }
 }

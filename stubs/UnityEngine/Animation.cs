@@ -18,11 +18,16 @@ namespace UnityEngine
         public float normalizedTime { get { return m_NormalizedTime; } }
         public float speed { get { return m_Speed; } }
         public bool loop { get { return false; } }
+        public bool IsName(string name) { return m_NameHash == Animator.StringToHash(name); }
     }
 
     /// <summary>
     /// An animator without a controller graph: Play/CrossFade switch the state, whose normalized time
-    /// grows with the scaled time (each state is StateLength seconds long); parameters are kept.
+    /// grows with the scaled time (each state is StateLength seconds long); parameters are kept. The
+    /// controller's transitions and the clips' events are the art's data, read from AnimationEvents.txt in
+    /// the folder that the setting GAME_ASSETS_DIR names (the file's top says its form): an integer
+    /// parameter set to a listed value goes to its state, and as a state plays each frame (EngineLoop)
+    /// its events call their functions on the object's behaviours, as the engine's animation events do.
     /// </summary>
     public class Animator : Behaviour
     {
@@ -33,6 +38,60 @@ namespace UnityEngine
         int m_State;
         float m_StateStart;
         float m_TimeOffset;
+        /// <summary>The state's normalized time up to which its events have fired.</summary>
+        float m_EventsDone = float.NegativeInfinity;
+
+        struct ClipEvent { public float Time; public string Function; public string Argument; }
+
+        static string s_EventsDir;
+        static Dictionary<int, List<ClipEvent>> s_Events;
+        static Dictionary<(int, int), int> s_Transitions;
+
+        /// <summary>Reads AnimationEvents.txt (again when the setting changes).</summary>
+        static void LoadEvents()
+        {
+            string dir = Environment.GetEnvironmentVariable(Resources.AssetsVariable);
+            if (s_Events != null && dir == s_EventsDir) return;
+            var events = new Dictionary<int, List<ClipEvent>>();
+            var transitions = new Dictionary<(int, int), int>();
+            string file = Resources.AssetFile("AnimationEvents.txt");
+            if (file != null)
+            {
+                foreach (string raw in System.IO.File.ReadAllLines(file))
+                {
+                    string[] p = raw.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                    if (p.Length < 4 || p[0].StartsWith("#")) continue;
+                    if (p[0] == "Transition")
+                    {
+                        transitions[(StringToHash(p[1]), int.Parse(p[2]))] = StringToHash(p[3]);
+                        continue;
+                    }
+                    int state = StringToHash(p[1]);
+                    if (!events.TryGetValue(state, out var list)) events[state] = list = new List<ClipEvent>();
+                    list.Add(new ClipEvent { Time = float.Parse(p[3], System.Globalization.CultureInfo.InvariantCulture), Function = p[2], Argument = p.Length > 4 ? p[4] : null });
+                }
+            }
+            s_EventsDir = dir;
+            s_Events = events;
+            s_Transitions = transitions;
+        }
+
+        /// <summary>One frame of the state: fires the events whose time it has passed since the last frame.</summary>
+        internal void FireEvents()
+        {
+            LoadEvents();
+            float now = GetCurrentAnimatorStateInfo(0).normalizedTime;
+            float done = m_EventsDone;
+            m_EventsDone = now;
+            if (!s_Events.TryGetValue(m_State, out var list)) return;
+            int state = m_State;
+            foreach (ClipEvent e in list)
+            {
+                if (e.Time <= done || e.Time > now) continue;
+                EngineLoop.AnimationEvent(gameObject, e.Function, e.Argument);
+                if (state != m_State || m_Destroyed) return;
+            }
+        }
 
         public float speed { get; set; } = 1f;
 
@@ -58,6 +117,7 @@ namespace UnityEngine
             m_State = stateNameHash;
             m_StateStart = Time.time;
             m_TimeOffset = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
+            m_EventsDone = m_TimeOffset - 1e-4f;
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
@@ -77,8 +137,15 @@ namespace UnityEngine
         }
 
         T Get<T>(int id) { return m_Params.TryGetValue(id, out object v) && v is T t ? t : default(T); }
-        public void SetInteger(string name, int value) { m_Params[StringToHash(name)] = value; }
-        public void SetInteger(int id, int value) { m_Params[id] = value; }
+        public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
+
+        /// <summary>Keeps the value; a transition listed for it (AnimationEvents.txt) goes to its state.</summary>
+        public void SetInteger(int id, int value)
+        {
+            m_Params[id] = value;
+            LoadEvents();
+            if (s_Transitions.TryGetValue((id, value), out int state)) Play(state, 0, 0f);
+        }
         public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
         public int GetInteger(int id) { return Get<int>(id); }
         public void SetFloat(string name, float value) { m_Params[StringToHash(name)] = value; }

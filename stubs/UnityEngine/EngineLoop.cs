@@ -81,6 +81,7 @@ namespace UnityEngine
                 MonoBehaviour[] snapshot = s_Behaviours.ToArray();
                 foreach (MonoBehaviour mb in snapshot) if (mb.m_Started && Runs(mb)) CallMessage(mb, "FixedUpdate");
                 foreach (MonoBehaviour mb in snapshot) if (mb.m_Started && Runs(mb)) CallMessage(mb, "Update");
+                PlayAnimators();
                 RunInvokes();
                 RunCoroutines(false);
                 foreach (MonoBehaviour mb in snapshot) if (mb.m_Started && Runs(mb)) CallMessage(mb, "LateUpdate");
@@ -395,6 +396,35 @@ namespace UnityEngine
             if (m == null) return null;
             int n = m.GetParameters().Length;
             return Call(mb, m, n == 0 ? null : new object[] { value });
+        }
+
+        /// <summary>The animators of the active scene objects play on: their states' events fire (Animator.FireEvents).</summary>
+        static void PlayAnimators()
+        {
+            foreach (GameObject go in s_Objects.ToArray())
+            {
+                if (!go.IsInScene || !go.activeInHierarchy) continue;
+                foreach (Component c in go.m_Components.ToArray())
+                    if (c is Animator a && !a.m_Destroyed && a.enabled) a.FireEvents();
+            }
+        }
+
+        /// <summary>
+        /// An animation event: calls the function on each behaviour of the object that has it, with the event's
+        /// argument converted to the function's parameter (int, float or string); exceptions are script errors.
+        /// </summary>
+        internal static void AnimationEvent(GameObject go, string function, string argument)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+            {
+                if (!(c is MonoBehaviour mb) || mb.m_Destroyed || !mb.m_Enabled) continue;
+                MethodInfo m = FindMethod(mb.GetType(), function, 1);
+                if (m == null) continue;
+                ParameterInfo[] ps = m.GetParameters();
+                object[] args = ps.Length == 0 ? null
+                    : new object[] { Convert.ChangeType(argument ?? "0", ps[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
+                Call(mb, m, args);
+            }
         }
 
         internal static Type FindType(string name)
