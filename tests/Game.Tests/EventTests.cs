@@ -50,3 +50,28 @@ public class EventTests
         Assert.Empty(EngineLoop.Errors);
     }
 }
+
+public class EventServerTests
+{
+    [Fact]
+    public void LunaPiecesBuyAnExchangeWhoseRewardIsMailedAndRefuseOneTheyNoLongerCover()
+    {
+        ServerUser user = new ServerUser();
+        user.UserData();
+        List<KeyValuePair<PACKET, object>> answers = user.Ask(PACKET.C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ, new C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ { Index = 3 });
+        Assert.Equal(0, ((C2G_PLAY_EVENT_UPDATE_ACK)answers[0].Value).value);
+        Assert.Equal((int)ERR_CODE.SUCCESS, ((C2G_PLAY_EVENT_LUNA_PIECE_REWARD_ACK)answers[1].Value).Result);
+        Assert.Contains(user.UserData().MailBoxDataList, m => m.reward_code == 3);
+        Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, user.Answer<C2G_PLAY_EVENT_LUNA_PIECE_REWARD_ACK>(PACKET.C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ, new C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ { Index = 1 }).Result);
+    }
+
+    [Fact]
+    public void RouletteSpinsRunOutAndALevelRewardWaitsForItsLevel()
+    {
+        ServerUser user = new ServerUser();
+        for (int i = 0; i < GameServer.GameState.StartSpins; i++)
+            Assert.InRange(user.Answer<C2G_PLAY_EVENT_SPIN_ROLLETE_ACK>(PACKET.C2G_PLAY_EVENT_SPIN_ROLLETE_REQ, new C2G_PLAY_EVENT_SPIN_ROLLETE_REQ()).Index, 1, 4);
+        Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, user.Answer<C2G_PLAY_EVENT_SPIN_ROLLETE_ACK>(PACKET.C2G_PLAY_EVENT_SPIN_ROLLETE_REQ, new C2G_PLAY_EVENT_SPIN_ROLLETE_REQ()).Result);
+        Assert.Equal((int)ERR_CODE.NO_DATA, user.Answer<C2G_PLAY_EVENT_LEVEL_UP_REWARD_ACK>(PACKET.C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ, new C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ { Index = 1 }).Result);
+    }
+}

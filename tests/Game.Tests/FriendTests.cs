@@ -77,3 +77,25 @@ public class FriendLimitTests
         Assert.Empty(CSingleton<CFriendManager>.GetInst.GetSerchFriendList);
     }
 }
+
+public class FriendServerTests
+{
+    [Fact]
+    public void FriendshipPointsGoToBothOnceADayAndOnlyToAFriend()
+    {
+        ServerUser ann = new ServerUser("ann");
+        GameServer.Session bob = new GameServer.Session();
+        ann.Server.Handle(bob, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "bob" }));
+        ann.Server.Handle(bob, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "bob" }));
+        long bobPk = ann.Answer<C2G_FRIEND_SEARCH_ACK>(PACKET.C2G_FRIEND_SEARCH_REQ, new C2G_FRIEND_SEARCH_REQ { NickName = "bob" }).RecommendFriend.user_pk;
+        Assert.Equal((int)ERR_CODE.NO_DATA, ann.Answer<C2G_FRIEND_HONOR_TYPE2_ACK>(PACKET.C2G_FRIEND_HONOR_TYPE2_REQ, new C2G_FRIEND_HONOR_TYPE2_REQ { OtherUserPK = bobPk }).Result);
+
+        ann.Ask(PACKET.C2G_FRIEND_REQUEST_REQ, new C2G_FRIEND_REQUEST_REQ { OtherUserPK = bobPk });
+        long annPk = ann.UserData().UserData.user_pk;
+        ann.Server.Handle(bob, PACKET.C2G_FRIEND_ACCEPT_REQ, ProtoLoader.SerializeProtoObject(new C2G_FRIEND_ACCEPT_REQ { OtherUserPK = annPk }));
+        C2G_FRIEND_HONOR_TYPE2_ACK sent = ann.Answer<C2G_FRIEND_HONOR_TYPE2_ACK>(PACKET.C2G_FRIEND_HONOR_TYPE2_REQ, new C2G_FRIEND_HONOR_TYPE2_REQ { OtherUserPK = bobPk });
+        Assert.Equal(GameServer.GameState.FriendHonorPoints, sent.ChangeMyHonor);
+        Assert.Equal(DateTime.Today.AddDays(1), sent.NextTime);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ann.Answer<C2G_FRIEND_HONOR_TYPE2_ACK>(PACKET.C2G_FRIEND_HONOR_TYPE2_REQ, new C2G_FRIEND_HONOR_TYPE2_REQ { OtherUserPK = bobPk }).Result);
+    }
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Common;
+using GameServer;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 using UnityEngine;
@@ -106,5 +107,64 @@ public class MailClaimAllTests
         World.Answer(PACKET.C2G_MAILBOX_LOAD_ACK, new C2G_MAILBOX_LOAD_ACK { Result = (int)ERR_CODE.NO_DATA });
         Assert.True(CSingleton<CPopupManager>.GetInst.GetPopupData().MemDataOn);
         Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+    }
+}
+
+/// <summary>A user of the stand-in server made over the shipped tables, and its answers to requests.</summary>
+public class ServerUser
+{
+    public GameState Server;
+    public Session Me = new Session();
+
+    public ServerUser(string nick = "mailer")
+    {
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        Server = new GameState();
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        Ask(PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = nick });
+        Ask(PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = nick });
+    }
+
+    public List<KeyValuePair<PACKET, object>> Ask<T>(PACKET request, T body)
+    {
+        return Server.Handle(Me, request, ProtoLoader.SerializeProtoObject(body));
+    }
+
+    public A Answer<A>(PACKET request, object body)
+    {
+        return (A)Server.Handle(Me, request, ProtoLoader.SerializeProtoObject(body)).Find(a => a.Value is A).Value;
+    }
+
+    public C2G_USER_DATA_ACK1 UserData() { return Answer<C2G_USER_DATA_ACK1>(PACKET.C2G_USER_DATA_REQ, new C2G_USER_DATA_REQ()); }
+}
+
+public class MailServerTests
+{
+    [Fact]
+    public void TheDaysAttendanceRewardArrivesAsMailOnceAndTakingItCreditsItsGold()
+    {
+        ServerUser user = new ServerUser();
+        List<SMailBox> mails = user.UserData().MailBoxDataList;
+        Assert.Single(mails);
+        Assert.Equal(1, mails[0].reward_code);
+        Assert.Single(user.UserData().MailBoxDataList);
+
+        C2G_MAILBOX_REWARDGET_ACK taken = user.Answer<C2G_MAILBOX_REWARDGET_ACK>(PACKET.C2G_MAILBOX_REWARDGET_REQ, new C2G_MAILBOX_REWARDGET_REQ { Mailbox_pk = mails[0].mail_pk });
+        Assert.Equal((int)eMailItemType.Gold, taken.Type);
+        Assert.Equal(GameServer.GameState.StartGold + 1000, taken.Value);
+        taken = user.Answer<C2G_MAILBOX_REWARDGET_ACK>(PACKET.C2G_MAILBOX_REWARDGET_REQ, new C2G_MAILBOX_REWARDGET_REQ { Mailbox_pk = mails[0].mail_pk });
+        Assert.Equal((int)ERR_CODE.MAIL_NONE, taken.Result);
+        Assert.Empty(user.UserData().MailBoxDataList);
+    }
+
+    [Fact]
+    public void AnAccessTimeRewardIsGivenOnceAndNotBeforeItsTime()
+    {
+        ServerUser user = new ServerUser();
+        C2G_TR_ACCESSTIME_REWARD_ACK first = user.Answer<C2G_TR_ACCESSTIME_REWARD_ACK>(PACKET.C2G_TR_ACCESSTIME_REWARD_REQ, new C2G_TR_ACCESSTIME_REWARD_REQ { Index = 1 });
+        Assert.Equal(GameServer.GameState.StartGold + 100, first.Item1_Value);
+        Assert.Equal(1, first.TR_AccessTime.process_count);
+        Assert.Equal((int)ERR_CODE.NO_DATA, user.Answer<C2G_TR_ACCESSTIME_REWARD_ACK>(PACKET.C2G_TR_ACCESSTIME_REWARD_REQ, new C2G_TR_ACCESSTIME_REWARD_REQ { Index = 1 }).Result);
+        Assert.Equal((int)ERR_CODE.NO_DATA, user.Answer<C2G_TR_ACCESSTIME_REWARD_ACK>(PACKET.C2G_TR_ACCESSTIME_REWARD_REQ, new C2G_TR_ACCESSTIME_REWARD_REQ { Index = 2 }).Result);
     }
 }

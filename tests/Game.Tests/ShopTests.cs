@@ -98,3 +98,19 @@ public class ShopTests
         Assert.False(server.MemDisconnectCheck.ContainsKey(PACKET.C2G_PAY_VERIFICATION_REQ));
     }
 }
+
+public class ShopServerTests
+{
+    [Fact]
+    public void AStoreReceiptCreditsCaratsOnlyWithTheSessionsPayload()
+    {
+        ServerUser user = new ServerUser();
+        string payload = user.Answer<C2G_PAY_LOAD_PUBLISH_ACK>(PACKET.C2G_PAY_LOAD_REQ, new C2G_PAY_LOAD_REQ()).payload;
+        user.Ask(PACKET.C2G_PAY_VERIFICATION_REQ, new C2G_PAY_VERIFICATION_REQ { Receipt = "{\"developerPayload\":\"other\",\"productId\":\"carat_100\"}" });
+        Assert.Equal(0, user.UserData().UserData.cash);
+        user.Ask(PACKET.C2G_PAY_VERIFICATION_REQ, new C2G_PAY_VERIFICATION_REQ { Receipt = "{\"developerPayload\":\"" + payload + "\",\"productId\":\"carat_100\"}" });
+        Assert.Equal(100, user.UserData().UserData.cash);
+        user.Ask(PACKET.C2G_PAY_VERIFICATION_REQ, new C2G_PAY_VERIFICATION_REQ { Receipt = "{\"developerPayload\":\"" + payload + "\",\"productId\":\"carat_100\"}" });
+        Assert.Equal(100, user.UserData().UserData.cash);
+    }
+}
