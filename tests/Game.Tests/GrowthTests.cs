@@ -108,6 +108,8 @@ public class GrowthTests
         tables.LoadServerDungeonData(Table("ServerDungeonData"));
         tables.LoadStarData(Table("StarData"));
         tables.LoadSoldierSellData(Table("SoldierSellData"));
+        tables.LoadActSkillData(Table("ActSkillData"));
+        tables.LoadPasSkillData(Table("PasSkillData"));
     }
 
     public static void Until(Func<bool> done)
