@@ -147,4 +147,33 @@ public class TutorialTests
         World.Answer(PACKET.C2G_USER_TUTORIAL_ACK, new C2G_USER_TUTORIAL_ACK { Result = (int)ERR_CODE.NO_DATA, SideTutorial = 0 });
         Assert.Equal(15L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial);
     }
+
+    [Fact]
+    public void ItemUpTutorialPointsAtTheInventoryAfterItsTalkAndTheUpgradeWindowTakesTheGuideAway()
+    {
+        Lobby.Start();
+        Talks((3901, 1, "Items grow stronger."), (3902, 1, "Open the inventory."));
+        INGUIWinFactory.Create<CGUITutorialWin>("TutorialWin", 2, UIAnchor.Side.Center, eWinType.Popup, true);
+        CGUITutorialWin win = CSingleton<CGUITutorialMgr>.GetInst.GetTutorialWin();
+        CItemUpTutorialManager itemUp = CSingleton<CItemUpTutorialManager>.GetInst;
+
+        itemUp.Tuto1();
+        itemUp.Update();
+        Assert.False(win.MemOpen);
+        UIEventListener.Click(NpcTouch());
+        Assert.Equal("Items grow stronger.", NpcText());
+        UIEventListener.Click(NpcTouch());
+        itemUp.Update();
+        World.Frames(1);
+        // Step 2 follows the talk: its line, and the lobby guide on the inventory button.
+        Assert.Equal(ItemUpTutorial.eTUTORIAL_2, itemUp.TutorialState);
+        UIEventListener.Click(NpcTouch());
+        Assert.Equal("Open the inventory.", NpcText());
+        Assert.True(win.MemOpen);
+        Assert.True(win.MemWin.transform.FindChild("LobbyWin").gameObject.activeSelf);
+
+        // The item upgrade window brings step 3, which takes the guide away.
+        itemUp.Tuto3();
+        Assert.False(win.MemOpen);
+    }
 }
