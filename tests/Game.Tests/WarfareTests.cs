@@ -383,4 +383,46 @@ public class WarfareTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void TheIntroSiegeBuildsItsLineUpAndItsTalkStepsFindEveryUnit()
+    {
+        BattleWorld.Scene();
+        Lobby.Strings((2655, "100"), (2656, "100"), (2657, "100"), (2658, "100"));
+        foreach (uint code in new uint[] { 1063, 1093, 1103, 1123, 1173, 1183, 1193 })
+            BattleWorld.Character(code, "S" + code, 100, 10);
+        BattleWorld.Character(9021, "Garrison", 100, 1).MemType = eMercenaryType.Garrison;
+        Transform garrison = (Resources.Load("Charactor/9021") as GameObject).transform;
+        foreach (string dummy in new[] { "Dummy_R", "Dummy_SHADOW", "Dummy_ID", "Dummy_DAMAGE" })
+            garrison.Find(dummy);
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeInfoData[5] = new CSiegeInfoData { UserLevel = 5, GateHp = 1 };
+        // The intro's soldiers are of level 40, past the first bonus table's 30.
+        CSingleton<COtherXMLParser>.GetInst.MemMerCenaryBonusStatusData2.Add(new MercenaryBonusStatus2 { MemRank = 1, MemType = eMercenaryType.Dealer });
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial = 0;
+        CSingleton<CWarfareTutorialManager>.GetInst.TurorialState = WarfareTutorial.eNULL;
+
+        // As the title sends a new user: the intro's load, then its siege.
+        Type introLoad = typeof(CFrameManager).Assembly.GetType("CFrameLoad_IntroWarfare");
+        typeof(CFrameManager).GetMethod("ChangeSceneClass").MakeGenericMethod(introLoad).Invoke(CSingleton<CFrameManager>.GetInst, new object[] { eSceneID.Frame_Load, true, eSceneEffectType.FideInOut, 0.1f, 0f });
+        EngineLoop.Paced = false;
+        try
+        {
+            for (int i = 0; i < 600 && CSingleton<CWarfareTutorialManager>.GetInst.TurorialState != WarfareTutorial.ePREV_BATTLE; i++)
+                BattleWorld.Step(1);
+        }
+        finally
+        {
+            EngineLoop.Paced = true;
+        }
+        Assert.Equal(WarfareTutorial.ePREV_BATTLE, CSingleton<CWarfareTutorialManager>.GetInst.TurorialState);
+        Assert.True(CBattleManager.Get.MemIntroBattle);
+        foreach (long ally in new long[] { 1, 2, 3, 4, 5 })
+            Assert.Equal(eTeamType.Ally, CCharMngr.Get.MemCharData[ally].MemBattleInfo.AllyType);
+        foreach (long enemy in new long[] { 201, 202, 203, 204 })
+            Assert.Equal(eTeamType.Enemy, CCharMngr.Get.MemCharData[enemy].MemBattleInfo.AllyType);
+        Assert.Equal(eTypeBattleObj.Weapon, CCharMngr.Get.MemCharData[303].MemBattleInfo.TypeBattleObj);
+        // The talk step before the battle leaves the first garrison one hit from falling.
+        Assert.Equal(1f, (float)CCharMngr.Get.MemCharData[304].MemChrStatus.MemHp);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
