@@ -143,6 +143,7 @@ namespace GameServer
 			OnGuildBattle();
 			OnTown();
 			OnSiege();
+			OnArena();
 			OnDungeons();
 			OnRewards();
 			OnEvents();

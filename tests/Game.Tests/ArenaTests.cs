@@ -71,4 +71,47 @@ public class ArenaTests
         Assert.Equal("80", grid.Find("0Text").GetComponent<UILabel>().text);
         Assert.Equal("[FFF5E6]60([B5FF62]▲20[FFF5E6])", grid.Find("1Text").GetComponent<UILabel>().text);
     }
+
+    [Fact]
+    public void TheStandInServerMatchesTheOtherDefencesAndAWinTakesTheBetterRank()
+    {
+        GameServer.GameHost host = GrowthTests.Host();
+        try
+        {
+            // A rival saves a defence first (rank 1); the client logs in, saves its own (rank 2) and searches.
+            GameServer.GameState state = host.State;
+            GameServer.Session rival = ServerWorld.User(state, "Ann");
+            long rivalPk = ServerWorld.Summon(state, rival, 1001)[0];
+            Assert.Equal((int)ERR_CODE.MATCH_M_SOLDIER_FAIL, ServerWorld.Ack<C2G_ARENA_BOARDCHANGE_ACK>(state, rival, PACKET.C2G_ARENA_BOARDCHANGE_REQ, new C2G_ARENA_BOARDCHANGE_REQ { SoldierPKList = { rivalPk + 999 } }).Result);
+            ServerWorld.Ask(state, rival, PACKET.C2G_ARENA_BOARDCHANGE_REQ, new C2G_ARENA_BOARDCHANGE_REQ { SoldierPKList = { rivalPk, 0 } });
+            GameServer.Session me;
+            System.Collections.Generic.List<long> pks = GrowthTests.LogIn(host, out me, 1001);
+            Assert.Equal((int)ERR_CODE.E_SOLDIER_BOARD_NOT_EXIST, ServerWorld.Ack<C2G_ARENA_FIND_ACK>(state, me, PACKET.C2G_ARENA_FIND_REQ, new C2G_ARENA_FIND_REQ()).Result);
+            ServerWorld.Ask(state, me, PACKET.C2G_ARENA_BOARDCHANGE_REQ, new C2G_ARENA_BOARDCHANGE_REQ { SoldierPKList = { pks[0] } });
+            CGUIArenaMain win = INGUIWinFactory.Create<CGUIArenaMain>("Arena_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+            CSingleton<ServerManager>.GetInst.ArenaSerchUser();
+            GrowthTests.Until(() => win.MemOpen);
+            Assert.Equal(2, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Rank);
+            Assert.Equal(GameServer.GameState.ArenaChallenges, CSingleton<CArenaDataManager>.GetInst.GetChallengeCount);
+            CArenaMatchData found = CSingleton<CArenaDataManager>.GetInst.GetMatchList(0);
+            Assert.Equal(rival.User.Data.user_pk, found.PlayerPK);
+            Assert.Equal(1, found.PlayerRank);
+
+            // The challenges are full: a refill is refused. A won battle swaps the ranks, pays, and both keep a record.
+            Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_ARENA_ENTER_INITIALIZATION_ACK>(state, me, PACKET.C2G_ARENA_ENTER_INITIALIZATION_REQ, new C2G_ARENA_ENTER_INITIALIZATION_REQ()).Result);
+            Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_ARENA_BATTLEEND_ACK>(state, me, PACKET.C2G_ARENA_BATTLEEND_REQ, new C2G_ARENA_BATTLEEND_REQ { DefenceUserPK = rival.User.Data.user_pk, Reward = 1 }).Result);
+            Assert.Equal(GameServer.GameState.ArenaAttack, ServerWorld.Ack<C2G_ARENA_BATTLESTART_ACK>(state, me, PACKET.C2G_ARENA_BATTLESTART_REQ, new C2G_ARENA_BATTLESTART_REQ()).attack);
+            int cash = me.User.Data.cash;
+            C2G_ARENA_BATTLEEND_ACK end = ServerWorld.Ack<C2G_ARENA_BATTLEEND_ACK>(state, me, PACKET.C2G_ARENA_BATTLEEND_REQ, new C2G_ARENA_BATTLEEND_REQ { DefenceUserPK = rival.User.Data.user_pk, Reward = 1, Star = 3 });
+            Assert.Equal(new[] { 1, cash + GameServer.GameState.ArenaWinCash, 3 }, new[] { end.AfterRank, end.ChangeCash, end.Star_Count });
+            Assert.Equal(2, ServerWorld.Ack<C2G_ARENA_RANKING_ACK>(state, me, PACKET.C2G_ARENA_RANKING_REQ, new C2G_ARENA_RANKING_REQ()).TopRankList[1].Rank);
+            Assert.Equal(1, ServerWorld.Ack<C2G_ARENA_BATTLERECORD_ACK>(state, rival, PACKET.C2G_ARENA_BATTLERECORD_REQ, new C2G_ARENA_BATTLERECORD_REQ()).RecordList[0].rankgap * -1);
+            // The next battle waits the cool time, which cash clears.
+            Assert.Equal((int)ERR_CODE.MATCH_STAAMINA_FAIL, ServerWorld.Ack<C2G_ARENA_BATTLESTART_ACK>(state, me, PACKET.C2G_ARENA_BATTLESTART_REQ, new C2G_ARENA_BATTLESTART_REQ()).Result);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
