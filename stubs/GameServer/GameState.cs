@@ -150,6 +150,7 @@ namespace GameServer
 			OnFriends();
 			OnAccount();
 			OnSoldiers();
+			OnItems();
 			OnChat();
 		}
 

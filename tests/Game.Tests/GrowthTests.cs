@@ -103,6 +103,7 @@ public class GrowthTests
         string xls = Path.Combine(World.DataFolder(), "Resources", "XLS");
         BinaryReader Table(string name) => new BinaryReader(File.OpenRead(Path.Combine(xls, name + ".bytes")));
         tables.MercenaryData(Table("MercenaryData"));
+        tables.LoadItemData(Table("ItemData"));
         tables.MercenaryEnchantCostData(Table("MercenaryEnchantCostData"));
         tables.MercenaryEvolutionCostData(Table("MercenaryEvolutionCostData"));
         tables.LoadServerDungeonData(Table("ServerDungeonData"));

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Common;
+using GameServer;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 using Xunit;
@@ -137,5 +138,47 @@ public class ItemTests
         Assert.Equal(1, (int)Items.GetStoneItem(950L).ItemCount);
         Assert.Equal(80002u, (uint)Items.GetStoneItem(952L).BaseItem.Code);
         Assert.Equal(300, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+    }
+
+    [Fact]
+    public void TheServerEnchantsAnItemWithAnotherAdvancesItWithStonesAndRefusesWhatThePlayerCannotPay()
+    {
+        GameHost host = GrowthTests.Host();
+        try
+        {
+            // "me" holds two weapons 10001 (material exp 100, 100 exp a level, 100 gold a material; advancing into
+            // 10002 takes one stone 14001 and 500 gold) and one stone.
+            Session me = ServerWorld.User(host.State, "me");
+            me.User.Items.Add(new SItemData { item_pk = 9001, item_code = 10001 });
+            me.User.Items.Add(new SItemData { item_pk = 9002, item_code = 10001 });
+            me.User.Materials.Add(new SMaterialItemData { item_pk = 9003, item_code = 14001, itemcount = 1 });
+            GrowthTests.Connect(host);
+
+            CSingleton<ServerManager>.GetInst.SendItemEnchant(9001, new List<long> { 9002 });
+            GrowthTests.Until(() => Items.GetItem(9002) == null);
+            Assert.Equal(1, (int)Items.GetItem(9001).Level);
+            Assert.Equal(GameState.StartGold - 100, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+            CSingleton<ServerManager>.GetInst.MemServer.GetClient.SendItemUpGrade(9001, 9003);
+            GrowthTests.Until(() => Items.GetStoneItem(9003L) == null);
+            Assert.Equal(10002u, (uint)Items.GetItem(9001).BaseItem.Code);
+            Assert.Equal(GameState.StartGold - 600, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+
+            // Without the gold or the stones the server refuses and keeps the items; the item inventory grows for carats.
+            me.User.Items.Add(new SItemData { item_pk = 9004, item_code = 10001 });
+            me.User.Items.Add(new SItemData { item_pk = 9005, item_code = 10001 });
+            me.User.Data.gold = 50;
+            Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_ITEM_ENCHANT_ACK>(host.State, me, PACKET.C2G_ITEM_ENCHANT_REQ, new C2G_ITEM_ENCHANT_REQ { ItemPK = 9004, MaterialItemPKList = { 9005 } }).Result);
+            Assert.Equal(3, me.User.Items.Count);
+            Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_ITEM_ADVANCE_ACK>(host.State, me, PACKET.C2G_ITEM_ADVANCE_REQ, new C2G_ITEM_ADVANCE_REQ { ItemPK = 9004, MaterialItemPK = 9003 }).Result);
+            me.User.Data.cash = GameState.ItemInvenCash;
+            int places = me.User.Data.item_inven;
+            Assert.Equal(places + GameState.ItemInvenStep, ServerWorld.Ack<C2G_USER_ITEMINVEN_UPGRADE_ACK>(host.State, me, PACKET.C2G_USER_ITEMINVEN_UPGRADE_REQ, new C2G_USER_ITEMINVEN_UPGRADE_REQ()).ChangeItemInven);
+            Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_USER_ITEMINVEN_UPGRADE_ACK>(host.State, me, PACKET.C2G_USER_ITEMINVEN_UPGRADE_REQ, new C2G_USER_ITEMINVEN_UPGRADE_REQ()).Result);
+        }
+        finally
+        {
+            host.Stop();
+        }
     }
 }
