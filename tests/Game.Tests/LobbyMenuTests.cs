@@ -155,6 +155,7 @@ public class LobbyMenuTests : IDisposable
             { menu + "BattleMenu/TowerEnterBtn", "CNGUITowerWin" },
             { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
             { menu + "BottomRight/07_Shop", "CGUIMainShopWin" },
+            { menu + "BottomRight/InvenBtn", "CGUIMainInventoryWin" },
             { menu + "BottomRight/QuestBtn", "CNGUIQuest" },
             { menu + "BottomRight/AchievementBtn", "CNGUIAchievement" },
             { menu + "BottomRight/CollectionBtn", "CGUICollection" },
@@ -162,6 +163,7 @@ public class LobbyMenuTests : IDisposable
             { top + "EventBtn", "CGUIEventType1" },
             { top + "SettingBtn", "CGUIGameSettingWin" },
             { top + "ConnectionRewardBtn", "CGUIConnectionReward" },
+            { menu + "BottomRight/FriendBtn", "CGUIFriendWindow" },
         };
         for (int i = 0; i < opens.GetLength(0); i++)
         {
