@@ -1,3 +1,4 @@
+using System.IO;
 using Common;
 using ServerNet.MsSql;
 using ServerNet.Protocol;
@@ -178,5 +179,29 @@ public class GlobalSkillTests
         World.Answer(PACKET.C2G_GLOBALSKILL_RESET_ACK, new C2G_GLOBALSKILL_RESET_ACK { Result = (int)ERR_CODE.NO_DATA });
         Assert.Equal(5, CSingleton<CGlobalSkillManager>.GetInst.MemSkillPoint);
         Assert.True(CSingleton<CPopupManager>.GetInst.popupopen);
+    }
+
+    [Fact]
+    public void TheShippedTablesFillEveryPassiveAndTraitSlotOfTheWindow()
+    {
+        Lobby.Start();
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        BinaryReader Table(string name) => new BinaryReader(File.OpenRead(Path.Combine(World.DataFolder(), "Resources", "XLS", name + ".bytes")));
+        tables.LoadPasSkillData(Table("PasSkillData"));
+        tables.LoadActSkillData(Table("ActSkillData"));
+        tables.LoadGlobalSkillData(Table("GlobalSkillData"));
+        tables.LoadGlobalSkillTreeData(Table("GlobalSkillTreeData"));
+        CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level = 10;
+        CSingleton<CGlobalSkillManager>.GetInst.SetData(new CTblGlobalSkill { codenum2003 = 2, codenum5 = 2 }, 1);
+        INGUIWinFactory.Create<CPopup>("CGUIPopup", 0, UIAnchor.Side.Center, eWinType.Popup, false);
+        CNGUIGlobalSkillWin win = INGUIWinFactory.Create<CNGUIGlobalSkillWin>("GlobalSkillUI", 2, UIAnchor.Side.Center, eWinType.Window, false);
+        INGUIWinMgr.GetInst.OpenWindow("CNGUIGlobalSkillWin");
+        Assert.True(win.MemOpen);
+        Assert.Equal("Lv.2", PassiveIcon(win, 2, 1, 3).transform.FindChild("Label").GetComponent<UILabel>().text);
+        // Tier 1 (the first two of a group) opens at level 5; tier 2 at 15.
+        Assert.False(PassiveIcon(win, 2, 1, 2).transform.FindChild("Lock_Img").gameObject.activeSelf);
+        Assert.True(PassiveIcon(win, 2, 1, 3).transform.FindChild("Lock_Img").gameObject.activeSelf);
+        Assert.Equal(5000, tables.GetGlobalSkillData(5).UnlockGlod);
+        Assert.Equal(4 * 12, tables.MemGlobalSkillTreeData.Count);
     }
 }
