@@ -63,14 +63,28 @@ namespace GameServer
 			return arena;
 		}
 
+		/// <summary>The first defence (Init), as the client fills it after: the first five soldiers of distinct kinds.</summary>
+		private static List<long> ArenaFirstDefence(User user)
+		{
+			List<long> pks = new List<long>();
+			HashSet<long> codes = new HashSet<long>();
+			foreach (SSoldierData soldier in user.Soldiers)
+			{
+				if (pks.Count < 5 && codes.Add(soldier.soldier_code))
+					pks.Add(soldier.soldier_pk);
+			}
+			return pks;
+		}
+
 		/// <summary>Saves the defence formation: only the player's own soldiers, at least one; the first ranks the player last.</summary>
 		private object ArenaBoardChange(Session session, C2G_ARENA_BOARDCHANGE_REQ req)
 		{
 			User user = session.User;
 			if (user == null)
 				return new C2G_ARENA_BOARDCHANGE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			List<long> pks = req.Init ? ArenaFirstDefence(user) : req.SoldierPKList;
 			bool any = false;
-			foreach (long pk in req.SoldierPKList)
+			foreach (long pk in pks)
 			{
 				if (pk > 0 && user.Soldiers.Find(s => s.soldier_pk == pk) == null)
 					return new C2G_ARENA_BOARDCHANGE_ACK { Result = (int)ERR_CODE.MATCH_M_SOLDIER_FAIL };
@@ -79,7 +93,7 @@ namespace GameServer
 			if (!any)
 				return new C2G_ARENA_BOARDCHANGE_ACK { Result = (int)ERR_CODE.E_SOLDIER_EMPTY_BOARD };
 			ArenaPlayer arena = Arena(user);
-			arena.Defence = new List<long>(req.SoldierPKList);
+			arena.Defence = new List<long>(pks);
 			arena.Tab = req.Tab;
 			if (arena.Rank == 0)
 			{

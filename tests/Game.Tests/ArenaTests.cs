@@ -78,12 +78,12 @@ public class ArenaTests
         GameServer.GameHost host = GrowthTests.Host();
         try
         {
-            // A rival saves a defence first (rank 1); the client logs in, saves its own (rank 2) and searches.
+            // A rival saves the first defence the lobby asks for (rank 1); the client logs in, saves its own (rank 2) and searches.
             GameServer.GameState state = host.State;
             GameServer.Session rival = ServerWorld.User(state, "Ann");
             long rivalPk = ServerWorld.Summon(state, rival, 1001)[0];
             Assert.Equal((int)ERR_CODE.MATCH_M_SOLDIER_FAIL, ServerWorld.Ack<C2G_ARENA_BOARDCHANGE_ACK>(state, rival, PACKET.C2G_ARENA_BOARDCHANGE_REQ, new C2G_ARENA_BOARDCHANGE_REQ { SoldierPKList = { rivalPk + 999 } }).Result);
-            ServerWorld.Ask(state, rival, PACKET.C2G_ARENA_BOARDCHANGE_REQ, new C2G_ARENA_BOARDCHANGE_REQ { SoldierPKList = { rivalPk, 0 } });
+            ServerWorld.Ask(state, rival, PACKET.C2G_ARENA_BOARDCHANGE_REQ, new C2G_ARENA_BOARDCHANGE_REQ { Init = true });
             GameServer.Session me;
             System.Collections.Generic.List<long> pks = GrowthTests.LogIn(host, out me, 1001);
             Assert.Equal((int)ERR_CODE.E_SOLDIER_BOARD_NOT_EXIST, ServerWorld.Ack<C2G_ARENA_FIND_ACK>(state, me, PACKET.C2G_ARENA_FIND_REQ, new C2G_ARENA_FIND_REQ()).Result);
