@@ -1,6 +1,7 @@
 // The stand-in game server's item answers (part of the stand-in game server): enchanting an item with other
-// items, advancing it with equipment stones and a larger item inventory, from each user's items, stones and
-// money by the ItemData table's rows (enchant exp and gold, upgrade code, stones and gold).
+// items, advancing it with equipment stones, combining stones into the next grade and a larger item inventory,
+// from each user's items, stones and money by the ItemData table's rows (enchant exp and gold, upgrade code,
+// stones and gold).
 using System.Collections.Generic;
 using Common;
 using ServerNet.Protocol;
@@ -19,6 +20,7 @@ namespace GameServer
 			ReadTable("ItemData", (p, br) => p.LoadItemData(br));
 			On<C2G_ITEM_ENCHANT_REQ>(PACKET.C2G_ITEM_ENCHANT_REQ, ItemEnchant);
 			On<C2G_ITEM_ADVANCE_REQ>(PACKET.C2G_ITEM_ADVANCE_REQ, ItemAdvance);
+			On<C2G_MATERIALITEM_COMBINE_REQ>(PACKET.C2G_MATERIALITEM_COMBINE_REQ, MaterialCombine);
 			On<C2G_USER_ITEMINVEN_UPGRADE_REQ>(PACKET.C2G_USER_ITEMINVEN_UPGRADE_REQ, ItemInvenUpgrade);
 		}
 
@@ -82,6 +84,33 @@ namespace GameServer
 			item.enchant = 0;
 			item.enchant_exp = 0;
 			return new C2G_ITEM_ADVANCE_ACK { ChangeItem = item, MaterialItemPK = stone.item_pk, MaterialItemCount = stone.itemcount, ChangeMoney = user.Data.gold };
+		}
+
+		/// <summary>
+		/// Stones of the code asked become the row's upgrade code: the row's stone count and gold for one; the answer
+		/// lists the stack used, then the stack made.
+		/// </summary>
+		private object MaterialCombine(Session session, C2G_MATERIALITEM_COMBINE_REQ req)
+		{
+			User user = session.User;
+			SMaterialItemData stone = user == null ? null : user.Materials.Find(m => m.item_code == req.ItemCode);
+			CItemData row = stone == null ? null : Tables.GetItemData((uint)stone.item_code);
+			if (row == null || row.UpGradeID == 0 || Tables.GetItemData(row.UpGradeID) == null || stone.itemcount < row.UpGradeValue)
+				return new C2G_MATERIALITEM_COMBINE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
+			if (user.Data.gold < row.UpGradeGold)
+				return new C2G_MATERIALITEM_COMBINE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = user.Data.gold };
+			user.Data.gold -= row.UpGradeGold;
+			stone.itemcount -= row.UpGradeValue;
+			if (stone.itemcount == 0)
+				user.Materials.Remove(stone);
+			SMaterialItemData made = user.Materials.Find(m => m.item_code == (int)row.UpGradeID);
+			if (made == null)
+				user.Materials.Add(made = new SMaterialItemData { item_pk = ++m_NextPk, item_code = (int)row.UpGradeID });
+			made.itemcount++;
+			C2G_MATERIALITEM_COMBINE_ACK ack = new C2G_MATERIALITEM_COMBINE_ACK { ChangeMoney = user.Data.gold };
+			ack.MaterialItemDataList.Add(stone);
+			ack.MaterialItemDataList.Add(made);
+			return ack;
 		}
 
 		private object ItemInvenUpgrade(Session session, C2G_USER_ITEMINVEN_UPGRADE_REQ req)

@@ -171,6 +171,16 @@ public class ItemTests
             Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_ITEM_ENCHANT_ACK>(host.State, me, PACKET.C2G_ITEM_ENCHANT_REQ, new C2G_ITEM_ENCHANT_REQ { ItemPK = 9004, MaterialItemPKList = { 9005 } }).Result);
             Assert.Equal(3, me.User.Items.Count);
             Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_ITEM_ADVANCE_ACK>(host.State, me, PACKET.C2G_ITEM_ADVANCE_REQ, new C2G_ITEM_ADVANCE_REQ { ItemPK = 9004, MaterialItemPK = 9003 }).Result);
+            // Three stones 14001 and 100 gold make one 14002.
+            me.User.Materials.Add(new SMaterialItemData { item_pk = 9006, item_code = 14001, itemcount = 3 });
+            C2G_MATERIALITEM_COMBINE_REQ combine = new C2G_MATERIALITEM_COMBINE_REQ { ItemCode = 14001 };
+            Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_MATERIALITEM_COMBINE_ACK>(host.State, me, PACKET.C2G_MATERIALITEM_COMBINE_REQ, combine).Result);
+            me.User.Data.gold = 100;
+            C2G_MATERIALITEM_COMBINE_ACK made = ServerWorld.Ack<C2G_MATERIALITEM_COMBINE_ACK>(host.State, me, PACKET.C2G_MATERIALITEM_COMBINE_REQ, combine);
+            Assert.Equal(0, made.MaterialItemDataList[0].itemcount);
+            Assert.Equal(14002, made.MaterialItemDataList[1].item_code);
+            Assert.Equal(1, made.MaterialItemDataList[1].itemcount);
+            Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_MATERIALITEM_COMBINE_ACK>(host.State, me, PACKET.C2G_MATERIALITEM_COMBINE_REQ, combine).Result);
             me.User.Data.cash = GameState.ItemInvenCash;
             int places = me.User.Data.item_inven;
             Assert.Equal(places + GameState.ItemInvenStep, ServerWorld.Ack<C2G_USER_ITEMINVEN_UPGRADE_ACK>(host.State, me, PACKET.C2G_USER_ITEMINVEN_UPGRADE_REQ, new C2G_USER_ITEMINVEN_UPGRADE_REQ()).ChangeItemInven);
