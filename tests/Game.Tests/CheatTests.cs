@@ -100,4 +100,21 @@ public class CheatTests
         Assert.False(week.MemWeekDunCheat);
         Assert.True(CSingleton<CPopupManager>.GetInst.popupopen);
     }
+
+    [Fact]
+    public void TheCheatWindowAsksForTheGoldTyped()
+    {
+        Start(eBuildType.Develop);
+        CGUICheatManager win = INGUIWinFactory.Create<CGUICheatManager>("GUICheatWin", 1, UIAnchor.Side.Center, eWinType.Window, false);
+        INGUIWinMgr.GetInst.OpenWindow("CGUICheatManager");
+        UIInput gold = win.MemWin.transform.FindChild("Gold").GetComponent<UIInput>();
+        gold.value = "lots";
+        gold.Submit();
+        Assert.False(Lobby.WasSent(PACKET.C2G_CHEAT_MONEY_REQ));
+        gold.value = "5000";
+        gold.Submit();
+        C2G_CHEAT_MONEY_REQ req = Lobby.Sent<C2G_CHEAT_MONEY_REQ>(PACKET.C2G_CHEAT_MONEY_REQ);
+        Assert.Equal(1, req.MoneyType);
+        Assert.Equal(5000, req.Money);
+    }
 }
