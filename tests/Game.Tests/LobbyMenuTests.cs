@@ -153,6 +153,8 @@ public class LobbyMenuTests : IDisposable
             { menu + "BattleMenu/DungeonEnterBtn", "CGUINormalDungoen" },
             { menu + "BattleMenu/WeekDungeonBtn", "CGUIWeekDungeon" },
             { menu + "BattleMenu/TowerEnterBtn", "CNGUITowerWin" },
+            { menu + "BattleMenu/HellDungeonBtn", "CGUIHellDungoen" },
+            { menu + "BattleMenu/SiegeBtn", "CGUIMatchLobby" },
             { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
             { menu + "BottomRight/07_Shop", "CGUIMainShopWin" },
             { menu + "BottomRight/InvenBtn", "CGUIMainInventoryWin" },
