@@ -144,6 +144,7 @@ namespace GameServer
 			OnTown();
 			OnSiege();
 			OnArena();
+			OnRaid();
 			OnDungeons();
 			OnRewards();
 			OnEvents();

@@ -155,6 +155,7 @@ public class LobbyMenuTests : IDisposable
             { menu + "BattleMenu/TowerEnterBtn", "CNGUITowerWin" },
             { menu + "BattleMenu/HellDungeonBtn", "CGUIHellDungoen" },
             { menu + "BattleMenu/SiegeBtn", "CGUIMatchLobby" },
+            { menu + "BattleMenu/RaidBtn", "CGUIRaidBossListWin" },
             { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
             { menu + "BottomRight/07_Shop", "CGUIMainShopWin" },
             { menu + "BottomRight/InvenBtn", "CGUIMainInventoryWin" },
