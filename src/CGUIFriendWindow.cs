@@ -551,6 +551,7 @@ public class CGUIFriendWindow : INGUIWin
 
     public override void Close()
     {
+        CSingleton<CLobbyManager>.GetInst.HideLobbyObj(false);
         base.Close();
     }
 

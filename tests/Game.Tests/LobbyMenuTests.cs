@@ -156,6 +156,7 @@ public class LobbyMenuTests : IDisposable
             { menu + "BattleMenu/HellDungeonBtn", "CGUIHellDungoen" },
             { menu + "BattleMenu/SiegeBtn", "CGUIMatchLobby" },
             { menu + "BattleMenu/RaidBtn", "CGUIRaidBossListWin" },
+            { menu + "BottomRight/FriendBtn", "CGUIFriendWindow" },
             { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
             { menu + "BottomRight/07_Shop", "CGUIMainShopWin" },
             { menu + "BottomRight/InvenBtn", "CGUIMainInventoryWin" },
@@ -166,7 +167,6 @@ public class LobbyMenuTests : IDisposable
             { top + "EventBtn", "CGUIEventType1" },
             { top + "SettingBtn", "CGUIGameSettingWin" },
             { top + "ConnectionRewardBtn", "CGUIConnectionReward" },
-            { menu + "BottomRight/FriendBtn", "CGUIFriendWindow" },
         };
         for (int i = 0; i < opens.GetLength(0); i++)
         {
