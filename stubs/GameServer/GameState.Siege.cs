@@ -8,6 +8,7 @@
 // stars a player's wins brought add up.
 using System;
 using System.Collections.Generic;
+using ServerNet.MsSql;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
 
@@ -37,6 +38,7 @@ namespace GameServer
 
 		private void OnSiege()
 		{
+			ReadTable("SiegeInfo", (p, br) => p.LoadSiegeInfo(br));
 			m_Handlers[PACKET.C2G_TOWN_DEFENCE_SETTING_REQ] = (s, body) =>
 			{
 				C2G_TOWN_DEFENCE_SETTING_REQ req = ProtoLoader.DeserializeProtoObject<C2G_TOWN_DEFENCE_SETTING_REQ>(body);
@@ -51,6 +53,16 @@ namespace GameServer
 			On<C2G_SIEGE_FINDBATTLE_REQ>(PACKET.C2G_SIEGE_FINDBATTLE_REQ, SiegeFind);
 			On<C2G_SIEGE_STARTBATTLE_REQ>(PACKET.C2G_SIEGE_STARTBATTLE_REQ, SiegeStart);
 			On<C2G_SIEGE_ENDBATTLE_REQ>(PACKET.C2G_SIEGE_ENDBATTLE_REQ, SiegeEnd);
+		}
+
+		/// <summary>A new user's siege weapons: as many attack and defence weapons as the level-1 siege row counts, rank 1.</summary>
+		private void NewSiegeWeapons(User user)
+		{
+			CSiegeInfoData info = Tables.GetSiegeInfo(1);
+			for (int id = 1; info != null && id <= info.AttackWeaponCnt; id++)
+				user.SiegeAtk.Add(new CTblSiegeAtkWeapon { siegeatkweapon_pk = ++m_NextPk, siegeatkweapon_code = (sbyte)id, advance = 1 });
+			for (int id = 1; info != null && id <= info.DefenceWeaponCnt; id++)
+				user.SiegeDef.Add(new CTblSiegeDefWeapon { siegedefweapon_pk = ++m_NextPk, siegedefweapon_code = (sbyte)id, advance = 1 });
 		}
 
 		private SiegeTown Siege(User user)

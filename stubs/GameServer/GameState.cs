@@ -51,6 +51,9 @@ namespace GameServer
 		public List<SSoldierData> Soldiers = new List<SSoldierData>();
 		public List<SItemData> Items = new List<SItemData>();
 		public List<SMaterialItemData> Materials = new List<SMaterialItemData>();
+		/// <summary>The siege weapons owned, each by its weapon id (the 1-based place of its unit in the soldier table's attack or defence units).</summary>
+		public List<CTblSiegeAtkWeapon> SiegeAtk = new List<CTblSiegeAtkWeapon>();
+		public List<CTblSiegeDefWeapon> SiegeDef = new List<CTblSiegeDefWeapon>();
 		public Dictionary<int, SClearDungoenData> Dungeons = new Dictionary<int, SClearDungoenData>();
 		public List<SMailBox> Mails = new List<SMailBox>();
 		public HashSet<long> Friends = new HashSet<long>();
@@ -274,6 +277,7 @@ namespace GameServer
 			SSoldierData leader = new SSoldierData { soldier_pk = ++m_NextPk, soldier_code = StartSoldier, level = 1 };
 			user.Soldiers.Add(leader);
 			user.Data.leadersoldier_pk = leader.soldier_pk;
+			NewSiegeWeapons(user);
 			user.Key = new SKeyData { key_pk = ++m_NextPk, key_count = StartKeys, key_Max_time = DateTime.Now, siege_key_count = 5, siege_key_Max_time = DateTime.Now };
 			session.Account.User = user;
 			m_Users.Add(user.Data.user_pk, user);
@@ -329,6 +333,8 @@ namespace GameServer
 				ack2.RecommendFriendList.AddRange(Recommend(user));
 				ack2.TR_AccessTime = new STR_AccessTime { process_count = AccessRewards(user) };
 				ack2.Tr_KeyReward = PlayEvents(user).KeyReward;
+				ack2.SiegeAtkWeaponList.AddRange(user.SiegeAtk);
+				ack2.SiegeDefWeaponList.AddRange(user.SiegeDef);
 				ack3.SoldierDataList.AddRange(user.Soldiers);
 				ack4.ItemDataList.AddRange(user.Items);
 				ack4.MaterialItemDataList.AddRange(user.Materials);

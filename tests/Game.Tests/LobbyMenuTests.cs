@@ -158,6 +158,7 @@ public class LobbyMenuTests : IDisposable
             { menu + "BattleMenu/RaidBtn", "CGUIRaidBossListWin" },
             { menu + "BottomRight/FriendBtn", "CGUIFriendWindow" },
             { menu + "BottomRight/02_UpGrade", "CGUISoldierUpgrade" },
+            { menu + "BottomRight/04_SiegeUpgrade", "CGUISiegeUpgradeWin" },
             { menu + "BottomRight/07_Shop", "CGUIMainShopWin" },
             { menu + "BottomRight/InvenBtn", "CGUIMainInventoryWin" },
             { menu + "BottomRight/QuestBtn", "CNGUIQuest" },

@@ -43,9 +43,12 @@ public class CGUISiegeUpgradeBar : MonoBehaviour
         return MemCode;
     }
 
+    /// <summary>
+    /// The owned weapon's unit code (base code plus rank), the model the window loads.
+    /// </summary>
     public uint GetID()
     {
-        return MemCode;
+        return CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(MemCode).UnitID;
     }
 
     public void Select(bool select_)
