@@ -77,13 +77,19 @@ namespace GameServer
 			if (user.Data.gold < row.UpGradeGold)
 				return new C2G_ITEM_ADVANCE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = user.Data.gold };
 			user.Data.gold -= row.UpGradeGold;
-			stone.itemcount -= row.UpGradeValue;
-			if (stone.itemcount == 0)
-				user.Materials.Remove(stone);
+			TakeStack(user, stone, row.UpGradeValue);
 			item.item_code = (int)row.UpGradeID;
 			item.enchant = 0;
 			item.enchant_exp = 0;
 			return new C2G_ITEM_ADVANCE_ACK { ChangeItem = item, MaterialItemPK = stone.item_pk, MaterialItemCount = stone.itemcount, ChangeMoney = user.Data.gold };
+		}
+
+		/// <summary>Takes the count from the user's stack; a stack used up leaves the bag.</summary>
+		private static void TakeStack(User user, SMaterialItemData stone, int count)
+		{
+			stone.itemcount -= count;
+			if (stone.itemcount == 0)
+				user.Materials.Remove(stone);
 		}
 
 		/// <summary>
@@ -100,9 +106,7 @@ namespace GameServer
 			if (user.Data.gold < row.UpGradeGold)
 				return new C2G_MATERIALITEM_COMBINE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = user.Data.gold };
 			user.Data.gold -= row.UpGradeGold;
-			stone.itemcount -= row.UpGradeValue;
-			if (stone.itemcount == 0)
-				user.Materials.Remove(stone);
+			TakeStack(user, stone, row.UpGradeValue);
 			SMaterialItemData made = user.Materials.Find(m => m.item_code == (int)row.UpGradeID);
 			if (made == null)
 				user.Materials.Add(made = new SMaterialItemData { item_pk = ++m_NextPk, item_code = (int)row.UpGradeID });
