@@ -85,13 +85,17 @@ public abstract class UITweener : MonoBehaviour
 	public void PlayReverse() { Play(false); }
 
 	/// <summary>
-	/// Runs the tween towards to (forward) or back towards from, starting after delay.
+	/// Runs the tween towards to (forward) or back towards from, starting after delay; a tween that is running
+	/// goes on from where it is.
 	/// </summary>
 	public void Play(bool forward)
 	{
 		mDirection = forward ? 1 : -1;
-		mStarted = false;
-		enabled = true;
+		if (!enabled)
+		{
+			enabled = true;
+			mStarted = false;
+		}
 	}
 
 	/// <summary>
