@@ -1,8 +1,11 @@
 // The stand-in game server's item answers (part of the stand-in game server): enchanting an item with other
-// items, advancing it with equipment stones, combining stones into the next grade and a larger item inventory,
-// from each user's items, stones and money by the ItemData table's rows (enchant exp and gold, upgrade code,
-// stones and gold).
+// items, advancing it with equipment stones, combining stones into the next grade, making an item from the
+// materials of its ItemMakeData row, a larger item inventory and the item collection (each item code a user
+// ever held), from each user's items, stones and money by the ItemData table's rows (enchant exp and gold,
+// upgrade code, stones and gold). The shop's item summons bring the grade-1 equipment and skill books of
+// ItemData, in turn.
 using System.Collections.Generic;
+using System.Linq;
 using Common;
 using ServerNet.Protocol;
 using ServerNet.Protocol.Tcp;
@@ -15,9 +18,21 @@ namespace GameServer
 		public const int ItemInvenStep = 5;
 		public const int ItemInvenCash = 50;
 
+		/// <summary>Each user's item collection, by user pk.</summary>
+		private readonly Dictionary<long, List<SItemCollection>> m_ItemCollections = new Dictionary<long, List<SItemCollection>>();
+
 		private void OnItems()
 		{
 			ReadTable("ItemData", (p, br) => p.LoadItemData(br));
+			ReadTable("ItemMakeData", (p, br) => p.LoadItemMakeData(br));
+			int[] summon = Tables.TestGetBaseItemDictionary().Values.Where(b => b.Grade == 1 && b.Type >= eItemType.eWeapon && b.Type <= eItemType.eSkillBook)
+				.Select(b => (int)(uint)b.Code).OrderBy(code => code).ToArray();
+			foreach (ShopRow row in ShopRows.Values)
+			{
+				if (row.ItemType == (int)ShopItemType.ItemGacha || row.ItemType == (int)ShopItemType.Item11Gacha)
+					row.Codes = summon;
+			}
+			On<C2G_ITEM_PRODUCE_REQ>(PACKET.C2G_ITEM_PRODUCE_REQ, ItemProduce);
 			On<C2G_ITEM_ENCHANT_REQ>(PACKET.C2G_ITEM_ENCHANT_REQ, ItemEnchant);
 			On<C2G_ITEM_ADVANCE_REQ>(PACKET.C2G_ITEM_ADVANCE_REQ, ItemAdvance);
 			On<C2G_MATERIALITEM_COMBINE_REQ>(PACKET.C2G_MATERIALITEM_COMBINE_REQ, MaterialCombine);
@@ -62,23 +77,24 @@ namespace GameServer
 			return ack;
 		}
 
-		/// <summary>The item becomes its row's upgrade code for the row's equipment stones and gold.</summary>
+		/// <summary>
+		/// The item becomes the next grade of its kind (the lowest code of that type one grade up) for the row's
+		/// stones (its upgrade code, as many as its upgrade count) and gold, as the client's promotion reads the row.
+		/// </summary>
 		private object ItemAdvance(Session session, C2G_ITEM_ADVANCE_REQ req)
 		{
 			User user = session.User;
 			SItemData item = user == null ? null : user.Items.Find(i => i.item_pk == req.ItemPK);
 			CItemData row = item == null ? null : Tables.GetItemData((uint)item.item_code);
 			SMaterialItemData stone = user == null ? null : user.Materials.Find(m => m.item_pk == req.MaterialItemPK);
-			CItemData stoneRow = stone == null ? null : Tables.GetItemData((uint)stone.item_code);
-			if (row == null || row.UpGradeID == 0 || Tables.GetItemData(row.UpGradeID) == null || stoneRow == null || stoneRow.ItemType != eItemType.eEquipmentstone)
+			CBaseItem next = row == null ? null : Tables.TestGetBaseItemDictionary().Values.Where(b => b.Type == row.ItemType && b.Grade == row.ItemGrade + 1).OrderBy(b => (uint)b.Code).FirstOrDefault();
+			if (next == null || row.UpGradeID == 0 || stone == null || stone.item_code != (int)row.UpGradeID || stone.itemcount < row.UpGradeValue)
 				return new C2G_ITEM_ADVANCE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
-			if (stone.itemcount < row.UpGradeValue)
-				return new C2G_ITEM_ADVANCE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user.Data.gold };
 			if (user.Data.gold < row.UpGradeGold)
 				return new C2G_ITEM_ADVANCE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = user.Data.gold };
 			user.Data.gold -= row.UpGradeGold;
 			TakeStack(user, stone, row.UpGradeValue);
-			item.item_code = (int)row.UpGradeID;
+			item.item_code = (int)(uint)next.Code;
 			item.enchant = 0;
 			item.enchant_exp = 0;
 			return new C2G_ITEM_ADVANCE_ACK { ChangeItem = item, MaterialItemPK = stone.item_pk, MaterialItemCount = stone.itemcount, ChangeMoney = user.Data.gold };
@@ -127,6 +143,106 @@ namespace GameServer
 			user.Data.cash -= ItemInvenCash;
 			user.Data.item_inven += ItemInvenStep;
 			return new C2G_USER_ITEMINVEN_UPGRADE_ACK { ChangeCash = user.Data.cash, ChangeItemInven = user.Data.item_inven };
+		}
+
+		/// <summary>
+		/// Makes the item of the make row's type (a skill book of the type's grade, or the highest grade of the
+		/// rare equipment's kind) from the materials named: the bag's items or stone stacks of each material's
+		/// type and grade, as many as the row asks, and the row's gold.
+		/// </summary>
+		private object ItemProduce(Session session, C2G_ITEM_PRODUCE_REQ req)
+		{
+			User user = session.User;
+			CItemMakeData row = user == null ? null : Tables.GetItemMake((eRareItemType)req.ProduceType);
+			CBaseItem made = row == null ? null : MadeItem(row.MakeType);
+			List<long> pks = new List<long> { req.MaterialItemPK1, req.MaterialItemPK2, req.MaterialItemPK3, req.MaterialItemPK4 }.FindAll(pk => pk != 0);
+			List<SItemData> items = new List<SItemData>();
+			Dictionary<SMaterialItemData, int> stones = new Dictionary<SMaterialItemData, int>();
+			bool enough = made != null && pks.Count == pks.Distinct().Count();
+			eItemType[] types = row == null ? new eItemType[0] : new[] { row.MaterialType1, row.MaterialType2, row.MaterialType3, row.MaterialType4 };
+			uint[] grades = row == null ? new uint[0] : new[] { row.MaterialGrade1, row.MaterialGrade2, row.MaterialGrade3, row.MaterialGrade4 };
+			int[] values = row == null ? new int[0] : new[] { row.MaterialValue1, row.MaterialValue2, row.MaterialValue3, row.MaterialValue4 };
+			for (int k = 0; enough && k < types.Length; k++)
+			{
+				if (types[k] == eItemType.eNone || values[k] <= 0)
+					continue;
+				if (types[k] >= eItemType.eEquipmentstone)
+				{
+					SMaterialItemData stack = user.Materials.Find(m => pks.Contains(m.item_pk) && IsKind(m.item_code, types[k], grades[k]) && m.itemcount >= values[k] && !stones.ContainsKey(m));
+					enough = stack != null;
+					if (enough)
+						stones.Add(stack, values[k]);
+					continue;
+				}
+				List<SItemData> found = user.Items.FindAll(i => pks.Contains(i.item_pk) && i.equiped_soldier == 0 && IsKind(i.item_code, types[k], grades[k]) && !items.Contains(i));
+				enough = found.Count >= values[k];
+				items.AddRange(found.Take(values[k]));
+			}
+			if (!enough || items.Count + stones.Count != pks.Count)
+				return new C2G_ITEM_PRODUCE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
+			if (user.Data.gold < row.MakeGold)
+				return new C2G_ITEM_PRODUCE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = user.Data.gold };
+			user.Data.gold -= row.MakeGold;
+			SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = (int)(uint)made.Code };
+			user.Items.Add(item);
+			C2G_ITEM_PRODUCE_ACK ack = new C2G_ITEM_PRODUCE_ACK { NewItem = item, ChangeMoney = user.Data.gold };
+			foreach (SItemData used in items)
+			{
+				user.Items.Remove(used);
+				ack.DeleteItemDataList.Add(used.item_pk);
+			}
+			foreach (KeyValuePair<SMaterialItemData, int> stone in stones)
+			{
+				TakeStack(user, stone.Key, stone.Value);
+				if (ack.MaterialItemPK == 0) { ack.MaterialItemPK = stone.Key.item_pk; ack.MaterialItemCount = stone.Key.itemcount; }
+				else { ack.MaterialItemPK2 = stone.Key.item_pk; ack.MaterialItemCount2 = stone.Key.itemcount; }
+			}
+			return ack;
+		}
+
+		private bool IsKind(int code, eItemType type, uint grade)
+		{
+			CItemData data = Tables.GetItemData((uint)code);
+			return data != null && data.ItemType == type && data.ItemGrade == grade;
+		}
+
+		/// <summary>What a make type gives: a skill book of its grade (eSkillBook_2 on), or the best of the rare kind.</summary>
+		private CBaseItem MadeItem(eRareItemType type)
+		{
+			eItemType kind = type >= eRareItemType.eSkillBook_2 ? eItemType.eSkillBook : (eItemType)(int)type;
+			IEnumerable<CBaseItem> rows = Tables.TestGetBaseItemDictionary().Values.Where(b => b.Type == kind).OrderBy(b => (uint)b.Code);
+			if (kind == eItemType.eSkillBook)
+				return rows.FirstOrDefault(b => b.Grade == (uint)(type - eRareItemType.eSkillBook_2 + 2));
+			return rows.OrderByDescending(b => (uint)b.Grade).FirstOrDefault();
+		}
+
+		/// <summary>The user's item collection, with each item code it now holds for the first time added.</summary>
+		private List<SItemCollection> ItemCollection(User user, List<SItemCollection> added)
+		{
+			List<SItemCollection> list;
+			if (!m_ItemCollections.TryGetValue(user.Data.user_pk, out list))
+				m_ItemCollections[user.Data.user_pk] = list = new List<SItemCollection>();
+			foreach (SItemData item in user.Items)
+			{
+				if (list.Exists(c => c.Itemcode == item.item_code))
+					continue;
+				SItemCollection entry = new SItemCollection { collection_pk = ++m_NextPk, Itemcode = item.item_code };
+				list.Add(entry);
+				if (added != null)
+					added.Add(entry);
+			}
+			return list;
+		}
+
+		/// <summary>After a request: the item collection answer for the item codes it brought that the user never held before.</summary>
+		private void AddNewItemCollection(Session session, List<KeyValuePair<PACKET, object>> answers)
+		{
+			if (session.User == null || answers == null)
+				return;
+			C2G_ITEM_COLLECTION_ACK ack = new C2G_ITEM_COLLECTION_ACK();
+			ItemCollection(session.User, ack.ItemCollectionList);
+			if (ack.ItemCollectionList.Count > 0)
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ITEM_COLLECTION_ACK, ack));
 		}
 	}
 }

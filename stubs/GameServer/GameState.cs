@@ -187,6 +187,7 @@ namespace GameServer
 			{
 				List<KeyValuePair<PACKET, object>> answers = handler(session, body);
 				AddNewCollection(session, answers);
+				AddNewItemCollection(session, answers);
 				return answers;
 			}
 		}
@@ -319,6 +320,7 @@ namespace GameServer
 				ack1.KeyDataList.Add(user.Key);
 				ack1.MailBoxDataList.AddRange(user.Mails);
 				ack1.SoldierCollectionList.AddRange(Collection(user, null));
+				ack1.ItemCollectionList.AddRange(ItemCollection(user, null));
 				foreach (long pk in user.Friends)
 					ack1.AcceptFriendList.Add(FriendData(m_Users[pk]));
 				foreach (long pk in user.FriendRequests)

@@ -191,4 +191,53 @@ public class ItemTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void ElevenItemsFromTheShopMakeASkillBookInTheCraftTabAndFillTheCollection()
+    {
+        GameHost host = GrowthTests.Host();
+        try
+        {
+            // The shop's eleven-item summon (6000, 5000 gold) brings the grade-1 equipment and skill books in turn.
+            Session me = ServerWorld.User(host.State, "me");
+            C2G_SHOP_BUY_ACK bought = ServerWorld.Ack<C2G_SHOP_BUY_ACK>(host.State, me, PACKET.C2G_SHOP_BUY_REQ, new C2G_SHOP_BUY_REQ { ShopIndex = 6000 });
+            Assert.Equal(11, bought.ItemDataList.Count);
+            List<long> books = bought.ItemDataList.FindAll(i => i.item_code == 13001 || i.item_code == 13002).ConvertAll(i => i.item_pk);
+            Assert.Equal(4, books.Count);
+            GrowthTests.Connect(host);
+            CSingleton<COtherXMLParser>.GetInst.LoadItemMakeData(new System.IO.BinaryReader(System.IO.File.OpenRead(System.IO.Path.Combine(World.DataFolder(), "Resources", "XLS", "ItemMakeData.bytes"))));
+            Assert.NotNull(CSingleton<CCollectionManager>.GetInst.CheckItemCollection(13002));
+
+            // The upgrade window's craft tab: two grade-1 books picked (a third is not taken), the button makes a grade-2 book.
+            const string scroll = "InvenBG/Inven/EquipInfo/Scrollview_SkillBook";
+            Clicks.Scroll3(Clicks.Win("NGUIItemUpgrade"), scroll);
+            Clicks.Scroll3(Clicks.Win("NGUIItemUpgrade"), "InvenBG/Inven/EquipInfo/Scrollview_Reinforcement");
+            INGUIWinMgr.GetInst.OpenWindow("NGUIItemUpgrade", eItemUpgradeTab.Strengthen);
+            NGUIItemUpgrade upgrade = INGUIWinMgr.GetInst.MemWinList["NGUIItemUpgrade"] as NGUIItemUpgrade;
+            Clicks.Click(Clicks.Find("NGUIItemUpgrade", "Tap/Tap3"));
+            foreach (long pk in books.GetRange(0, 3))
+                Clicks.Click(Clicks.Row(Clicks.Find("NGUIItemUpgrade", scroll), p => p is CItem && ((CItem)p).ItemPk == pk));
+            Assert.Equal(books.GetRange(0, 2), upgrade.m_SkillBook.MemMaterialPKs);
+            Assert.Equal("1000", Clicks.Find("NGUIItemUpgrade", "CraftSkillBook/Button/Gold_Text").GetComponent<UILabel>().text);
+            Clicks.Click(Clicks.Find("NGUIItemUpgrade", "CraftSkillBook/Button"));
+            GrowthTests.Until(() => Items.GetItem(books[0]) == null);
+            Assert.Null(Items.GetItem(books[1]));
+            Assert.Equal(13003u, (uint)Items.GetItem(upgrade.m_SkillBook.MemLastItem).BaseItem.Code);
+            Assert.Equal(GameState.StartGold - 6000, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            GrowthTests.Until(() => CSingleton<CCollectionManager>.GetInst.CheckItemCollection(13003) != null);
+            Assert.NotNull(CSingleton<CCollectionManager>.GetInst.CheckItemCollection(13003));
+
+            // Refused: a weapon is no skill book's material, and the gold must cover the make.
+            C2G_ITEM_PRODUCE_REQ make = new C2G_ITEM_PRODUCE_REQ { ProduceType = (int)eRareItemType.eSkillBook_2, MaterialItemPK1 = books[2], MaterialItemPK2 = bought.ItemDataList[0].item_pk };
+            Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_ITEM_PRODUCE_ACK>(host.State, me, PACKET.C2G_ITEM_PRODUCE_REQ, make).Result);
+            make.MaterialItemPK2 = books[3];
+            me.User.Data.gold = 999;
+            Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_ITEM_PRODUCE_ACK>(host.State, me, PACKET.C2G_ITEM_PRODUCE_REQ, make).Result);
+            Assert.Equal(10, me.User.Items.Count);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Item promotion part of the inventory window: the item to promote and, at the bottom, the
-/// promotion stones the player holds (Material/Slot_0, Slot_1, ... with their count in Text).
+/// promotion stones the player holds (Material/Slot_0, Slot_1, ... with their count in Text). The
+/// item's slot (Item/Icon) shows its icon and its enchant level (Item/Icon/Enchant_Text).
 /// </summary>
 public class CGUIItemPromotionWin : INGUIWin
 {
@@ -26,6 +27,9 @@ public class CGUIItemPromotionWin : INGUIWin
     public void EquipItemSlotSetting(CItem data_)
     {
         MemItem = data_;
+        UITexture icon = MemWin.transform.FindChild("Item/Icon").GetComponent<UITexture>();
+        icon.sellectTextureNum = data_ != null ? data_.BaseItem.IconNumber : 1;
+        icon.transform.FindChild("Enchant_Text").GetComponent<UILabel>().text = data_ != null ? "+" + data_.Level : string.Empty;
     }
 
     public void BottomMaterialItemSoltsSetting()
