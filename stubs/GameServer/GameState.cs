@@ -156,6 +156,7 @@ namespace GameServer
 			OnSoldiers();
 			OnItems();
 			OnChat();
+			OnQuests();
 		}
 
 		/// <summary>
@@ -188,6 +189,7 @@ namespace GameServer
 				List<KeyValuePair<PACKET, object>> answers = handler(session, body);
 				AddNewCollection(session, answers);
 				AddNewItemCollection(session, answers);
+				AddGoalUpdates(session, answers);
 				return answers;
 			}
 		}
@@ -318,6 +320,7 @@ namespace GameServer
 				ack1.DungeonDataList.AddRange(user.Dungeons.Values);
 				ack1.DestinyTowerList.AddRange(user.Towers);
 				ack1.KeyDataList.Add(user.Key);
+				ack1.AchievementList.AddRange(Achievements(user));
 				ack1.MailBoxDataList.AddRange(user.Mails);
 				ack1.SoldierCollectionList.AddRange(Collection(user, null));
 				ack1.ItemCollectionList.AddRange(ItemCollection(user, null));
