@@ -5,7 +5,9 @@
 // next send-out wait StandbyMinutes; a search finds another player whose town is out; a battle takes a
 // siege key and SiegeAttacks a day at most; a win takes the share of the defender's gathered gold the
 // attack destroyed and WinScore points (and the defender loses LoseScore), a loss costs LoseScore; the
-// stars a player's wins brought add up.
+// stars a player's wins brought add up; a win brings a siege stone. The siege weapons are enchanted for the
+// rank's gold (WeaponData) up to their row's enchant max, and ranked up for their recipe's stones and gold
+// (TowerRacipeData) into the next row.
 using System;
 using System.Collections.Generic;
 using ServerNet.MsSql;
@@ -35,10 +37,47 @@ namespace GameServer
 
 		private readonly Dictionary<long, SiegeTown> m_Sieges = new Dictionary<long, SiegeTown>();
 		private readonly Random m_SiegeRandom = new Random();
+		/// <summary>The base unit codes (code with the rank digit 0) of the soldier table's siege and garrison rows, in table order.</summary>
+		private readonly List<uint> m_SiegeUnits = new List<uint>(), m_GarrisonUnits = new List<uint>();
 
 		private void OnSiege()
 		{
 			ReadTable("SiegeInfo", (p, br) => p.LoadSiegeInfo(br));
+			ReadTable("MercenaryData", (p, br) => p.MercenaryData(br));
+			ReadTable("WeaponData", (p, br) => p.LoadWeaponData(br));
+			ReadTable("TowerRacipeData", (p, br) => p.LoadTowerRacipeData(br));
+			ReadTable("ItemData", (p, br) => p.LoadItemData(br));
+			foreach (MercenaryBase row in Tables.MemMerCenaryBaseData)
+			{
+				List<uint> units = row.MemType == eMercenaryType.Siege ? m_SiegeUnits : row.MemType == eMercenaryType.Garrison ? m_GarrisonUnits : null;
+				if (units != null && !units.Contains(row.MemCode / 10 * 10))
+					units.Add(row.MemCode / 10 * 10);
+			}
+			On<C2G_SIEGE_ATTACK_ENCHANT_REQ>(PACKET.C2G_SIEGE_ATTACK_ENCHANT_REQ, (s, req) =>
+			{
+				CTblSiegeAtkWeapon w = s.User == null ? null : s.User.SiegeAtk.Find(x => x.siegeatkweapon_pk == req.UnitPK);
+				ERR_CODE err = w == null ? ERR_CODE.NO_DATA : EnchantWeapon(s.User, m_SiegeUnits, w.siegeatkweapon_code, ref w.enchant, w.advance);
+				return new C2G_SIEGE_ATTACK_ENCHANT_ACK { Result = (int)err, Weapon = w, Gold = s.User == null ? 0 : s.User.Data.gold };
+			});
+			On<C2G_SIEGE_DEFENCE_ENCHANT_REQ>(PACKET.C2G_SIEGE_DEFENCE_ENCHANT_REQ, (s, req) =>
+			{
+				// The client sends the weapon's pk narrowed to a signed byte (ServerManager.SendWarfradeDefenceWeaponEnchant).
+				CTblSiegeDefWeapon w = s.User == null ? null : s.User.SiegeDef.Find(x => (sbyte)x.siegedefweapon_pk == req.UnitNumber);
+				ERR_CODE err = w == null ? ERR_CODE.NO_DATA : EnchantWeapon(s.User, m_GarrisonUnits, w.siegedefweapon_code, ref w.enchant, w.advance);
+				return new C2G_SIEGE_DEFENCE_ENCHANT_ACK { Result = (int)err, Weapon = w, Gold = s.User == null ? 0 : s.User.Data.gold };
+			});
+			On<C2G_SIEGE_ATTACK_ADVANCE_REQ>(PACKET.C2G_SIEGE_ATTACK_ADVANCE_REQ, (s, req) =>
+			{
+				CTblSiegeAtkWeapon w = s.User == null ? null : s.User.SiegeAtk.Find(x => x.siegeatkweapon_pk == req.UnitPK);
+				ERR_CODE err = w == null ? ERR_CODE.NO_DATA : AdvanceWeapon(s.User, m_SiegeUnits, w.siegeatkweapon_code, ref w.advance);
+				return new C2G_SIEGE_ATTACK_ADVANCE_ACK { Result = (int)err, Weapon = w, Gold = s.User == null ? 0 : s.User.Data.gold };
+			});
+			On<C2G_SIEGE_DEFENCE_ADVANCE_REQ>(PACKET.C2G_SIEGE_DEFENCE_ADVANCE_REQ, (s, req) =>
+			{
+				CTblSiegeDefWeapon w = s.User == null ? null : s.User.SiegeDef.Find(x => x.siegedefweapon_pk == req.UnitPK);
+				ERR_CODE err = w == null ? ERR_CODE.NO_DATA : AdvanceWeapon(s.User, m_GarrisonUnits, w.siegedefweapon_code, ref w.advance);
+				return new C2G_SIEGE_DEFENCE_ADVANCE_ACK { Result = (int)err, Weapon = w, Gold = s.User == null ? 0 : s.User.Data.gold };
+			});
 			m_Handlers[PACKET.C2G_TOWN_DEFENCE_SETTING_REQ] = (s, body) =>
 			{
 				C2G_TOWN_DEFENCE_SETTING_REQ req = ProtoLoader.DeserializeProtoObject<C2G_TOWN_DEFENCE_SETTING_REQ>(body);
@@ -63,6 +102,42 @@ namespace GameServer
 				user.SiegeAtk.Add(new CTblSiegeAtkWeapon { siegeatkweapon_pk = ++m_NextPk, siegeatkweapon_code = (sbyte)id, advance = 1 });
 			for (int id = 1; info != null && id <= info.DefenceWeaponCnt; id++)
 				user.SiegeDef.Add(new CTblSiegeDefWeapon { siegedefweapon_pk = ++m_NextPk, siegedefweapon_code = (sbyte)id, advance = 1 });
+		}
+
+		/// <summary>The weapon's soldier-table row at a rank: its id is the 1-based place of its unit among the table's units of its kind.</summary>
+		private MercenaryBase WeaponRow(List<uint> units, int id, int rank)
+		{
+			return id < 1 || id > units.Count ? null : Tables.GetMercenaryData(units[id - 1] + rank);
+		}
+
+		/// <summary>One enchant step for the rank's gold (WeaponData), up to the row's enchant max.</summary>
+		private ERR_CODE EnchantWeapon(User user, List<uint> units, int id, ref sbyte enchant, int rank)
+		{
+			MercenaryBase row = WeaponRow(units, id, rank);
+			CWeaponData cost = row == null ? null : Tables.GetWeaponPlusData((int)(uint)row.MemRank);
+			if (cost == null || enchant >= row.MemEnchantMax)
+				return ERR_CODE.NO_DATA;
+			if (user.Data.gold < cost.Gold)
+				return ERR_CODE.ZEN_NOT_ENOUGH;
+			user.Data.gold -= cost.Gold;
+			enchant++;
+			return ERR_CODE.SUCCESS;
+		}
+
+		/// <summary>One rank up into the next row for the rank's recipe (TowerRacipeData): its two stones and gold.</summary>
+		private ERR_CODE AdvanceWeapon(User user, List<uint> units, int id, ref sbyte rank)
+		{
+			MercenaryBase row = WeaponRow(units, id, rank);
+			CSiegeUnitRacipe recipe = row == null || WeaponRow(units, id, rank + 1) == null ? null : Tables.GetTownUnitRacipeData(row.MemCode);
+			if (recipe == null || StoneCount(user, recipe.MaterialCode[0]) < recipe.MaterialValue[0] || StoneCount(user, recipe.MaterialCode[1]) < recipe.MaterialValue[1])
+				return ERR_CODE.NO_DATA;
+			if (user.Data.gold < recipe.GoldValue)
+				return ERR_CODE.ZEN_NOT_ENOUGH;
+			user.Data.gold -= recipe.GoldValue;
+			TakeStones(user, recipe.MaterialCode[0], recipe.MaterialValue[0]);
+			TakeStones(user, recipe.MaterialCode[1], recipe.MaterialValue[1]);
+			rank++;
+			return ERR_CODE.SUCCESS;
 		}
 
 		private SiegeTown Siege(User user)
@@ -200,8 +275,16 @@ namespace GameServer
 			SiegeTown defence = Siege(m_Users[req.DefenceUserPK]);
 			town.Fighting = false;
 			town.Opponent = 0;
+			SMaterialItemData stone = null;
 			if (req.Victory)
 			{
+				// A win brings one siege stone (the item table's first), the rank up's material.
+				List<uint> stones = Tables.GetTypeItemList(Common.eItemType.eSiegestone);
+				stones.Sort();
+				if (stones.Count > 0 && (stone = attacker.Materials.Find(m => m.item_code == stones[0])) == null)
+					attacker.Materials.Add(stone = new SMaterialItemData { item_pk = ++m_NextPk, item_code = (int)stones[0] });
+				if (stone != null)
+					stone.itemcount++;
 				int taken = (int)(Gathered(defence) * Math.Min(100f, Math.Max(0f, req.PerHp)) / 100f);
 				attacker.Data.gold += taken;
 				defence.MinGold = Math.Max(0, defence.MinGold - taken);
@@ -216,7 +299,7 @@ namespace GameServer
 				town.Score = Math.Max(0, town.Score - LoseScore);
 				town.Losses++;
 			}
-			return new C2G_SIEGE_ENDBATTLE_ACK { ChangeGold = attacker.Data.gold, ChangeScore = town.Score, Star = town.Stars };
+			return new C2G_SIEGE_ENDBATTLE_ACK { ChangeGold = attacker.Data.gold, ChangeScore = town.Score, Star = town.Stars, ChangeMaterialItem = stone };
 		}
 	}
 }

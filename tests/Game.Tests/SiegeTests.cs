@@ -66,4 +66,29 @@ public class SiegeTests
         World.Answer(PACKET.C2G_SIEGE_ATTACK_ADVANCE_ACK, new C2G_SIEGE_ATTACK_ADVANCE_ACK { Weapon = new CTblSiegeAtkWeapon { siegeatkweapon_pk = 77, siegeatkweapon_code = 1, enchant = 0, advance = 2 }, Gold = 3000 });
         Assert.Equal(9012u, units.GetTownUnitData(9010).UnitID);
     }
+
+    [Fact]
+    public void TheStandInServerEnchantsAWeaponForItsRanksGoldAndRefusesAShortPurseOrMissingStones()
+    {
+        GameServer.GameState state = ServerWorld.State();
+        GameServer.Session me = ServerWorld.User(state, "Smith");
+        CTblSiegeAtkWeapon atk = me.User.SiegeAtk[0];
+        CTblSiegeDefWeapon def = me.User.SiegeDef[0];
+        int gold = me.User.Data.gold, cost = state.Tables.GetWeaponPlusData(1).Gold;
+
+        C2G_SIEGE_ATTACK_ENCHANT_ACK up = ServerWorld.Ack<C2G_SIEGE_ATTACK_ENCHANT_ACK>(state, me, PACKET.C2G_SIEGE_ATTACK_ENCHANT_REQ, new C2G_SIEGE_ATTACK_ENCHANT_REQ { UnitPK = atk.siegeatkweapon_pk });
+        Assert.Equal(new[] { 0, 1, gold - cost }, new[] { up.Result, (int)up.Weapon.enchant, up.Gold });
+        // The defence weapon is named by its pk narrowed to a byte, as the client sends it.
+        C2G_SIEGE_DEFENCE_ENCHANT_ACK down = ServerWorld.Ack<C2G_SIEGE_DEFENCE_ENCHANT_ACK>(state, me, PACKET.C2G_SIEGE_DEFENCE_ENCHANT_REQ, new C2G_SIEGE_DEFENCE_ENCHANT_REQ { UnitNumber = (sbyte)def.siegedefweapon_pk });
+        Assert.Equal(new[] { 0, 1, gold - 2 * cost }, new[] { down.Result, (int)down.Weapon.enchant, down.Gold });
+
+        me.User.Data.gold = cost - 1;
+        up = ServerWorld.Ack<C2G_SIEGE_ATTACK_ENCHANT_ACK>(state, me, PACKET.C2G_SIEGE_ATTACK_ENCHANT_REQ, new C2G_SIEGE_ATTACK_ENCHANT_REQ { UnitPK = atk.siegeatkweapon_pk });
+        Assert.Equal(new[] { (int)ERR_CODE.ZEN_NOT_ENOUGH, 1, cost - 1 }, new[] { up.Result, (int)atk.enchant, up.Gold });
+
+        // A rank up takes its recipe's stones: none held, refused.
+        me.User.Data.gold = 100000;
+        C2G_SIEGE_ATTACK_ADVANCE_ACK rank = ServerWorld.Ack<C2G_SIEGE_ATTACK_ADVANCE_ACK>(state, me, PACKET.C2G_SIEGE_ATTACK_ADVANCE_REQ, new C2G_SIEGE_ATTACK_ADVANCE_REQ { UnitPK = atk.siegeatkweapon_pk });
+        Assert.Equal(new[] { (int)ERR_CODE.NO_DATA, 1, 100000 }, new[] { rank.Result, (int)atk.advance, me.User.Data.gold });
+    }
 }
