@@ -1,6 +1,7 @@
 // Part of the stand-in UI kit (NGUI): a scroll view moves its panel's content by drags and keeps it inside the clip area.
 using UnityEngine;
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
 	public enum DragEffect { None, Momentum, MomentumAndSpring }

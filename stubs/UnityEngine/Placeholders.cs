@@ -16,7 +16,7 @@ namespace UnityEngine
     /// by the engine and the UI kit are left as their classes set them.
     /// The layout values a prefab saves (numbers, flags, choices, text) come from the view values file:
     /// Views.txt in the folder that the setting GAME_ASSETS_DIR names, one line a component type,
-    /// "TypeName Field=Value ...", applied to a blank component of that type or of a type derived from it
+    /// "TypeName Field=Value ..." (a public field or settable property), applied to a blank component of that type or of a type derived from it
     /// (the file's top says what it holds).
     /// </summary>
     internal static class Placeholders
@@ -97,12 +97,23 @@ namespace UnityEngine
                 foreach (var kv in values)
                 {
                     FieldInfo f = t.GetField(kv.Key, BindingFlags.Instance | BindingFlags.Public);
-                    if (f == null) { Debug.LogError("Views.txt: " + t.Name + " has no field " + kv.Key); continue; }
-                    object v = f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv.Value)
-                        : Convert.ChangeType(kv.Value, f.FieldType, CultureInfo.InvariantCulture);
-                    f.SetValue(c, v);
+                    PropertyInfo p = f == null ? t.GetProperty(kv.Key, BindingFlags.Instance | BindingFlags.Public) : null;
+                    Type type = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
+                    if (type == null) { Debug.LogError("Views.txt: " + t.Name + " has no field " + kv.Key); continue; }
+                    object v = type.IsEnum ? Enum.Parse(type, kv.Value) : type == typeof(Vector4) ? ParseVector4(kv.Value)
+                        : Convert.ChangeType(kv.Value, type, CultureInfo.InvariantCulture);
+                    if (f != null) f.SetValue(c, v);
+                    else p.SetValue(c, v);
                 }
             }
+        }
+
+        /// <summary>A vector value of the view values file: x,y,z,w.</summary>
+        static Vector4 ParseVector4(string text)
+        {
+            string[] n = text.Split(',');
+            Func<int, float> at = i => float.Parse(n[i], CultureInfo.InvariantCulture);
+            return new Vector4(at(0), at(1), at(2), at(3));
         }
 
         internal static void Fill(Component c, int depth)
