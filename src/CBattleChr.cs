@@ -2578,7 +2578,7 @@ public class CBattleChr : IEffect
 										x.transform.parent = CCharMngr.Get.GetFormationObj().transform;
 										x.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
 										x.transform.localScale = Vector3.one;
-										CEffectManager.DropItemInfo item = default(CEffectManager.DropItemInfo);
+										CEffectManager.DropItemInfo item = new CEffectManager.DropItemInfo();
 										item.Obj = x;
 										item.Value = 0;
 										CEffectManager.GetInstance.MemLastDropItem.Insert(0, item);
@@ -2594,7 +2594,7 @@ public class CBattleChr : IEffect
 										x.transform.parent = CCharMngr.Get.GetFormationObj().transform;
 										x.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
 										x.transform.localScale = Vector3.one;
-										CEffectManager.DropItemInfo item2 = default(CEffectManager.DropItemInfo);
+										CEffectManager.DropItemInfo item2 = new CEffectManager.DropItemInfo();
 										item2.Obj = x;
 										item2.Value = (int)MemChrStatus.MemMoney;
 										CEffectManager.GetInstance.MemLastDropItem.Insert(0, item2);
@@ -2647,7 +2647,7 @@ public class CBattleChr : IEffect
 								x.transform.parent = CCharMngr.Get.GetFormationObj().transform;
 								x.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
 								x.transform.localScale = Vector3.one;
-								CEffectManager.DropItemInfo item3 = default(CEffectManager.DropItemInfo);
+								CEffectManager.DropItemInfo item3 = new CEffectManager.DropItemInfo();
 								item3.Obj = x;
 								item3.Value = 0;
 								CEffectManager.GetInstance.MemLastDropItem.Insert(0, item3);

@@ -186,10 +186,12 @@ public class DungeonFromTheLobbyTests : IDisposable
         Assert.Equal(GameServer.GameState.StartKeys - 5, player.MemPlayerData.KeyValue);
         Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemChrStatus.MemDataID == 20001);
 
-        // The win as the battle reports it (the stand-in engine lands no blows yet): the result shows the
-        // stage's gold (its monster's drop and its reward) and exp, and its lobby button goes back to the lobby.
-        CSingleton<ServerManager>.GetInst.DungeonClearReward(1101001, 3, 30, 0, new List<long> { 1, 2 }, true);
-        Until(() => INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemOpen);
+        // Fought on auto until the monster's side falls: the battle sends the win, the result shows the stage's
+        // gold (its monster's drop and its reward) and exp, and its lobby button goes back to the lobby.
+        World.Frames(150);
+        Click("UI Root/Camera_3/Anchor-TopRight/Battle_TopRight/Grid/1Auto");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemOpen, 1200);
+        Assert.True(CBattleManager.Get.CheckEnemyALLDead());
         Assert.Equal(gold + 100, player.PlayerGold);
         Assert.Equal(10, (int)player.MemPlayerData.Exp);
         Assert.Equal(3, m_Me.User.Dungeons[1101001].star);
