@@ -198,9 +198,9 @@ public class ItemTests
         GameHost host = GrowthTests.Host();
         try
         {
-            // The shop's eleven-item summon (6000, 5000 gold) brings the grade-1 equipment and skill books in turn.
+            // The shop's eleven-item summon (7000, 5000 gold) brings the grade-1 equipment and skill books in turn.
             Session me = ServerWorld.User(host.State, "me");
-            C2G_SHOP_BUY_ACK bought = ServerWorld.Ack<C2G_SHOP_BUY_ACK>(host.State, me, PACKET.C2G_SHOP_BUY_REQ, new C2G_SHOP_BUY_REQ { ShopIndex = 6000 });
+            C2G_SHOP_BUY_ACK bought = ServerWorld.Ack<C2G_SHOP_BUY_ACK>(host.State, me, PACKET.C2G_SHOP_BUY_REQ, new C2G_SHOP_BUY_REQ { ShopIndex = 7000 });
             Assert.Equal(11, bought.ItemDataList.Count);
             List<long> books = bought.ItemDataList.FindAll(i => i.item_code == 13001 || i.item_code == 13002).ConvertAll(i => i.item_pk);
             Assert.Equal(4, books.Count);
