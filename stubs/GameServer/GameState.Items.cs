@@ -3,7 +3,10 @@
 // materials of its ItemMakeData row, a larger item inventory and the item collection (each item code a user
 // ever held), from each user's items, stones and money by the ItemData table's rows (enchant exp and gold,
 // upgrade code, stones and gold). The shop's item summons bring the grade-1 equipment and skill books of
-// ItemData, in turn.
+// ItemData, in turn. The Panther (the timed reward of three slots) is this stand-in's own rule: its slots are
+// the first grade-1 equipment, skill book and equipment stone of ItemData (three stones); a receipt takes the
+// next slot not yet taken once its time has come (or at once for PantherinstantlyHonor honor) and sets the
+// next time PantherHours later; a refresh, or a receipt of the last slot, lays out the slots again.
 using System.Collections.Generic;
 using System.Linq;
 using Common;
@@ -17,6 +20,14 @@ namespace GameServer
 		/// <summary>This stand-in's rule for the item inventory: five more places for 50 carats.</summary>
 		public const int ItemInvenStep = 5;
 		public const int ItemInvenCash = 50;
+
+		/// <summary>Hours between two Panther receipts; the stones a stone slot gives.</summary>
+		public const int PantherHours = 4, PantherStones = 3;
+		/// <summary>The Panther's reward types, as the client's receipt reads them: equipment, skill book, stones.</summary>
+		private const int PantherEquip = 2, PantherBook = 3, PantherStone = 4;
+
+		/// <summary>Each user's Panther: its next receipt time and its slots, by user pk.</summary>
+		private readonly Dictionary<long, KeyValuePair<SPanterData, List<SPanterReward>>> m_Panthers = new Dictionary<long, KeyValuePair<SPanterData, List<SPanterReward>>>();
 
 		/// <summary>Each user's item collection, by user pk.</summary>
 		private readonly Dictionary<long, List<SItemCollection>> m_ItemCollections = new Dictionary<long, List<SItemCollection>>();
@@ -33,6 +44,14 @@ namespace GameServer
 					row.Codes = summon;
 			}
 			On<C2G_ITEM_PRODUCE_REQ>(PACKET.C2G_ITEM_PRODUCE_REQ, ItemProduce);
+			On<C2G_PANTER_RECEIPT_REQ>(PACKET.C2G_PANTER_RECEIPT_REQ, PantherReceipt);
+			// The client reads no refresh answer: the new slots show in the next receipt's list.
+			m_Handlers[PACKET.C2G_PANTER_REFRESH_REQ] = (session, body) =>
+			{
+				if (session.User != null)
+					PantherSlots(Panther(session.User).Value);
+				return new List<KeyValuePair<PACKET, object>>();
+			};
 			On<C2G_ITEM_ENCHANT_REQ>(PACKET.C2G_ITEM_ENCHANT_REQ, ItemEnchant);
 			On<C2G_ITEM_ADVANCE_REQ>(PACKET.C2G_ITEM_ADVANCE_REQ, ItemAdvance);
 			On<C2G_MATERIALITEM_COMBINE_REQ>(PACKET.C2G_MATERIALITEM_COMBINE_REQ, MaterialCombine);
@@ -243,6 +262,73 @@ namespace GameServer
 			ItemCollection(session.User, ack.ItemCollectionList);
 			if (ack.ItemCollectionList.Count > 0)
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ITEM_COLLECTION_ACK, ack));
+		}
+
+		/// <summary>The user's Panther, laid out the first time it is asked for (due since the user was made).</summary>
+		public KeyValuePair<SPanterData, List<SPanterReward>> Panther(User user)
+		{
+			KeyValuePair<SPanterData, List<SPanterReward>> panther;
+			if (!m_Panthers.TryGetValue(user.Data.user_pk, out panther))
+			{
+				panther = new KeyValuePair<SPanterData, List<SPanterReward>>(new SPanterData { ReceiptTime = user.Created }, new List<SPanterReward>());
+				PantherSlots(panther.Value);
+				m_Panthers[user.Data.user_pk] = panther;
+			}
+			return panther;
+		}
+
+		private void PantherSlots(List<SPanterReward> slots)
+		{
+			slots.Clear();
+			eItemType[] kinds = { eItemType.eWeapon, eItemType.eSkillBook, eItemType.eEquipmentstone };
+			int[] types = { PantherEquip, PantherBook, PantherStone };
+			for (int k = 0; k < kinds.Length; k++)
+			{
+				CBaseItem row = Tables.TestGetBaseItemDictionary().Values.Where(b => b.Type == kinds[k] && b.Grade == 1).OrderBy(b => (uint)b.Code).FirstOrDefault();
+				if (row != null)
+					slots.Add(new SPanterReward { RewardType = types[k], RewardCode = (int)(uint)row.Code, RewardValue = types[k] == PantherStone ? PantherStones : 1 });
+			}
+		}
+
+		/// <summary>Option 1 takes the slot before its time for PantherinstantlyHonor honor.</summary>
+		private object PantherReceipt(Session session, C2G_PANTER_RECEIPT_REQ req)
+		{
+			User user = session.User;
+			if (user == null)
+				return new C2G_PANTER_RECEIPT_ACK { Result = (int)ERR_CODE.NO_DATA };
+			KeyValuePair<SPanterData, List<SPanterReward>> panther = Panther(user);
+			int slot = panther.Value.FindIndex(r => r.Receipt == 0);
+			bool early = panther.Key.ReceiptTime > System.DateTime.Now;
+			if (slot < 0 || (early && req.Option != 1))
+				return new C2G_PANTER_RECEIPT_ACK { Result = (int)ERR_CODE.NO_DATA, PanterData = panther.Key };
+			if (early && user.Data.honor < Define.PantherinstantlyHonor)
+				return new C2G_PANTER_RECEIPT_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, PanterData = panther.Key };
+			if (early)
+				user.Data.honor -= Define.PantherinstantlyHonor;
+			SPanterReward reward = panther.Value[slot];
+			reward.Receipt = 1;
+			C2G_PANTER_RECEIPT_ACK ack = new C2G_PANTER_RECEIPT_ACK { GetNumber = slot };
+			if (reward.RewardType == PantherStone)
+			{
+				SMaterialItemData stack = user.Materials.Find(m => m.item_code == reward.RewardCode);
+				if (stack == null)
+					user.Materials.Add(stack = new SMaterialItemData { item_pk = ++m_NextPk, item_code = reward.RewardCode });
+				stack.itemcount += reward.RewardValue;
+				ack.MaterialItemData = stack;
+			}
+			else
+			{
+				user.Items.Add(ack.ItemData = new SItemData { item_pk = ++m_NextPk, item_code = reward.RewardCode });
+			}
+			ack.PanterRewardList.AddRange(panther.Value.Select(r => new SPanterReward { RewardType = r.RewardType, RewardCode = r.RewardCode, RewardValue = r.RewardValue, Receipt = r.Receipt }));
+			if (!panther.Value.Exists(r => r.Receipt == 0))
+				PantherSlots(panther.Value);
+			panther.Key.ReceiptTime = System.DateTime.Now.AddHours(PantherHours);
+			ack.PanterData = panther.Key;
+			ack.UpdateCash = user.Data.cash;
+			ack.UpdateGold = user.Data.gold;
+			ack.UpdateHonor = user.Data.honor;
+			return ack;
 		}
 	}
 }

@@ -329,6 +329,7 @@ namespace GameServer
 				foreach (long pk in user.FriendRequests)
 					ack1.RequestFriendList.Add(FriendData(m_Users[pk]));
 				ack2.ShopTimeBuy = ShopTimes(user);
+				ack2.PanterData = Panther(user).Key;
 				ack2.Friend_Count = user.Friends.Count;
 				ack2.Friend_Request_Count = user.FriendRequests.Count;
 				ack2.DeleteCount = user.FriendDeleteCount;

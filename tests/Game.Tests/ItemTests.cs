@@ -240,4 +240,39 @@ public class ItemTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void ThePantherGivesItsSlotsInTurnOnceDueAndBeforeOnlyForHonor()
+    {
+        GameHost host = GrowthTests.Host();
+        try
+        {
+            Session me = ServerWorld.User(host.State, "me");
+            GrowthTests.Connect(host);
+            NGUIPanther panther = INGUIWinFactory.Create<NGUIPanther>("PantherUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+            INGUIWinMgr.GetInst.OpenWindow("NGUIPanther");
+            Assert.Equal(PantherManager.Phase.eCanGetIt, CSingleton<PantherManager>.GetInst.m_NowPhase);
+
+            // Due from the start: the first slot (the first grade-1 weapon) comes.
+            Clicks.Click(Clicks.Find("NGUIPanther", "Body/GetBtn"));
+            GrowthTests.Until(() => panther.MemGetNumber == 0);
+            Assert.Contains(Items.GetItemDataList().Values, i => (uint)i.BaseItem.Code == 10001u);
+            Assert.True(Clicks.Find("NGUIPanther", "Body/Slot_0/Get").activeSelf);
+            Assert.Equal(PantherManager.Phase.eStanByGet, CSingleton<PantherManager>.GetInst.m_NowPhase);
+
+            // Before its time the next slot takes 500 honor: refused without them, then the skill book comes.
+            Clicks.Click(Clicks.Find("NGUIPanther", "Body/GetBtn"));
+            GrowthTests.Until(() => InvenWorld.PopupBody == "ZEN_NOT_ENOUGH");
+            Assert.Equal("ZEN_NOT_ENOUGH", InvenWorld.PopupBody);
+            me.User.Data.honor = Define.PantherinstantlyHonor;
+            Clicks.Click(Clicks.Find("NGUIPanther", "Body/GetBtn"));
+            GrowthTests.Until(() => panther.MemGetNumber == 1);
+            Assert.Equal(0, CSingleton<CPlayerManager>.GetInst.PlayerHonor);
+            Assert.Contains(me.User.Items, i => i.item_code == 13001);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
