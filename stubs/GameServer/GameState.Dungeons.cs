@@ -199,6 +199,7 @@ namespace GameServer
 					plays.Plays++;
 					answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_UPDATE_DUNGEON_ACK, new C2G_PLAY_EVENT_UPDATE_DUNGEON_ACK { Dungeon = EventDungeonData(user) }));
 				}
+				RaidFound(session, answers);
 			}
 			ack.Star_Count = DungeonStars(user);
 			ack.RewardGold = user.Data.gold;

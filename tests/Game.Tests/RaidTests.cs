@@ -38,4 +38,49 @@ public class RaidTests
         Assert.True(win.MemWin.transform.Find("Body_List/Label_BG").gameObject.activeSelf);
         Assert.Empty(GuildTests.Rows<CGUIRaidBoss_Bar>(win, "Body_List/Scroll"));
     }
+
+    [Fact]
+    public void AClearFindsABossThatTheFindersFriendFightsAndTheFallenBossesRewardsAreMailedOnce()
+    {
+        GameServer.GameState state = ServerWorld.State();
+        GameServer.Session ann = ServerWorld.User(state, "Ann"), bob = ServerWorld.User(state, "Bob"), cid = ServerWorld.User(state, "Cid");
+        long annPk = ann.User.Data.user_pk, bobPk = bob.User.Data.user_pk;
+        ServerWorld.Ask(state, ann, PACKET.C2G_FRIEND_REQUEST_REQ, new C2G_FRIEND_REQUEST_REQ { OtherUserPK = bobPk });
+        ServerWorld.Ask(state, bob, PACKET.C2G_FRIEND_ACCEPT_REQ, new C2G_FRIEND_ACCEPT_REQ { OtherUserPK = annPk });
+
+        // A lost run finds nothing; a won one finds the table's boss, once while it is up.
+        ServerWorld.Ask(state, ann, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+        Assert.Null(ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = false }));
+        ServerWorld.Ask(state, ann, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+        SRaidRoomInfo found = ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 }).RaidRoomInfo;
+        Assert.Equal(new object[] { 20002, "Ann", 0 }, new object[] { found.BC, found.FindUserName, found.RoomState });
+        ServerWorld.Ask(state, ann, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+        Assert.Null(ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 }));
+
+        // The friend sees the room; a stranger neither sees nor enters it.
+        Assert.Single(ServerWorld.Ack<C2G_RAID_SEARCH_ACK>(state, bob, PACKET.C2G_RAID_SEARCH_REQ, new C2G_RAID_SEARCH_REQ()).RoomInfoList);
+        Assert.Empty(ServerWorld.Ack<C2G_RAID_SEARCH_ACK>(state, cid, PACKET.C2G_RAID_SEARCH_REQ, new C2G_RAID_SEARCH_REQ()).RoomInfoList);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_RAID_BATTLESTART_ACK>(state, cid, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK }).Result);
+
+        // Ann's battle takes the entry keys and some hp; Bob's takes the rest and the boss falls.
+        int keys = ann.User.Key.key_count;
+        Assert.Equal(0, ServerWorld.Ack<C2G_RAID_BATTLESTART_ACK>(state, ann, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK }).Result);
+        Assert.Equal(keys - found.EnterKeyValue, ann.User.Key.key_count);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_RAID_REWARD_ACK>(state, ann, PACKET.C2G_RAID_REWARD_REQ, new C2G_RAID_REWARD_REQ { RoomPK = found.RoomPK }).Result);
+        ServerWorld.Ask(state, ann, PACKET.C2G_RAID_BATTLEEND_REQ, new C2G_RAID_BATTLEEND_REQ { Damage = 10 });
+        ServerWorld.Ask(state, bob, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK });
+        Assert.Equal(0, ServerWorld.Ack<C2G_RAID_BATTLEEND_ACK>(state, bob, PACKET.C2G_RAID_BATTLEEND_REQ, new C2G_RAID_BATTLEEND_REQ { Damage = found.MaxHP }).Result);
+        C2G_RAID_SEARCH_DETAIL_ACK detail = ServerWorld.Ack<C2G_RAID_SEARCH_DETAIL_ACK>(state, ann, PACKET.C2G_RAID_SEARCH_DETAIL_REQ, new C2G_RAID_SEARCH_DETAIL_REQ { RoomPK = found.RoomPK });
+        Assert.Equal(new[] { 0, 1, 10, found.MaxHP - 10 }, new[] { detail.RaidRoomInfo.HP, detail.RaidRoomInfo.RoomState, detail.RankList[0].DamageValue, detail.RankList[1].DamageValue });
+        Assert.Equal((int)ERR_CODE.RAID_BATTLE_LOSE_ROOM, ServerWorld.Ack<C2G_RAID_BATTLESTART_ACK>(state, ann, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK }).Result);
+
+        // Ann, the finder in second place, gets the join, second place and finder's rewards as mails, once.
+        CRaidRewardData reward = state.Tables.MemRaidRewardData[20002];
+        int mails = ann.User.Mails.Count;
+        C2G_RAID_REWARD_ACK got = ServerWorld.Ack<C2G_RAID_REWARD_ACK>(state, ann, PACKET.C2G_RAID_REWARD_REQ, new C2G_RAID_REWARD_REQ { RoomPK = found.RoomPK });
+        Assert.Equal(new[] { reward.Reward_Join, reward.Reward_Damage2, reward.Reward_Find }, new[] { got.RewardCode_Join, got.RewardCode_Damage, got.RewardCode_Search });
+        Assert.Equal(mails + 3, ann.User.Mails.Count);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_RAID_REWARD_ACK>(state, ann, PACKET.C2G_RAID_REWARD_REQ, new C2G_RAID_REWARD_REQ { RoomPK = found.RoomPK }).Result);
+        Assert.Empty(ServerWorld.Ack<C2G_RAID_SEARCH_ACK>(state, ann, PACKET.C2G_RAID_SEARCH_REQ, new C2G_RAID_SEARCH_REQ()).RoomInfoList);
+    }
 }

@@ -96,11 +96,15 @@ public class CRaidDataManager : CSingleton<CRaidDataManager>
 		}
 	}
 
-	/// <summary>A boss was found (by the player or a friend): its room joins the open list.</summary>
+	/// <summary>
+	/// A boss was found (by the player or a friend): its room joins the open list, and the lobby's
+	/// queue shows the boss's appearance.
+	/// </summary>
 	public void UpdateRoomInfoUI(SRaidRoomInfo info_)
 	{
 		UpdateRoomInfo(info_);
 		UpdateListWin();
+		CSingleton<INGUIEventStack>.GetInst.AddEventStack(Common.eEventStack.RaidBoss);
 	}
 
 	/// <summary>A search answer: the raid list is the rooms it names.</summary>

@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// A friend fighting the same raid boss.
+/// A player fighting the same raid boss: the party member at the bar's place in the room's party
+/// (the player or a friend: name, tries used and damage dealt).
 /// </summary>
-public class CGUIRaidFriend_Bar : MonoBehaviour
+public class CGUIRaidFriend_Bar : cUIScrollListBase
 {
     public int MemBossCode;
     public long MemRoomPK;
@@ -12,5 +13,19 @@ public class CGUIRaidFriend_Bar : MonoBehaviour
     {
         MemBossCode = bossCode_;
         MemRoomPK = roomPK_;
+        RaidRankData data = CSingleton<CRaidDataManager>.GetInst.RaidRewardUserList[ListItem.Index];
+        CMyFriendData friend;
+        string name = string.Empty;
+        if (data.UserPK == CSingleton<CPlayerManager>.GetInst.MemPlayerData.userpk)
+        {
+            name = CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick;
+        }
+        else if (CSingleton<CFriendManager>.GetInst.GetMyFriendList.TryGetValue(data.UserPK, out friend))
+        {
+            name = friend.NicName;
+        }
+        transform.FindChild("Label_Name").GetComponent<UILabel>().text = name;
+        transform.FindChild("Label_Number").GetComponent<UILabel>().text = data.AttCount.ToString();
+        transform.FindChild("Label_Damage").GetComponent<UILabel>().text = data.DamageValue.ToString();
     }
 }
