@@ -5,7 +5,8 @@
 // GuildMaxMemberData row, and the guild's level is the last GuildLevelData row whose total exp it has.
 // This stand-in's own rules: an attendance adds AttendanceExp guild exp, a melted soldier gives
 // SoldierGallon gallons and exp per level and an item ItemGallon, the day's first puzzle draw is free
-// and the next cost PuzzleGallon.
+// and the next cost PuzzleGallon; a good of the market (GuildMarketData) is paid in gallons and sent
+// to the mailbox as the mail reward its Value names.
 using System;
 using System.Collections.Generic;
 using ServerNet.Protocol;
@@ -38,12 +39,14 @@ namespace GameServer
 			ReadTable("GuildLevelData", (p, br) => p.LoadGuildLevelData(br));
 			ReadTable("GuildUpgradeData", (p, br) => p.LoadGuildUpgradeData(br));
 			ReadTable("GuildMaxMemberData", (p, br) => p.LoadGuildMaxMemberData(br));
+			ReadTable("GuildMarketData", (p, br) => p.LoadGuildMarketData(br));
 			On<C2G_GUILD_GOLD_DONATE_REQ>(PACKET.C2G_GUILD_GOLD_DONATE_REQ, GuildDonate);
 			On<C2G_GUILD_AGIT_ATTENDANCE_REQ>(PACKET.C2G_GUILD_AGIT_ATTENDANCE_REQ, GuildAttendance);
 			On<C2G_GUILD_PUZZLE_DRAW_REQ>(PACKET.C2G_GUILD_PUZZLE_DRAW_REQ, GuildPuzzle);
 			On<C2G_GUILD_SKILL_EQUIP_REQ>(PACKET.C2G_GUILD_SKILL_EQUIP_REQ, GuildSkills);
 			On<C2G_GUILD_AGIT_UPGRADE_REQ>(PACKET.C2G_GUILD_AGIT_UPGRADE_REQ, GuildUpgrade);
 			On<C2G_GUILD_COIN_MAKE_REQ>(PACKET.C2G_GUILD_COIN_MAKE_REQ, GuildCoinMake);
+			On<C2G_GUILD_MARKET_BUY_REQ>(PACKET.C2G_GUILD_MARKET_BUY_REQ, GuildMarketBuy);
 		}
 
 		private TownMember Town(long userPk)
@@ -229,6 +232,23 @@ namespace GameServer
 			ack.SoldierPK.AddRange(req.SoldierPK);
 			ack.ItemPK.AddRange(req.ItemPK);
 			return ack;
+		}
+
+		/// <summary>A good of the guild market, open from its unlock level of the market, for the player's gallons.</summary>
+		private object GuildMarketBuy(Session session, C2G_GUILD_MARKET_BUY_REQ req)
+		{
+			Guild guild = GuildOf(session);
+			COther_GuildMarket good = Tables.GetGuildMarketData(req.Index);
+			if (guild == null || good == null)
+				return new C2G_GUILD_MARKET_BUY_ACK { Result = (int)ERR_CODE.GUILD_INFO_FAIL };
+			if (good.UnlockLevel > guild.Info.market_level)
+				return new C2G_GUILD_MARKET_BUY_ACK { Result = (int)ERR_CODE.GUILD_LEVEL_FAIL };
+			TownMember town = Town(session.User.Data.user_pk);
+			if (town.Gallon < good.CostValue)
+				return new C2G_GUILD_MARKET_BUY_ACK { Result = (int)ERR_CODE.GUILD_GALLON_FAIL };
+			town.Gallon -= good.CostValue;
+			AddMail(session.User, good.Value, "Guild");
+			return new C2G_GUILD_MARKET_BUY_ACK { Coin = town.Gallon };
 		}
 	}
 }

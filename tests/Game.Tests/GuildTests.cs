@@ -337,7 +337,7 @@ public class GuildTests
             CNGUIGuildInfoPopup info = (CNGUIGuildInfoPopup)INGUIWinMgr.GetInst.FindWindow("CNGUIGuildInfoPopup");
             Until(() => { INGUIWinMgr.GetInst.Update(); return info.MemOpen; });
             Assert.Equal("hi", info.MemWin.transform.Find("Body/Label_Text").GetComponent<UILabel>().text);
-            Assert.Equal("boss", Assert.Single(Rows<CNGUIGuildFriendBar>(info, "Body/Scroll/Grid")).MemData.MemNickname);
+            Assert.Equal("boss", Assert.Single(Rows<CNGUIGuildFriendBar>(info, "Body/Scroll/Grid")).transform.Find("Nick").GetComponent<UILabel>().text);
             Assert.Empty(CSingleton<CGuildManager>.GetInst.MemGuildMemberList);
             UIEventListener.Click(info.MemWin.transform.Find("Body/Btn_Close").gameObject);
 

@@ -315,6 +315,29 @@ public class TownTests
         Assert.Equal("0/5", Lobby.Text(make, "Body/Btn_Soldier/Label_number"));
     }
 
+    [Fact]
+    public void TheStandInServersMarketSellsItsGoodsForTheGallonsMadeIntoTheMailbox()
+    {
+        GameState state = ServerWorld.State();
+        Session me = ServerWorld.User(state, "me");
+        GuildTests.Found(state, me, "Wolves");
+        C2G_GUILD_MARKET_BUY_REQ first = new C2G_GUILD_MARKET_BUY_REQ { Index = 1 };
+
+        // No gallons yet; eleven level-1 soldiers melted make 110.
+        Assert.Equal((int)ERR_CODE.GUILD_GALLON_FAIL, ServerWorld.Ack<C2G_GUILD_MARKET_BUY_ACK>(state, me, PACKET.C2G_GUILD_MARKET_BUY_REQ, first).Result);
+        C2G_GUILD_COIN_MAKE_REQ melt = new C2G_GUILD_COIN_MAKE_REQ();
+        melt.SoldierPK.AddRange(ServerWorld.Summon(state, me, 1001));
+        Assert.Equal(11 * GameState.SoldierGallon, ServerWorld.Ack<C2G_GUILD_COIN_MAKE_ACK>(state, me, PACKET.C2G_GUILD_COIN_MAKE_REQ, melt).Coin);
+
+        // Good 1 (100 gallons) is paid and its mail reward waits in the mailbox; good 3 needs the market at level 2.
+        int mails = ServerWorld.Ack<C2G_MAILBOX_LOAD_ACK>(state, me, PACKET.C2G_MAILBOX_LOAD_REQ, new C2G_MAILBOX_LOAD_REQ()).Mail.Count;
+        Assert.Equal(10, ServerWorld.Ack<C2G_GUILD_MARKET_BUY_ACK>(state, me, PACKET.C2G_GUILD_MARKET_BUY_REQ, first).Coin);
+        List<SMailBox> box = ServerWorld.Ack<C2G_MAILBOX_LOAD_ACK>(state, me, PACKET.C2G_MAILBOX_LOAD_REQ, new C2G_MAILBOX_LOAD_REQ()).Mail;
+        Assert.Equal(mails + 1, box.Count);
+        Assert.Equal(1, box[box.Count - 1].reward_code);
+        Assert.Equal((int)ERR_CODE.GUILD_LEVEL_FAIL, ServerWorld.Ack<C2G_GUILD_MARKET_BUY_ACK>(state, me, PACKET.C2G_GUILD_MARKET_BUY_REQ, new C2G_GUILD_MARKET_BUY_REQ { Index = 3 }).Result);
+    }
+
     static void Until(Func<bool> done)
     {
         for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); World.Frames(1); }

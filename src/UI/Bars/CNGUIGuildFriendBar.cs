@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A member in the guild's member list.
+/// A member in the guild's member list: the member's nickname and level on its labels.
 /// </summary>
 public class CNGUIGuildFriendBar : MonoBehaviour
 {
@@ -10,6 +10,8 @@ public class CNGUIGuildFriendBar : MonoBehaviour
     public void SetData(CGuildMember data_, UIEventListener.VoidDelegate delegate_)
     {
         MemData = data_;
+        transform.FindChild("Nick").GetComponent<UILabel>().text = data_.MemNickname;
+        transform.FindChild("Level").GetComponent<UILabel>().text = "Lv." + data_.MemLevel;
         UIEventListener.Get(gameObject).onClick = delegate_;
         UIEventListener.Get(gameObject).parameter = data_;
     }
