@@ -3,7 +3,8 @@
 // brings is the game's shop table (MainShopData); a summon brings the soldiers of the collection
 // table (CollectionSoilderData) that MercenaryData holds, of the summon's ranks, in turn, and a gold or
 // key row its amount. The free summon times are this stand-in's own rule (FreeHours). Real-money rows
-// (cost type 0) are not sold here: they go through the store and its billing stand-in.
+// (cost type 0) and packages are not sold here: they go through the store and its billing stand-in,
+// whose verified receipts credit them and count the carats bought for the carat bonuses (CaratAccrue).
 using System;
 using System.Collections.Generic;
 using Common;
@@ -42,6 +43,10 @@ namespace GameServer
 		/// <summary>Each user's next free summon time of each row (a row not listed is free now).</summary>
 		private readonly Dictionary<long, Dictionary<int, DateTime>> m_ShopFree = new Dictionary<long, Dictionary<int, DateTime>>();
 		private readonly Dictionary<int, int> m_ShopTurn = new Dictionary<int, int>();
+		/// <summary>Each user's carats bought at the store, the carat bonuses taken (their indexes' bits) and the packages bought.</summary>
+		private readonly Dictionary<long, int> m_CaratsBought = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> m_CaratBonuses = new Dictionary<long, int>();
+		private readonly Dictionary<long, HashSet<uint>> m_Packages = new Dictionary<long, HashSet<uint>>();
 
 		private void OnShop()
 		{
@@ -67,6 +72,40 @@ namespace GameServer
 			ReadTable("CaratPack", (p, br) => p.LoadCaratPack(br));
 			On<C2G_CARAT_PACK_BUY_REQ>(PACKET.C2G_CARAT_PACK_BUY_REQ, CaratPackBuy);
 			On<C2G_PAY_VERIFICATION_REQ>(PACKET.C2G_PAY_VERIFICATION_REQ, PayVerification);
+			ReadTable("CaratAccrue", (p, br) => p.LoadCaratAccrue(br));
+			ReadTable("ShopPremiumData", (p, br) => p.LoadShopPremiumData(br));
+			On<C2G_CARAT_ACCRUE_REWARD_REQ>(PACKET.C2G_CARAT_ACCRUE_REWARD_REQ, CaratAccrueReward);
+			On<C2G_SHOP_CASH_BUY_REQ>(PACKET.C2G_SHOP_CASH_BUY_REQ, ShopCashBuy);
+		}
+
+		private static int Get(Dictionary<long, int> values, User user)
+		{
+			int value;
+			values.TryGetValue(user.Data.user_pk, out value);
+			return value;
+		}
+
+		/// <summary>A carat bonus of the table once the carats bought reach it: its rewards go to the mailbox; the answer carries the bonuses taken.</summary>
+		private object CaratAccrueReward(Session session, C2G_CARAT_ACCRUE_REWARD_REQ req)
+		{
+			User user = session.User;
+			List<CCaratAccrue> rows;
+			if (user == null || !Tables.MemCaratAccrueData.TryGetValue((int)req.Index, out rows) || (Get(m_CaratBonuses, user) & req.Index) != 0
+				|| Get(m_CaratsBought, user) < rows[0].Cash)
+				return new C2G_CARAT_ACCRUE_REWARD_ACK { Result = (int)ERR_CODE.NO_DATA };
+			m_CaratBonuses[user.Data.user_pk] = Get(m_CaratBonuses, user) | (int)req.Index;
+			foreach (CCaratAccrue row in rows)
+				AddMail(user, row.RewardCode, "Shop");
+			return new C2G_CARAT_ACCRUE_REWARD_ACK { Index = Get(m_CaratBonuses, user) };
+		}
+
+		/// <summary>A package bought with real money: granted only as the store's verified receipt bought it (its carats came with the receipt).</summary>
+		private object ShopCashBuy(Session session, C2G_SHOP_CASH_BUY_REQ req)
+		{
+			HashSet<uint> bought;
+			if (session.User == null || !m_Packages.TryGetValue(session.User.Data.user_pk, out bought) || !bought.Contains((uint)req.ShopIndex))
+				return new C2G_SHOP_CASH_BUY_ACK { Result = (int)ERR_CODE.NO_DATA };
+			return new C2G_SHOP_CASH_BUY_ACK();
 		}
 
 		/// <summary>
@@ -96,9 +135,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A store receipt: the carats of the shop's real-money row of its product are given only when the
-		/// receipt carries the payload this session was handed; the answer (which has no result) ends the
-		/// client's purchase either way.
+		/// A store receipt: the carats of the shop's real-money row or package of its product are given (and
+		/// counted as bought, a package kept as bought) only when the receipt carries the payload this session
+		/// was handed; the answer (which has no result) ends the client's purchase either way.
 		/// </summary>
 		private object PayVerification(Session session, C2G_PAY_VERIFICATION_REQ req)
 		{
@@ -115,17 +154,31 @@ namespace GameServer
 			catch (System.Text.Json.JsonException)
 			{
 			}
-			if (session.User != null && payload != null && payload == session.PayLoad)
+			User user = session.User;
+			if (user == null || payload == null || payload != session.PayLoad)
+				return new C2G_PAY_VERIFICATION_ACK();
+			int carats = -1;
+			foreach (List<CMainShopData> list in Tables.MemMainShopData.Values)
 			{
-				foreach (List<CMainShopData> list in Tables.MemMainShopData.Values)
-				{
-					CMainShopData row = list.Find(r => r.CostType == ShopCostType.Pay && (r.AppleStoreID == product || r.OneStoreID == product));
-					if (row == null)
-						continue;
-					session.PayLoad = null;
-					session.User.Data.cash += row.ItemValue + row.Bonus;
-					break;
-				}
+				CMainShopData row = list.Find(r => r.CostType == ShopCostType.Pay && (r.AppleStoreID == product || r.OneStoreID == product));
+				if (row != null)
+					carats = row.ItemValue + row.Bonus;
+			}
+			foreach (List<CPremiumData> list in Tables.MemShopPremiumData.Values)
+			{
+				CPremiumData package = list.Find(r => r.AppleStoreID == product || r.OneStoreID == product);
+				if (package == null)
+					continue;
+				carats = package.ItemValue + package.Bonus;
+				if (!m_Packages.ContainsKey(user.Data.user_pk))
+					m_Packages[user.Data.user_pk] = new HashSet<uint>();
+				m_Packages[user.Data.user_pk].Add(package.StoreIndex);
+			}
+			if (carats >= 0)
+			{
+				session.PayLoad = null;
+				user.Data.cash += carats;
+				m_CaratsBought[user.Data.user_pk] = Get(m_CaratsBought, user) + carats;
 			}
 			return new C2G_PAY_VERIFICATION_ACK();
 		}

@@ -330,6 +330,8 @@ namespace GameServer
 					ack1.RequestFriendList.Add(FriendData(m_Users[pk]));
 				ack2.ShopTimeBuy = ShopTimes(user);
 				ack2.PanterData = Panther(user).Key;
+				ack2.CaratAccrue = Get(m_CaratsBought, user);
+				ack2.CaratReward = Get(m_CaratBonuses, user);
 				ack2.Friend_Count = user.Friends.Count;
 				ack2.Friend_Request_Count = user.FriendRequests.Count;
 				ack2.DeleteCount = user.FriendDeleteCount;
@@ -364,6 +366,7 @@ namespace GameServer
 			{
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_ATTENDANCE_CHECK_ACK, attendance));
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_LOAD_ACK, PlayEventLoad(user)));
+				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_FRIEND_REFER_INFO_ACK, ReferInfo(user)));
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_GUILD_BATTLE_TIME_NTF, GuildBattleTime()));
 			}
 			return answers;

@@ -126,7 +126,7 @@ public class DungeonFromTheLobbyTests : IDisposable
     }
 
     /// <summary>The log in of a guest of that account (each test its own, as the device keeps its formations).</summary>
-    void EnterLobby(string account)
+    internal void EnterLobby(string account)
     {
         World.Reset();
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());

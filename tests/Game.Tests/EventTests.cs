@@ -75,3 +75,76 @@ public class EventServerTests
         Assert.Equal((int)ERR_CODE.NO_DATA, user.Answer<C2G_PLAY_EVENT_LEVEL_UP_REWARD_ACK>(PACKET.C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ, new C2G_PLAY_EVENT_LEVEL_UP_REWARD_REQ { Index = 1 }).Result);
     }
 }
+
+/// <summary>The lobby's event button, from the first scene on the stand-in server and the shipped data/, with one event running.</summary>
+public class EventFromTheLobbyTests : IDisposable
+{
+    DungeonFromTheLobbyTests m_Lobby = new DungeonFromTheLobbyTests();
+
+    public void Dispose()
+    {
+        m_Lobby.Dispose();
+    }
+
+    /// <summary>The window the event button opens with every content and, of the events, only that one running.</summary>
+    T OpenEvent<T>(string eventName, string account) where T : INGUIWin
+    {
+        Environment.SetEnvironmentVariable(GameServer.GameState.OpenVariable, string.Join(",", Enum.GetNames(typeof(CContentOpenManager.eContentOpen))) + "," + eventName);
+        m_Lobby.EnterLobby(account);
+        LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Top/MainTopMenu/EventBtn");
+        T win = (T)INGUIWinMgr.GetInst.FindWindow(typeof(T).Name);
+        LobbyMenuTests.Until(() => win.MemOpen);
+        return win;
+    }
+
+    [Fact]
+    public void TheRunningRouletteSpinsOnTheServerAndNamesThePlaceItStoppedOn()
+    {
+        CGUIEventUI_Roulette roulette = OpenEvent<CGUIEventUI_Roulette>("Evt_Roulette", "guest-roulette");
+        Assert.Equal(GameServer.GameState.StartSpins.ToString(), Lobby.Text(roulette, "Body/Count_Text"));
+        LobbyMenuTests.Click(roulette.MemWin.name + "/Body/Btn_Spin");
+        LobbyMenuTests.Until(() => Lobby.Text(roulette, "Body/Result_Text") != string.Empty);
+        Assert.Equal((GameServer.GameState.StartSpins - 1).ToString(), Lobby.Text(roulette, "Body/Count_Text"));
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheNewUsersAttendanceEventGivesItsFirstDayOnceADay()
+    {
+        CGUIEventType5 days = OpenEvent<CGUIEventType5>("Attendance_NewUser", "guest-newuser");
+        Transform first = days.MemWin.transform.Find("Body/Grid/1_Item");
+        Assert.False(days.MemWin.transform.Find("Body/Grid/2_Item/Btn_Get").gameObject.activeSelf);
+        LobbyMenuTests.Click(days.MemWin.name + "/Body/Grid/1_Item/Btn_Get");
+        LobbyMenuTests.Until(() => first.Find("Check").gameObject.activeSelf);
+        Assert.False(days.MemWin.transform.Find("Body/Grid/2_Item/Btn_Get").gameObject.activeSelf);
+        Assert.Equal(1, CSingleton<CPlayerManager>.GetInst.NewUserRewardNum);
+        Assert.Empty(EngineLoop.Errors);
+    }
+}
+
+public class AccumulateBonusTests
+{
+    [Fact]
+    public void ABonusIsDueOnceItsCaratsAreBoughtAndMarkedWhenItsBitIsTaken()
+    {
+        Lobby.Start();
+        COtherXMLParser tables = CSingleton<COtherXMLParser>.GetInst;
+        foreach (int index in new[] { 1, 2, 4 })
+        {
+            tables.MemCaratAccrueIndexList.Add(index);
+            tables.MemCaratAccrueData[index] = new List<CCaratAccrue> { new CCaratAccrue { Index = index, Cash = index * 100 } };
+        }
+        CGUIAccumulateBonusWin win = INGUIWinFactory.Create<CGUIAccumulateBonusWin>("BMEventUI_AccumulateBonus", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        CPlayerData player = CSingleton<CPlayerManager>.GetInst.MemPlayerData;
+        player.CashSavePoint = 200;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIAccumulateBonusWin");
+        Func<int, string, bool> shown = (row, part) => win.MemWin.transform.Find("Body/Grid/" + row + "_Item/" + part).gameObject.activeSelf;
+        Assert.True(shown(1, "Btn_Get") && shown(2, "Btn_Get") && shown(3, "Btn_Gray"));
+
+        UIEventListener.Click(win.MemWin.transform.Find("Body/Grid/2_Item/Btn_Get").gameObject);
+        Assert.Equal(2, Lobby.Sent<C2G_CARAT_ACCRUE_REWARD_REQ>(PACKET.C2G_CARAT_ACCRUE_REWARD_REQ).Index);
+        World.Answer(PACKET.C2G_CARAT_ACCRUE_REWARD_ACK, new C2G_CARAT_ACCRUE_REWARD_ACK { Index = 2 });
+        Assert.True(shown(1, "Btn_Get") && shown(2, "Check") && !shown(2, "Btn_Get"));
+        Assert.Empty(EngineLoop.Errors);
+    }
+}

@@ -98,4 +98,27 @@ public class FriendServerTests
         Assert.Equal(DateTime.Today.AddDays(1), sent.NextTime);
         Assert.Equal((int)ERR_CODE.NO_DATA, ann.Answer<C2G_FRIEND_HONOR_TYPE2_ACK>(PACKET.C2G_FRIEND_HONOR_TYPE2_REQ, new C2G_FRIEND_HONOR_TYPE2_REQ { OtherUserPK = bobPk }).Result);
     }
+
+    [Fact]
+    public void AnInviteCodeCountsOnceForItsOwnerWhoseMilestoneRewardIsMailedOnce()
+    {
+        ServerUser ann = new ServerUser("ann");
+        GameServer.Session bob = new GameServer.Session();
+        ann.Server.Handle(bob, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "bob" }));
+        ann.Server.Handle(bob, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "bob" }));
+        Func<string, int> insert = code => ((C2G_FRIEND_REFER_CODE_INSERT_ACK)ann.Server.Handle(bob, PACKET.C2G_FRIEND_REFER_CODE_INSERT_REQ, ProtoLoader.SerializeProtoObject(new C2G_FRIEND_REFER_CODE_INSERT_REQ { Code = code }))[0].Value).Result;
+        Assert.Equal((int)ERR_CODE.NO_DATA, insert("bob"));
+        Assert.Equal((int)ERR_CODE.NO_DATA, ann.Answer<C2G_FRIEND_REFER_REWARD_ACK>(PACKET.C2G_FRIEND_REFER_REWARD_REQ, new C2G_FRIEND_REFER_REWARD_REQ { Index = 1 }).Result);
+
+        Assert.Equal((int)ERR_CODE.SUCCESS, insert("Ann"));
+        Assert.Equal((int)ERR_CODE.NO_DATA, insert("ann"));
+        C2G_FRIEND_REFER_INFO_ACK info = ann.Answer<C2G_FRIEND_REFER_INFO_ACK>(PACKET.C2G_USER_DATA_REQ, new C2G_USER_DATA_REQ());
+        Assert.Equal("ann", info.unique_code);
+        Assert.Equal(1, info.count);
+
+        Assert.Equal(1, ann.Answer<C2G_FRIEND_REFER_REWARD_ACK>(PACKET.C2G_FRIEND_REFER_REWARD_REQ, new C2G_FRIEND_REFER_REWARD_REQ { Index = 1 }).rewardstate);
+        Assert.Contains(ann.UserData().MailBoxDataList, m => m.reward_code == GameServer.GameState.ReferRewardCode && m.send_name == "Invite");
+        Assert.Equal((int)ERR_CODE.NO_DATA, ann.Answer<C2G_FRIEND_REFER_REWARD_ACK>(PACKET.C2G_FRIEND_REFER_REWARD_REQ, new C2G_FRIEND_REFER_REWARD_REQ { Index = 1 }).Result);
+        Assert.Equal((int)ERR_CODE.NO_DATA, ann.Answer<C2G_FRIEND_REFER_REWARD_ACK>(PACKET.C2G_FRIEND_REFER_REWARD_REQ, new C2G_FRIEND_REFER_REWARD_REQ { Index = 2 }).Result);
+    }
 }

@@ -113,4 +113,27 @@ public class ShopServerTests
         user.Ask(PACKET.C2G_PAY_VERIFICATION_REQ, new C2G_PAY_VERIFICATION_REQ { Receipt = "{\"developerPayload\":\"" + payload + "\",\"productId\":\"carat_100\"}" });
         Assert.Equal(100, user.UserData().UserData.cash);
     }
+
+    [Fact]
+    public void ACaratBonusWaitsForTheCaratsBoughtAndAPackageForItsReceipt()
+    {
+        ServerUser user = new ServerUser();
+        Func<long, C2G_CARAT_ACCRUE_REWARD_ACK> bonus = index => user.Answer<C2G_CARAT_ACCRUE_REWARD_ACK>(PACKET.C2G_CARAT_ACCRUE_REWARD_REQ, new C2G_CARAT_ACCRUE_REWARD_REQ { Index = index });
+        Assert.Equal((int)ERR_CODE.NO_DATA, bonus(1).Result);
+        Assert.Equal((int)ERR_CODE.NO_DATA, user.Answer<C2G_SHOP_CASH_BUY_ACK>(PACKET.C2G_SHOP_CASH_BUY_REQ, new C2G_SHOP_CASH_BUY_REQ { ShopIndex = 24001 }).Result);
+
+        string payload = user.Answer<C2G_PAY_LOAD_PUBLISH_ACK>(PACKET.C2G_PAY_LOAD_REQ, new C2G_PAY_LOAD_REQ()).payload;
+        user.Ask(PACKET.C2G_PAY_VERIFICATION_REQ, new C2G_PAY_VERIFICATION_REQ { Receipt = "{\"developerPayload\":\"" + payload + "\",\"productId\":\"premium_1\"}" });
+        Assert.Equal((int)ERR_CODE.SUCCESS, user.Answer<C2G_SHOP_CASH_BUY_ACK>(PACKET.C2G_SHOP_CASH_BUY_REQ, new C2G_SHOP_CASH_BUY_REQ { ShopIndex = 24001 }).Result);
+        Assert.Equal((int)ERR_CODE.NO_DATA, user.Answer<C2G_SHOP_CASH_BUY_ACK>(PACKET.C2G_SHOP_CASH_BUY_REQ, new C2G_SHOP_CASH_BUY_REQ { ShopIndex = 24002 }).Result);
+        payload = user.Answer<C2G_PAY_LOAD_PUBLISH_ACK>(PACKET.C2G_PAY_LOAD_REQ, new C2G_PAY_LOAD_REQ()).payload;
+        user.Ask(PACKET.C2G_PAY_VERIFICATION_REQ, new C2G_PAY_VERIFICATION_REQ { Receipt = "{\"developerPayload\":\"" + payload + "\",\"productId\":\"carat_100\"}" });
+
+        // The carats bought reach the first bonus (bit 1), not the one of bit 4.
+        Assert.Equal((int)ERR_CODE.NO_DATA, bonus(4).Result);
+        Assert.Equal(1, bonus(1).Index);
+        Assert.Contains(user.UserData().MailBoxDataList, m => m.send_name == "Shop");
+        Assert.Equal((int)ERR_CODE.NO_DATA, bonus(1).Result);
+        Assert.Equal(1, user.Answer<C2G_USER_DATA_ACK2>(PACKET.C2G_USER_DATA_REQ, new C2G_USER_DATA_REQ()).CaratReward);
+    }
 }

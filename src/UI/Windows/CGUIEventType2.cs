@@ -35,17 +35,28 @@ public class CGUIEventType2 : INGUIWin
                     state = level.State;
                 }
             }
-            Transform row = MemWin.transform.FindChild("Body/Grid/" + (i + 1) + "_Item");
-            row.FindChild("Icon").GetComponent<UITexture>().sellectTextureNum = data.Icon;
+            Transform row = Row(MemWin, i, data.Icon, data.RewardText[(int)CStringManager.MemStringType], state, GetDelegate);
             row.FindChild("Level_Text").GetComponent<UILabel>().text = data.Level.ToString();
-            row.FindChild("Name_Text").GetComponent<UILabel>().text = data.RewardText[(int)CStringManager.MemStringType];
-            GameObject get = row.FindChild("Btn_Get").gameObject;
-            UIEventListener.Get(get).parameter = i;
-            UIEventListener.Get(get).onClick = GetDelegate;
-            get.SetActive(state == 1);
-            row.FindChild("Btn_Gray").gameObject.SetActive(state == 0);
-            row.FindChild("Check").gameObject.SetActive(state == 2);
         }
+    }
+
+    /// <summary>
+    /// The event windows' reward row at a place (Body/Grid/place+1_Item): its icon and reward text, and
+    /// by its state (0 not due, 1 due, 2 taken) the get button (the place its parameter), the gray
+    /// button or the taken mark.
+    /// </summary>
+    public static Transform Row(GameObject win_, int place_, int icon_, string text_, int state_, UIEventListener.VoidDelegate get_)
+    {
+        Transform row = win_.transform.FindChild("Body/Grid/" + (place_ + 1) + "_Item");
+        row.FindChild("Icon").GetComponent<UITexture>().sellectTextureNum = icon_;
+        row.FindChild("Name_Text").GetComponent<UILabel>().text = text_;
+        GameObject get = row.FindChild("Btn_Get").gameObject;
+        UIEventListener.Get(get).parameter = place_;
+        UIEventListener.Get(get).onClick = get_;
+        get.SetActive(state_ == 1);
+        row.FindChild("Btn_Gray").gameObject.SetActive(state_ == 0);
+        row.FindChild("Check").gameObject.SetActive(state_ == 2);
+        return row;
     }
 
     private void GetDelegate(GameObject obj_, object data_)

@@ -1,14 +1,28 @@
-using UnityEngine;
+using System;
 
 /// <summary>
-/// Event window: old/new user attendance (new users).
+/// Event window: old/new user attendance (new users: the new-user event, type 2 of
+/// PlayEventAttendanceData), as the old users' window.
 /// </summary>
-public class CGUIEventType5 : INGUIWin
+public class CGUIEventType5 : CGUIEventType4
 {
-    public bool MemGetReward;
-
-    public void GetRewardSetting()
+    protected override int EventType
     {
-        MemGetReward = true;
+        get { return 2; }
+    }
+
+    protected override int RewardNum
+    {
+        get { return CSingleton<CPlayerManager>.GetInst.NewUserRewardNum; }
+    }
+
+    protected override DateTime RewardTime
+    {
+        get { return CSingleton<CPlayerManager>.GetInst.NewUserRewardTime; }
+    }
+
+    protected override void SendReward(int index_)
+    {
+        CSingleton<ServerManager>.GetInst.SendNewUserReward(index_);
     }
 }

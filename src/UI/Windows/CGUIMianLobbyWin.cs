@@ -64,6 +64,19 @@ public class CGUIMianLobbyWin : INGUIWin
             MenuButton(top_, "CheatBtn", 26).SetActive(CSingleton<CBuildSettingManger>.GetInst.GetBuildType() == eBuildType.Test);
         }
 
+        /// <summary>The events' windows (a sorted list: in the events' order).</summary>
+        private static readonly System.Collections.Generic.SortedList<CContentOpenManager.eEventOpen, string> EventWindows = new System.Collections.Generic.SortedList<CContentOpenManager.eEventOpen, string>
+        {
+            { CContentOpenManager.eEventOpen.Evt_LunaPiece, "CGUIEventType1" },
+            { CContentOpenManager.eEventOpen.Evt_Roulette, "CGUIEventUI_Roulette" },
+            { CContentOpenManager.eEventOpen.Evt_LvAchieve, "CGUIEventType2" },
+            { CContentOpenManager.eEventOpen.Evt_CumulativeCharge, "CGUIAccumulateBonusWin" },
+            { CContentOpenManager.eEventOpen.Evt_EventDun, "CGUIEventDungeonPopup" },
+            { CContentOpenManager.eEventOpen.Evt_GrowPackage, "CGUIEventType3" },
+            { CContentOpenManager.eEventOpen.Attendance_ReturnUser, "CGUIEventType4" },
+            { CContentOpenManager.eEventOpen.Attendance_NewUser, "CGUIEventType5" },
+        };
+
         private GameObject MenuButton(GameObject root_, string path_, int menu_)
         {
             GameObject button = root_.transform.FindChild(path_).gameObject;
@@ -136,16 +149,18 @@ public class CGUIMianLobbyWin : INGUIWin
                     INGUIWinMgr.GetInst.OpenWindow("CNGUIGuildWin");
                     break;
                 case 23:
-                    // The running event's window: the luna scrap event's, else the event dungeons' popup.
-                    CContentOpenManager open = CSingleton<CContentOpenManager>.GetInst;
-                    if (!open.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_LunaPiece) && open.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_EventDun))
+                    // The running event's window: the first event switched on, in the events' order;
+                    // with none, the timed key reward.
+                    string window = "CGUITimeEventKeyReward";
+                    foreach (var pair in EventWindows)
                     {
-                        INGUIWinMgr.GetInst.OpenWindow("CGUIEventDungeonPopup");
+                        if (CSingleton<CContentOpenManager>.GetInst.CheckEventOpen(pair.Key))
+                        {
+                            window = pair.Value;
+                            break;
+                        }
                     }
-                    else
-                    {
-                        INGUIWinMgr.GetInst.OpenWindow("CGUIEventType1");
-                    }
+                    INGUIWinMgr.GetInst.OpenWindow(window);
                     break;
                 case 24:
                     INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", 1);
