@@ -138,4 +138,34 @@ public class AchievementTests
         Assert.Single(rows.FindAll(r => Active(r, "Receive/Button")));
         Assert.Empty(EngineLoop.Errors);
     }
+    [Fact]
+    public void DungeonClearsMeetTheLobbysAchievementsOneIsClaimedAndClaimAllTakesTheRest()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            lobby.EnterLobby();
+            CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+            foreach (string map in new[] { "1101001", "1101002", "1101003" })
+                QuestTests.Cheat("Dungeon", map);
+            LobbyMenuTests.Until(() => CSingleton<AchievementMgr>.GetInst.MemAchievementData[102].MemNowValue == 3);
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight/AchievementBtn");
+            CNGUIAchievement win = (CNGUIAchievement)INGUIWinMgr.GetInst.MemWinList["CNGUIAchievement"];
+            Assert.Equal("2", Lobby.Text(win, "Tap_Daily/New/Label"));
+            List<GameObject> rows = Rows(win, 0);
+            Assert.Equal("1/1", rows[0].transform.FindChild("Receive/Progress Bar/Label").GetComponent<UILabel>().text);
+
+            UIEventListener.Click(rows[0].transform.FindChild("Receive/Button").gameObject);
+            LobbyMenuTests.Until(() => player.PlayerGold == 10500);
+            UIEventListener.Click(win.MemWin.transform.FindChild("Body/Btn_AllReceive").gameObject);
+            LobbyMenuTests.Until(() => player.PlayerCash == 10);
+            Assert.Equal(10, CSingleton<CPopupManager>.GetInst.GetPopupData().MemResultData.MemCashvalue);
+            Assert.False(win.MemWin.transform.FindChild("Tap_Daily/New").gameObject.activeSelf);
+
+            // A taken one is not paid twice.
+            CSingleton<AchievementMgr>.GetInst.RequestResult(101);
+            LobbyMenuTests.Until(() => CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody == ERR_CODE.NO_DATA.ToString());
+            Assert.Equal(10500, player.PlayerGold);
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
 }

@@ -11,7 +11,7 @@ using Xunit;
 
 public class LobbyMenuTests : IDisposable
 {
-    GameServer.GameHost m_Host;
+    internal GameServer.GameHost m_Host;
     GameServer.WebHost m_Web;
 
     public void Dispose()
@@ -46,7 +46,7 @@ public class LobbyMenuTests : IDisposable
     /// The program from its first scene (the stand-in server in-process, the shipped data/) through a returning
     /// guest's log in to the lobby frame.
     /// </summary>
-    void EnterLobby()
+    internal void EnterLobby()
     {
         World.Reset();
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());

@@ -55,6 +55,72 @@ public class QuestTests
         Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
         Assert.True(quests.m_CanSendQuestClear);
     }
+    static string Label(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static GameObject Claim()
+    {
+        return INGUIWinMgr.GetInst.MemWinList["CNGUIQuest"].MemWin.transform.FindChild("QuestList/Grid/Slot_0/ClaimBtn").gameObject;
+    }
+
+    /// <summary>Types a number in a field of the cheat window (the lobby's cheat button, a test build) and submits it.</summary>
+    internal static void Cheat(string field, string value)
+    {
+        LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Top/MainTopMenu/CheatBtn");
+        UIInput input = GameObject.Find("GUICheatWin/" + field).GetComponent<UIInput>();
+        input.value = value;
+        input.Submit();
+        UIEventListener.Click(GameObject.Find("GUICheatWin/CloseBtn"));
+    }
+
+    [Fact]
+    public void AQuestFromTheLobbyTalksCountsADungeonClearAndPaysOnlyWhenMet()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            lobby.EnterLobby();
+            CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+            string slot = "QuestStory/QuestList/Grid/Slot_0/";
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight/QuestBtn");
+            LobbyMenuTests.Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIQuest"].MemOpen);
+            Assert.Equal("1", Label(slot + "Title"));
+            Assert.Equal("0/1", Label(slot + "Progress"));
+            Assert.False(Claim().activeSelf);
+
+            // The first quest's accept talk: its two lines, then the popup closes.
+            INGUIWin talk = INGUIWinMgr.GetInst.MemPopupList["CNGUIQuestDirect"];
+            Assert.True(talk.MemOpen);
+            Assert.Equal("1", Label("QuestNPCTalk/TalkBox/Label"));
+            UIEventListener.Click(GameObject.Find("QuestNPCTalk/NextBtn"));
+            Assert.Equal("2", Label("QuestNPCTalk/TalkBox/Label"));
+            UIEventListener.Click(GameObject.Find("QuestNPCTalk/NextBtn"));
+            Assert.False(talk.MemOpen);
+
+            // A claim of the unmet quest is refused and pays nothing.
+            CSingleton<QuestManager>.GetInst.QuestCompleteReq(1);
+            LobbyMenuTests.Until(() => CSingleton<QuestManager>.GetInst.m_CanSendQuestClear);
+            Assert.Equal(ERR_CODE.NO_DATA.ToString(), CSingleton<CPopupManager>.GetInst.GetPopupData().MemBody);
+            Assert.Equal(10000, player.PlayerGold);
+
+            // A clear of the quest's dungeon (the cheat window's dungeon field) meets it; its clear talk follows.
+            Cheat("Dungeon", "1101001");
+            LobbyMenuTests.Until(() => Label(slot + "Progress") == "1/1");
+            Assert.True(Claim().activeSelf);
+            Assert.Equal("3", Label("QuestNPCTalk/TalkBox/Label"));
+            UIEventListener.Click(GameObject.Find("QuestNPCTalk/CloseBtn"));
+
+            UIEventListener.Click(Claim());
+            LobbyMenuTests.Until(() => player.PlayerGold == 10500);
+            Assert.Equal(50, player.PlayerHonor);
+            // The reward popup's close hands on the next quests.
+            CSingleton<QuestManager>.GetInst.RewardOkButtonDelegate(null, null);
+            Assert.Equal(new uint[] { 2, 51 }, new List<uint>(CSingleton<QuestManager>.GetInst.m_AcceptQuest.Keys).ToArray());
+            Assert.Equal("0/2", Label(slot + "Progress"));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
 }
 
 public class StarTests
