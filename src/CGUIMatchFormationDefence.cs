@@ -151,6 +151,8 @@ public class CGUIMatchFormationDefence : CGUIFormationBase
             // The chosen tab is stored before the send, so the request is made with the tab
             // already updated.
             CSingleton<CSoldierDataManager>.GetInst.SetFormationTap(Common.eFormationSlot.TownDef1Wave, (Common.eFormationTab) this.TapNumber);
+            // The lineup goes to the server first; the dispatch or replace request names only its type.
+            CSingleton<ServerManager>.GetInst.TownDefFormationSave();
             switch (this.MemOpenType)
             {
                 case 0:

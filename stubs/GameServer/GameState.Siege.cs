@@ -7,7 +7,9 @@
 // attack destroyed and WinScore points (and the defender loses LoseScore), a loss costs LoseScore; the
 // stars a player's wins brought add up; a win brings a siege stone. The siege weapons are enchanted for the
 // rank's gold (WeaponData) up to their row's enchant max, and ranked up for their recipe's stones and gold
-// (TowerRacipeData) into the next row.
+// (TowerRacipeData) into the next row. Each battle is kept in both players' records; the ranking lists the
+// players by score, and a ranked player's visit shows their defence soldiers; SiegeKeyCash cash refills the
+// siege keys to SiegeKeys.
 using System;
 using System.Collections.Generic;
 using ServerNet.MsSql;
@@ -28,11 +30,12 @@ namespace GameServer
 		public int Attacks;
 		public long Opponent;
 		public bool Fighting;
+		public List<SMatchRecord> Records = new List<SMatchRecord>();
 	}
 
 	public sealed partial class GameState
 	{
-		public const int SendGold = 100, StandbyMinutes = 30, SiegeAttacks = 3, WinScore = 20, LoseScore = 10;
+		public const int SendGold = 100, StandbyMinutes = 30, SiegeAttacks = 3, WinScore = 20, LoseScore = 10, SiegeKeys = 10, SiegeKeyCash = 50, SiegeRanks = 50;
 		private const int SiegeNone = 0, SiegeStandby = 1, SiegeSent = 2;
 
 		private readonly Dictionary<long, SiegeTown> m_Sieges = new Dictionary<long, SiegeTown>();
@@ -92,6 +95,25 @@ namespace GameServer
 			On<C2G_SIEGE_FINDBATTLE_REQ>(PACKET.C2G_SIEGE_FINDBATTLE_REQ, SiegeFind);
 			On<C2G_SIEGE_STARTBATTLE_REQ>(PACKET.C2G_SIEGE_STARTBATTLE_REQ, SiegeStart);
 			On<C2G_SIEGE_ENDBATTLE_REQ>(PACKET.C2G_SIEGE_ENDBATTLE_REQ, SiegeEnd);
+			On<C2G_SIEGE_REPLCAE_REQ>(PACKET.C2G_SIEGE_REPLCAE_REQ, (s, req) => new C2G_SIEGE_REPLCAE_ACK
+			{
+				Result = s.User == null || Siege(s.User).State != SiegeSent ? (int)ERR_CODE.NO_DATA : Siege(s.User).Wave1.TrueForAll(pk => pk <= 0) ? (int)ERR_CODE.MATCH_M_SOLDIER_FAIL : 0,
+			});
+			On<C2G_SIEGE_BATTLERECORD_REQ>(PACKET.C2G_SIEGE_BATTLERECORD_REQ, (s, req) => s.User == null
+				? new C2G_SIEGE_BATTLERECORD_ACK { Result = (int)ERR_CODE.NO_DATA }
+				: new C2G_SIEGE_BATTLERECORD_ACK { SiegeBattleRecordDataList = new List<SMatchRecord>(Siege(s.User).Records) });
+			On<C2G_SIEGE_RANKING_REQ>(PACKET.C2G_SIEGE_RANKING_REQ, SiegeRanking);
+			On<C2G_SIEGE_SEARCH_DETAIL_REQ>(PACKET.C2G_SIEGE_SEARCH_DETAIL_REQ, SiegeDetail);
+			On<C2G_SIEGEKEY_RESET_REQ>(PACKET.C2G_SIEGEKEY_RESET_REQ, (s, req) =>
+			{
+				if (s.User == null || s.User.Key.siege_key_count >= SiegeKeys)
+					return new C2G_SIEGEKEY_RESET_ACK { Result = (int)ERR_CODE.NO_DATA };
+				if (s.User.Data.cash < SiegeKeyCash)
+					return new C2G_SIEGEKEY_RESET_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH };
+				s.User.Data.cash -= SiegeKeyCash;
+				s.User.Key.siege_key_count = SiegeKeys;
+				return new C2G_SIEGEKEY_RESET_ACK { UpdateCash = s.User.Data.cash, KeyData = s.User.Key };
+			});
 		}
 
 		/// <summary>A new user's siege weapons: as many attack and defence weapons as the level-1 siege row counts, rank 1.</summary>
@@ -253,6 +275,43 @@ namespace GameServer
 			return new C2G_SIEGE_FINDBATTLE_ACK { MatchUser_Defence = data };
 		}
 
+		/// <summary>The players with a siege by score, best first, as the ranking lists them (its first SiegeRanks).</summary>
+		private object SiegeRanking(Session session, C2G_SIEGE_RANKING_REQ req)
+		{
+			if (session.User == null)
+				return new C2G_SIEGE_RANKING_ACK { Result = (int)ERR_CODE.NO_DATA };
+			List<KeyValuePair<long, SiegeTown>> towns = new List<KeyValuePair<long, SiegeTown>>(m_Sieges);
+			towns.Sort((a, b) => b.Value.Score.CompareTo(a.Value.Score));
+			C2G_SIEGE_RANKING_ACK ack = new C2G_SIEGE_RANKING_ACK();
+			for (int i = 0; i < towns.Count && i < SiegeRanks; i++)
+			{
+				User user = m_Users[towns[i].Key];
+				SSoldierData leader = user.Soldiers.Find(s => s.soldier_pk == user.Data.leadersoldier_pk);
+				ack.RankList.Add(new SiegeData
+				{
+					Rank = i + 1, Score = towns[i].Value.Score, UserPK = user.Data.user_pk, User_PK = user.Data.user_pk, Name = user.Data.nickname, User_Name = user.Data.nickname,
+					Level = user.Data.level, User_Level = user.Data.level, User_Score = towns[i].Value.Score, User_WinPoint = towns[i].Value.Wins,
+					LeaderSoldier_Code = leader == null ? 0 : leader.soldier_code, LeaderSoldier_Level = leader == null ? 0 : leader.level, LeaderSoldier_Enchant = leader == null ? 0 : leader.enchant,
+				});
+			}
+			return ack;
+		}
+
+		/// <summary>A ranked player's town defence: its soldiers (the leader when it has none) and the items they wear.</summary>
+		private object SiegeDetail(Session session, C2G_SIEGE_SEARCH_DETAIL_REQ req)
+		{
+			User user;
+			if (session.User == null || !m_Users.TryGetValue(req.UserPK, out user))
+				return new C2G_SIEGE_SEARCH_DETAIL_ACK { Result = (int)ERR_CODE.NO_DATA };
+			List<long> lineup = Siege(user).Wave1.FindAll(pk => pk > 0);
+			if (lineup.Count == 0)
+				lineup.Add(user.Data.leadersoldier_pk);
+			C2G_SIEGE_SEARCH_DETAIL_ACK ack = new C2G_SIEGE_SEARCH_DETAIL_ACK();
+			ack.SoldierList = user.Soldiers.FindAll(s => lineup.Contains(s.soldier_pk));
+			ack.ItemList = user.Items.FindAll(i => lineup.Contains(i.equiped_soldier));
+			return ack;
+		}
+
 		private object SiegeStart(Session session, C2G_SIEGE_STARTBATTLE_REQ req)
 		{
 			if (session.User == null || Siege(session.User).Opponent == 0)
@@ -276,6 +335,7 @@ namespace GameServer
 			town.Fighting = false;
 			town.Opponent = 0;
 			SMaterialItemData stone = null;
+			int taken = 0;
 			if (req.Victory)
 			{
 				// A win brings one siege stone (the item table's first), the rank up's material.
@@ -285,7 +345,7 @@ namespace GameServer
 					attacker.Materials.Add(stone = new SMaterialItemData { item_pk = ++m_NextPk, item_code = (int)stones[0] });
 				if (stone != null)
 					stone.itemcount++;
-				int taken = (int)(Gathered(defence) * Math.Min(100f, Math.Max(0f, req.PerHp)) / 100f);
+				taken = (int)(Gathered(defence) * Math.Min(100f, Math.Max(0f, req.PerHp)) / 100f);
 				attacker.Data.gold += taken;
 				defence.MinGold = Math.Max(0, defence.MinGold - taken);
 				defence.MaxGold = Math.Max(defence.MinGold, defence.MaxGold - taken);
@@ -299,7 +359,22 @@ namespace GameServer
 				town.Score = Math.Max(0, town.Score - LoseScore);
 				town.Losses++;
 			}
+			User defender = m_Users[req.DefenceUserPK];
+			town.Records.Insert(0, SiegeRecord(attacker, defender, 1, taken));
+			defence.Records.Insert(0, SiegeRecord(defender, attacker, 0, -taken));
 			return new C2G_SIEGE_ENDBATTLE_ACK { ChangeGold = attacker.Data.gold, ChangeScore = town.Score, Star = town.Stars, ChangeMaterialItem = stone };
+		}
+	
+		/// <summary>A battle as one side keeps it: the other side, attack (1) or defence (0), the gold it won or lost.</summary>
+		private static SMatchRecord SiegeRecord(User me, User other, sbyte type, int gold)
+		{
+			SSoldierData leader = other.Soldiers.Find(s => s.soldier_pk == other.Data.leadersoldier_pk);
+			return new SMatchRecord
+			{
+				user_pk = me.Data.user_pk, anotheruser_pk = other.Data.user_pk, username = other.Data.nickname, AnotherUser_Level = other.Data.level, battletype = type,
+				getgold = gold, battletime = DateTime.Now, AnotherUser_LeaderSoldier_Code = leader == null ? 0 : (int)leader.soldier_code,
+				AnotherUser_LeaderSoldier_Level = leader == null ? 0 : leader.level, AnotherUser_LeaderSoldier_Enchant = leader == null ? (sbyte)0 : (sbyte)leader.enchant,
+			};
 		}
 	}
 }

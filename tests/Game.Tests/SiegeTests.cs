@@ -91,4 +91,40 @@ public class SiegeTests
         C2G_SIEGE_ATTACK_ADVANCE_ACK rank = ServerWorld.Ack<C2G_SIEGE_ATTACK_ADVANCE_ACK>(state, me, PACKET.C2G_SIEGE_ATTACK_ADVANCE_REQ, new C2G_SIEGE_ATTACK_ADVANCE_REQ { UnitPK = atk.siegeatkweapon_pk });
         Assert.Equal(new[] { (int)ERR_CODE.NO_DATA, 1, 100000 }, new[] { rank.Result, (int)atk.advance, me.User.Data.gold });
     }
+
+    [Fact]
+    public void TheStandInServerMatchesTwoTownsOutAndAWonSiegeIsRecordedRankedAndPaidAStone()
+    {
+        GameServer.GameState state = ServerWorld.State();
+        GameServer.Session ann = ServerWorld.User(state, "Ann"), bob = ServerWorld.User(state, "Bob");
+        foreach (GameServer.Session s in new[] { ann, bob })
+        {
+            // No lineup saved: the dispatch is refused; with the lineup the formation window saves, it goes out.
+            Assert.Equal((int)ERR_CODE.MATCH_M_SOLDIER_FAIL, ServerWorld.Ack<C2G_SIEGE_SEND_ACK>(state, s, PACKET.C2G_SIEGE_SEND_REQ, new C2G_SIEGE_SEND_REQ { SendType = 2 }).Result);
+            ServerWorld.Ask(state, s, PACKET.C2G_TOWN_DEFENCE_SETTING_REQ, new C2G_TOWN_DEFENCE_SETTING_REQ { Wave1 = { s.User.Data.leadersoldier_pk } });
+            Assert.Equal(0, ServerWorld.Ack<C2G_SIEGE_SEND_ACK>(state, s, PACKET.C2G_SIEGE_SEND_REQ, new C2G_SIEGE_SEND_REQ { SendType = 2 }).Result);
+        }
+        Assert.Equal(0, ServerWorld.Ack<C2G_SIEGE_REPLCAE_ACK>(state, ann, PACKET.C2G_SIEGE_REPLCAE_REQ, new C2G_SIEGE_REPLCAE_REQ { Type = 1 }).Result);
+
+        SiegeData found = ServerWorld.Ack<C2G_SIEGE_FINDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_FINDBATTLE_REQ, new C2G_SIEGE_FINDBATTLE_REQ()).MatchUser_Defence;
+        Assert.Equal(new object[] { "Bob", bob.User.Data.leadersoldier_pk }, new object[] { found.User_Name, found.Soldier[0].PK });
+        ServerWorld.Ask(state, ann, PACKET.C2G_SIEGE_STARTBATTLE_REQ, new C2G_SIEGE_STARTBATTLE_REQ());
+        C2G_SIEGE_ENDBATTLE_ACK end = ServerWorld.Ack<C2G_SIEGE_ENDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_ENDBATTLE_REQ, new C2G_SIEGE_ENDBATTLE_REQ { DefenceUserPK = found.User_PK, Victory = true, PerHp = 100, Star = 3 });
+        Assert.Equal(new[] { GameServer.GameState.WinScore, 15001, 1 }, new[] { end.ChangeScore, end.ChangeMaterialItem.item_code, end.ChangeMaterialItem.itemcount });
+
+        // Both sides keep the battle; the ranking puts the winner first, and its visit shows the loser's defence.
+        SMatchRecord attack = ServerWorld.Ack<C2G_SIEGE_BATTLERECORD_ACK>(state, ann, PACKET.C2G_SIEGE_BATTLERECORD_REQ, new C2G_SIEGE_BATTLERECORD_REQ()).SiegeBattleRecordDataList[0];
+        SMatchRecord defence = ServerWorld.Ack<C2G_SIEGE_BATTLERECORD_ACK>(state, bob, PACKET.C2G_SIEGE_BATTLERECORD_REQ, new C2G_SIEGE_BATTLERECORD_REQ()).SiegeBattleRecordDataList[0];
+        Assert.Equal(new object[] { "Bob", (sbyte)1, "Ann", (sbyte)0, -attack.getgold }, new object[] { attack.username, attack.battletype, defence.username, defence.battletype, defence.getgold });
+        List<SiegeData> ranks = ServerWorld.Ack<C2G_SIEGE_RANKING_ACK>(state, bob, PACKET.C2G_SIEGE_RANKING_REQ, new C2G_SIEGE_RANKING_REQ()).RankList;
+        Assert.Equal(new object[] { "Ann", 1, "Bob", 2 }, new object[] { ranks[0].Name, ranks[0].Rank, ranks[1].Name, ranks[1].Rank });
+        C2G_SIEGE_SEARCH_DETAIL_ACK detail = ServerWorld.Ack<C2G_SIEGE_SEARCH_DETAIL_ACK>(state, ann, PACKET.C2G_SIEGE_SEARCH_DETAIL_REQ, new C2G_SIEGE_SEARCH_DETAIL_REQ { UserPK = ranks[1].UserPK });
+        Assert.Equal(bob.User.Data.leadersoldier_pk, Assert.Single(detail.SoldierList).soldier_pk);
+
+        // The used siege key comes back for cash: refused when short.
+        Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_SIEGEKEY_RESET_ACK>(state, ann, PACKET.C2G_SIEGEKEY_RESET_REQ, new C2G_SIEGEKEY_RESET_REQ()).Result);
+        ann.User.Data.cash = GameServer.GameState.SiegeKeyCash;
+        C2G_SIEGEKEY_RESET_ACK keys = ServerWorld.Ack<C2G_SIEGEKEY_RESET_ACK>(state, ann, PACKET.C2G_SIEGEKEY_RESET_REQ, new C2G_SIEGEKEY_RESET_REQ());
+        Assert.Equal(new[] { 0, GameServer.GameState.SiegeKeys }, new[] { keys.UpdateCash, keys.KeyData.siege_key_count });
+    }
 }
