@@ -2455,6 +2455,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 			case PACKET.C2G_CHEAT_MONEY_ACK:
 				{
 					C2G_CHEAT_MONEY_ACK ack = Recive<C2G_CHEAT_MONEY_ACK>(packetParam);
+					CSingleton<CSceneLoadingManager>.GetInst.CloseRunLoading();
 
 					if (ack.Result != (int)ERR_CODE.SUCCESS)
 					{

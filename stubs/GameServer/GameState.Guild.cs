@@ -1,7 +1,7 @@
 // The stand-in game server's guild requests past founding and joining: another guild's members, the
 // master's answer to a join request, the notice and introduction, handing over the master or naming
-// sub-masters, disbanding, and the guild chat (kept per guild, numbered, and pushed to the members
-// on line). All of it is kept in GameState's guilds and changed only by these requests.
+// sub-masters, disbanding, and the guild chat (kept per guild, numbered, pushed to the members
+// on line and sent with the user data). All of it is kept in GameState's guilds and changed only by these requests.
 using System;
 using System.Collections.Generic;
 using ServerNet.Protocol;
@@ -158,6 +158,14 @@ namespace GameServer
 				if (other != session && other.Push != null && other.User != null && guild.Members.Contains(other.User.Data.user_pk))
 					other.Push(PACKET.C2G_GUILDCHAT_MESSAGE_ACK, ack);
 			}
+			return ack;
+		}
+
+		/// <summary>The guild's lines kept so far, sent with the user data.</summary>
+		private C2G_USER_DATA_GUILDMESSAGE_ACK GuildChatLoad(Guild guild)
+		{
+			C2G_USER_DATA_GUILDMESSAGE_ACK ack = new C2G_USER_DATA_GUILDMESSAGE_ACK();
+			ack.ChatMsg.AddRange(GuildChatOf(guild));
 			return ack;
 		}
 

@@ -368,6 +368,8 @@ namespace GameServer
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_LOAD_ACK, PlayEventLoad(user)));
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_FRIEND_REFER_INFO_ACK, ReferInfo(user)));
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_GUILD_BATTLE_TIME_NTF, GuildBattleTime()));
+				if (m_Guilds.ContainsKey(user.GuildPk))
+					answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_USER_DATA_GUILDMESSAGE_ACK, GuildChatLoad(m_Guilds[user.GuildPk])));
 			}
 			return answers;
 		}

@@ -417,6 +417,8 @@ public class GuildTests
         Assert.Equal(line, Assert.Single(pushed).Value);
         Assert.Equal("hello", Assert.Single(Answer<C2G_REQUEST_GUILDMESSAGE_ACK>(state, boss, PACKET.C2G_REQUEST_GUILDMESSAGE_REQ, new C2G_REQUEST_GUILDMESSAGE_REQ { Index = 0 }).ChatMsg).chatmessage);
         Assert.Equal((int)ERR_CODE.GUILD_MESSAGE_NOT_EXIST, Answer<C2G_REQUEST_GUILDMESSAGE_ACK>(state, boss, PACKET.C2G_REQUEST_GUILDMESSAGE_REQ, new C2G_REQUEST_GUILDMESSAGE_REQ { Index = line.NewSeq }).Result);
+        C2G_USER_DATA_GUILDMESSAGE_ACK load = (C2G_USER_DATA_GUILDMESSAGE_ACK)Ask(state, boss, PACKET.C2G_USER_DATA_REQ, new C2G_USER_DATA_REQ()).Find(a => a.Key == PACKET.C2G_USER_DATA_GUILDMESSAGE_ACK).Value;
+        Assert.Equal(line.NewSeq, Assert.Single(load.ChatMsg).seq);
         Assert.Equal((int)ERR_CODE.GUILD_INFO_FAIL, Answer<C2G_GUILDCHAT_MESSAGE_ACK>(state, other, PACKET.C2G_GUILDCHAT_MESSAGE_REQ, new C2G_GUILDCHAT_MESSAGE_REQ { ChatMsg = "hi" }).Result);
 
         // A sub-master writes the notice; the guild with a member can't be disbanded, handed over it is the new master's.
