@@ -38,6 +38,6 @@ namespace Common
         /// <summary>
         /// The battle skill buttons: normal attack 0 and the two active skills 1 and 2.
         /// </summary>
-        NormalAtk = 0, Active_A = 1, Active_B = 2,
+        NormalAtk = 3, Active_A = 1, Active_B = 2,
     }
 }
