@@ -63,7 +63,8 @@ namespace GameServer
 			On<C2G_COMEBACKUSER_REWARD_REQ>(PACKET.C2G_COMEBACKUSER_REWARD_REQ, ComebackReward);
 			On<C2G_GROW_PACKAGE_REWARD_REQ>(PACKET.C2G_GROW_PACKAGE_REWARD_REQ, GrowPackageReward);
 			On<C2G_PROCESS_EVENT_REQ>(PACKET.C2G_PROCESS_EVENT_REQ, (s, r) => new C2G_PROCESS_EVENT_ACK { Process_Event = new List<SProcessEvent>(Events) });
-			// Two reports the client's answer handlers have no case for: kept, answered with nothing.
+			// Two reports the client's answer handlers have no case for: kept; the dungeon's gets its empty ACK,
+			// which ends the client's wait for an answer (unanswered, the client reconnects after 12 seconds).
 			m_Handlers[PACKET.C2G_HOME_PUSH_REQ] = (session, body) =>
 			{
 				if (session.Account != null)
@@ -75,7 +76,7 @@ namespace GameServer
 				C2G_DUNGEON_PLAY_INFO_REQ req = ProtoLoader.DeserializeProtoObject<C2G_DUNGEON_PLAY_INFO_REQ>(body);
 				if (session.User != null)
 					session.User.DungeonKills[req.DungeonCode] = req.KillCount;
-				return new List<KeyValuePair<PACKET, object>>();
+				return new List<KeyValuePair<PACKET, object>> { new KeyValuePair<PACKET, object>(PACKET.C2G_DUNGEON_PLAY_INFO_ACK, null) };
 			};
 		}
 

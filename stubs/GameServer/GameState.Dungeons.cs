@@ -171,7 +171,8 @@ namespace GameServer
 			if (user == null || run == null || run.MapID != req.MapID)
 				return Answers(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, new C2G_REWARD_DUNGEON_CLEAR_ACK { Result = (int)ERR_CODE.NO_DATA, DailyDungeon = user == null ? null : user.Daily });
 			session.Dungeon = null;
-			C2G_REWARD_DUNGEON_CLEAR_ACK ack = new C2G_REWARD_DUNGEON_CLEAR_ACK { DailyDungeon = user.Daily };
+			// A loss answers the stage with no clear record (pk 0: the client keeps none).
+			C2G_REWARD_DUNGEON_CLEAR_ACK ack = new C2G_REWARD_DUNGEON_CLEAR_ACK { DailyDungeon = user.Daily, ClearDungeon = new SClearDungoenData { mapid = req.MapID } };
 			List<KeyValuePair<PACKET, object>> answers = Answers(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, ack);
 			if (req.Win)
 			{

@@ -172,17 +172,7 @@ public class DungeonFromTheLobbyTests : IDisposable
         CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
         int gold = player.PlayerGold;
 
-        Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/Map");
-        Until(() => Win<CNGUIWorldMap>().MemOpen);
-        Click("UI Root/Camera_3/Anchor-Center/WorldMap/SelectMap/1");
-        Until(() => Win<CGUINormalDungoen>().MemOpen);
-        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
-        Until(() => Win<CGUIDungeonPopup>().MemOpen);
-        Click(Win<CGUIDungeonPopup>().MemWin.name + "/PopupBg/OkBtn");
-        CGUIBattleReadyWin ready = Win<CGUIBattleReadyWin>();
-        Until(() => ready.MemOpen);
-
-        EnterBattle(ready);
+        EnterFirstStage();
         Assert.Equal(GameServer.GameState.StartKeys - 5, player.MemPlayerData.KeyValue);
         Assert.Contains(CCharMngr.Get.MemCharData.Values, c => c.MemChrStatus.MemDataID == 20001);
 
@@ -199,6 +189,39 @@ public class DungeonFromTheLobbyTests : IDisposable
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() != null && CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLobby");
         Assert.Equal(gold + 100, player.PlayerGold);
         Assert.Equal("1101002", CSingleton<DungeonDataMgr>.GetInst.MemNextStageNum.ToString());
+    }
+
+    [Fact]
+    public void TheBattlesTimeLimitEndsItAsALossThatCreditsNothing()
+    {
+        EnterLobby("guest-loss");
+        CPlayerManager player = CSingleton<CPlayerManager>.GetInst;
+        int gold = player.PlayerGold;
+        EnterFirstStage();
+        World.Frames(150);
+
+        // Nobody fights (auto off): the clock runs out, the loss shows its screen and the server pays nothing.
+        CBattleManager.Get.MemSecond = Common.Define.BattleEndTIME - 1;
+        Until(() => CBattleManager.Get.IsLostEffect() && (CSingleton<CFrameManager>.GetInst.GetNowScene() as IFrameBattle).MemWinProc != 0, 300);
+        Assert.False(CBattleManager.Get.CheckEnemyALLDead());
+        Click("BMLose(Clone)/Ani/Battle_Grid/1Btn_Lobby");
+        Until(() => CSingleton<CFrameManager>.GetInst.GetNowScene() != null && CSingleton<CFrameManager>.GetInst.GetNowScene().GetType().Name == "CFrameLobby");
+        Assert.Equal(gold, player.PlayerGold);
+        Assert.Equal(0, (int)player.MemPlayerData.Exp);
+        Assert.False(m_Me.User.Dungeons.ContainsKey(1101001));
+    }
+
+    /// <summary>The world map's first part, its first stage, the stage popup's OK, then the battle.</summary>
+    static void EnterFirstStage()
+    {
+        Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/Map");
+        Until(() => Win<CNGUIWorldMap>().MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/WorldMap/SelectMap/1");
+        Until(() => Win<CGUINormalDungoen>().MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
+        Until(() => Win<CGUIDungeonPopup>().MemOpen);
+        Click(Win<CGUIDungeonPopup>().MemWin.name + "/PopupBg/OkBtn");
+        EnterBattle(Win<CGUIBattleReadyWin>());
     }
 
     /// <summary>
