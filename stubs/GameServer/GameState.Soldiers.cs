@@ -111,7 +111,7 @@ namespace GameServer
 		{
 			SMaterialItemData stone = user.Materials.Find(m => m.item_code == code);
 			if (stone != null && count > 0)
-				stone.itemcount -= count;
+				TakeStack(user, stone, count);
 		}
 
 		/// <summary>The gold a growth of that kind costs at that rank (MercenaryEvolutionCostData), or -1 without a row.</summary>

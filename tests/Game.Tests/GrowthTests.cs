@@ -111,6 +111,7 @@ public class GrowthTests
         tables.LoadSoldierSellData(Table("SoldierSellData"));
         tables.LoadActSkillData(Table("ActSkillData"));
         tables.LoadPasSkillData(Table("PasSkillData"));
+        tables.AchievementDataLoad(Table("AchievementData"));
     }
 
     public static void Until(Func<bool> done)
