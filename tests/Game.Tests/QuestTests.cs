@@ -60,6 +60,20 @@ public class QuestTests
         return GameObject.Find(path).GetComponent<UILabel>().text;
     }
 
+    /// <summary>A text of the shipped quest tables in the language in use: the id, and past Korean the language's code.</summary>
+    internal static string Text(string id)
+    {
+        return CStringManager.MemStringType == eStringType.ko ? id : id + " " + CStringManager.MemStringType;
+    }
+
+    /// <summary>Forgets that the user saw the first quest's talks (kept in the prefs, which the tests of a run share).</summary>
+    static void ForgetTalks()
+    {
+        CPlayerData player = CSingleton<CPlayerManager>.GetInst.MemPlayerData;
+        foreach (string seen in new[] { "QuestFirstAccept1", "QuestFirstClear1" })
+            PlayerPrefs.DeleteKey(player.userpk + player.Nick + seen);
+    }
+
     static GameObject Claim()
     {
         return INGUIWinMgr.GetInst.MemWinList["CNGUIQuest"].MemWin.transform.FindChild("QuestList/Grid/Slot_0/ClaimBtn").gameObject;
@@ -85,16 +99,16 @@ public class QuestTests
             string slot = "QuestStory/QuestList/Grid/Slot_0/";
             LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight/QuestBtn");
             LobbyMenuTests.Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIQuest"].MemOpen);
-            Assert.Equal("1", Label(slot + "Title"));
+            Assert.Equal(Text("1"), Label(slot + "Title"));
             Assert.Equal("0/1", Label(slot + "Progress"));
             Assert.False(Claim().activeSelf);
 
             // The first quest's accept talk: its two lines, then the popup closes.
             INGUIWin talk = INGUIWinMgr.GetInst.MemPopupList["CNGUIQuestDirect"];
             Assert.True(talk.MemOpen);
-            Assert.Equal("1", Label("QuestNPCTalk/TalkBox/Label"));
+            Assert.Equal(Text("1"), Label("QuestNPCTalk/TalkBox/Label"));
             UIEventListener.Click(GameObject.Find("QuestNPCTalk/NextBtn"));
-            Assert.Equal("2", Label("QuestNPCTalk/TalkBox/Label"));
+            Assert.Equal(Text("2"), Label("QuestNPCTalk/TalkBox/Label"));
             UIEventListener.Click(GameObject.Find("QuestNPCTalk/NextBtn"));
             Assert.False(talk.MemOpen);
 
@@ -108,7 +122,7 @@ public class QuestTests
             Cheat("Dungeon", "1101001");
             LobbyMenuTests.Until(() => Label(slot + "Progress") == "1/1");
             Assert.True(Claim().activeSelf);
-            Assert.Equal("3", Label("QuestNPCTalk/TalkBox/Label"));
+            Assert.Equal(Text("3"), Label("QuestNPCTalk/TalkBox/Label"));
             UIEventListener.Click(GameObject.Find("QuestNPCTalk/CloseBtn"));
 
             UIEventListener.Click(Claim());
@@ -119,6 +133,43 @@ public class QuestTests
             Assert.Equal(new uint[] { 2, 51 }, new List<uint>(CSingleton<QuestManager>.GetInst.m_AcceptQuest.Keys).ToArray());
             Assert.Equal("0/2", Label(slot + "Progress"));
             Assert.Empty(EngineLoop.Errors);
+            ForgetTalks();
+        }
+    }
+    [Fact]
+    public void TheLanguagePickedInTheSettingsWindowShowsInTheOpenWindowsTexts()
+    {
+        eStringType language = CStringManager.MemStringType;
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            try
+            {
+                // A new program starts in Korean.
+                CStringManager.MemStringType = eStringType.ko;
+                lobby.EnterLobby();
+                string top = "UI Root/Camera_3/Anchor-Top/MainTopMenu/", menu = "UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight/";
+                // The chat was seen (the language's OK clears its lines).
+                LobbyMenuTests.Click(top + "TopBar/Chat");
+                LobbyMenuTests.Click(menu + "AchievementBtn");
+                string row = "QuestUI/QuestList/ScrollView_0/Grid/TemplatePrefab/Info_Text2";
+                Assert.Equal("101", Label(row));
+                LobbyMenuTests.Click(top + "SettingBtn");
+                LobbyMenuTests.Click("SetUI/Body/Type_Info/Botton/Button_06");
+                LobbyMenuTests.Click("Popup_LanguageSet/Grid/1_Language/Toggle");
+                LobbyMenuTests.Click("Popup_LanguageSet/Button_ok");
+                Assert.Equal(eStringType.en, CStringManager.MemStringType);
+                Assert.Equal((int)eStringType.en, PlayerPrefs.GetInt("Language"));
+                Assert.Equal("101 en", Label(row));
+                LobbyMenuTests.Click(menu + "QuestBtn");
+                Assert.Equal("1 en", Label("QuestStory/QuestList/Grid/Slot_0/Title"));
+                Assert.Empty(EngineLoop.Errors);
+            }
+            finally
+            {
+                CStringManager.MemStringType = language;
+                PlayerPrefs.DeleteKey("Language");
+                ForgetTalks();
+            }
         }
     }
 }

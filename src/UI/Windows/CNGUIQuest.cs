@@ -6,7 +6,7 @@ using UnityEngine;
 /// row each (title, purpose, progress against the count its complete data asks, the reward), and a
 /// claim button on each met quest, which asks the server for the reward (QuestManager.QuestCompleteReq).
 /// It opens on the tab and quest QuestManager.SetQuestTap picked and follows the manager's refreshes; the
-/// first row's quest plays its talk once (QuestManager.QuestSlotPush).
+/// first row's quest plays its talk once (QuestManager.QuestSlotPush). A language change shows the texts again.
 /// </summary>
 public class CNGUIQuest : INGUIWin
 {
@@ -34,6 +34,13 @@ public class CNGUIQuest : INGUIWin
         if (INGUIWinMgr.GetInst.m_QuestTabState != eQuestType.Max)
             MemTab = INGUIWinMgr.GetInst.m_QuestTabState;
         QuestGUIRefresh();
+    }
+
+    /// <summary>The quests' texts are the tables' ones of the language: an open window shows them again.</summary>
+    public override void LanguageSetting()
+    {
+        if (MemOpen && MemWin != null)
+            QuestGUIRefresh();
     }
 
     public void QuestGUIRefresh()
