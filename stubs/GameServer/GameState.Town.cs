@@ -40,6 +40,7 @@ namespace GameServer
 			ReadTable("GuildUpgradeData", (p, br) => p.LoadGuildUpgradeData(br));
 			ReadTable("GuildMaxMemberData", (p, br) => p.LoadGuildMaxMemberData(br));
 			ReadTable("GuildMarketData", (p, br) => p.LoadGuildMarketData(br));
+			ReadTable("GuildPuzzleData", (p, br) => p.LoadGuildPuzzleData(br));
 			On<C2G_GUILD_GOLD_DONATE_REQ>(PACKET.C2G_GUILD_GOLD_DONATE_REQ, GuildDonate);
 			On<C2G_GUILD_AGIT_ATTENDANCE_REQ>(PACKET.C2G_GUILD_AGIT_ATTENDANCE_REQ, GuildAttendance);
 			On<C2G_GUILD_PUZZLE_DRAW_REQ>(PACKET.C2G_GUILD_PUZZLE_DRAW_REQ, GuildPuzzle);

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using ServerNet.MsSql;
 using ServerNet.Protocol;
@@ -605,7 +606,7 @@ namespace GameServer
 				return new C2G_GUILD_BUILD_ACK { Result = (int)ERR_CODE.GUILD_CASH_FAIL, Gold = user.Data.gold };
 			user.Data.gold -= GuildBuildGold;
 			Guild guild = new Guild { MasterPk = user.Data.user_pk };
-			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = CastleMembers(1), join_type = 1, notice = string.Empty };
+			guild.Info = new SGuildInfo { guild_pk = ++m_NextPk, name = req.Name, text = req.Text, emblem = req.Emblem, level = 1, castle_level = 1, market_level = 1, temple_level = 1, factory_level = 1, max_member_count = CastleMembers(1), join_type = 1, notice = string.Empty, puzzle_reward = Tables.MemGuildPuzzleData.Keys.DefaultIfEmpty().Min() };
 			guild.Members.Add(user.Data.user_pk);
 			guild.Info.member_count = guild.Members.Count;
 			m_Guilds.Add(guild.Info.guild_pk, guild);

@@ -392,6 +392,7 @@ public class GuildTests
         Ask(state, boss, PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 1, Money = GameState.GuildBuildGold });
         C2G_GUILD_BUILD_ACK built = Answer<C2G_GUILD_BUILD_ACK>(state, boss, PACKET.C2G_GUILD_BUILD_REQ, new C2G_GUILD_BUILD_REQ { Name = "Wolves" });
         Assert.Equal(GameState.StartGold, built.Gold);
+        Assert.Equal(1, built.GuildInfo.puzzle_reward); // the puzzle board's reward: the first GuildPuzzleData row
         long guild = built.GuildInfo.guild_pk;
 
         // A guild that approves each request: the requests wait, only the master answers them.
