@@ -316,6 +316,7 @@ namespace GameServer
 			else
 			{
 				ack1.UserData = user.Data;
+				ack1.ArenaDefenceData = ArenaDefenceOf(user);
 				ack1.GlobalSkill = user.GlobalSkill;
 				ack1.DailyDungeonList = user.Daily;
 				ack1.DungeonDataList.AddRange(user.Dungeons.Values);
