@@ -226,6 +226,9 @@ public class DungeonMapTests
         uint star = 1;
         foreach (eStarType type in new[] { eStarType.Dungeon, eStarType.Arena, eStarType.Collection, eStarType.Warfare })
             parser.MemStarData[star] = new CStarData { ID = star++, Type = type, MaxValue = 1 };
+        // The achievements the user data names: the shipped table the server reads.
+        using (System.IO.BinaryReader br = new System.IO.BinaryReader(new System.IO.MemoryStream(((TextAsset)Resources.Load("XLS/AchievementData", typeof(TextAsset))).bytes)))
+            parser.AchievementDataLoad(br);
         tables();
         GameObject.Find("BuildSetting").GetComponent<CBuildSetting>().Port = host.Port;
         CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
