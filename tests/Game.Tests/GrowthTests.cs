@@ -112,6 +112,8 @@ public class GrowthTests
         tables.LoadActSkillData(Table("ActSkillData"));
         tables.LoadPasSkillData(Table("PasSkillData"));
         tables.AchievementDataLoad(Table("AchievementData"));
+        tables.LoadFriendEvolData(Table("FriendEvolData"));
+        tables.LoadSoldierTransData(Table("SoldierTransData"));
     }
 
     public static void Until(Func<bool> done)
@@ -193,6 +195,43 @@ public class GrowthTests
             Assert.True(CSingleton<CSoldierDataManager>.GetInst.FindSoldierData(pks[3]));
             Assert.Equal(1, (int)CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pks[1]).MemEnchant);
             Assert.Equal(50, setup.User.Data.gold);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+    [Fact]
+    public void TheEvolutionTabShowsTheShippedStonesAndEvolvesASoldierAtLevel30AndItsEnchantMaximum()
+    {
+        GameHost host = Host();
+        try
+        {
+            // Server side: the first soldier takes five materials (+10) and random level-ups to level 30.
+            Session setup = ServerWorld.User(host.State, "me");
+            List<long> pks = ServerWorld.Summon(host.State, setup, 1002);
+            ServerWorld.Ask(host.State, setup, PACKET.C2G_CHEAT_MONEY_REQ, new C2G_CHEAT_MONEY_REQ { MoneyType = 3, Money = 1000 });
+            ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_ENCHANT_REQ, new C2G_SOLDIER_ENCHANT_REQ { MainSoldierPK = pks[0], SubSoldierPKList = pks.GetRange(1, 5) });
+            while (setup.User.Soldiers.Find(s => s.soldier_pk == pks[0]).level < GameState.SoldierLevelMax)
+                ServerWorld.Ask(host.State, setup, PACKET.C2G_SOLDIER_RANDOMLEVELUP_REQ, new C2G_SOLDIER_RANDOMLEVELUP_REQ { SoldierPK = pks[0] });
+            Connect(host);
+            // The growth window made after the shipped tables are read, as the lobby makes it.
+            INGUIWinFactory.Create<CGUISoldierUpgrade>("SoldierUpgradeUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+
+            OpenGrowth();
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Tap/Tap1"));
+            // The four stones of the shipped table, none held.
+            for (int i = 0; i < 4; i++)
+                Assert.Equal("x0", Clicks.Find("CGUISoldierUpgrade", "Evolution/Material/Icon" + i + "/Text").GetComponent<UILabel>().text);
+            PickSoldier(pks[0]);
+            Assert.Equal("1,000", Clicks.Find("CGUISoldierUpgrade", "Evolution/Button/Gold_Text").GetComponent<UILabel>().text);
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Evolution/Button"));
+            Until(() => CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pks[0]).MemMercenaryBase.MemCode == 1003);
+
+            Assert.Equal(1, (int)CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pks[0]).MemLevel);
+            Assert.Equal(GameState.StartGold - 5 * 200 - 1000, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Tap/Tap3"));
+            Assert.Equal("x0", Clicks.Find("CGUISoldierUpgrade", "Transcendence2/Material/Icon3/Text").GetComponent<UILabel>().text);
         }
         finally
         {
