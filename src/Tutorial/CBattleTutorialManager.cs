@@ -41,6 +41,9 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
     const int TalkErega = 3007;
     const int TalkSkillEnd = 3008;
 
+    const uint TutorialDungeon = 1100001;
+    const uint TutorialFriend = 1063;
+
     Common.eBattleProc MemResumeProc = Common.eBattleProc.BATTLE_START;
     bool MemPaused = false;
     bool MemEregaTalk = false;
@@ -67,6 +70,11 @@ public class CBattleTutorialManager : CSingleton<CBattleTutorialManager>
             MemSerID[i] = i + 1;
         }
         MemLv = 1;
+
+        // The guided battle's stage (its wave holds the hidden Erega, 10016) and the helper its friend summon
+        // step calls in (no player of the server: its user key is -1).
+        CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = TutorialDungeon;
+        CSingleton<DungeonDataMgr>.GetInst.SelectFriend = new CFriendData { FriendUserPK = -1, LeaderCode = TutorialFriend, LeaderLevel = 1 };
     }
 
     public void SetTutorialState(Common.BattleTutorial state_)
