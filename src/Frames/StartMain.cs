@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The script on the first scene's "Main" object: it sets the frame manager going on the intro
-/// frame, then each frame advances the fades, the frame manager and the open windows, and reads the
-/// developer hotkeys (CKeyDownManager, off in live builds). It also
+/// frame, then each frame advances the game's clock (the server time), the fades, the frame manager
+/// and the open windows, and reads the developer hotkeys (CKeyDownManager, off in live builds). It also
 /// carries the submit handlers that the chat and friend-search inputs are bound to.
 /// </summary>
 public class StartMain : MonoBehaviour
@@ -25,6 +25,7 @@ public class StartMain : MonoBehaviour
 
     void Update()
     {
+        CSingleton<CTimeManager>.GetInst.Update();
         CSingleton<CSceneLoadingManager>.GetInst.Update();
         CSingleton<CFrameManager>.GetInst.UpdateFrame();
         INGUIWinMgr.GetInst.Update();

@@ -109,6 +109,18 @@ public class EventFromTheLobbyTests : IDisposable
     }
 
     [Fact]
+    public void WithNoEventRunningTheTimedKeyRewardComesDueAsTheGamesClockRuns()
+    {
+        CGUITimeEventKeyReward keys = OpenEvent<CGUITimeEventKeyReward>("Reward_Key", "guest-keys");
+        Assert.False(keys.MemWin.transform.Find("Body/Btn_Get").gameObject.activeSelf);
+        // The step's time one second after the game's clock now (the shipped step waits a minute).
+        CSingleton<CEventManager>.GetInst.GetKeyRewardTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddSeconds(1);
+        World.Frames((int)(2 / EngineLoop.FrameSeconds));
+        keys.Open();
+        Assert.True(keys.MemWin.transform.Find("Body/Btn_Get").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void TheNewUsersAttendanceEventGivesItsFirstDayOnceADay()
     {
         CGUIEventType5 days = OpenEvent<CGUIEventType5>("Attendance_NewUser", "guest-newuser");
