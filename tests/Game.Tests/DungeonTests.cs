@@ -211,13 +211,22 @@ public class DungeonFromTheLobbyTests : IDisposable
         Assert.False(m_Me.User.Dungeons.ContainsKey(1101001));
     }
 
-    /// <summary>The world map's first part, its first stage, the stage popup's OK, then the battle.</summary>
+    /// <summary>
+    /// The world map's first part (its locked second stage tells to clear the one before), its first stage,
+    /// the stage popup's OK, then the battle.
+    /// </summary>
     static void EnterFirstStage()
     {
         Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/Map");
         Until(() => Win<CNGUIWorldMap>().MemOpen);
         Click("UI Root/Camera_3/Anchor-Center/WorldMap/SelectMap/1");
         Until(() => Win<CGUINormalDungoen>().MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon1");
+        INGUIWin popup = INGUIWinMgr.GetInst.FindWindow("CPopup");
+        Until(() => popup.MemOpen);
+        Assert.Equal(CSingleton<CStringManager>.GetInst.GetString(1681), popup.MemWin.transform.FindChild("PopupBg/Type_0/Boby_text").GetComponent<UILabel>().text);
+        Assert.DoesNotContain("CGUIDungeonPopup", INGUIWinMgr.GetInst.MemOpenPopupList);
+        Click(popup.MemWin.name + "/PopupBg/OkBtn");
         Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
         Until(() => Win<CGUIDungeonPopup>().MemOpen);
         Click(Win<CGUIDungeonPopup>().MemWin.name + "/PopupBg/OkBtn");

@@ -119,15 +119,18 @@ public class CGUIPartMap : INGUIWin
     }
 
     /// <summary>
-    /// data_ is the dungeon id SelectStageData set on an open stage's button; a locked stage has none.
+    /// data_ is the dungeon id SelectStageData set on an open stage's button; a locked stage has none
+    /// and tells to clear the previous stage first.
     /// </summary>
     private void StageClick(GameObject obj_, object data_)
     {
+        FModManager.GetInstance.PlaySoundUI(6022);
         if (data_ == null)
         {
+            CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(847),
+                CSingleton<CStringManager>.GetInst.GetString(1681), CSingleton<CStringManager>.GetInst.GetString(836));
             return;
         }
-        FModManager.GetInstance.PlaySoundUI(6022);
         CSingleton<CGUINaviPopupMgr>.GetInst.QuestNaviClear();
         INGUIWinMgr.GetInst.OpenWindow("CGUIDungeonPopup", data_, 0);
     }
