@@ -262,8 +262,8 @@ class CFrameGuildBattle : IFrameBattle
 
                 foreach (KeyValuePair<long, CBattleChr> Char in CCharMngr.Get.MemCharData)
                 {
-                    // Only living characters more than 1 unit from their slot walk back; the state
-                    // moves to CHAR_MOVING only when at least one of them does.
+                    // Only living characters more than 1 unit from their slot walk back; if none
+                    // move, the talk step follows at once.
                     if (1.0f < Char.Value.transform.parent.localPosition.magnitude && 0 < Char.Value.MemChrStatus.MemHp)
                     {
                         iTween.MoveTo(Char.Value.transform.parent.gameObject, iTween.Hash("position", Char.Value.transform.parent.parent.position, "time", 1.1f, "easetype", iTween.EaseType.linear, "oncomplete", "StartMoveTo", "oncompletetarget", Char.Value.gameObject));
@@ -275,6 +275,10 @@ class CFrameGuildBattle : IFrameBattle
                 if (isMove)
                 {
                     MemLoadLv = eBattleProc.CHAR_MOVING;
+                }
+                else
+                {
+                    MemLoadLv = eBattleProc.DUN_TALK;
                 }
                 break;
             case eBattleProc.DUN_TALK:

@@ -206,7 +206,19 @@ public class GuildBattleTests
     static void GuildBattle()
     {
         Town(true);
-        BattleWorld.Character(5001, "Knight", 300, 40);
+        // The knight's blows land (hit of 10000, one hit a blow, long skills), at the guild battle's damage rates.
+        MercenaryBase knight = BattleWorld.Character(5001, "Knight", 300, 40);
+        knight.MemHit = 10000;
+        for (int i = 0; i < knight.MemHitCounter.Length; i++)
+            knight.MemHitCounter[i] = 1;
+        foreach (uint skill in knight.MemActiveSkill)
+        {
+            if (skill == 0) continue;
+            CActSkillData data = CSingleton<COtherXMLParser>.GetInst.MemActSkillData[skill];
+            data.HitColor = "FFFFFF";
+            data.Distance = eDistance.Long;
+        }
+        Lobby.Strings((2657, "100"), (2658, "100"));
         CSingleton<CSoldierDataManager>.GetInst.InputData_First(new SSoldierData { soldier_pk = 77, soldier_code = 5001, level = 1 });
         CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.GuildBattleAtt][4] = 77;
         // The dungeon last chosen (whose rows the battle's formation positions and boss sizes come from), and spot 4's map, the dungeon 6000500.
@@ -256,6 +268,29 @@ public class GuildBattleTests
         BattleWorld.Step(1);
         Assert.True(Win("CGuildBattleLose").MemOpen);
         Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheGuildBattleGoesFromTheMarchToItsTurnsAndTheBlowsLand()
+    {
+        // The art's animation events play the blows out.
+        Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
+        try
+        {
+            GuildBattle();
+            CBattleChr defender = CCharMngr.Get.MemCharData[900];
+            float hp = defender.MemChrStatus.MemHp;
+            UIEventListener.Click(GameObject.Find("UI Root/Camera_3/Anchor-TopRight/Battle_TopRight/Grid/1Auto"));
+            // No one has to walk to a slot: the battle goes on to its turns at once (it stood still before them).
+            for (int i = 0; i < 300 && defender.MemChrStatus.MemHp >= hp; i++)
+                BattleWorld.Step(1);
+            Assert.True(defender.MemChrStatus.MemHp < hp);
+            Assert.Empty(EngineLoop.Errors);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        }
     }
 
     [Fact]
