@@ -359,11 +359,7 @@ public class GuildBattleTests
             INGUIWinFactory.Create<CNGUIGuildBattleEnterUI>("GuildBattle_EnterUI", 2, UIAnchor.Side.Center, eWinType.Window, false);
             INGUIWinFactory.Create<CGUIGuildBattleEnterUI_Popup>("GuildBattle_EnterUI_Popup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
             INGUIWinFactory.Create<CGUIGuildBattleRankPopup>("GuildBattle_RankPopup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
-            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
-            server.SocketConnect();
-            Until(() => server.GetClient.IsConnect);
-            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
-            Until(() => CSingleton<CGuildManager>.GetInst.HaveGuild());
+            GuildTests.LogIn(() => CSingleton<CGuildManager>.GetInst.HaveGuild());
 
             // Info: the server's battle hours, the player's defence not in yet; the map: spot 3 is the other guild's, with its 10 points.
             CSingleton<ServerManager>.GetInst.SendGuildBattleInfo();

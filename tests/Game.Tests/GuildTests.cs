@@ -240,9 +240,19 @@ public class GuildTests
         Assert.Equal(6, CSingleton<CGuildBattleManager>.GetInst.MemOccupyInfo);
     }
 
-    static void Until(Func<bool> done)
+    internal static void Until(Func<bool> done)
     {
         for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); World.Frames(1); }
+    }
+
+    /// <summary>The client connects to the stand-in server and logs in as "me", until done holds.</summary>
+    internal static void LogIn(Func<bool> done)
+    {
+        CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
+        server.SocketConnect();
+        Until(() => server.GetClient.IsConnect);
+        CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
+        Until(done);
     }
 
     static byte[] Body<T>(T req) => ProtoLoader.SerializeProtoObject(req);
@@ -318,11 +328,7 @@ public class GuildTests
             foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
                 Scroll("ChatWin", list);
             INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
-            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
-            server.SocketConnect();
-            Until(() => server.GetClient.IsConnect);
-            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
-            Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
+            LogIn(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
 
             // The join window asks for the default list and shows the server's guilds.
             CNGUIGuildWin win = OpenJoinWindow();

@@ -338,10 +338,6 @@ public class TownTests
         Assert.Equal((int)ERR_CODE.GUILD_LEVEL_FAIL, ServerWorld.Ack<C2G_GUILD_MARKET_BUY_ACK>(state, me, PACKET.C2G_GUILD_MARKET_BUY_REQ, new C2G_GUILD_MARKET_BUY_REQ { Index = 3 }).Result);
     }
 
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); World.Frames(1); }
-    }
 
     [Fact]
     public void TheStandInServerKeepsTheGuildsGoldAttendanceAndBuildings()
@@ -359,28 +355,24 @@ public class TownTests
             foreach (string list in new[] { "Chatting/Scroll View", "Chatting/Scroll View_Normal", "Chatting/Scroll View_Guild" })
                 GuildTests.Scroll("ChatWin", list);
             INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
-            CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
-            server.SocketConnect();
-            Until(() => server.GetClient.IsConnect);
-            CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
-            Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
+            GuildTests.LogIn(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
             CGuildManager guild = CSingleton<CGuildManager>.GetInst;
             CSingleton<ServerManager>.GetInst.SendGetGuildInfo();
-            Until(() => guild.HaveGuild());
+            GuildTests.Until(() => guild.HaveGuild());
             int gold = (int)CSingleton<CPlayerManager>.GetInst.PlayerGold;
 
             // Gold given: the player's goes down, the guild's up.
             CSingleton<ServerManager>.GetInst.SendGuildGiveGold(3000);
-            Until(() => guild.MemGuildInfo.MemDonategold == 3000);
+            GuildTests.Until(() => guild.MemGuildInfo.MemDonategold == 3000);
             Assert.Equal(gold - 3000, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
             Assert.Equal(3000, guild.GetGuildMemegerData(CSingleton<CPlayerManager>.GetInst.MemPlayerData.userpk).MemDonategold);
 
             // Attendance counts once a day.
             CSingleton<ServerManager>.GetInst.SendGuildAttendance();
-            Until(() => guild.MemMyInfo.MemAttendance);
+            GuildTests.Until(() => guild.MemMyInfo.MemAttendance);
             Assert.Equal(GameState.AttendanceExp, guild.MemGuildInfo.MemExp);
             CSingleton<ServerManager>.GetInst.SendGuildAttendance();
-            Until(() => GuildTests.PopupBody() != null);
+            GuildTests.Until(() => GuildTests.PopupBody() != null);
             Assert.Equal(GameState.AttendanceExp, guild.MemGuildInfo.MemExp);
 
             // The attendance's exp reaches level 2 of the guild level table, which lets the castle rise
@@ -389,21 +381,21 @@ public class TownTests
             Assert.Equal(2, guild.MemGuildInfo.MemLevel);
             CSingleton<CPopupManager>.GetInst.ClosePopup();
             CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
-            Until(() => GuildTests.PopupBody() != null);
+            GuildTests.Until(() => GuildTests.PopupBody() != null);
             Assert.Equal(1, guild.MemGuildCastle.MemLevel);
             Assert.Equal(3000, guild.MemGuildInfo.MemDonategold);
             CSingleton<CPopupManager>.GetInst.ClosePopup();
             CSingleton<ServerManager>.GetInst.SendShowMeTheGold(20000);
             CSingleton<ServerManager>.GetInst.SendGuildGiveGold(20000);
-            Until(() => guild.MemGuildInfo.MemDonategold == 23000);
+            GuildTests.Until(() => guild.MemGuildInfo.MemDonategold == 23000);
             CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
-            Until(() => guild.MemGuildCastle.MemLevel == 2);
+            GuildTests.Until(() => guild.MemGuildCastle.MemLevel == 2);
             Assert.Equal(3000, guild.MemGuildInfo.MemDonategold);
             Assert.Equal(32, guild.MemGuildInfo.MemMax_member_count);
 
             // A level past the guild's own is refused.
             CSingleton<ServerManager>.GetInst.SendGuildBuildingUpgrade(1);
-            Until(() => GuildTests.PopupBody() != null);
+            GuildTests.Until(() => GuildTests.PopupBody() != null);
             Assert.Equal(2, guild.MemGuildCastle.MemLevel);
         }
         finally
