@@ -172,6 +172,58 @@ public class QuestTests
             }
         }
     }
+    static List<KeyValuePair<PACKET, object>> Ask<T>(GameServer.GameHost host, GameServer.Session me, PACKET packet, T body)
+    {
+        return host.State.Handle(me, packet, ProtoLoader.SerializeProtoObject(body));
+    }
+
+    static SQuest Update(List<KeyValuePair<PACKET, object>> answers, uint id)
+    {
+        KeyValuePair<PACKET, object> update = answers.Find(a => a.Key == PACKET.C2G_QUEST_UPDATE_ACK);
+        return update.Value == null ? null : ((C2G_QUEST_UPDATE_ACK)update.Value).UpdateQuestDataList.Find(q => q.quest_id == id);
+    }
+
+    [Fact]
+    public void TheServerCountsOnlyTheQuestsDungeonAndClearsSinceItWasGiven()
+    {
+        GameServer.GameHost host = DungeonMapTests.Server();
+        try
+        {
+            GameServer.Session me = new GameServer.Session();
+            Ask(host, me, PACKET.C2G_ACCOUNT_LOGIN_REQ, new C2G_ACCOUNT_LOGIN_REQ { Account = "quester" });
+            Ask(host, me, PACKET.C2G_USER_CREATE_REQ, new C2G_USER_CREATE_REQ { NickName = "Quester" });
+            C2G_USER_DATA_ACK5 data = (C2G_USER_DATA_ACK5)Ask(host, me, PACKET.C2G_USER_DATA_REQ, new C2G_USER_DATA_REQ())[4].Value;
+            Assert.Equal(new uint[] { 1, 1001, 1002 }, data.QuestList.ConvertAll(q => q.quest_id).ToArray());
+
+            // Another dungeon's clear (the dungeon cheat) counts for the daily quests (any dungeon), not for quest 1 (its own).
+            List<KeyValuePair<PACKET, object>> answers = Ask(host, me, PACKET.C2G_CHEAT_DUNGEON_REQ, new C2G_CHEAT_DUNGEON_REQ { MapID = 1101002 });
+            Assert.Equal((int)eQuestState.SatisfyCondition, Update(answers, 1001).progress_state);
+            Assert.Equal(1, Update(answers, 1002).progress_count);
+            Assert.Null(Update(answers, 1));
+            C2G_QUEST_COMPLETE_ACK refused = (C2G_QUEST_COMPLETE_ACK)Ask(host, me, PACKET.C2G_QUEST_COMPLETE_REQ, new C2G_QUEST_COMPLETE_REQ { QuestID = 1 })[0].Value;
+            Assert.Equal((int)ERR_CODE.NO_DATA, refused.Result);
+
+            // A won battle of quest 1's dungeon meets it.
+            Ask(host, me, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+            answers = Ask(host, me, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 });
+            Assert.True(me.User.Dungeons.ContainsKey(1101001));
+            Assert.Equal((int)eQuestState.SatisfyCondition, Update(answers, 1).progress_state);
+            Assert.Null(Update(answers, 1001));
+            int gold = me.User.Data.gold;
+            C2G_QUEST_COMPLETE_ACK paid = (C2G_QUEST_COMPLETE_ACK)Ask(host, me, PACKET.C2G_QUEST_COMPLETE_REQ, new C2G_QUEST_COMPLETE_REQ { QuestID = 1 })[0].Value;
+            Assert.Equal(gold + 500, paid.ChangeGold);
+            Assert.Equal(50, paid.ChangeHonor);
+            // The next quests start from nothing: the clears before them do not count.
+            Assert.Equal(new uint[] { 2, 51 }, paid.NextQuestDataList.ConvertAll(q => q.quest_id).ToArray());
+            Assert.All(paid.NextQuestDataList, q => Assert.Equal(0, q.progress_count));
+            Assert.Equal((int)ERR_CODE.NO_DATA, ((C2G_QUEST_COMPLETE_ACK)Ask(host, me, PACKET.C2G_QUEST_COMPLETE_REQ, new C2G_QUEST_COMPLETE_REQ { QuestID = 1 })[0].Value).Result);
+        }
+        finally
+        {
+            host.Stop();
+            Environment.SetEnvironmentVariable(Resources.AssetsVariable, null);
+        }
+    }
 }
 
 public class StarTests
