@@ -16,7 +16,8 @@ public class CTargetAISystem
         if (0L == id_ || !CCharMngr.Get.MemCharData.ContainsKey(id_))
             return false;
         CBattleChr chr = CCharMngr.Get.MemCharData[id_];
-        return !chr.MemBattleInfo.ReserveDead && 0f < (float)chr.MemChrStatus.MemHp;
+        // The guided battle's hidden unit (TypeTutorial) is no target until it steps in.
+        return !chr.MemBattleInfo.ReserveDead && !chr.MemBattleInfo.TypeTutorial && 0f < (float)chr.MemChrStatus.MemHp;
     }
 
     private static List<long> Alive(long[,] formation_)
