@@ -2,7 +2,7 @@
 // of the destiny tower, the dungeon stars and their goals, the event dungeons' plays and goal, and the hell
 // dungeon reset, answered from each user's clears, tower floors, keys, cash and resets and the game's
 // tables (DungeonBaseData, ServerDungeonData, StarData, PlayerExpData: the user's exp is its total). A stage is open when no stage leads to it (a line's
-// first) or a cleared one does; a hell stage when a cleared stage of its line leads past it; a week level
+// first) or a cleared one does (the guided first battle's stage counts as cleared); a hell stage when a cleared stage of its line leads past it; a week level
 // when the level below it is cleared; an event dungeon always; a tower floor when it is the one above the
 // highest held. The keys a run spends and the gold and exp it pays are its table rows'. This stand-in's own
 // rules: a soldier's level takes its level * 100 exp, a hell reset costs HellResetCash times the resets made
@@ -63,6 +63,9 @@ namespace GameServer
 			return Tables.GetDungeonBaseData((uint)mapid);
 		}
 
+		/// <summary>The guided first battle's stage (CTutorialPlayerData keeps it cleared).</summary>
+		private const int GuidedStage = 1100001;
+
 		/// <summary>Whether the user may enter the map by the rules at the top of this file.</summary>
 		private bool IsOpen(User user, DungeonBase map)
 		{
@@ -77,8 +80,10 @@ namespace GameServer
 					return user.Dungeons.Keys.Any(c => c / 1000000 == id / 1000000 && NextOf(c) >= id);
 				case eMapType.Normal:
 				case eMapType.Boss:
+					// The guided first battle's stage is never reported (the battle reports a clear only after its
+					// tutorial), so the stage it leads to is open as a line's first.
 					return user.Dungeons.ContainsKey(id) || user.Dungeons.Keys.Any(c => NextOf(c) == id)
-						|| !Tables.MemServerDungeonData.Values.Any(rows => rows[0].MemNextID == id);
+						|| !Tables.MemServerDungeonData.Values.Any(rows => rows[0].MemNextID == id && rows[0].MemMapId != GuidedStage);
 			}
 			return false;
 		}
