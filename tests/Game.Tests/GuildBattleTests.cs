@@ -280,6 +280,7 @@ public class GuildBattleTests
             GuildBattle();
             CBattleChr defender = CCharMngr.Get.MemCharData[900];
             float hp = defender.MemChrStatus.MemHp;
+            PlayerPrefs.SetInt("AutoSkill", 0);  // the auto button turns it on (it toggles what an earlier battle left)
             UIEventListener.Click(GameObject.Find("UI Root/Camera_3/Anchor-TopRight/Battle_TopRight/Grid/1Auto"));
             // No one has to walk to a slot: the battle goes on to its turns at once (it stood still before them).
             for (int i = 0; i < 300 && defender.MemChrStatus.MemHp >= hp; i++)
