@@ -152,7 +152,7 @@ namespace GameServer
 			return new C2G_RAID_BATTLESTART_ACK();
 		}
 
-		/// <summary>The battle's damage off the boss; the boss falling ends the room for the rest of the party online.</summary>
+		/// <summary>The battle's damage off the boss; the boss falling wins and ends the room for the rest of the party online.</summary>
 		private object RaidEnd(Session session, C2G_RAID_BATTLEEND_REQ req)
 		{
 			long roomPk;
@@ -167,14 +167,15 @@ namespace GameServer
 			int damage = Math.Min(room.Info.HP, Math.Max(0, req.Damage));
 			room.Info.HP -= damage;
 			room.Party.Find(p => p.UserPK == session.User.Data.user_pk).DamageValue += damage;
-			if (room.Info.HP <= 0)
+			// The client shows the win (the boss fell) on SUCCESS and the loss on any other code: a battle that
+			// left the boss up keeps its damage and answers NO_DATA.
+			if (room.Info.HP > 0)
+				return new C2G_RAID_BATTLEEND_ACK { Result = (int)ERR_CODE.NO_DATA };
+			room.Info.EndTime = DateTime.Now;
+			foreach (Session other in m_Online)
 			{
-				room.Info.EndTime = DateTime.Now;
-				foreach (Session other in m_Online)
-				{
-					if (other != session && other.Push != null && other.User != null && room.Party.Exists(p => p.UserPK == other.User.Data.user_pk))
-						other.Push(PACKET.C2G_RAID_BATTLEEND_NTF, new C2G_RAID_BATTLEEND_NTF { RoomNum = (int)roomPk, EndTime = room.Info.EndTime });
-				}
+				if (other != session && other.Push != null && other.User != null && room.Party.Exists(p => p.UserPK == other.User.Data.user_pk))
+					other.Push(PACKET.C2G_RAID_BATTLEEND_NTF, new C2G_RAID_BATTLEEND_NTF { RoomNum = (int)roomPk, EndTime = room.Info.EndTime });
 			}
 			return new C2G_RAID_BATTLEEND_ACK();
 		}

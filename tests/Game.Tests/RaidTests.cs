@@ -67,7 +67,8 @@ public class RaidTests
         Assert.Equal(0, ServerWorld.Ack<C2G_RAID_BATTLESTART_ACK>(state, ann, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK }).Result);
         Assert.Equal(keys - found.EnterKeyValue, ann.User.Key.key_count);
         Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_RAID_REWARD_ACK>(state, ann, PACKET.C2G_RAID_REWARD_REQ, new C2G_RAID_REWARD_REQ { RoomPK = found.RoomPK }).Result);
-        ServerWorld.Ask(state, ann, PACKET.C2G_RAID_BATTLEEND_REQ, new C2G_RAID_BATTLEEND_REQ { Damage = 10 });
+        // A battle that leaves the boss up is a loss (not SUCCESS) that keeps its damage.
+        Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_RAID_BATTLEEND_ACK>(state, ann, PACKET.C2G_RAID_BATTLEEND_REQ, new C2G_RAID_BATTLEEND_REQ { Damage = 10 }).Result);
         ServerWorld.Ask(state, bob, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK });
         Assert.Equal(0, ServerWorld.Ack<C2G_RAID_BATTLEEND_ACK>(state, bob, PACKET.C2G_RAID_BATTLEEND_REQ, new C2G_RAID_BATTLEEND_REQ { Damage = found.MaxHP }).Result);
         C2G_RAID_SEARCH_DETAIL_ACK detail = ServerWorld.Ack<C2G_RAID_SEARCH_DETAIL_ACK>(state, ann, PACKET.C2G_RAID_SEARCH_DETAIL_REQ, new C2G_RAID_SEARCH_DETAIL_REQ { RoomPK = found.RoomPK });
