@@ -53,7 +53,7 @@ public class RaidTests
         Assert.Null(ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = false }));
         ServerWorld.Ask(state, ann, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
         SRaidRoomInfo found = ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 }).RaidRoomInfo;
-        Assert.Equal(new object[] { 20002, "Ann", 0 }, new object[] { found.BC, found.FindUserName, found.RoomState });
+        Assert.Equal(new object[] { 1000001, "Ann", 0 }, new object[] { found.BC, found.FindUserName, found.RoomState });
         ServerWorld.Ask(state, ann, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
         Assert.Null(ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 }));
 
@@ -76,7 +76,7 @@ public class RaidTests
         Assert.Equal((int)ERR_CODE.RAID_BATTLE_LOSE_ROOM, ServerWorld.Ack<C2G_RAID_BATTLESTART_ACK>(state, ann, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK }).Result);
 
         // Ann, the finder in second place, gets the join, second place and finder's rewards as mails, once.
-        CRaidRewardData reward = state.Tables.MemRaidRewardData[20002];
+        CRaidRewardData reward = state.Tables.MemRaidRewardData[1000001];
         int mails = ann.User.Mails.Count;
         C2G_RAID_REWARD_ACK got = ServerWorld.Ack<C2G_RAID_REWARD_ACK>(state, ann, PACKET.C2G_RAID_REWARD_REQ, new C2G_RAID_REWARD_REQ { RoomPK = found.RoomPK });
         Assert.Equal(new[] { reward.Reward_Join, reward.Reward_Damage2, reward.Reward_Find }, new[] { got.RewardCode_Join, got.RewardCode_Damage, got.RewardCode_Search });
