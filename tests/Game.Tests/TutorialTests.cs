@@ -98,6 +98,9 @@ public class TutorialTests
         battle.Init();
         Assert.Equal(BattleTutorial.eNONE, battle.TutorialState);
         Assert.Equal(new uint[] { 0, 1085, 0, 0, 5031, 0, 0, 0, 0 }, battle.MemFormation);
+        // Its stage (the hidden Erega's) and the helper its friend summon step calls in.
+        Assert.Equal(1100001u, CSingleton<DungeonDataMgr>.GetInst.SelectDungeon);
+        Assert.NotEqual(0L, CSingleton<DungeonDataMgr>.GetInst.SelectFriend.FriendUserPK);
 
         battle.IntroTalk();
         Assert.Equal(BattleTutorial.eINTRO_CREATE, battle.TutorialState);
