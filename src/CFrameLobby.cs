@@ -181,6 +181,7 @@ internal class CFrameLobby : IFrameBase
         INGUIWinFactory.Create<CGUIEventType5>("EventUI_OldNewAttendanceCheck", 2, UIAnchor.Side.Center, eWinType.Popup, false);
         #endregion
 
+        INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
         CSingleton<CChatManager>.GetInst.InitDisplayWin_Lobby();
 
         // The main lobby window opens after all the popups above exist, and before the guest popup
