@@ -462,15 +462,16 @@ namespace GameServer
 			return ack;
 		}
 
-		/// <summary>This stand-in's price rule: an item of the bag sells for 50 gold a enchant level plus 50.</summary>
+		/// <summary>An item of the bag sells for its ItemData row's sale gold, the price the client's sale popup shows.</summary>
 		private object ItemSale(Session session, C2G_ITEM_SALE_REQ req)
 		{
 			User user = session.User;
 			SItemData item = user == null ? null : user.Items.Find(i => i.item_pk == req.ItemPK);
-			if (item == null || item.equiped_soldier != 0)
+			CItemData row = item == null ? null : Tables.GetItemData((uint)item.item_code);
+			if (row == null || item.equiped_soldier != 0)
 				return new C2G_ITEM_SALE_ACK { Result = (int)ERR_CODE.NO_DATA, ChangeMoney = user == null ? 0 : user.Data.gold };
 			user.Items.Remove(item);
-			user.Data.gold += 50 * (item.enchant + 1);
+			user.Data.gold += row.SellGold;
 			return new C2G_ITEM_SALE_ACK { SaleItemPK = item.item_pk, ChangeMoney = user.Data.gold };
 		}
 

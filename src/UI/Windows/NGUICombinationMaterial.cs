@@ -126,7 +126,7 @@ public class NGUICombinationMaterial : INGUIWin
     {
         MemLastItem = itemCode_;
         ReFresh();
-        (INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"] as CNGUIGetItemPopup).SetData(5, (uint)itemCode_);
+        (INGUIWinMgr.GetInst.FindWindow("CNGUIGetItemPopup") as CNGUIGetItemPopup).SetData(5, (uint)itemCode_);
         INGUIWinMgr.GetInst.OpenWindow("CNGUIGetItemPopup");
     }
 }

@@ -157,7 +157,7 @@ public class NGUIItemCraftSkillBook : INGUIWin
         CItem made = CSingleton<CItemInventoryDataMgr>.GetInst.GetAllItem(itemCode_);
         if (made != null)
         {
-            (INGUIWinMgr.GetInst.MemPopupList["CNGUIGetItemPopup"] as CNGUIGetItemPopup).SetData(4, (uint)made.BaseItem.Code);
+            (INGUIWinMgr.GetInst.FindWindow("CNGUIGetItemPopup") as CNGUIGetItemPopup).SetData(4, (uint)made.BaseItem.Code);
             INGUIWinMgr.GetInst.OpenWindow("CNGUIGetItemPopup");
         }
     }
