@@ -36,7 +36,7 @@ namespace Common
         eMax,
 
         /// <summary>
-        /// The battle skill buttons: normal attack 0 and the two active skills 1 and 2.
+        /// The battle skill buttons: the two active skills 1 and 2, and the normal attack 3 (the action the battle's manual attack runs).
         /// </summary>
         NormalAtk = 3, Active_A = 1, Active_B = 2,
     }
