@@ -160,10 +160,10 @@ public class StartAndLoginTests : IDisposable
         m_Web.Stop();
         m_Host.Stop();
 
-        // A device already on 1.0.2 goes straight to the title.
+        // A device already on 1.0.2 goes straight to the title (its prefs set after the start's fresh device).
+        StartProgram(0, root, "http://assets.test/assets");
         PlayerPrefs.SetInt("Ver0", 1);
         PlayerPrefs.SetInt("Ver2", 2);
-        StartProgram(0, root, "http://assets.test/assets");
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title);
         Assert.Empty(CVersion.GetInstance.MemPathFile);
         foreach (string ver in new[] { "Ver0", "Ver1", "Ver2" }) PlayerPrefs.SetInt(ver, 0);

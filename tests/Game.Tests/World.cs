@@ -21,10 +21,14 @@ public static class World
         Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:9");
     }
 
-    /// <summary>Destroys every engine object and drops every singleton of the game, so the next use makes a new one.</summary>
+    /// <summary>Destroys every engine object, empties the prefs and drops every singleton of the game, so the next use makes a new one.</summary>
     public static void Reset()
     {
         EngineLoop.Reset();
+        // A fresh device: no prefs an earlier test left (guest key, formations, auto, language) and the first language.
+        File.Delete(PlayerPrefs.FilePath);
+        PlayerPrefs.Folder = PlayerPrefs.Folder;
+        CStringManager.MemStringType = Common.eStringType.ko;
         // The same draws each run, so a test's outcome does not hang on chance.
         UnityEngine.Random.InitState(1);
         foreach (Type type in typeof(ServerManager).Assembly.GetTypes())
