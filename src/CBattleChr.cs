@@ -2761,7 +2761,7 @@ public class CBattleChr : IEffect
 				EndStopSkillAnimation();
 			}
 		}
-		else if (CBattleManager.Get.MemBattleType == Common.eBattleType.Raid && CTriggerManager.Get.BattleCameraEffect(this, false))
+		else if ((CBattleManager.Get.MemBattleType == Common.eBattleType.Raid || CSingleton<CBattleTutorialManager>.GetInst.TutorialState == Common.BattleTutorial.eEREGA_ATTACK) && CTriggerManager.Get.BattleCameraEffect(this, false))
 		{
 			EndStopSkillAnimation();
 		}
