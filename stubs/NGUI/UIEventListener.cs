@@ -2,8 +2,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The host or a test clicks an object with UIEventListener.Click(go): it sends OnClick to every component
-/// of go (this listener, UIButton, UIToggle, ...), as the UI camera does on a touch. Calling
+/// The host or a test clicks an object with UIEventListener.Click(go): it sends OnPress(true), OnPress(false) and
+/// OnClick to every component of go (this listener, UIButton, UIToggle, ...), as the UI camera does on a tap. Calling
 /// UIEventListener.Get(go).onClick(go, UIEventListener.Get(go).parameter) directly runs only the listener's delegate.
 /// onClick gets the listener's parameter as its second argument.
 /// </summary>
@@ -34,12 +34,15 @@ public class UIEventListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clicks go: sends OnClick to its components. Returns false when go cannot be touched (see Touchable)
-	/// or nothing on it takes the click.
+	/// Clicks go as a tap does: sends OnPress(true), OnPress(false), then OnClick to its components. Returns false
+	/// when go cannot be touched (see Touchable) or nothing on it takes the click.
 	/// </summary>
 	public static bool Click(GameObject go)
 	{
-		return Touchable(go) && NGUITools.Send(go, "OnClick", null, false);
+		if (!Touchable(go)) return false;
+		NGUITools.Send(go, "OnPress", true, true);
+		NGUITools.Send(go, "OnPress", false, true);
+		return NGUITools.Send(go, "OnClick", null, false);
 	}
 
 	/// <summary>

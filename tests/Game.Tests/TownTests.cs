@@ -296,8 +296,7 @@ public class TownTests
         List<CNGUITownGuildMakeGallonSoldierBar> rows = GuildTests.Rows<CNGUITownGuildMakeGallonSoldierBar>(list, "Body/Scroll_Soldier");
         Assert.Equal(2, rows.Count);
         GameObject first = rows.Find(r => r.Mempk_ == 42).gameObject;
-        UIEventListener.Get(first).onPress(first, true);
-        UIEventListener.Get(first).onPress(first, false);
+        UIEventListener.Click(first);
         Tick(1);
         Assert.Equal("1/5", Lobby.Text(list, "Body/Label/Label_number"));
         Click(list, "Body/Btn_Ok");
