@@ -51,6 +51,11 @@ public class SiegeTests
         Assert.Equal("2", win.MemWin.transform.Find("Enhance/Info/Grid1/0/Value").GetComponent<UILabel>().text);
 
         Assert.Equal("[FFE098]800", win.MemWin.transform.Find("Enhance/Button/Gold_Text").GetComponent<UILabel>().text);
+        // The weapon's bar button shows it in the enhance panel.
+        UILabel enchant = win.MemWin.transform.Find("Enhance/Info/Grid1/0/Value").GetComponent<UILabel>();
+        enchant.text = "";
+        UIEventListener.Click(GuildTests.Rows<CGUISiegeUpgradeBar>(win, "InvenBG/Inven/SiegeInfo/Scrollview")[0].transform.Find("Button").gameObject);
+        Assert.Equal("2", enchant.text);
 
         // The enchant button sends the request and blocks the window until the answer.
         UIEventListener.Click(win.MemWin.transform.Find("Enhance/Button").gameObject);

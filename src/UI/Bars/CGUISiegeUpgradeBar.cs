@@ -25,8 +25,10 @@ public class CGUISiegeUpgradeBar : MonoBehaviour
         {
             ListItem.Index = CSingleton<CTownUnitManager>.GetInst.MemDefUnitList.IndexOf(code_);
         }
-        UIEventListener.Get(gameObject).onClick = delegate_;
-        UIEventListener.Get(gameObject).parameter = code_;
+        // The window's click reads the bar from the button's parent and the model to load from its parameter.
+        GameObject button = transform.FindChild("Button").gameObject;
+        UIEventListener.Get(button).onClick = delegate_;
+        UIEventListener.Get(button).parameter = GetID();
         Setting(openState_);
     }
 
