@@ -17,6 +17,8 @@ namespace GameServer
 		public SPlayEventCount Pieces;
 		public SPlayEventCount Spins;
 		public HashSet<int> LevelRewards = new HashSet<int>();
+		/// <summary>The level the client last heard the level rewards' states at.</summary>
+		public int LevelTold;
 		public STR_KeyReward KeyReward;
 	}
 
@@ -62,7 +64,7 @@ namespace GameServer
 			EventState state;
 			if (!m_Events.TryGetValue(user.Data.user_pk, out state))
 			{
-				state = new EventState { Pieces = new SPlayEventCount { count = StartPieces }, Spins = new SPlayEventCount { count = StartSpins }, KeyReward = new STR_KeyReward { process_count = 1, lastrewardtime = DateTime.Now } };
+				state = new EventState { Pieces = new SPlayEventCount { count = StartPieces }, Spins = new SPlayEventCount { count = StartSpins }, LevelTold = user.Data.level, KeyReward = new STR_KeyReward { process_count = 1, lastrewardtime = DateTime.Now } };
 				m_Events[user.Data.user_pk] = state;
 			}
 			return state;
@@ -75,6 +77,7 @@ namespace GameServer
 		private C2G_PLAY_EVENT_LOAD_ACK PlayEventLoad(User user)
 		{
 			EventState state = PlayEvents(user);
+			state.LevelTold = user.Data.level;
 			C2G_PLAY_EVENT_LOAD_ACK ack = EventLoad(user);
 			ack.LunaPiece = state.Pieces;
 			ack.Roulette = state.Spins;
@@ -82,6 +85,24 @@ namespace GameServer
 			foreach (CEventType2Data row in Tables.MemEventType2)
 				ack.LevelUp.Info.Add(new SPlayEventLevelUpInfo { level = row.Level, state = state.LevelRewards.Contains(row.Index) ? 2 : user.Data.level >= row.Level ? 1 : 0 });
 			return (C2G_PLAY_EVENT_LOAD_ACK)FillDefaults(ack);
+		}
+
+		/// <summary>
+		/// After each request: a level the user reached since the client last heard (a battle's exp) makes the
+		/// level rewards of the levels passed due, each told as the event update (type 4: level, state 1).
+		/// </summary>
+		private void AddLevelEventUpdates(Session session, List<KeyValuePair<PACKET, object>> answers)
+		{
+			if (session.User == null || answers == null)
+				return;
+			EventState state = PlayEvents(session.User);
+			int level = session.User.Data.level;
+			foreach (CEventType2Data row in Tables.MemEventType2)
+			{
+				if (row.Level > state.LevelTold && row.Level <= level && !state.LevelRewards.Contains(row.Index))
+					answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_PLAY_EVENT_UPDATE_ACK, new C2G_PLAY_EVENT_UPDATE_ACK { type = 4, level_event_type = row.Level, level_event_state = 1 }));
+			}
+			state.LevelTold = Math.Max(state.LevelTold, level);
 		}
 
 		private object LunaPieceReward(Session session, C2G_PLAY_EVENT_LUNA_PIECE_REWARD_REQ req)

@@ -191,6 +191,7 @@ namespace GameServer
 				AddNewCollection(session, answers);
 				AddNewItemCollection(session, answers);
 				AddGoalUpdates(session, answers);
+				AddLevelEventUpdates(session, answers);
 				return answers;
 			}
 		}
