@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class INGUIWinFactory
 {
-    public static T Create<T>(string prefabName_, int anchorIndex_, UIAnchor.Side side_, Common.eWinType type_ = Common.eWinType.Window, bool load_ = false) where T : INGUIWin, new()
+    public static T Create<T>(string prefabName_, int anchorIndex_, UIAnchor.Side side_, Common.eWinType type_ = Common.eWinType.Popup, bool load_ = false) where T : INGUIWin, new()
     {
         string name = typeof(T).Name;
 

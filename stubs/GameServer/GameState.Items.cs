@@ -6,7 +6,8 @@
 // ItemData, in turn. The Panther (the timed reward of three slots) is this stand-in's own rule: its slots are
 // the first grade-1 equipment, skill book and equipment stone of ItemData (three stones); a receipt takes the
 // next slot not yet taken once its time has come (or at once for PantherinstantlyHonor honor) and sets the
-// next time PantherHours later; a refresh, or a receipt of the last slot, lays out the slots again.
+// next time PantherHours later; a refresh, or a receipt of the last slot, lays out the slots again. A mail
+// reward of the item kind brings its stones.
 using System.Collections.Generic;
 using System.Linq;
 using Common;
@@ -25,6 +26,8 @@ namespace GameServer
 		public const int PantherHours = 4, PantherStones = 3;
 		/// <summary>The Panther's reward types, as the client's receipt reads them: equipment, skill book, stones.</summary>
 		private const int PantherEquip = 2, PantherBook = 3, PantherStone = 4;
+		/// <summary>The mail reward kind that brings stones (eMailItemType.Item).</summary>
+		private const int MailItem = 7;
 
 		/// <summary>Each user's Panther: its next receipt time and its slots, by user pk.</summary>
 		private readonly Dictionary<long, KeyValuePair<SPanterData, List<SPanterReward>>> m_Panthers = new Dictionary<long, KeyValuePair<SPanterData, List<SPanterReward>>>();
@@ -119,6 +122,26 @@ namespace GameServer
 			return new C2G_ITEM_ADVANCE_ACK { ChangeItem = item, MaterialItemPK = stone.item_pk, MaterialItemCount = stone.itemcount, ChangeMoney = user.Data.gold };
 		}
 
+		/// <summary>Adds the count to the user's stack of the stone (a new stack when none) and gives the stack.</summary>
+		private SMaterialItemData AddStones(User user, int code, int count)
+		{
+			SMaterialItemData stack = user.Materials.Find(m => m.item_code == code);
+			if (stack == null)
+				user.Materials.Add(stack = new SMaterialItemData { item_pk = ++m_NextPk, item_code = code });
+			stack.itemcount += count;
+			return stack;
+		}
+
+		/// <summary>A mail reward of the item kind (eMailItemType.Item): stones of its code (TypeValue), its count of them.</summary>
+		private object MailStones(Session session, SMailBox mail, CMailRewardData reward)
+		{
+			CItemData row = Tables.GetItemData((uint)reward.TypeValue);
+			if (row == null || row.ItemType < eItemType.eEquipmentstone || reward.ItemCount <= 0)
+				return new C2G_MAILBOX_REWARDGET_ACK { Result = (int)ERR_CODE.NO_DATA, Mailbox_pk = mail.mail_pk };
+			session.User.Mails.Remove(mail);
+			return new C2G_MAILBOX_REWARDGET_ACK { Mailbox_pk = mail.mail_pk, Type = reward.Type, MaterialItemData = AddStones(session.User, reward.TypeValue, reward.ItemCount) };
+		}
+
 		/// <summary>Takes the count from the user's stack; a stack used up leaves the bag.</summary>
 		private static void TakeStack(User user, SMaterialItemData stone, int count)
 		{
@@ -142,10 +165,7 @@ namespace GameServer
 				return new C2G_MATERIALITEM_COMBINE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeMoney = user.Data.gold };
 			user.Data.gold -= row.UpGradeGold;
 			TakeStack(user, stone, row.UpGradeValue);
-			SMaterialItemData made = user.Materials.Find(m => m.item_code == (int)row.UpGradeID);
-			if (made == null)
-				user.Materials.Add(made = new SMaterialItemData { item_pk = ++m_NextPk, item_code = (int)row.UpGradeID });
-			made.itemcount++;
+			SMaterialItemData made = AddStones(user, (int)row.UpGradeID, 1);
 			C2G_MATERIALITEM_COMBINE_ACK ack = new C2G_MATERIALITEM_COMBINE_ACK { ChangeMoney = user.Data.gold };
 			ack.MaterialItemDataList.Add(stone);
 			ack.MaterialItemDataList.Add(made);
@@ -309,13 +329,7 @@ namespace GameServer
 			reward.Receipt = 1;
 			C2G_PANTER_RECEIPT_ACK ack = new C2G_PANTER_RECEIPT_ACK { GetNumber = slot };
 			if (reward.RewardType == PantherStone)
-			{
-				SMaterialItemData stack = user.Materials.Find(m => m.item_code == reward.RewardCode);
-				if (stack == null)
-					user.Materials.Add(stack = new SMaterialItemData { item_pk = ++m_NextPk, item_code = reward.RewardCode });
-				stack.itemcount += reward.RewardValue;
-				ack.MaterialItemData = stack;
-			}
+				ack.MaterialItemData = AddStones(user, reward.RewardCode, reward.RewardValue);
 			else
 			{
 				user.Items.Add(ack.ItemData = new SItemData { item_pk = ++m_NextPk, item_code = reward.RewardCode });

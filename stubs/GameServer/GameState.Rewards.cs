@@ -64,6 +64,8 @@ namespace GameServer
 			CMailRewardData reward = mail == null ? null : Tables.GetMailRewardData((uint)mail.reward_code);
 			if (reward == null)
 				return new C2G_MAILBOX_REWARDGET_ACK { Result = (int)ERR_CODE.MAIL_NONE, Mailbox_pk = req.Mailbox_pk };
+			if (reward.Type == MailItem)
+				return MailStones(session, mail, reward);
 			int total = Credit(session.User, reward.Type, reward.TypeValue);
 			if (total < 0)
 				return new C2G_MAILBOX_REWARDGET_ACK { Result = (int)ERR_CODE.NO_DATA, Mailbox_pk = req.Mailbox_pk };

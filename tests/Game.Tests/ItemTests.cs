@@ -181,6 +181,14 @@ public class ItemTests
             Assert.Equal(14002, made.MaterialItemDataList[1].item_code);
             Assert.Equal(1, made.MaterialItemDataList[1].itemcount);
             Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_MATERIALITEM_COMBINE_ACK>(host.State, me, PACKET.C2G_MATERIALITEM_COMBINE_REQ, combine).Result);
+            // The second dungeon star goal (3 stars) mails four stones 14001, which the mail's receipt adds to the stack.
+            me.User.Dungeons[1101001] = new SClearDungoenData { mapid = 1101001, star = 3 };
+            Assert.Equal(6, ServerWorld.Ack<C2G_STAR_REWARD_ACK>(host.State, me, PACKET.C2G_STAR_REWARD_REQ, new C2G_STAR_REWARD_REQ { Code = 6 }).Code);
+            C2G_MAILBOX_REWARDGET_REQ mail = new C2G_MAILBOX_REWARDGET_REQ { Mailbox_pk = me.User.Mails.Find(m => m.reward_code == 4).mail_pk };
+            SMaterialItemData stones = ServerWorld.Ack<C2G_MAILBOX_REWARDGET_ACK>(host.State, me, PACKET.C2G_MAILBOX_REWARDGET_REQ, mail).MaterialItemData;
+            Assert.Equal(14001, stones.item_code);
+            Assert.Equal(4, stones.itemcount);
+            Assert.Equal((int)ERR_CODE.MAIL_NONE, ServerWorld.Ack<C2G_MAILBOX_REWARDGET_ACK>(host.State, me, PACKET.C2G_MAILBOX_REWARDGET_REQ, mail).Result);
             me.User.Data.cash = GameState.ItemInvenCash;
             int places = me.User.Data.item_inven;
             Assert.Equal(places + GameState.ItemInvenStep, ServerWorld.Ack<C2G_USER_ITEMINVEN_UPGRADE_ACK>(host.State, me, PACKET.C2G_USER_ITEMINVEN_UPGRADE_REQ, new C2G_USER_ITEMINVEN_UPGRADE_REQ()).ChangeItemInven);

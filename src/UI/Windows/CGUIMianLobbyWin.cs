@@ -50,6 +50,7 @@ public class CGUIMianLobbyWin : INGUIWin
             MenuButton(MemMenu, "BottomRight/GlobalSkillBtn", 20);
             MenuButton(MemMenu, "BottomRight/FriendBtn", 21);
             MenuButton(MemMenu, "BottomRight/GuildBtn", 22);
+            MenuButton(MemMenu, "BattleMenu/PantherBtn", 27);
         }
 
         /// <summary>
@@ -170,6 +171,10 @@ public class CGUIMianLobbyWin : INGUIWin
                     break;
                 case 26:
                     INGUIWinMgr.GetInst.OpenWindow("CGUICheatManager");
+                    break;
+                case 27:
+                    // The Panther's timed reward (eLOBBY_NAME.Panther), the window the lobby makes.
+                    INGUIWinMgr.GetInst.OpenWindow("NGUIPanther");
                     break;
             }
         }
