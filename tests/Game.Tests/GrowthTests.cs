@@ -96,6 +96,41 @@ public class GrowthTests
         Assert.True(Clicks.Find("CGUISoldierUpgrade", "Bluck_Panel").activeSelf);
     }
 
+    [Fact]
+    public void TheEvolutionTabAwakensARank6SoldierWithItsCopy()
+    {
+        GameHost host = Host();
+        try
+        {
+            // Server side: two of the soldiers are brought to 1006 at level 30 and +10, as the evolution list lists them.
+            Session setup = ServerWorld.User(host.State, "me");
+            List<long> pks = ServerWorld.Summon(host.State, setup, 1006);
+            foreach (SSoldierData s in setup.User.Soldiers.FindAll(s => s.soldier_code == 1006))
+            {
+                s.level = GameState.SoldierLevelMax;
+                s.enchant = 10;
+            }
+            Connect(host);
+            INGUIWinFactory.Create<CGUISoldierUpgrade>("SoldierUpgradeUI", 2, UIAnchor.Side.Center, eWinType.Window, true);
+
+            OpenGrowth();
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Tap/Tap1"));
+            PickSoldier(pks[0]);
+            PickSoldier(pks[1]);
+            Assert.Equal("6,000", Clicks.Find("CGUISoldierUpgrade", "Evolution/Button/Gold_Text").GetComponent<UILabel>().text);
+            Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Evolution/Button"));
+            Until(() => CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pks[0]).MemMercenaryBase.MemCode == 1007);
+
+            Assert.False(CSingleton<CSoldierDataManager>.GetInst.FindSoldierData(pks[1]));
+            Assert.Equal(GameState.StartGold - 6000, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            Assert.Empty(EngineLoop.Errors);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
     /// <summary>The shipped soldier tables, read into the client's tables by the game's readers.</summary>
     static void ShippedTables()
     {
