@@ -171,7 +171,7 @@ namespace GameServer
 			// left the boss up keeps its damage and answers NO_DATA.
 			if (room.Info.HP > 0)
 				return new C2G_RAID_BATTLEEND_ACK { Result = (int)ERR_CODE.NO_DATA };
-			room.Info.EndTime = DateTime.Now;
+			// The room keeps its end time: the party's room window shows the fallen boss (and its reward) until then.
 			foreach (Session other in m_Online)
 			{
 				if (other != session && other.Push != null && other.User != null && room.Party.Exists(p => p.UserPK == other.User.Data.user_pk))

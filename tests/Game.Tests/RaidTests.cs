@@ -73,6 +73,7 @@ public class RaidTests
         Assert.Equal(0, ServerWorld.Ack<C2G_RAID_BATTLEEND_ACK>(state, bob, PACKET.C2G_RAID_BATTLEEND_REQ, new C2G_RAID_BATTLEEND_REQ { Damage = found.MaxHP }).Result);
         C2G_RAID_SEARCH_DETAIL_ACK detail = ServerWorld.Ack<C2G_RAID_SEARCH_DETAIL_ACK>(state, ann, PACKET.C2G_RAID_SEARCH_DETAIL_REQ, new C2G_RAID_SEARCH_DETAIL_REQ { RoomPK = found.RoomPK });
         Assert.Equal(new[] { 0, 1, 10, found.MaxHP - 10 }, new[] { detail.RaidRoomInfo.HP, detail.RaidRoomInfo.RoomState, detail.RankList[0].DamageValue, detail.RankList[1].DamageValue });
+        Assert.True(detail.RaidRoomInfo.EndTime > DateTime.Now);
         Assert.Equal((int)ERR_CODE.RAID_BATTLE_LOSE_ROOM, ServerWorld.Ack<C2G_RAID_BATTLESTART_ACK>(state, ann, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = found.RoomPK }).Result);
 
         // Ann, the finder in second place, gets the join, second place and finder's rewards as mails, once.
