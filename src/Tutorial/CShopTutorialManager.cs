@@ -10,7 +10,7 @@ public class CShopTutorialManager : CStepTutorialManager<CShopTutorialManager, S
     public CShopTutorialManager()
     {
         MemTalkBase = 3100;
-        MemAutoSteps = new int[] { 1, 3 };
+        MemAutoSteps = new int[] { 1 };
     }
 
     /// <summary>
