@@ -2,14 +2,16 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Arena frame: the player's formation against the opponent picked in the arena window. Runs the
-/// battle managers like the other battle frames; the server's battle-end answer calls
-/// StartBattleReward, which opens the result window, and its exit goes back to the lobby.
+/// Arena frame: the arena attack formation against the defence of the opponent picked in the arena
+/// window (CArenaDataManager's match in SlotNumber), fought in turns on auto. When either side
+/// falls (or the time runs out) the result goes to the server once; its battle-end answer calls
+/// StartBattleReward, which opens the result window, and its exit goes back to the arena.
 /// </summary>
 class CFrameArena : IFrameBattle
 {
     public int MemAfterRank;
     public int MemChangeCash;
+    int MemStar;
 
     public override void Initialize()
     {
@@ -47,11 +49,81 @@ class CFrameArena : IFrameBattle
         MemWinProc = 0;
         MemLostProc = 0;
         MemLoadLv = Common.eBattleProc.CREATE_OBJ;
+        MemSendBattleRewardReq = false;
         CBattleManager.Get.MemNowWave = 0;
         CBattleManager.Get.MemNextWave = 0;
+        // The arena scene's map (the raid's scene holds its RaidObj the same way).
+        CBattleManager.Get.MemMapObj = GameObject.Find("ArenaObj");
 
         FModManager.GetInstance.StopAllBgm();
-        FModManager.GetInstance.PlaySoundBgm(Common.eBGMType.Dungeon, 0.2f, 0.7f);
+        FModManager.GetInstance.PlaySoundBgm(Common.eBGMType.Arena, 0.2f, 0.7f);
+    }
+
+    /// <summary>
+    /// The attack formation's soldiers and the opponent's defence soldiers, each on its slot.
+    /// </summary>
+    void LoadBattle()
+    {
+        CSoldierDataManager soldiers = CSingleton<CSoldierDataManager>.GetInst;
+        long[] formation = soldiers.GetFormation(Common.eFormationSlot.ArenaAtt);
+        for (int i = 0; i < formation.Length; ++i)
+        {
+            if (0 < formation[i] && soldiers.MemSoldierData.ContainsKey(formation[i]))
+            {
+                CSoldierDataBase soldier = soldiers.MemSoldierData[formation[i]];
+                CCharMngr.Get.Create(soldier.MemMercenaryBase.MemCode, formation[i], i, true, (int)soldier.MemLevel, (int)soldier.MemEnchant, 0, 0, (float)soldier.MemExp, 1);
+            }
+        }
+        CArenaMatchData match = CSingleton<CArenaDataManager>.GetInst.GetMatchList(CSingleton<CArenaDataManager>.GetInst.SlotNumber);
+        foreach (CServerMatchSoldierData soldier in match.DuelUserSoldier)
+        {
+            if (soldier != null && 0 < soldier.SoldierPK)
+            {
+                CCharMngr.Get.Create(soldier.SoldierCode, soldier.SoldierPK, soldier.FormationNum, false, soldier.Level, soldier.Enchant, 0, 0, 0, 1);
+            }
+        }
+        CBattleManager.Get.MemNowWave = 1;
+    }
+
+    /// <summary>
+    /// The result, sent once: a win when the opponent's side fell (its victory pose played), with
+    /// 3 stars less one for each fallen soldier of ours (at least 1); a loss when ours fell or the
+    /// time ran out.
+    /// </summary>
+    void EndProc()
+    {
+        CArenaMatchData match = CSingleton<CArenaDataManager>.GetInst.GetMatchList(CSingleton<CArenaDataManager>.GetInst.SlotNumber);
+        if (MemSendBattleRewardReq || match == null)
+        {
+            return;
+        }
+        bool won = CBattleManager.Get.MemNextWave > CBattleManager.Get.MemNowWave && 0 < CBattleManager.Get.MemNowWave
+            && (Common.eEndBattleEffect.ViectoryPose == CTriggerManager.Get.MemEndBattle || Common.eEndBattleEffect.Reward == CTriggerManager.Get.MemEndBattle);
+        if (!won && !CBattleManager.Get.MemLostProc)
+        {
+            return;
+        }
+        int fallen = 0;
+        foreach (KeyValuePair<long, CBattleChr> Char in CCharMngr.Get.MemCharData)
+        {
+            if (Common.eTeamType.Ally == Char.Value.MemBattleInfo.AllyType && 0 >= Char.Value.MemChrStatus.MemHp)
+            {
+                fallen++;
+            }
+        }
+        MemStar = won ? Mathf.Max(1, 3 - fallen) : 0;
+        MemSendBattleRewardReq = true;
+        CSingleton<CExitManager>.GetInst.SetCloseFlag(true);
+        CSingleton<ServerManager>.GetInst.SendArenaBattleEnd(match.PlayerPK,
+            (sbyte)(won ? 1 : (int)Common.eServerResult.SR_LOSE), 0, MemStar);
+        if (won)
+        {
+            MemWinProc = 1;
+        }
+        else
+        {
+            MemLostProc = 1;
+        }
     }
 
     public override void FadeInEnd()
@@ -63,6 +135,7 @@ class CFrameArena : IFrameBattle
     {
         if (MemLoadLv == Common.eBattleProc.CREATE_OBJ)
         {
+            LoadBattle();
             MemLoadLv = Common.eBattleProc.BATTLE_START;
         }
         else
@@ -70,20 +143,17 @@ class CFrameArena : IFrameBattle
             CBattleManager.Get.Update();
             CBattleManager.Get.EffectUpdate();
         }
+        // The arena fights on auto.
+        TurnProc(true);
         CBattleUIManager.GetInstance.Update();
         CSingleton<CGUIBattleControl>.GetInst.Update();
         CSkillManager.Get.Update();
         CTriggerManager.Get.Update();
-
-        // The loss is known here; the win comes from the server's battle-end answer.
-        if (CBattleManager.Get.MemLostProc && MemLostProc == 0)
-        {
-            MemLostProc = 1;
-        }
+        EndProc();
 
         if (MemWinProc == 2 || MemLostProc == 2)
         {
-            INGUIWinMgr.GetInst.OpenWindow("CArenaReward", MemWinProc == 2 ? 3 : 0);
+            INGUIWinMgr.GetInst.OpenWindow("CArenaReward", MemStar);
             MemWinProc = MemWinProc == 2 ? 3 : MemWinProc;
             MemLostProc = MemLostProc == 2 ? 3 : MemLostProc;
         }
@@ -102,7 +172,7 @@ class CFrameArena : IFrameBattle
         CBattleManager.Get.MemTimeScale = 1.0f;
         Time.timeScale = CBattleManager.Get.MemTimeScale;
 
-        if (MemLostProc == 0)
+        if (MemWinProc == 1)
         {
             MemWinProc = 2;
         }

@@ -29,6 +29,24 @@ abstract class CFrameLoad_BattleBase : CFrameLoad
         return true;
     }
 
+    /// <summary>
+    /// Loads each code's character (MercenaryData's name) not loaded yet; true once all are.
+    /// </summary>
+    protected static bool LoadChrs(CLoadAssetbundle_Chr loader_, List<long> codes_)
+    {
+        bool loaded = true;
+        foreach (long code in codes_)
+        {
+            MercenaryBase mBase = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(code);
+            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
+                && loader_.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
+            {
+                loaded = false;
+            }
+        }
+        return loaded;
+    }
+
     public override void Initialize()
     {
         MemiLoadProgress = 0;
@@ -122,26 +140,39 @@ class CFrameLoad_Battle : CFrameLoad_BattleBase
             }
         }
 
-        bool loaded = true;
-        foreach (long code in codes)
-        {
-            MercenaryBase mBase = parser.GetMercenaryData(code);
-            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
-                && MemChrLoader.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
-            {
-                loaded = false;
-            }
-        }
-        return loaded;
+        return LoadChrs(MemChrLoader, codes);
     }
 }
 
 /// <summary>
-/// Arena match against the opponent the arena data holds.
+/// Arena match against the opponent the arena data holds: loads the characters of the attack
+/// formation and of the opponent's defence.
 /// </summary>
 class CFrameLoad_Arena : CFrameLoad_BattleBase
 {
+    CLoadAssetbundle_Chr MemChrLoader = new CLoadAssetbundle_Chr();
+
     protected override Common.eSceneID TargetScene { get { return Common.eSceneID.Frame_Arena; } }
+
+    protected override bool LoadAssets()
+    {
+        List<long> codes = new List<long>();
+        foreach (long pk in CSingleton<CSoldierDataManager>.GetInst.GetFormation(Common.eFormationSlot.ArenaAtt))
+        {
+            if (0 < pk && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(pk))
+            {
+                codes.Add(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[pk].MemMercenaryBase.MemCode);
+            }
+        }
+        foreach (CServerMatchSoldierData soldier in CSingleton<CArenaDataManager>.GetInst.GetMatchList(CSingleton<CArenaDataManager>.GetInst.SlotNumber).DuelUserSoldier)
+        {
+            if (soldier != null && 0 < soldier.SoldierPK)
+            {
+                codes.Add(soldier.SoldierCode);
+            }
+        }
+        return LoadChrs(MemChrLoader, codes);
+    }
 }
 
 /// <summary>
@@ -264,17 +295,7 @@ class CFrameLoad_Raid : CFrameLoad_BattleBase
             codes.Add(room.BossCode);
         }
 
-        bool loaded = true;
-        foreach (long code in codes)
-        {
-            MercenaryBase mBase = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(code);
-            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
-                && MemChrLoader.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
-            {
-                loaded = false;
-            }
-        }
-        return loaded;
+        return LoadChrs(MemChrLoader, codes);
     }
 }
 
@@ -315,16 +336,6 @@ class CFrameLoad_GuildBattle : CFrameLoad_BattleBase
             codes.Add(soldier.Code);
         }
 
-        bool loaded = true;
-        foreach (long code in codes)
-        {
-            MercenaryBase mBase = parser.GetMercenaryData(code);
-            if (mBase != null && !CCharMngr.Get.MemChrAsset.ContainsKey(mBase.MemEName)
-                && MemChrLoader.Load(mBase.MemEName, "Charactor", mBase.MemVariation, false) < 1f)
-            {
-                loaded = false;
-            }
-        }
-        return loaded;
+        return LoadChrs(MemChrLoader, codes);
     }
 }

@@ -200,12 +200,12 @@ namespace GameServer
 					arena.BestRank = Math.Min(arena.BestRank, arena.Rank);
 				}
 			}
-			arena.Records.Add(ArenaRecord(defender, 0, win, gap));
-			other.Records.Add(ArenaRecord(user, 1, !win, -gap));
+			arena.Records.Add(ArenaRecord(defender, 1, win, gap));
+			other.Records.Add(ArenaRecord(user, 0, !win, gap));
 			return new C2G_ARENA_BATTLEEND_ACK { AfterRank = arena.Rank, ChangeCash = user.Data.cash, Star_Count = arena.Stars };
 		}
 
-		/// <summary>A record of a battle against another: type 0 attacked, 1 defended; reward 1 a win, 2 a loss.</summary>
+		/// <summary>A record of a battle against another, as the record bar reads it: type 0 defended, 1 attacked; reward 1 a win, 0 a loss; the ranks moved.</summary>
 		private ArenaBattleRecord ArenaRecord(User another, int type, bool win, int gap)
 		{
 			ArenaData data = ArenaDataOf(another);
@@ -213,7 +213,7 @@ namespace GameServer
 			{
 				user_pk = another.Data.user_pk, username = another.Data.nickname, anotheruser_level = another.Data.level, arena_atkwincount = data.AtkWinCount, userrank = data.Rank,
 				AnotherUser_LeaderSoldier_Code = data.LeaderSoldier_Code, AnotherUser_LeaderSoldier_Level = data.LeaderSoldier_Level, AnotherUser_LeaderSoldier_Enchant = data.LeaderSoldier_Enchant,
-				battletype = (sbyte)type, battlereward = (sbyte)(win ? 1 : 2), battletime = DateTime.Now, rankgap = gap, SoldierList = ArenaDefenceOf(another).Soldier,
+				battletype = (sbyte)type, battlereward = (sbyte)(win ? 1 : 0), battletime = DateTime.Now, rankgap = gap, SoldierList = ArenaDefenceOf(another).Soldier,
 			};
 		}
 

@@ -105,7 +105,8 @@ public class ArenaTests
             C2G_ARENA_BATTLEEND_ACK end = ServerWorld.Ack<C2G_ARENA_BATTLEEND_ACK>(state, me, PACKET.C2G_ARENA_BATTLEEND_REQ, new C2G_ARENA_BATTLEEND_REQ { DefenceUserPK = rival.User.Data.user_pk, Reward = 1, Star = 3 });
             Assert.Equal(new[] { 1, cash + GameServer.GameState.ArenaWinCash, 3 }, new[] { end.AfterRank, end.ChangeCash, end.Star_Count });
             Assert.Equal(2, ServerWorld.Ack<C2G_ARENA_RANKING_ACK>(state, me, PACKET.C2G_ARENA_RANKING_REQ, new C2G_ARENA_RANKING_REQ()).TopRankList[1].Rank);
-            Assert.Equal(1, ServerWorld.Ack<C2G_ARENA_BATTLERECORD_ACK>(state, rival, PACKET.C2G_ARENA_BATTLERECORD_REQ, new C2G_ARENA_BATTLERECORD_REQ()).RecordList[0].rankgap * -1);
+            ArenaBattleRecord defended = ServerWorld.Ack<C2G_ARENA_BATTLERECORD_ACK>(state, rival, PACKET.C2G_ARENA_BATTLERECORD_REQ, new C2G_ARENA_BATTLERECORD_REQ()).RecordList[0];
+            Assert.Equal(new[] { 0, 0, 1 }, new[] { (int)defended.battletype, (int)defended.battlereward, defended.rankgap });
             // The next battle waits the cool time, which cash clears.
             Assert.Equal((int)ERR_CODE.MATCH_STAAMINA_FAIL, ServerWorld.Ack<C2G_ARENA_BATTLESTART_ACK>(state, me, PACKET.C2G_ARENA_BATTLESTART_REQ, new C2G_ARENA_BATTLESTART_REQ()).Result);
         }
