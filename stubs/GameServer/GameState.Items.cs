@@ -142,6 +142,20 @@ namespace GameServer
 			return new C2G_MAILBOX_REWARDGET_ACK { Mailbox_pk = mail.mail_pk, Type = reward.Type, MaterialItemData = AddStones(session.User, reward.TypeValue, reward.ItemCount) };
 		}
 
+		/// <summary>A quest's item reward (QuestCompleteData: its code): equipment or a skill book to the bag, stones (its value) to their stack.</summary>
+		private void QuestItem(User user, QuestReward reward, C2G_QUEST_COMPLETE_ACK ack)
+		{
+			CItemData row = Tables.GetItemData(reward.m_RewardID);
+			if (row != null && row.ItemType >= eItemType.eEquipmentstone)
+				ack.Reward_MaterialItemDataList.Add(AddStones(user, (int)reward.m_RewardID, System.Math.Max(reward.m_Valume, 1)));
+			else if (row != null)
+			{
+				SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = (int)reward.m_RewardID };
+				user.Items.Add(item);
+				ack.Reward_ItemDataList.Add(item);
+			}
+		}
+
 		/// <summary>Takes the count from the user's stack; a stack used up leaves the bag.</summary>
 		private static void TakeStack(User user, SMaterialItemData stone, int count)
 		{

@@ -178,9 +178,9 @@ namespace GameServer
 			goals.Quests.Remove(goal);
 			user.Quests.Remove(goal.Quest);
 			goal.Quest.progress_state = (int)eQuestState.RewardComplete;
-			foreach (QuestReward reward in Tables.MemQuestCompleteData[CompleteID(req.QuestID)].m_Reward)
-				PayQuest(user, reward);
 			C2G_QUEST_COMPLETE_ACK ack = new C2G_QUEST_COMPLETE_ACK { CompleteQuestData = goal.Quest };
+			foreach (QuestReward reward in Tables.MemQuestCompleteData[CompleteID(req.QuestID)].m_Reward)
+				PayQuest(user, reward, ack);
 			List<uint> next = new List<uint>();
 			if (Tables.QuestDataExist(req.QuestID))
 				next.AddRange(Tables.GetQuestData(req.QuestID).m_NextQuestID);
@@ -203,7 +203,7 @@ namespace GameServer
 			return ack;
 		}
 
-		private void PayQuest(User user, QuestReward reward)
+		private void PayQuest(User user, QuestReward reward, C2G_QUEST_COMPLETE_ACK ack)
 		{
 			switch ((eQuestRewardType)reward.m_Type)
 			{
@@ -213,6 +213,8 @@ namespace GameServer
 				case eQuestRewardType.Key: Credit(user, 1, reward.m_Valume); break;
 				case eQuestRewardType.Exp: user.Data.exp += reward.m_Valume; break;
 				case eQuestRewardType.MailReward: AddMail(user, (int)reward.m_RewardID, "Quest"); break;
+				case eQuestRewardType.Item1:
+				case eQuestRewardType.Item2: QuestItem(user, reward, ack); break;
 			}
 		}
 
