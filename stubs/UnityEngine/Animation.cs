@@ -35,7 +35,8 @@ namespace UnityEngine
         public static float StateLength = 1f;
 
         readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
-        int m_State;
+        /// <summary>The state playing: the controller's entry state ("Entry") until one is played.</summary>
+        int m_State = StringToHash("Entry");
         float m_StateStart;
         float m_TimeOffset;
         /// <summary>The state's normalized time up to which its events have fired.</summary>

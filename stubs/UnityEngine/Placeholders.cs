@@ -86,14 +86,16 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Gives a blank component the view values of its type (and of the types it derives from).</summary>
+        /// <summary>Gives a blank component the view values of its type (and of the types it derives from), then those
+        /// of its type on an object of its name ("TypeName@ObjectName").</summary>
         static void ApplyViews(Component c)
         {
             var views = Views();
             if (views.Count == 0) return;
             for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+            foreach (string key in new[] { t.Name, t.Name + "@" + c.gameObject.name })
             {
-                if (!views.TryGetValue(t.Name, out var values)) continue;
+                if (!views.TryGetValue(key, out var values)) continue;
                 foreach (var kv in values)
                 {
                     FieldInfo f = t.GetField(kv.Key, BindingFlags.Instance | BindingFlags.Public);
@@ -101,6 +103,7 @@ namespace UnityEngine
                     Type type = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
                     if (type == null) { Debug.LogError("Views.txt: " + t.Name + " has no field " + kv.Key); continue; }
                     object v = type.IsEnum ? Enum.Parse(type, kv.Value) : type == typeof(Vector4) ? ParseVector4(kv.Value)
+                        : type == typeof(Vector3) ? (object)(Vector3)ParseVector4(kv.Value + ",0")
                         : Convert.ChangeType(kv.Value, type, CultureInfo.InvariantCulture);
                     if (f != null) f.SetValue(c, v);
                     else p.SetValue(c, v);

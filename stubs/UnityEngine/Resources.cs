@@ -60,6 +60,8 @@ namespace UnityEngine
                 GameObject model = new GameObject(name, true, true);
                 foreach (string child in ModelChildren(path))
                     model.transform.Find(child);
+                foreach (string component in Children(path))
+                    model.AddComponent(component);
                 asset = model;
             }
             else if (typeof(Component).IsAssignableFrom(type))
@@ -88,7 +90,7 @@ namespace UnityEngine
         /// <summary>
         /// The named points (children) that the art's prefabs in the path's folder carry, from Models.txt in the
         /// assets folder: one line a resource folder, or a scene object's path after "/", then "=" and the children
-        /// separated by commas.
+        /// separated by commas. A line of a prefab's own path names the components (types) that prefab carries.
         /// </summary>
         static string[] ModelChildren(string path)
         {

@@ -46,7 +46,7 @@ public class LobbyMenuTests : IDisposable
     /// The program from its first scene (the stand-in server in-process, the shipped data/) through a returning
     /// guest's log in to the lobby frame.
     /// </summary>
-    internal void EnterLobby()
+    internal void EnterLobby(long tutorial = 2 | 4)
     {
         World.Reset();
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
@@ -63,7 +63,7 @@ public class LobbyMenuTests : IDisposable
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-menu" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
         // Past the intro siege and the shop tutorial (the shops' contents are open, so the lobby would start it).
-        m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 | 4 }));
+        m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = tutorial }));
         // A soldier of the first table row leads (the dungeon windows show the leader).
         earlier.User.Soldiers.Add(new SSoldierData { soldier_pk = 1, soldier_code = 1001, level = 1 });
         earlier.User.Data.leadersoldier_pk = 1;

@@ -179,4 +179,53 @@ public class TutorialTests
         itemUp.Tuto3();
         Assert.False(win.MemOpen);
     }
+
+    /// <summary>Reads the NPC's talk to its end (a tap shows a typing line whole, the next goes on).</summary>
+    static void ReadTalk()
+    {
+        for (int i = 0; i < 10 && GameObject.Find("UI Root/Camera_2/Anchor-Center/Tutorial_NPC/TouchBg") != null; i++)
+            LobbyMenuTests.Click("UI Root/Camera_2/Anchor-Center/Tutorial_NPC/TouchBg");
+    }
+
+    static bool Open(string window)
+    {
+        INGUIWin win = INGUIWinMgr.GetInst.FindWindow(window);
+        return win != null && win.MemOpen;
+    }
+
+    [Fact]
+    public void ANewUsersShopTutorialGuidesThroughTheShopAndItsPurchaseToTheDungeonTutorial()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            // Past the intro and the first battle only: the lobby starts the shop tutorial with its talk.
+            lobby.EnterLobby(1 | 2);
+            const string guides = "UI Root/Camera_2/Anchor-Center/";
+            Assert.True(Open("CGUIShopTutorial"));
+            Assert.Equal("3101", GameObject.Find(guides + "Tutorial_NPC/TalkBox/Label").GetComponent<UILabel>().text);
+            ReadTalk();
+            LobbyMenuTests.Click(guides + "Tutorial_Shop/07_Shop");
+            Assert.True(Open("CGUIMainShopWin"));
+
+            // The buy guide stays past its talk until the summon it points at is bought and its result closed.
+            ReadTalk();
+            Assert.True(Open("CGUIShopBuyTutorial"));
+            Assert.Equal(ShopTutorial.eINTRO_SHOP_BUY_VIEW, CSingleton<CShopTutorialManager>.GetInst.TutorialState);
+            LobbyMenuTests.Click(guides + "Tutorial_ShopBuy/ShopScroll_Bar/BG");
+            LobbyMenuTests.Click("UI Root/Camera_1/Anchor-Center/CGUIPopup/PopupBg/OkBtn");
+            for (int i = 0; i < 300 && !Open("CGUISummonWin"); i++) World.Frames(1);
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/SummonWin/Body/Btn_Close");
+            Assert.False(Open("CGUIShopBuyTutorial"));
+            Assert.True(Open("CGUIShopExitTutorial"));
+
+            // Leaving the shop ends it; the dungeon button's window then starts the dungeon tutorial's guide.
+            ReadTalk();
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/ShopWin/TopBar/Btn_Close");
+            Assert.Equal(ShopTutorial.eEND_TUTORIAL, CSingleton<CShopTutorialManager>.GetInst.TutorialState);
+            Assert.False(Open("CGUIShopExitTutorial"));
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
+            Assert.True(Open("CGUIPartmapEnterTutorial"));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
 }
