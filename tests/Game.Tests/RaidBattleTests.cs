@@ -79,8 +79,11 @@ public class RaidBattleTests
         Assert.False(claim.transform.Find("Block").gameObject.activeSelf);
         UIEventListener.Click(claim);
         Assert.Equal(41, Lobby.Sent<C2G_RAID_REWARD_REQ>(PACKET.C2G_RAID_REWARD_REQ).RoomPK);
+        CSingleton<CMailManager>.GetInst.MemSetMaillData = true;
         World.Answer(PACKET.C2G_RAID_REWARD_ACK, new C2G_RAID_REWARD_ACK());
         Assert.True(CSingleton<CRaidDataManager>.GetInst.GetRaidBossRoomData(41).RewardState);
+        // The reward went to the mailbox: its next open asks for the mail.
+        Assert.False(CSingleton<CMailManager>.GetInst.MemSetMaillData);
         Assert.True(claim.transform.Find("Block").gameObject.activeSelf);
     }
 

@@ -173,9 +173,11 @@ public class CRaidDataManager : CSingleton<CRaidDataManager>
 		data.BossEndTime = endTime_;
 	}
 
-	/// <summary>The reward of the room RewardPK was taken.</summary>
+	/// <summary>The reward of the room RewardPK was taken: it went to the mailbox, which asks for its mail anew at its next open.</summary>
 	public void RaidRewardGet(C2G_RAID_REWARD_ACK ack_)
 	{
+		CSingleton<CMailManager>.GetInst.MemAskMailData = false;
+		CSingleton<CMailManager>.GetInst.MemSetMaillData = false;
 		RaidBossData data = GetRaidBossRoomData(RewardPK);
 		if (data != null)
 		{
