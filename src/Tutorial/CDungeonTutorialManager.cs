@@ -14,6 +14,10 @@ public class CDungeonTutorialManager : CStepTutorialManager<CDungeonTutorialMana
         MemTalkBase = 3200;
     }
 
+    /// <summary>
+    /// The shop tutorial's end: the lobby guide on the dungeon button.
+    /// </summary>
+    public void StartEnterDungeon() { GoStep((int)DungeonTutorial.eENTER_DUNGEON); }
     public void EnterPartMapDungeon() { GoStep((int)DungeonTutorial.eENTER_DUNGEON_FORMATION); }
     public void BattleFormationTalk() { GoStep((int)DungeonTutorial.eSET_FORMATION_10); }
     public void SetFormation10() { TutorialState = DungeonTutorial.eSET_FORMATION_10; }
@@ -25,6 +29,7 @@ public class CDungeonTutorialManager : CStepTutorialManager<CDungeonTutorialMana
 
     protected override void OnStep(int step_)
     {
+        LobbyGuideStep(step_, (int)DungeonTutorial.eENTER_DUNGEON, 1);
         switch (step_)
         {
             case (int)DungeonTutorial.eENTER_DUNGEON_FORMATION:
@@ -42,6 +47,7 @@ public class CDungeonTutorialManager : CStepTutorialManager<CDungeonTutorialMana
 
     protected override void OnEnd()
     {
+        CloseGuide<CGUITutorialWin>();
         CloseGuide<CGUIPartmapEnterTutorial>();
         CloseGuide<GUISetFormationPosTutorial>();
     }

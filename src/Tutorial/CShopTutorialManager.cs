@@ -37,7 +37,7 @@ public class CShopTutorialManager : CStepTutorialManager<CShopTutorialManager, S
     public void ExitShop()
     {
         EndTutorial();
-        CSingleton<CDungeonTutorialManager>.GetInst.SetTutorialState(DungeonTutorial.eENTER_DUNGEON);
+        CSingleton<CDungeonTutorialManager>.GetInst.StartEnterDungeon();
     }
 
     protected override void OnStep(int step_)

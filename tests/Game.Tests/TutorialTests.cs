@@ -218,12 +218,16 @@ public class TutorialTests
             Assert.False(Open("CGUIShopBuyTutorial"));
             Assert.True(Open("CGUIShopExitTutorial"));
 
-            // Leaving the shop ends it; the dungeon button's window then starts the dungeon tutorial's guide.
+            // Leaving the shop ends it; the dungeon tutorial guides to the dungeon button, whose window brings its
+            // part map guide.
             ReadTalk();
             LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/ShopWin/TopBar/Btn_Close");
             Assert.Equal(ShopTutorial.eEND_TUTORIAL, CSingleton<CShopTutorialManager>.GetInst.TutorialState);
             Assert.False(Open("CGUIShopExitTutorial"));
-            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
+            Assert.True(Open("CGUITutorialWin"));
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/TutorialWin/LobbyWin/BattleMenu/DungeonEnterBtn");
+            Assert.True(Open("CGUINormalDungoen"));
+            Assert.False(Open("CGUITutorialWin"));
             Assert.True(Open("CGUIPartmapEnterTutorial"));
             Assert.Empty(EngineLoop.Errors);
         }
