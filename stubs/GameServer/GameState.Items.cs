@@ -48,12 +48,13 @@ namespace GameServer
 			}
 			On<C2G_ITEM_PRODUCE_REQ>(PACKET.C2G_ITEM_PRODUCE_REQ, ItemProduce);
 			On<C2G_PANTER_RECEIPT_REQ>(PACKET.C2G_PANTER_RECEIPT_REQ, PantherReceipt);
-			// The client reads no refresh answer: the new slots show in the next receipt's list.
+			// The client reads nothing of the refresh's answer (it only waits for it): the new slots show in the
+			// next receipt's list.
 			m_Handlers[PACKET.C2G_PANTER_REFRESH_REQ] = (session, body) =>
 			{
 				if (session.User != null)
 					PantherSlots(Panther(session.User).Value);
-				return new List<KeyValuePair<PACKET, object>>();
+				return Answers(PACKET.C2G_PANTER_REFRESH_ACK, new C2G_PANTER_REFRESH_ACK());
 			};
 			On<C2G_ITEM_ENCHANT_REQ>(PACKET.C2G_ITEM_ENCHANT_REQ, ItemEnchant);
 			On<C2G_ITEM_ADVANCE_REQ>(PACKET.C2G_ITEM_ADVANCE_REQ, ItemAdvance);

@@ -105,6 +105,12 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public int Option;
 	}
 
+	/// <summary>The refresh's answer: the client reads none of it, but waits for it (an unanswered request reconnects).</summary>
+	[ProtoContract]
+	public class C2G_PANTER_REFRESH_ACK
+	{
+	}
+
 	[ProtoContract]
 	public class C2G_PANTER_RECEIPT_REQ
 	{
