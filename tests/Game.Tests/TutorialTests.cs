@@ -183,8 +183,12 @@ public class TutorialTests
     /// <summary>Reads the NPC's talk to its end (a tap shows a typing line whole, the next goes on).</summary>
     static void ReadTalk()
     {
-        for (int i = 0; i < 10 && GameObject.Find("UI Root/Camera_2/Anchor-Center/Tutorial_NPC/TouchBg") != null; i++)
-            LobbyMenuTests.Click("UI Root/Camera_2/Anchor-Center/Tutorial_NPC/TouchBg");
+        Transform npc = INGUIWinMgr.GetInst.GetAnchor(1, UIAnchor.Side.Center).transform.FindChild("Tutorial_NPC");
+        for (int i = 0; i < 10 && npc != null && npc.gameObject.activeInHierarchy; i++)
+        {
+            UIEventListener.Click(npc.FindChild("TouchBg").gameObject);
+            World.Frames(1);
+        }
     }
 
     static bool Open(string window)
@@ -229,6 +233,39 @@ public class TutorialTests
             Assert.True(Open("CGUINormalDungoen"));
             Assert.False(Open("CGUITutorialWin"));
             Assert.True(Open("CGUIPartmapEnterTutorial"));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
+
+    [Fact]
+    public void TheSiegeUpgradeTutorialAfterASiegeGuidesToAnEnchantAndTheServerKeepsItsEnd()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            lobby.EnterLobby();
+            const string guides = "UI Root/Camera_2/Anchor-Center/";
+            // A siege's reward request begins it; the lobby sends its start bit and talks.
+            CSingleton<CSiegeUpTutorialManager>.GetInst.StartTutorial();
+            World.Frames(30);
+            ReadTalk();
+            Assert.True(Open("CGUISiegeUpTutorial"));
+            LobbyMenuTests.Click(guides + "Tutorial_SiegeUp/04_SiegeUpgrade");
+            Assert.True(Open("CGUISiegeUpgradeWin"));
+            Assert.False(Open("CGUISiegeUpTutorial"));
+            Assert.True(Open("GUISiegeEnchantTutorial"));
+            ReadTalk();
+
+            // The enchant the guide shows (free during the tutorial), then its last talks; closing the window ends it.
+            World.Frames(1);
+            Assert.Equal(SiegeUpTutorial.eTUTORIAL_4, CSingleton<CSiegeUpTutorialManager>.GetInst.TutorialState);
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/SiegeUpgradeUI/Enhance/Button");
+            for (int i = 0; i < 5; i++) { World.Frames(30); ReadTalk(); }
+            Assert.Equal(SiegeUpTutorial.eTUTORIAL_8, CSingleton<CSiegeUpTutorialManager>.GetInst.TutorialState);
+            Assert.False(Open("GUISiegeEnchantTutorial"));
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/SiegeUpgradeUI/TopBar/Btn_Close");
+            Assert.Equal(SiegeUpTutorial.eEND_TUTORIAL, CSingleton<CSiegeUpTutorialManager>.GetInst.TutorialState);
+            World.Frames(30);
+            Assert.Equal(1048576L | 2097152L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & (1048576L | 2097152L));
             Assert.Empty(EngineLoop.Errors);
         }
     }
