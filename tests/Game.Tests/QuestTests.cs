@@ -217,6 +217,10 @@ public class QuestTests
             Assert.Equal(new uint[] { 2, 51 }, paid.NextQuestDataList.ConvertAll(q => q.quest_id).ToArray());
             Assert.All(paid.NextQuestDataList, q => Assert.Equal(0, q.progress_count));
             Assert.Equal((int)ERR_CODE.NO_DATA, ((C2G_QUEST_COMPLETE_ACK)Ask(host, me, PACKET.C2G_QUEST_COMPLETE_REQ, new C2G_QUEST_COMPLETE_REQ { QuestID = 1 })[0].Value).Result);
+            // Daily quest 1001 (met by the cheat's clear) brings its item reward, weapon 10001, into the bag.
+            C2G_QUEST_COMPLETE_ACK daily = (C2G_QUEST_COMPLETE_ACK)Ask(host, me, PACKET.C2G_QUEST_COMPLETE_REQ, new C2G_QUEST_COMPLETE_REQ { QuestID = 1001 })[0].Value;
+            Assert.Equal(10001, daily.Reward_ItemDataList[0].item_code);
+            Assert.Contains(me.User.Items, i => i.item_pk == daily.Reward_ItemDataList[0].item_pk);
         }
         finally
         {
