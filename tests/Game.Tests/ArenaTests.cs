@@ -115,4 +115,80 @@ public class ArenaTests
             host.Stop();
         }
     }
+
+    static IFrameBattle Battle { get { return CSingleton<CFrameManager>.GetInst.GetNowScene() as IFrameBattle; } }
+
+    class LobbyFrame : IFrameBase
+    {
+        public override void Release() { INGUIWinMgr.GetInst.SceneWindowClear(); }
+    }
+
+    [Fact]
+    public void AChallengeFromTheArenaWindowIsFoughtUntilItsEndAndItsResultShown()
+    {
+        // The player (a knight, pk 77, in the arena attack formation) in the lobby with the arena's windows.
+        BattleWorld.Scene();
+        BattleWorld.Character(5001, "Knight", 3000, 400);
+        BattleWorld.Character(5002, "Archer", 2000, 300);
+        BattleWorld.Soldier(77, 5001, 4);
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.ArenaAtt][4] = 77;
+        CSingleton<CSoldierDataManager>.GetInst.MemLeaderServerID = 77;
+        CSingleton<COtherXMLParser>.GetInst.MemStarData[int.MaxValue] = new CStarData { ID = int.MaxValue, MaxValue = 10 };
+        CSingleton<COtherXMLParser>.GetInst.MemContantsLevelData[3] = new CContantsLevel { Contants = 3, UnlockLevel = 10 };
+        // (A lobby stand-in whose id is not the lobby's: the arena window hides the real lobby's menus.)
+        CSingleton<CFrameManager>.GetInst.ChangeSceneClass<LobbyFrame>(eSceneID.Frame_Town_0, false, eSceneEffectType.FideInOut, 0f, 0f);
+        for (int i = 0; i < 300 && (CSingleton<CFrameManager>.GetInst.GetNowSceneID() != eSceneID.Frame_Town_0 || CSingleton<CFrameManager>.GetInst.MemChangeScene); i++)
+            BattleWorld.Step(1);
+        INGUIWin main = INGUIWinFactory.Create<CGUIArenaMain>("Arena_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUIArenaUserInfoPopup>("Arena_Char_Popup", 1, UIAnchor.Side.Center, eWinType.Popup, false);
+        INGUIWin formation = INGUIWinFactory.Create<CGUIArenaFormationAttack>("BattleReadyWin_Arena", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        ArenaDefence ann = Rival(31, "Ann", 15);
+        ann.Soldier.Add(new Defence_SoldierData { Place = 1, PK = 88, Code = 5002, Level = 3 });
+        World.Answer(PACKET.C2G_ARENA_FIND_ACK, new C2G_ARENA_FIND_ACK
+        {
+            MyData = new ArenaMyData { Rank = 120, BestRank = 80, AtkCount = 3 },
+            First_MatchUserList = { ann }, First_MatchUserDataList = { Rank(100, 5002) },
+        });
+
+        // Ann's icon, the popup's challenge, the formation's start: the start goes to the server.
+        UIEventListener.Click(main.MemWin.transform.Find("RightBG/Battle_User0/Char_Icon").gameObject);
+        UIEventListener.Click(INGUIWinMgr.GetInst.FindWindow("CGUIArenaUserInfoPopup").MemWin.transform.Find("Body/Btn_BattleList").gameObject);
+        Assert.True(formation.MemOpen);
+        UIEventListener.Click(formation.MemWin.transform.Find("InvenBG/Soldier_Promotion/Button").gameObject);
+        Assert.True(Lobby.WasSent(PACKET.C2G_ARENA_BATTLESTART_REQ), string.Join(" | ", EngineLoop.Errors.ConvertAll(e => e.ToString())));
+        EngineLoop.Paced = false;
+        try
+        {
+            // The answer marches the formation off to the arena's loading frame and on into the arena.
+            World.Answer(PACKET.C2G_ARENA_BATTLESTART_ACK, new C2G_ARENA_BATTLESTART_ACK { attack = 100, attackup = 10 });
+            for (int i = 0; i < 300 && (Battle == null || Battle.MemLoadLv == eBattleProc.CREATE_OBJ || CSingleton<CFrameManager>.GetInst.MemChangeScene); i++)
+            {
+                GameObject.Find("CamRoot/CameraGroup/Main Camera");  // the battle scene's camera, as each load leaves it
+                BattleWorld.Step(1);
+            }
+            Assert.Equal(eSceneID.Frame_Arena, CSingleton<CFrameManager>.GetInst.GetNowSceneID());
+            Assert.Equal(eTeamType.Ally, CCharMngr.Get.MemCharData[77].MemBattleInfo.AllyType);
+            Assert.Equal(eTeamType.Enemy, CCharMngr.Get.MemCharData[88].MemBattleInfo.AllyType);
+
+            // The turns run on auto; the clock runs out (the battle control marks the battle lost): the loss goes
+            // to the server once, with no stars.
+            for (int i = 0; i < 200; i++)
+                BattleWorld.Step(1);
+            Assert.False(Lobby.WasSent(PACKET.C2G_ARENA_BATTLEEND_REQ));
+            CBattleManager.Get.MemLostProc = true;
+            BattleWorld.Step(2);
+            C2G_ARENA_BATTLEEND_REQ end = Lobby.Sent<C2G_ARENA_BATTLEEND_REQ>(PACKET.C2G_ARENA_BATTLEEND_REQ);
+            Assert.Equal(new[] { 31L, (long)eServerResult.SR_LOSE, 0, 0 }, new[] { end.DefenceUserPK, end.Reward, end.RunAway, end.Star });
+
+            World.Answer(PACKET.C2G_ARENA_BATTLEEND_ACK, new C2G_ARENA_BATTLEEND_ACK { AfterRank = 120, ChangeCash = 0 });
+            BattleWorld.Step(1);
+        }
+        finally
+        {
+            EngineLoop.Paced = true;
+        }
+        INGUIWin result = INGUIWinMgr.GetInst.FindWindow("CArenaReward");
+        Assert.True(result.MemOpen);
+        Assert.Equal("[FFF5E6]120", Lobby.Text(result, "Ani/Board/Body/User_Info/Grid/1Text"));
+    }
 }
