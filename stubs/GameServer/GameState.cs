@@ -398,8 +398,17 @@ namespace GameServer
 		{
 			if (session.User == null)
 				return new C2G_USER_TUTORIAL_ACK { Result = (int)ERR_CODE.NO_DATA };
+			long begun = req.State & ~session.User.Data.sidetutorial;
 			session.User.Data.sidetutorial |= req.State;
-			return new C2G_USER_TUTORIAL_ACK { SideTutorial = session.User.Data.sidetutorial };
+			C2G_USER_TUTORIAL_ACK ack = new C2G_USER_TUTORIAL_ACK { SideTutorial = session.User.Data.sidetutorial };
+			// The item equip tutorial (begun by bit 64) equips an item: its start brings weapon 10001 (ItemData) to the bag.
+			if ((begun & 64) != 0)
+			{
+				SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = 10001 };
+				session.User.Items.Add(item);
+				ack.ItemData = new[] { item };
+			}
+			return ack;
 		}
 
 		// ---- dungeons ----

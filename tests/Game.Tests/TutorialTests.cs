@@ -269,4 +269,32 @@ public class TutorialTests
             Assert.Empty(EngineLoop.Errors);
         }
     }
+
+    [Fact]
+    public void TheItemTutorialsStartBringsAWeaponThatItGuidesToEquipAndTheServerKeepsItsEnd()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            lobby.EnterLobby();
+            const string inven = "UI Root/Camera_3/Anchor-Center/InventoryWin/InvenBG/";
+            // The quick dungeon tutorial's end sends the item tutorial's start bit; the answer brings its weapon.
+            CSingleton<ServerManager>.GetInst.SendTutorial(32 | 64);
+            World.Frames(30);
+            Assert.Equal(SetItemTutorial.eEQUIP_ITEM_POPUP, CSingleton<CItemTutorialManager>.GetInst.TutorialState);
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/TutorialWin/LobbyWin/MainMenu/Inven");
+            LobbyMenuTests.Click(inven + "Btn_Equip");
+            World.Frames(10);
+            LobbyMenuTests.Click(inven + "Info/EqiupInfo/Scrollview/item index:0");
+            Assert.Equal(SetItemTutorial.eEQUIP_ITEM, CSingleton<CItemTutorialManager>.GetInst.TutorialState);
+            ReadTalk();
+            LobbyMenuTests.Click(inven + "ItemPopups/EquipPopup_1/Btn_Equip");
+            World.Frames(30);
+            ReadTalk();
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/InventoryWin/TopBar/Btn_Close");
+            World.Frames(30);
+            Assert.Equal(SetItemTutorial.eEND_TUTORIAL, CSingleton<CItemTutorialManager>.GetInst.TutorialState);
+            Assert.Equal(128L | 256L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & (128L | 256L));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
 }
