@@ -86,7 +86,7 @@ namespace GameServer
 				C2G_TOWN_DEFENCE_SETTING_REQ req = ProtoLoader.DeserializeProtoObject<C2G_TOWN_DEFENCE_SETTING_REQ>(body);
 				if (s.User != null)
 					Siege(s.User).Wave1 = new List<long>(req.Wave1);
-				return new List<KeyValuePair<PACKET, object>>();
+				return Answers(PACKET.C2G_TOWN_DEFENCE_SETTING_ACK, new C2G_TOWN_DEFENCE_SETTING_ACK());
 			};
 			On<C2G_SIEGE_MYDATA_REQ>(PACKET.C2G_SIEGE_MYDATA_REQ, SiegeMyData);
 			On<C2G_SIEGE_SEND_REQ>(PACKET.C2G_SIEGE_SEND_REQ, SiegeSend);

@@ -319,6 +319,12 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(3)] public List<long> Wave2 = new List<long>();
 	}
 
+	/// <summary>The defence save's answer: the client reads none of it, but waits for it (an unanswered request reconnects).</summary>
+	[ProtoContract]
+	public class C2G_TOWN_DEFENCE_SETTING_ACK
+	{
+	}
+
 	[ProtoContract]
 	public class C2G_GLOBALSKILL_INVEST_REQ
 	{
