@@ -16,8 +16,17 @@ public static class INGUIWinFactory
         if (type_ == Common.eWinType.SingletonWin)
         {
             INGUIWin old;
-            if (INGUIWinMgr.GetInst.MemSingletonWinList.TryGetValue(name, out old) && old is T && old.MemWin != null)
+            if (INGUIWinMgr.GetInst.MemSingletonWinList.TryGetValue(name, out old) && old is T)
             {
+                // One whose object went with the last scene keeps its state (an open chat window stays open,
+                // parked, for the chat to render to) and makes its object anew under this scene's anchor.
+                if (old.MemWin == null && load_)
+                {
+                    old.MemAnchorIndex = anchorIndex_;
+                    old.MemSide = side_;
+                    INGUIWinMgr.GetInst.LoadOrRetry(old);
+                    if (old.MemOpen) old.Close();
+                }
                 return (T)old;
             }
         }
