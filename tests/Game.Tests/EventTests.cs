@@ -76,7 +76,7 @@ public class EventServerTests
 
         // A won battle that reaches level 2 tells its reward due with the battle's answers; taken once.
         user.UserData();
-        user.Me.User.Data.exp = 95;
+        user.Me.User.Data.exp = 5;
         user.Ask(PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
         C2G_PLAY_EVENT_UPDATE_ACK due = (C2G_PLAY_EVENT_UPDATE_ACK)user.Ask(PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 }).Find(a => a.Value is C2G_PLAY_EVENT_UPDATE_ACK).Value;
         Assert.Equal(new[] { 4, 2, 1 }, new[] { due.type, due.level_event_type, due.level_event_state });
