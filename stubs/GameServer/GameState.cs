@@ -401,10 +401,12 @@ namespace GameServer
 			long begun = req.State & ~session.User.Data.sidetutorial;
 			session.User.Data.sidetutorial |= req.State;
 			C2G_USER_TUTORIAL_ACK ack = new C2G_USER_TUTORIAL_ACK { SideTutorial = session.User.Data.sidetutorial };
-			// The item equip tutorial (begun by bit 64) equips an item: its start brings weapon 10001 (ItemData) to the bag.
-			if ((begun & 64) != 0)
+			// The item equip tutorial (begun by bit 64) and the skill book one (bit 256) equip an item: each start
+			// brings its item to the bag, weapon 10001 or skill book 13001 (ItemData).
+			int code = (begun & 64) != 0 ? 10001 : (begun & 256) != 0 ? 13001 : 0;
+			if (code != 0)
 			{
-				SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = 10001 };
+				SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = code };
 				session.User.Items.Add(item);
 				ack.ItemData = new[] { item };
 			}

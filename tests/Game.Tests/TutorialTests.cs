@@ -271,29 +271,44 @@ public class TutorialTests
     }
 
     [Fact]
-    public void TheItemTutorialsStartBringsAWeaponThatItGuidesToEquipAndTheServerKeepsItsEnd()
+    public void TheItemTutorialsStartBringsAWeaponToEquipAndItsEndTheSkillBookTutorialWithABookToEquip()
     {
         using (LobbyMenuTests lobby = new LobbyMenuTests())
         {
             lobby.EnterLobby();
             const string inven = "UI Root/Camera_3/Anchor-Center/InventoryWin/InvenBG/";
+            // Equips the bag's first item from the inventory's equipment tab and closes the inventory, reading the talks.
+            void EquipFirstItem()
+            {
+                LobbyMenuTests.Click(inven + "Btn_Equip");
+                World.Frames(10);
+                LobbyMenuTests.Click(inven + "Info/EqiupInfo/Scrollview/item index:0");
+                ReadTalk();
+                LobbyMenuTests.Click(inven + "ItemPopups/EquipPopup_1/Btn_Equip");
+                World.Frames(30);
+                ReadTalk();
+                LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/InventoryWin/TopBar/Btn_Close");
+                World.Frames(30);
+            }
             // The quick dungeon tutorial's end sends the item tutorial's start bit; the answer brings its weapon.
             CSingleton<ServerManager>.GetInst.SendTutorial(32 | 64);
             World.Frames(30);
             Assert.Equal(SetItemTutorial.eEQUIP_ITEM_POPUP, CSingleton<CItemTutorialManager>.GetInst.TutorialState);
             LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/TutorialWin/LobbyWin/MainMenu/Inven");
-            LobbyMenuTests.Click(inven + "Btn_Equip");
-            World.Frames(10);
-            LobbyMenuTests.Click(inven + "Info/EqiupInfo/Scrollview/item index:0");
-            Assert.Equal(SetItemTutorial.eEQUIP_ITEM, CSingleton<CItemTutorialManager>.GetInst.TutorialState);
-            ReadTalk();
-            LobbyMenuTests.Click(inven + "ItemPopups/EquipPopup_1/Btn_Equip");
-            World.Frames(30);
-            ReadTalk();
-            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/InventoryWin/TopBar/Btn_Close");
-            World.Frames(30);
+            EquipFirstItem();
             Assert.Equal(SetItemTutorial.eEND_TUTORIAL, CSingleton<CItemTutorialManager>.GetInst.TutorialState);
             Assert.Equal(128L | 256L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & (128L | 256L));
+
+            // Its end begins the skill book tutorial, whose answer brings the book that it guides to equip.
+            Assert.Equal(SkillBookTutorial.eEQUIP_SKILL_POPUP, CSingleton<CSkillBookTutorialManager>.GetInst.TutorialState);
+            Assert.True(Open("CGUISkillBookEquipTutorial"));
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight/InvenBtn");
+            EquipFirstItem();
+            Assert.Contains(CSingleton<CItemInventoryDataMgr>.GetInst.GetEquipDataList().Values,
+                parts => System.Array.Exists(parts, i => i != null && i.BaseItem.Type == eItemType.eSkillBook));
+            Assert.Equal(SkillBookTutorial.eEND_TUTORIAL, CSingleton<CSkillBookTutorialManager>.GetInst.TutorialState);
+            Assert.False(Open("CGUISkillBookEquipTutorial"));
+            Assert.Equal(512L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & 512L);
             Assert.Empty(EngineLoop.Errors);
         }
     }
