@@ -360,19 +360,19 @@ namespace GameServer
 				town.Losses++;
 			}
 			User defender = m_Users[req.DefenceUserPK];
-			town.Records.Insert(0, SiegeRecord(attacker, defender, 1, taken));
-			defence.Records.Insert(0, SiegeRecord(defender, attacker, 0, -taken));
+			town.Records.Insert(0, SiegeRecord(attacker, defender, 1, req.Victory, taken));
+			defence.Records.Insert(0, SiegeRecord(defender, attacker, 0, !req.Victory, -taken));
 			return new C2G_SIEGE_ENDBATTLE_ACK { ChangeGold = attacker.Data.gold, ChangeScore = town.Score, Star = town.Stars, ChangeMaterialItem = stone };
 		}
 	
-		/// <summary>A battle as one side keeps it: the other side, attack (1) or defence (0), the gold it won or lost.</summary>
-		private static SMatchRecord SiegeRecord(User me, User other, sbyte type, int gold)
+		/// <summary>A battle as one side keeps it: the other side, attack (1) or defence (0), won (0) or lost (1) as the record bar reads it, the gold it won or lost.</summary>
+		private static SMatchRecord SiegeRecord(User me, User other, sbyte type, bool won, int gold)
 		{
 			SSoldierData leader = other.Soldiers.Find(s => s.soldier_pk == other.Data.leadersoldier_pk);
 			return new SMatchRecord
 			{
 				user_pk = me.Data.user_pk, anotheruser_pk = other.Data.user_pk, username = other.Data.nickname, AnotherUser_Level = other.Data.level, battletype = type,
-				getgold = gold, battletime = DateTime.Now, AnotherUser_LeaderSoldier_Code = leader == null ? 0 : (int)leader.soldier_code,
+				battlereward = (sbyte)(won ? 0 : 1), getgold = gold, battletime = DateTime.Now, AnotherUser_LeaderSoldier_Code = leader == null ? 0 : (int)leader.soldier_code,
 				AnotherUser_LeaderSoldier_Level = leader == null ? 0 : leader.level, AnotherUser_LeaderSoldier_Enchant = leader == null ? (sbyte)0 : (sbyte)leader.enchant,
 			};
 		}

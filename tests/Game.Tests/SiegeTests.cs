@@ -120,7 +120,8 @@ public class SiegeTests
         // Both sides keep the battle; the ranking puts the winner first, and its visit shows the loser's defence.
         SMatchRecord attack = ServerWorld.Ack<C2G_SIEGE_BATTLERECORD_ACK>(state, ann, PACKET.C2G_SIEGE_BATTLERECORD_REQ, new C2G_SIEGE_BATTLERECORD_REQ()).SiegeBattleRecordDataList[0];
         SMatchRecord defence = ServerWorld.Ack<C2G_SIEGE_BATTLERECORD_ACK>(state, bob, PACKET.C2G_SIEGE_BATTLERECORD_REQ, new C2G_SIEGE_BATTLERECORD_REQ()).SiegeBattleRecordDataList[0];
-        Assert.Equal(new object[] { "Bob", (sbyte)1, "Ann", (sbyte)0, -attack.getgold }, new object[] { attack.username, attack.battletype, defence.username, defence.battletype, defence.getgold });
+        // The record bar reads battlereward 0 as a win and 1 as a loss.
+        Assert.Equal(new object[] { "Bob", (sbyte)1, (sbyte)0, "Ann", (sbyte)0, (sbyte)1, -attack.getgold }, new object[] { attack.username, attack.battletype, attack.battlereward, defence.username, defence.battletype, defence.battlereward, defence.getgold });
         List<SiegeData> ranks = ServerWorld.Ack<C2G_SIEGE_RANKING_ACK>(state, bob, PACKET.C2G_SIEGE_RANKING_REQ, new C2G_SIEGE_RANKING_REQ()).RankList;
         Assert.Equal(new object[] { "Ann", 1, "Bob", 2 }, new object[] { ranks[0].Name, ranks[0].Rank, ranks[1].Name, ranks[1].Rank });
         C2G_SIEGE_SEARCH_DETAIL_ACK detail = ServerWorld.Ack<C2G_SIEGE_SEARCH_DETAIL_ACK>(state, ann, PACKET.C2G_SIEGE_SEARCH_DETAIL_REQ, new C2G_SIEGE_SEARCH_DETAIL_REQ { UserPK = ranks[1].UserPK });
