@@ -29,6 +29,11 @@ public class CItemEvolutionTutorialManager : CStepTutorialManager<CItemEvolution
     protected override void OnStep(int step_)
     {
         LobbyGuideStep(step_, 2, 7);
+        // The promotion button sends nothing during the tutorial: its result shows the item the
+        // tutorial's start brought (the one the promotion list shows then).
+        NGUIItemUpgrade win = INGUIWinMgr.GetInst.FindWindow("NGUIItemUpgrade") as NGUIItemUpgrade;
+        if (step_ == 7 && win != null)
+            win.CompleteAck(eItemUpgradeTab.Promotion, 9223372036854775797L);
     }
 
     protected override void OnEnd()

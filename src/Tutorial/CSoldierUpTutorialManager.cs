@@ -7,6 +7,9 @@ using Common;
 /// </summary>
 public class CSoldierUpTutorialManager : CStepTutorialManager<CSoldierUpTutorialManager, SoldierUpTutorial>
 {
+    /// <summary> the soldier the tutorial's start brings (CGUISoldierUpgrade lists only it then) </summary>
+    public const long TutorialSoldierPk = 9223372036854775797L;
+
     public CSoldierUpTutorialManager()
     {
         MemStartBit = 16384;
@@ -31,6 +34,10 @@ public class CSoldierUpTutorialManager : CStepTutorialManager<CSoldierUpTutorial
             CloseGuide<CGUISoldierUpTutorial>();
         else if (step_ >= 4 && step_ <= 8)
             OpenGuide<CGUISoldierEvolutionTutorial>("Tutorial_SoldierEvolution", step_ - 4);
+        // The evolution button sends nothing during the tutorial: its result shows the soldier the
+        // tutorial's start brought (the one the upgrade window lists then).
+        if (step_ == 7)
+            CSingleton<CInventory_Packet>.GetInst.Tutorial_ReceiveGrowth(TutorialSoldierPk);
         else if (step_ == 9)
             CloseGuide<CGUISoldierEvolutionTutorial>();
     }

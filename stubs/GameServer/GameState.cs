@@ -394,6 +394,9 @@ namespace GameServer
 			return new C2G_ATTENDANCE_CHECK_ACK { AttendanceData = new SAttendance { chacknum = user.AttendanceDay, straight = user.AttendanceStraight } };
 		}
 
+		/// <summary>The pk of the soldier or item a growth tutorial's start brings (the client's lists show only it then).</summary>
+		private const long TutorialPk = long.MaxValue - 10;
+
 		private object Tutorial(Session session, C2G_USER_TUTORIAL_REQ req)
 		{
 			if (session.User == null)
@@ -410,6 +413,21 @@ namespace GameServer
 				session.User.Items.Add(item);
 				ack.ItemData = new[] { item };
 			}
+			// The soldier evolution (begun by 16384) and combine (65536) tutorials grow the soldiers their start brings,
+			// which the upgrade window alone lists then (pks long.MaxValue - 10 and - 11, soldier 1001 at the top level and
+			// enchant that evolution and combine ask): shown, never kept.
+			if ((begun & (16384 | 65536)) != 0)
+			{
+				int enchant = Tables.GetMercenaryData(1001).MemEnchantMax;
+				List<SSoldierData> soldiers = new List<SSoldierData> { new SSoldierData { soldier_pk = TutorialPk, soldier_code = 1001, level = Common.Define.CharacterLevelMax, enchant = enchant } };
+				if ((begun & 65536) != 0)
+					soldiers.Add(new SSoldierData { soldier_pk = TutorialPk - 1, soldier_code = 1001, level = Common.Define.CharacterLevelMax, enchant = enchant });
+				ack.SoldierData = soldiers.ToArray();
+			}
+			// The item evolution tutorial (begun by 262144) promotes the weapon its start brings (10001 at that pk, which the
+			// promotion list alone shows then; the user's own stone 14001 its row asks): shown, never kept.
+			if ((begun & 262144) != 0)
+				ack.ItemData = new[] { new SItemData { item_pk = TutorialPk, item_code = 10001 } };
 			return ack;
 		}
 

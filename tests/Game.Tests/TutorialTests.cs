@@ -312,4 +312,42 @@ public class TutorialTests
             Assert.Empty(EngineLoop.Errors);
         }
     }
+    [Fact]
+    public void TheSoldierEvolutionTutorialsStartBringsASoldierItGuidesToEvolveAndTheServerKeepsItsEnd()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            lobby.EnterLobby();
+            const string upgrade = "UI Root/Camera_3/Anchor-Center/SoldierUpgradeUI/";
+            CSoldierUpTutorialManager tutorial = CSingleton<CSoldierUpTutorialManager>.GetInst;
+            // Clearing stage 1103005 begins it; in the lobby its start bit's answer brings the soldier it evolves.
+            tutorial.StartTutorial();
+            World.Frames(30);
+            ReadTalk();
+            LobbyMenuTests.Click("UI Root/Camera_2/Anchor-Center/Tutorial_SoldierUp/02_UpGrade");
+            World.Frames(10);
+            ReadTalk();
+            LobbyMenuTests.Click(upgrade + "Tap/Tap1");
+            World.Frames(10);
+            ReadTalk();
+            LobbyMenuTests.Click(upgrade + "InvenBG/Inven/EquipInfo/Scrollview/item index:0");
+            Assert.Equal(SoldierUpTutorial.eTUTORIAL_6, tutorial.TutorialState);
+            ReadTalk();
+
+            // The evolution the guide shows (nothing sent): its result popup slides in, then the last talks; closing ends it.
+            LobbyMenuTests.Click(upgrade + "Evolution/Button");
+            World.Frames(300);
+            Assert.Equal(SoldierUpTutorial.eTUTORIAL_8, tutorial.TutorialState);
+            ReadTalk();
+            LobbyMenuTests.Click("UI Root/Camera_2/Anchor-Center/SoldierUpgradeEndPopup/Body/Button");
+            World.Frames(30);
+            ReadTalk();
+            Assert.Equal(SoldierUpTutorial.eTUTORIAL_10, tutorial.TutorialState);
+            LobbyMenuTests.Click(upgrade + "TopBar/Btn_Close");
+            World.Frames(30);
+            Assert.Equal(SoldierUpTutorial.eEND_TUTORIAL, tutorial.TutorialState);
+            Assert.Equal(16384L | 32768L, CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & (16384L | 32768L));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
 }

@@ -68,6 +68,23 @@ public class CInventory_Packet : CSingleton<CInventory_Packet>
 		ShowResult(win, soldier, 0);
 	}
 
+	/// <summary>
+	/// The evolution and combine tutorials run without the server either: the result scene of the
+	/// soldiers still chosen is staged, the tutorial's soldier pk_ shown growing into the soldier its
+	/// row leads to.
+	/// </summary>
+	public void Tutorial_ReceiveGrowth(long pk_)
+	{
+		CSoldierDataBase soldier = CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(pk_);
+		CGUISoldierUpgrade win = GetUpgradeWin();
+		if (soldier == null || win == null)
+		{
+			return;
+		}
+		win.ViewClear();
+		ShowResult(win, soldier, soldier.MemMercenaryBase.MemNextCode);
+	}
+
 	private void ApplyResult(SSoldierData data_, List<SDeleteSoldierData> deleteList_)
 	{
 		CGUISoldierUpgrade win = GetUpgradeWin();
