@@ -20,8 +20,12 @@ public class CSkillBookCombineTutorialManager : CStepTutorialManager<CSkillBookC
     public void Tuto9() { GoStep(9); }
     public void Tuto10() { GoStep(10); }
 
+    /// <summary>
+    /// Step 2 points at the lobby's inventory, where the item upgrade window opens (step 3).
+    /// </summary>
     protected override void OnStep(int step_)
     {
+        LobbyGuideStep(step_, 2, 7);
         if (step_ >= 3 && step_ <= 8)
             OpenGuide<CGUISkillCombineTutorial>("Tutorial_SkillCombine", step_ - 3);
         else if (step_ == 9)
@@ -30,6 +34,7 @@ public class CSkillBookCombineTutorialManager : CStepTutorialManager<CSkillBookC
 
     protected override void OnEnd()
     {
+        CloseGuide<CGUITutorialWin>();
         CloseGuide<CGUISkillCombineTutorial>();
     }
 }

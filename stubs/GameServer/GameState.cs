@@ -397,6 +397,11 @@ namespace GameServer
 		/// <summary>The pk of the soldier or item a growth tutorial's start brings (the client's lists show only it then).</summary>
 		private const long TutorialPk = long.MaxValue - 10;
 
+		private SSoldierData TutorialSoldier(long pk, int code)
+		{
+			return new SSoldierData { soldier_pk = pk, soldier_code = code, level = Common.Define.CharacterLevelMax, enchant = Tables.GetMercenaryData((uint)code).MemEnchantMax };
+		}
+
 		private object Tutorial(Session session, C2G_USER_TUTORIAL_REQ req)
 		{
 			if (session.User == null)
@@ -405,29 +410,27 @@ namespace GameServer
 			session.User.Data.sidetutorial |= req.State;
 			C2G_USER_TUTORIAL_ACK ack = new C2G_USER_TUTORIAL_ACK { SideTutorial = session.User.Data.sidetutorial };
 			// The item equip tutorial (begun by bit 64) and the skill book one (bit 256) equip an item: each start
-			// brings its item to the bag, weapon 10001 or skill book 13001 (ItemData).
-			int code = (begun & 64) != 0 ? 10001 : (begun & 256) != 0 ? 13001 : 0;
-			if (code != 0)
+			// brings its item to the bag, weapon 10001 or skill book 13001 (ItemData); the skill book combine one (bit 1024)
+			// makes a book of two: its start brings two 13001.
+			int code = (begun & 64) != 0 ? 10001 : (begun & (256 | 1024)) != 0 ? 13001 : 0;
+			ack.ItemData = new SItemData[code == 0 ? 0 : (begun & 1024) != 0 ? 2 : 1];
+			for (int i = 0; i < ack.ItemData.Length; i++)
 			{
-				SItemData item = new SItemData { item_pk = ++m_NextPk, item_code = code };
-				session.User.Items.Add(item);
-				ack.ItemData = new[] { item };
+				ack.ItemData[i] = new SItemData { item_pk = ++m_NextPk, item_code = code };
+				session.User.Items.Add(ack.ItemData[i]);
 			}
 			// The soldier evolution (begun by 16384) and combine (65536) tutorials grow the soldiers their start brings,
-			// which the upgrade window alone lists then (pks long.MaxValue - 10 and - 11, soldier 1001 at the top level and
-			// enchant that evolution and combine ask): shown, never kept.
-			if ((begun & (16384 | 65536)) != 0)
-			{
-				int enchant = Tables.GetMercenaryData(1001).MemEnchantMax;
-				List<SSoldierData> soldiers = new List<SSoldierData> { new SSoldierData { soldier_pk = TutorialPk, soldier_code = 1001, level = Common.Define.CharacterLevelMax, enchant = enchant } };
-				if ((begun & 65536) != 0)
-					soldiers.Add(new SSoldierData { soldier_pk = TutorialPk - 1, soldier_code = 1001, level = Common.Define.CharacterLevelMax, enchant = enchant });
-				ack.SoldierData = soldiers.ToArray();
-			}
-			// The item evolution tutorial (begun by 262144) promotes the weapon its start brings (10001 at that pk, which the
-			// promotion list alone shows then; the user's own stone 14001 its row asks): shown, never kept.
+			// which the upgrade window alone lists then (pks long.MaxValue - 10 and - 11 at the top level and enchant that
+			// evolution and combine ask; soldier 1001, and for the combine 1008, whose kind it takes without a question):
+			// shown, never kept.
+			if ((begun & 16384) != 0)
+				ack.SoldierData = new[] { TutorialSoldier(TutorialPk, 1001) };
+			if ((begun & 65536) != 0)
+				ack.SoldierData = new[] { TutorialSoldier(TutorialPk, 1008), TutorialSoldier(TutorialPk - 1, 1008) };
+			// The item evolution tutorial (begun by 262144) promotes the weapon its start brings (10001 at that pk and at its
+			// top enchant, which the promotion list alone shows then; the user's own stone 14001 its row asks): shown, never kept.
 			if ((begun & 262144) != 0)
-				ack.ItemData = new[] { new SItemData { item_pk = TutorialPk, item_code = 10001 } };
+				ack.ItemData = new[] { new SItemData { item_pk = TutorialPk, item_code = 10001, enchant = (int)Tables.GetItemData(10001u).LimitEnchant } };
 			return ack;
 		}
 
