@@ -422,14 +422,14 @@ namespace GameServer
 			// The soldier evolution (begun by 16384) and combine (65536) tutorials grow the soldiers their start brings,
 			// which the upgrade window alone lists then (pks long.MaxValue - 10 and - 11 at the top level and enchant that
 			// evolution and combine ask; soldier 1001, and for the combine 1008, whose kind it takes without a question):
-			// shown, never kept.
-			if ((begun & 16384) != 0)
+			// shown, never kept, so each start (a replay of its stage before its end) brings them again.
+			if ((req.State & 16384) != 0)
 				ack.SoldierData = new[] { TutorialSoldier(TutorialPk, 1001) };
-			if ((begun & 65536) != 0)
+			if ((req.State & 65536) != 0)
 				ack.SoldierData = new[] { TutorialSoldier(TutorialPk, 1008), TutorialSoldier(TutorialPk - 1, 1008) };
 			// The item evolution tutorial (begun by 262144) promotes the weapon its start brings (10001 at that pk and at its
-			// top enchant, which the promotion list alone shows then; the user's own stone 14001 its row asks): shown, never kept.
-			if ((begun & 262144) != 0)
+			// top enchant, which the promotion list alone shows then; the user's own stone 14001 its row asks), as those.
+			if ((req.State & 262144) != 0)
 				ack.ItemData = new[] { new SItemData { item_pk = TutorialPk, item_code = 10001, enchant = (int)Tables.GetItemData(10001u).LimitEnchant } };
 			return ack;
 		}
