@@ -139,9 +139,11 @@ namespace GameServer
 			CWeaponData cost = row == null ? null : Tables.GetWeaponPlusData((int)(uint)row.MemRank);
 			if (cost == null || enchant >= row.MemEnchantMax)
 				return ERR_CODE.NO_DATA;
-			if (user.Data.gold < cost.Gold)
+			// The siege upgrade tutorial's enchant costs nothing (CGUISiegeUpgrade_Enhance shows 0 while it runs).
+			int gold = (user.Data.sidetutorial & 3145728) == 1048576 ? 0 : cost.Gold;
+			if (user.Data.gold < gold)
 				return ERR_CODE.ZEN_NOT_ENOUGH;
-			user.Data.gold -= cost.Gold;
+			user.Data.gold -= gold;
 			enchant++;
 			return ERR_CODE.SUCCESS;
 		}
