@@ -32,11 +32,11 @@ public class CSoldierCombineTutorialManager : CStepTutorialManager<CSoldierCombi
             CloseGuide<CGUISoldierUpTutorial>();
         else if (step_ >= 4 && step_ <= 9)
             OpenGuide<CGUISoldierCombineTutorial>("Tutorial_SoldierCombine", step_ - 4);
+        else if (step_ == 10)
+            CloseGuide<CGUISoldierCombineTutorial>();
         // The combine button sends nothing during the tutorial: its result shows the pair chosen.
         if (step_ == 8)
             CSingleton<CInventory_Packet>.GetInst.Tutorial_ReceiveGrowth(CSoldierUpTutorialManager.TutorialSoldierPk);
-        else if (step_ == 10)
-            CloseGuide<CGUISoldierCombineTutorial>();
     }
 
     protected override void OnEnd()

@@ -34,12 +34,12 @@ public class CSoldierUpTutorialManager : CStepTutorialManager<CSoldierUpTutorial
             CloseGuide<CGUISoldierUpTutorial>();
         else if (step_ >= 4 && step_ <= 8)
             OpenGuide<CGUISoldierEvolutionTutorial>("Tutorial_SoldierEvolution", step_ - 4);
+        else if (step_ == 9)
+            CloseGuide<CGUISoldierEvolutionTutorial>();
         // The evolution button sends nothing during the tutorial: its result shows the soldier the
         // tutorial's start brought (the one the upgrade window lists then).
         if (step_ == 7)
             CSingleton<CInventory_Packet>.GetInst.Tutorial_ReceiveGrowth(TutorialSoldierPk);
-        else if (step_ == 9)
-            CloseGuide<CGUISoldierEvolutionTutorial>();
     }
 
     protected override void OnEnd()
