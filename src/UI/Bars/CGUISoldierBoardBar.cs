@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A post on a soldier's board: like, report, delete and more buttons carry the post.
+/// A post on a soldier's board: its writer, text and likes, and the like, report, delete and more buttons
+/// that carry the post.
 /// </summary>
 public class CGUISoldierBoardBar : MonoBehaviour
 {
@@ -10,6 +11,10 @@ public class CGUISoldierBoardBar : MonoBehaviour
     public void SetData(object data_, UIEventListener.VoidDelegate like_, UIEventListener.VoidDelegate report_, UIEventListener.VoidDelegate delete_, UIEventListener.VoidDelegate more_)
     {
         MemData = data_;
+        CSoldierBoardData board = (CSoldierBoardData)data_;
+        transform.FindChild("Nick").GetComponent<UILabel>().text = board.MemNick;
+        transform.FindChild("Text").GetComponent<UILabel>().text = board.MemText;
+        transform.FindChild("Like").GetComponent<UILabel>().text = board.MemLike.ToString();
         Bind("LikeBtn", like_);
         Bind("ReportBtn", report_);
         Bind("DeleteBtn", delete_);
