@@ -17,7 +17,8 @@ public class StartMain : MonoBehaviour
     void Start()
     {
         // The built-in texts of the language are there from the first frame (the intro's popups show them);
-        // the title lays the downloaded string table over them.
+        // the title lays the downloaded string table over them. The language is the one the settings saved.
+        CStringManager.MemStringType = (Common.eStringType)PlayerPrefs.GetInt(Common.Define.LanguageSettig, (int)CStringManager.MemStringType);
         CSingleton<CStringManager>.GetInst.Init();
         CSingleton<CSceneLoadingManager>.GetInst.CreatePanel();
         CSingleton<CFrameManager>.GetInst.ChangeSceneID(Common.eSceneID.Frame_Intro, false, Common.eSceneEffectType.FideInOut, 0.0f, 0.0f);
