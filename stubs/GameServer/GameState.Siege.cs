@@ -1,7 +1,7 @@
 // The stand-in game server's siege (town match): each player's town defence lineup, the town sent out to
 // gather gold, the opponent a search found, the score and the record, changed only by the siege requests.
 // The numbers are this stand-in's own rules, not the game's tables: a town sent with type 2, 3 or 4 stays
-// out 4, 8 or 12 hours and gathers from SendGold per level up to that times the hours; a call-back makes the
+// out its SiegeTime row's hours and gathers from SendGold per level up to that times the hours; a call-back makes the
 // next send-out wait StandbyMinutes; a search finds another player whose town is out; a battle takes a
 // siege key and SiegeAttacks a day at most; a win takes the share of the defender's gathered gold the
 // attack destroyed and WinScore points (and the defender loses LoseScore), a loss costs LoseScore; the
@@ -46,6 +46,7 @@ namespace GameServer
 		private void OnSiege()
 		{
 			ReadTable("SiegeInfo", (p, br) => p.LoadSiegeInfo(br));
+			ReadTable("SiegeTime", (p, br) => p.LoadSiegeTime(br));
 			ReadTable("MercenaryData", (p, br) => p.MercenaryData(br));
 			ReadTable("WeaponData", (p, br) => p.LoadWeaponData(br));
 			ReadTable("TowerRacipeData", (p, br) => p.LoadTowerRacipeData(br));
@@ -211,12 +212,13 @@ namespace GameServer
 
 		private object SiegeSend(Session session, C2G_SIEGE_SEND_REQ req)
 		{
-			if (session.User == null || req.SendType < 2 || req.SendType > 4)
+			if (session.User == null || req.SendType < 2 || req.SendType - 2 >= Tables.MemSiegeTimeData.Count)
 				return new C2G_SIEGE_SEND_ACK { Result = (int)ERR_CODE.NO_DATA };
 			SiegeTown town = Siege(session.User);
 			if (town.State != SiegeNone || town.Wave1.TrueForAll(pk => pk <= 0))
 				return new C2G_SIEGE_SEND_ACK { Result = (int)ERR_CODE.MATCH_M_SOLDIER_FAIL };
-			int hours = (req.SendType - 1) * 4;
+			// The dispatch choices' hours are the SiegeTime rows in order (the time popup's choices send types 2, 3 and 4).
+			int hours = Tables.MemSiegeTimeData[req.SendType - 2].Time;
 			town.State = SiegeSent;
 			town.SendTime = DateTime.Now;
 			town.EndTime = town.SendTime.AddHours(hours);
