@@ -1310,6 +1310,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					MemUserDataAck.Carat_Reward			= ack.CaratReward;
 					MemUserDataAck.EXPPackageCount		= ack.EXPPackageCount;
 					MemUserDataAck.NextSiegeTime		= ack.NextSiegeTime;
+					MemUserDataAck.SiegeMyData			= ack.SiegeMyData;
 				} break;
 
 			case PACKET.C2G_USER_DATA_ACK3:

@@ -197,17 +197,20 @@ namespace GameServer
 		{
 			if (session.User == null)
 				return new C2G_SIEGE_MYDATA_ACK { Result = (int)ERR_CODE.NO_DATA };
-			SiegeTown town = Siege(session.User);
+			return new C2G_SIEGE_MYDATA_ACK { MyData = MySiege(session.User) };
+		}
+
+		/// <summary>A player's siege as the match lobby reads it (the siege's own answer and the log in's user data).</summary>
+		private SiegeMyData MySiege(User user)
+		{
+			SiegeTown town = Siege(user);
 			int rank = 1;
 			foreach (SiegeTown other in m_Sieges.Values)
 			{
 				if (other.Score > town.Score)
 					rank++;
 			}
-			return new C2G_SIEGE_MYDATA_ACK
-			{
-				MyData = new SiegeMyData { Rank = rank, Score = town.Score, WinCount = town.Wins, LoseCount = town.Losses, AtkCount = town.Attacks, State = town.State, SendTime = town.SendTime, EndTime = town.EndTime, MinGold = town.MinGold, MaxGold = town.MaxGold },
-			};
+			return new SiegeMyData { Rank = rank, Score = town.Score, WinCount = town.Wins, LoseCount = town.Losses, AtkCount = town.Attacks, State = town.State, SendTime = town.SendTime, EndTime = town.EndTime, MinGold = town.MinGold, MaxGold = town.MaxGold };
 		}
 
 		private object SiegeSend(Session session, C2G_SIEGE_SEND_REQ req)

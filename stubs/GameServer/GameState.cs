@@ -346,6 +346,7 @@ namespace GameServer
 				ack2.Tr_KeyReward = PlayEvents(user).KeyReward;
 				ack2.SiegeAtkWeaponList.AddRange(user.SiegeAtk);
 				ack2.SiegeDefWeaponList.AddRange(user.SiegeDef);
+				ack2.SiegeMyData = MySiege(user);
 				ack3.SoldierDataList.AddRange(user.Soldiers);
 				ack4.ItemDataList.AddRange(user.Items);
 				ack4.MaterialItemDataList.AddRange(user.Materials);

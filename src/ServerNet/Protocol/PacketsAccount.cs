@@ -204,6 +204,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(25)] public int CaratReward;
 		[ProtoMember(26)] public int EXPPackageCount;
 		[ProtoMember(27)] public DateTime NextSiegeTime;
+		[ProtoMember(28)] public SiegeMyData SiegeMyData;
 	}
 
 	[ProtoContract]
