@@ -27,7 +27,7 @@ public class UIInput : MonoBehaviour
 	string mDefaultText;
 
 	/// <summary>
-	/// Text shown on the label while the value is empty; the label's own text at first.
+	/// Text shown on the label while the value is empty and the field is not selected; the label's own text at first.
 	/// </summary>
 	public string defaultText
 	{
@@ -55,7 +55,13 @@ public class UIInput : MonoBehaviour
 	public bool isSelected
 	{
 		get { return selection == this; }
-		set { if (value) selection = this; else if (selection == this) selection = null; }
+		set
+		{
+			UIInput prev = selection;
+			if (value) selection = this; else if (selection == this) selection = null;
+			if (prev != null && prev != this) prev.UpdateLabel();
+			UpdateLabel();
+		}
 	}
 
 	/// <summary>
@@ -101,6 +107,6 @@ public class UIInput : MonoBehaviour
 
 	void UpdateLabel()
 	{
-		if (label != null) label.text = string.IsNullOrEmpty(mValue) ? mDefaultText : mValue;
+		if (label != null) label.text = string.IsNullOrEmpty(mValue) && !isSelected ? mDefaultText : mValue;
 	}
 }
