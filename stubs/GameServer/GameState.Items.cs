@@ -21,6 +21,8 @@ namespace GameServer
 		/// <summary>This stand-in's rule for the item inventory: five more places for 50 carats.</summary>
 		public const int ItemInvenStep = 5;
 		public const int ItemInvenCash = 50;
+		/// <summary>What taking an item off costs, as the take-off confirm (string 885) says.</summary>
+		public const int UnEquipCash = 5;
 
 		/// <summary>Hours between two Panther receipts; the stones a stone slot gives.</summary>
 		public const int PantherHours = 4, PantherStones = 3;

@@ -469,7 +469,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Puts an item of the bag on a soldier (ResultType 1; 2 when it takes the place of one, which
-		/// is used up), or takes off an item the soldier wears (ResultType 0).
+		/// is used up), or takes off an item the soldier wears for UnEquipCash carats (ResultType 0).
 		/// </summary>
 		private object ItemEquip(Session session, C2G_ITEM_EQUIP_REQ req)
 		{
@@ -480,8 +480,12 @@ namespace GameServer
 			C2G_ITEM_EQUIP_ACK ack = new C2G_ITEM_EQUIP_ACK { ChangeItemPK = item.item_pk, SoldierPK = req.SoldierPK, EquipType = req.EquipType, ChangeCash = user.Data.cash };
 			if (item.equiped_soldier == req.SoldierPK)
 			{
+				if (user.Data.cash < UnEquipCash)
+					return new C2G_ITEM_EQUIP_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH, ChangeCash = user.Data.cash };
+				user.Data.cash -= UnEquipCash;
 				item.equiped_soldier = 0;
 				item.equiped_type = 0;
+				ack.ChangeCash = user.Data.cash;
 				return ack;
 			}
 			SItemData worn = user.Items.Find(i => i.equiped_soldier == req.SoldierPK && i.equiped_type == req.EquipType);

@@ -48,6 +48,31 @@ public class ItemTests
     }
 
     [Fact]
+    public void TakingAnItemOffThroughTheServerCostsItsCaratsAndIsRefusedWithFewer()
+    {
+        GameHost host = GrowthTests.Host();
+        try
+        {
+            Session me = ServerWorld.User(host.State, "me");
+            long soldier = me.User.Soldiers[0].soldier_pk;
+            me.User.Items.Add(new SItemData { item_pk = 9001, item_code = 10001, equiped_soldier = soldier, equiped_type = 1 });
+            C2G_ITEM_EQUIP_REQ off = new C2G_ITEM_EQUIP_REQ { SoldierPK = soldier, ItemPK = 9001 };
+            Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_ITEM_EQUIP_ACK>(host.State, me, PACKET.C2G_ITEM_EQUIP_REQ, off).Result);
+            me.User.Data.cash = 10;
+            GrowthTests.Connect(host);
+            INGUIWinMgr.GetInst.OpenWindow("CGUIMainInventoryWin");
+
+            CSingleton<ServerManager>.GetInst.SendItemEquip(soldier, 9001, 0);
+            GrowthTests.Until(() => Items.GetItem(9001) != null);
+            Assert.Equal(10 - GameState.UnEquipCash, CSingleton<CPlayerManager>.GetInst.PlayerCash);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
     public void EnchantAnswerUsesTheMaterialsAndReplacesTheItem()
     {
         InvenWorld.Open();
