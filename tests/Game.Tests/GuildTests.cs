@@ -212,6 +212,38 @@ public class GuildTests
     }
 
     [Fact]
+    public void ARequestRowAcceptsOrRefusesTheAskingUser()
+    {
+        Start();
+        CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[3] = new COther_GuildLevel { Level = 3, Exp = 400, Maxexp = 900 };
+        World.Answer(PACKET.C2G_GUILD_INFO_ACK, new C2G_GUILD_INFO_ACK { GuildInfo = Guild(5, "Wolves", 1), MemberList = { Member(7, "me", 1) } });
+        Enter(eSceneID.Frame_Town_0);
+        Scroll("GuildTown_InfoUI", "GuildTown_InfoUIBG/GuildInfo/Guild_FriendList/Scroll");
+        Scroll("GuildTown_InfoUI", "GuildTown_InfoUIBG/Guild_Search/BodyScroll/Scrollview");
+        Scroll3("GuildTown_InfoUI", "GuildTown_InfoUIBG/Guild_Waiting/Scroll");
+        UIEventListener.Click(GameObject.Find("UI Root/Camera_3/Anchor-TopLeft/Btn_GuildInfo"));
+        World.Answer(PACKET.C2G_GUILD_REQUEST_LIST_ACK, new C2G_GUILD_REQUEST_LIST_ACK { UserList = { new SGuildRequestUser { user_pk = 9 }, new SGuildRequestUser { user_pk = 10 } } });
+        World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK());
+        World.Frames(2);
+        INGUIWin win = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildInfoWin");
+        UIEventListener.Click(win.MemWin.transform.Find("GuildTown_InfoUIBG/Taps/Tap_2").gameObject);
+        World.Frames(2);
+
+        // Accept sends the first asker's pk, and the answer's member joins the list as the row leaves.
+        UIEventListener.Click(Rows<CNGUIGuildRequestBar>(win, "GuildTown_InfoUIBG/Guild_Waiting/Scroll")[0].transform.Find("JoinBtn").gameObject);
+        C2G_GUILD_JOIN_REQ req = Lobby.Sent<C2G_GUILD_JOIN_REQ>(PACKET.C2G_GUILD_JOIN_REQ);
+        Assert.Equal(new long[] { 9, 1 }, new long[] { req.UserPK, req.Type });
+        World.Answer(PACKET.C2G_GUILD_JOIN_ACK, new C2G_GUILD_JOIN_ACK { Member = Member(9, "bob") });
+        Assert.Equal(2, CSingleton<CGuildManager>.GetInst.MemGuildMemberList.Count);
+        World.Frames(2);
+
+        // Refuse sends the other's pk with type 2.
+        UIEventListener.Click(Assert.Single(Rows<CNGUIGuildRequestBar>(win, "GuildTown_InfoUIBG/Guild_Waiting/Scroll")).transform.Find("DeleteBtn").gameObject);
+        req = Lobby.Sent<C2G_GUILD_JOIN_REQ>(PACKET.C2G_GUILD_JOIN_REQ);
+        Assert.Equal(new long[] { 10, 2 }, new long[] { req.UserPK, req.Type });
+    }
+
+    [Fact]
     public void GuildBattleTimeLightsTheTownsBattleButtonAndAnOccupyOutsideTheBattleIsConfirmed()
     {
         Start();

@@ -28,7 +28,7 @@ public class CNGUIGuildRequestBar : MonoBehaviour
         if (btn != null)
         {
             UIEventListener.Get(btn.gameObject).onClick = delegate_;
-            UIEventListener.Get(btn.gameObject).parameter = MemData;
+            UIEventListener.Get(btn.gameObject).parameter = MemData.MemUserPk;
         }
     }
 }
