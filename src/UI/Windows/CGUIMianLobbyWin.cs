@@ -78,6 +78,9 @@ public class CGUIMianLobbyWin : INGUIWin
             { CContentOpenManager.eEventOpen.Attendance_NewUser, "CGUIEventType5" },
         };
 
+        /// <summary>The events' window the event button opened last (its place in EventWindows).</summary>
+        private int MemEventTurn = -1;
+
         private GameObject MenuButton(GameObject root_, string path_, int menu_)
         {
             GameObject button = root_.transform.FindChild(path_).gameObject;
@@ -150,14 +153,16 @@ public class CGUIMianLobbyWin : INGUIWin
                     INGUIWinMgr.GetInst.OpenWindow("CNGUIGuildWin");
                     break;
                 case 23:
-                    // The running event's window: the first event switched on, in the events' order;
-                    // with none, the timed key reward.
+                    // The running events' windows in turn: each click opens the next event switched on
+                    // after the last one opened, in the events' order; with none, the timed key reward.
                     string window = "CGUITimeEventKeyReward";
-                    foreach (var pair in EventWindows)
+                    for (int i = 1; i <= EventWindows.Count; i++)
                     {
-                        if (CSingleton<CContentOpenManager>.GetInst.CheckEventOpen(pair.Key))
+                        int next = (MemEventTurn + i) % EventWindows.Count;
+                        if (CSingleton<CContentOpenManager>.GetInst.CheckEventOpen(EventWindows.Keys[next]))
                         {
-                            window = pair.Value;
+                            window = EventWindows.Values[next];
+                            MemEventTurn = next;
                             break;
                         }
                     }
