@@ -45,6 +45,15 @@ using Common;
 
         public bool MemAskMailData = false;
         public bool MemSetMaillData = false;
+
+        /// <summary>
+        /// The mail changed on the server (a reward was mailed): the mailbox asks for its mail anew at its next open.
+        /// </summary>
+        public void AskMailAnew()
+        {
+            MemAskMailData = false;
+            MemSetMaillData = false;
+        }
         
         public CMailManager()
         {

@@ -241,8 +241,7 @@ public class CNGUIMailBoxWin : INGUIWin
                     // Resets to eMoney so the next Open searches for the first tab that has mail.
                     // The manager flags are cleared so mail data is requested again next time.
                     MemTabState = eTabState.eMoney;
-                    CSingleton<CMailManager>.GetInst.MemAskMailData = false;
-                    CSingleton<CMailManager>.GetInst.MemSetMaillData = false;
+                    CSingleton<CMailManager>.GetInst.AskMailAnew();
                 }
                 break;
 

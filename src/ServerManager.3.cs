@@ -300,6 +300,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CPlayerManager>.GetInst.MemPlayerData.CaratReward = ack.Index;
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 
 						// The window is looked up by name and refreshed only while it is open. The
 						// dictionary indexer requires the key to exist.
@@ -326,6 +327,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					{
 						// The server's carat total replaces the local cash value.
 						CSingleton<CPlayerManager>.GetInst.PlayerCash = ack.Carat;
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 
 						if (INGUIWinMgr.GetInst.MemWinList["CGUICaratPurchaseWin"].MemOpen)
 						{
@@ -391,6 +393,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CEventManager>.GetInst.EventType2Ack(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 
 				} break;
@@ -408,6 +411,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CEventManager>.GetInst.EventType1Ack(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 
 				} break;
@@ -2771,6 +2775,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<QuestManager>.GetInst.QuestClear(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 
 					// The quest-clear send is allowed again on both results, so a failure does not
@@ -3391,6 +3396,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CStarDataManager>.GetInst.ReciveSetting(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 				} break;
 
@@ -3888,6 +3894,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CGuildManager>.GetInst.SetGuildMarketBuy(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 				} break;
 
@@ -4068,6 +4075,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CEventManager>.GetInst.EventDunRewardAck(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 				} break;
 
@@ -4151,6 +4159,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else if (INGUIWinMgr.GetInst.MemWinList["CGUIEventUI_Roulette"].MemOpen)
 					{
 						CSingleton<CEventManager>.GetInst.MemEventRoultte.BuyCnt = ack.Buy_count;
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 						(INGUIWinMgr.GetInst.MemWinList["CGUIEventUI_Roulette"] as CGUIEventUI_Roulette).SelectPosition(ack.Index - 1);
 					}
 				} break;
@@ -4175,6 +4184,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					{
 						Debug.Log("보상 받음!!!!");
 						CSingleton<CEventManager>.GetInst.GetGrowPackageReward(ack);
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 					}
 				} break;
 
@@ -4464,6 +4474,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					{
 						CSingleton<CPlayerManager>.GetInst.ReturnUserRewardNum = ack.Reward_Num;
 						CSingleton<CPlayerManager>.GetInst.ReturnUserRewardTime = ack.Reward_Date;
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 
 						if(INGUIWinMgr.GetInst.MemPopupList.ContainsKey("CGUIEventType4") 
 						&& INGUIWinMgr.GetInst.MemPopupList["CGUIEventType4"].MemOpen)
@@ -4522,6 +4533,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					{
 						CSingleton<CPlayerManager>.GetInst.NewUserRewardNum = ack.Reward_Num;
 						CSingleton<CPlayerManager>.GetInst.NewUserRewardTime = ack.Reward_Date;
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 
 						if(INGUIWinMgr.GetInst.MemPopupList.ContainsKey("CGUIEventType5") && INGUIWinMgr.GetInst.MemPopupList["CGUIEventType5"].MemOpen)
 						{
@@ -4779,6 +4791,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					else
 					{
 						CSingleton<CPlayerManager>.GetInst.MemPlayerData.InviteRewardSt = ack.rewardstate;
+						CSingleton<CMailManager>.GetInst.AskMailAnew();
 
 						if (INGUIWinMgr.GetInst.MemWinList["CGUIFriendWindow"].MemOpen)
 						{

@@ -176,8 +176,7 @@ public class CRaidDataManager : CSingleton<CRaidDataManager>
 	/// <summary>The reward of the room RewardPK was taken: it went to the mailbox, which asks for its mail anew at its next open.</summary>
 	public void RaidRewardGet(C2G_RAID_REWARD_ACK ack_)
 	{
-		CSingleton<CMailManager>.GetInst.MemAskMailData = false;
-		CSingleton<CMailManager>.GetInst.MemSetMaillData = false;
+		CSingleton<CMailManager>.GetInst.AskMailAnew();
 		RaidBossData data = GetRaidBossRoomData(RewardPK);
 		if (data != null)
 		{
