@@ -6,7 +6,7 @@
 // when the level below it is cleared; an event dungeon always; a tower floor when it is the one above the
 // highest held. The keys a run spends and the gold and exp it pays are its table rows'. This stand-in's own
 // rules: a soldier's level takes its level * 100 exp, a hell reset costs HellResetCash times the resets made
-// so far plus one.
+// so far plus one, a key comes back every KeyMinutes up to the key cap (VipData).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +22,7 @@ namespace GameServer
 		/// <summary>Reward type 4 of a tower clear: gold (Value is the new total).</summary>
 		private const int TowerRewardGold = 4;
 		private const int EventDungeonCount = 4;
+		public const int KeyMinutes = 5;
 
 		/// <summary>A user's event dungeon plays: clears by dungeon (in id order), all plays, goals taken.</summary>
 		private sealed class EventPlays
@@ -41,6 +42,7 @@ namespace GameServer
 			ReadTable("ServerDungeonData", (p, br) => p.LoadServerDungeonData(br));
 			ReadTable("StarData", (p, br) => p.LoadStarData(br));
 			ReadTable("PlayerExpData", (p, br) => p.LoadPlayerExpData(br));
+			ReadTable("VipData", (p, br) => p.LoadVipData(br));
 			m_Handlers[PACKET.C2G_DUNGEON_ENTER_REQ] = (s, body) => DungeonEnter(s, ProtoLoader.DeserializeProtoObject<C2G_DUNGEON_ENTER_REQ>(body));
 			m_Handlers[PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ] = (s, body) => DungeonClear(s, ProtoLoader.DeserializeProtoObject<C2G_REWARD_DUNGEON_CLEAR_REQ>(body));
 			m_Handlers[PACKET.C2G_DESINTY_TOWER_ENTER_REQ] = (s, body) => TowerEnter(s, ProtoLoader.DeserializeProtoObject<C2G_DESINTY_TOWER_ENTER_REQ>(body));
@@ -106,13 +108,13 @@ namespace GameServer
 			int refusal = (int)ERR_CODE.SUCCESS;
 			if (map == null || rows == null || (map.Type == eMapType.Tower) != tower || !(tower ? mapid == NextFloor(user) : IsOpen(user, map)))
 				refusal = (int)ERR_CODE.NO_DATA;
-			else if (user.Key.key_count < rows[0].KeyValue)
+			else if (Keys(user).key_count < rows[0].KeyValue)
 				refusal = (int)ERR_CODE.MATCH_STAAMINA_FAIL;
 			else if (soldiers.Exists(pk => pk != 0 && user.Soldiers.Find(s => s.soldier_pk == pk) == null))
 				refusal = (int)ERR_CODE.MATCH_M_SOLDIER_FAIL;
 			if (refusal != (int)ERR_CODE.SUCCESS)
 				return Answers(answer, make(refusal, new SDungeonEnterInfo()));
-			user.Key.key_count -= rows[0].KeyValue;
+			Keys(user, rows[0].KeyValue);
 			DungeonRun run = new DungeonRun { MapID = mapid, SoldierPKs = new List<long>(soldiers) };
 			foreach (ServerDungeonData row in rows)
 			{
@@ -123,6 +125,22 @@ namespace GameServer
 			SDungeonEnterInfo info = new SDungeonEnterInfo { TotalMonsterDropGold = run.Gold, DungeonExp = run.Exp, RewardValue = rows[0].MemMinGold };
 			run.Gold += rows[0].MemMinGold;
 			return Answers(PACKET.C2G_KEY_LOAD_ACK, new C2G_KEY_LOAD_ACK { KeyData = user.Key, ServerTime = DateTime.Now }, answer, make(refusal, info));
+		}
+
+		/// <summary>
+		/// The user's keys less those spent, with those come back since the next key's time (key_Max_time, which the
+		/// top bar's timer counts to): one every KeyMinutes up to the key cap at the user's VIP level. While full the
+		/// next key's time is now, and a spend from full starts its period.
+		/// </summary>
+		private SKeyData Keys(User user, int spent = 0)
+		{
+			int max = Tables.GetVipOtherData(eVipContents.eKeyMax, user.Data.vip_level).Value;
+			for (; user.Key.key_count < max && user.Key.key_Max_time <= DateTime.Now; user.Key.key_count++)
+				user.Key.key_Max_time = user.Key.key_Max_time.AddMinutes(KeyMinutes);
+			if (user.Key.key_count >= max)
+				user.Key.key_Max_time = DateTime.Now.AddMinutes(spent > 0 ? KeyMinutes : 0);
+			user.Key.key_count -= spent;
+			return user.Key;
 		}
 
 		private List<KeyValuePair<PACKET, object>> DungeonEnter(Session session, C2G_DUNGEON_ENTER_REQ req)

@@ -177,7 +177,7 @@ namespace GameServer
 				answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_TR_KEYREWARD_REWARD_ACK, FillDefaults(new C2G_TR_KEYREWARD_REWARD_ACK { Result = (int)ERR_CODE.NO_DATA })));
 				return answers;
 			}
-			user.Key.key_count += row.Key;
+			Keys(user).key_count += row.Key;
 			state.KeyReward = new STR_KeyReward { process_count = req.Index + 1, lastrewardtime = DateTime.Now };
 			answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_KEY_LOAD_ACK, FillDefaults(new C2G_KEY_LOAD_ACK { KeyData = user.Key, ServerTime = DateTime.Now })));
 			answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_TR_KEYREWARD_REWARD_ACK, new C2G_TR_KEYREWARD_REWARD_ACK { TR_KeyReward = state.KeyReward }));

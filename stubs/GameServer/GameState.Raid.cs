@@ -142,12 +142,12 @@ namespace GameServer
 			SRaidRankInfo mine = room.Party.Find(p => p.UserPK == user.Data.user_pk);
 			if (mine == null && room.Party.Count >= room.Info.JoinMaxFriend)
 				return new C2G_RAID_BATTLESTART_ACK { Result = (int)ERR_CODE.RAID_BATTLE_LOSE_ROOM };
-			if ((mine != null && mine.AttCount >= room.Info.JoinMaxValue) || user.Key.key_count < room.Info.EnterKeyValue)
+			if ((mine != null && mine.AttCount >= room.Info.JoinMaxValue) || Keys(user).key_count < room.Info.EnterKeyValue)
 				return new C2G_RAID_BATTLESTART_ACK { Result = (int)ERR_CODE.MATCH_STAAMINA_FAIL };
 			if (mine == null)
 				room.Party.Add(mine = new SRaidRankInfo { UserPK = user.Data.user_pk });
 			mine.AttCount++;
-			user.Key.key_count -= room.Info.EnterKeyValue;
+			Keys(user, room.Info.EnterKeyValue);
 			m_RaidFights[user.Data.user_pk] = room.Info.RoomPK;
 			return new C2G_RAID_BATTLESTART_ACK();
 		}

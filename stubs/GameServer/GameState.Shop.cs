@@ -309,7 +309,7 @@ namespace GameServer
 					user.Data.gold += row.ItemValue;
 				if (row.ItemType == 6)
 				{
-					user.Key.key_count += row.ItemValue;
+					Keys(user).key_count += row.ItemValue;
 					answers.Add(new KeyValuePair<PACKET, object>(PACKET.C2G_KEY_LOAD_ACK, FillDefaults(new C2G_KEY_LOAD_ACK { KeyData = user.Key, ServerTime = DateTime.Now })));
 				}
 			}

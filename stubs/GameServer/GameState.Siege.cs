@@ -113,7 +113,7 @@ namespace GameServer
 					return new C2G_SIEGEKEY_RESET_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH };
 				s.User.Data.cash -= SiegeKeyCash;
 				s.User.Key.siege_key_count = SiegeKeys;
-				return new C2G_SIEGEKEY_RESET_ACK { UpdateCash = s.User.Data.cash, KeyData = s.User.Key };
+				return new C2G_SIEGEKEY_RESET_ACK { UpdateCash = s.User.Data.cash, KeyData = Keys(s.User) };
 			});
 		}
 

@@ -322,7 +322,7 @@ namespace GameServer
 				ack1.DailyDungeonList = user.Daily;
 				ack1.DungeonDataList.AddRange(user.Dungeons.Values);
 				ack1.DestinyTowerList.AddRange(user.Towers);
-				ack1.KeyDataList.Add(user.Key);
+				ack1.KeyDataList.Add(Keys(user));
 				ack1.AchievementList.AddRange(Achievements(user));
 				ack1.MailBoxDataList.AddRange(user.Mails);
 				ack1.SoldierCollectionList.AddRange(Collection(user, null));
