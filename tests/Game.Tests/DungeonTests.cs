@@ -356,6 +356,25 @@ public class DungeonServerTests : IDisposable
     }
 
     [Fact]
+    public void KeysComeBackOneAPeriodUpToTheCap()
+    {
+        // A run from full starts the period the top bar's timer counts to the next key.
+        Assert.Equal(0, Enter(1101001));
+        Assert.InRange(m_Me.User.Key.key_Max_time, DateTime.Now.AddMinutes(GameServer.GameState.KeyMinutes - 1), DateTime.Now.AddMinutes(GameServer.GameState.KeyMinutes));
+
+        // Two periods later (the next key's time a period and a minute past), the user data brings two keys back.
+        m_Me.User.Key.key_Max_time = DateTime.Now.AddMinutes(-GameServer.GameState.KeyMinutes - 1);
+        SKeyData keys = ((C2G_USER_DATA_ACK1)m_Host.State.Handle(m_Me, PACKET.C2G_USER_DATA_REQ, new byte[0])[0].Value).KeyDataList[0];
+        Assert.Equal(27, keys.key_count);
+        Assert.True(keys.key_Max_time > DateTime.Now);
+
+        // A day later the keys stop at the cap (30, VipData), and the next entry takes its keys from there.
+        m_Me.User.Key.key_Max_time = DateTime.Now.AddDays(-1);
+        List<KeyValuePair<PACKET, object>> answers = Ask(PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+        Assert.Equal(25, ((C2G_KEY_LOAD_ACK)answers[0].Value).KeyData.key_count);
+    }
+
+    [Fact]
     public void StarAndEventGoalsArePaidOnceWhenReached()
     {
         C2G_STAR_REWARD_REQ goal = new C2G_STAR_REWARD_REQ { Code = 1 };
