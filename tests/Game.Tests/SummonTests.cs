@@ -155,6 +155,28 @@ public class SummonTests
     }
 
     [Fact]
+    public void TheShopTutorialsSummonIsFreeEachTimeWhileTheTutorialRuns()
+    {
+        LoggedIn();
+        InvenWorld.SoldierRow(1001, 1);
+        ShopRow(4000, 2, ShopCostType.Cash, 300, ShopItemType.SoldierGacha, new ShopRow { Codes = new[] { 1001 }, FreeHours = GameState.CashFreeHours });
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMainShopWin", 1);
+        World.Frames(1);
+
+        // Past the battle tutorial (bit 2), before the dungeon tutorial's end (bit 4): a replay's summon is free again.
+        m_Me.User.Data.sidetutorial = 2;
+        for (int i = 0; i < 2; i++)
+        {
+            BuyRow(4000);
+            Assert.Equal(1, InvenWorld.Sent<C2G_SHOP_BUY_REQ>(PACKET.C2G_SHOP_BUY_REQ).State);
+            Relay(PACKET.C2G_SHOP_BUY_REQ);
+            UIEventListener.Click(SummonPart("Body/Btn_Close"));
+        }
+        Assert.Equal(2, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
+        Assert.Equal(0, Player.PlayerCash);
+    }
+
+    [Fact]
     public void CaratsBuyElevenItemsIntoTheBagOrKeysWithoutASummonAgain()
     {
         LoggedIn(700);
