@@ -332,8 +332,7 @@ public class WarfareTests
     [Fact]
     public void TheStandInServerFindsATownSentOutAndPaysTheSiegesWin()
     {
-        GameHost host = new GameHost(0);
-        Assert.True(host.Start());
+        GameHost host = GrowthTests.Host();
         try
         {
             // Ann leaves her defence and sends her town out; the player has an account.
@@ -350,6 +349,8 @@ public class WarfareTests
                 GuildTests.Scroll("ChatWin", list);
             INGUIWinFactory.Create<CGUIChatting>("ChatWin", 2, UIAnchor.Side.Center, eWinType.SingletonWin, true);
             CSingleton<COtherXMLParser>.GetInst.MemSiegeInfoData[1] = new CSiegeInfoData { UserLevel = 1, GateHp = 100, ReSerchGold = 300 };
+            // The win's siege stone, as the client's item table has it.
+            InvenWorld.ItemRows((15001, eItemType.eSiegestone, 0, 10));
             INGUIWinFactory.Create<CGUIMatchDuelInfo>("Match_DuelInfo", 2, UIAnchor.Side.Center, eWinType.Popup, true);
             CServerConverter server = GameObject.Find("ServerManager").GetComponent<CServerConverter>();
             server.SocketConnect();
@@ -357,7 +358,7 @@ public class WarfareTests
             CSingleton<ServerManager>.GetInst.SendAccountLoginReq("me", "");
             Until(() => CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick == "me");
 
-            // The search finds Ann's town, out for four hours from 100 gold.
+            // The search finds Ann's town, out for two hours (the first SiegeTime row) from 100 gold.
             CSingleton<ServerManager>.GetInst.SendMatchSerch();
             INGUIWin duel = INGUIWinMgr.GetInst.FindWindow("CGUIMatchDuelInfo");
             Until(() => duel.MemOpen);
