@@ -5,7 +5,7 @@
 // next send-out wait StandbyMinutes; a search finds another player whose town is out; a battle takes a
 // siege key and SiegeAttacks a day at most; a win takes the share of the defender's gathered gold the
 // attack destroyed and WinScore points (and the defender loses LoseScore), a loss costs LoseScore; the
-// stars a player's wins brought add up; a win brings a siege stone. The siege weapons are enchanted for the
+// stars a player's wins brought add up; a win brings a stone of the rank up's recipe. The siege weapons are enchanted for the
 // rank's gold (WeaponData) up to their row's enchant max, and ranked up for their recipe's stones and gold
 // (TowerRacipeData) into the next row. Each battle is kept in both players' records; the ranking lists the
 // players by score, and a ranked player's visit shows their defence soldiers; SiegeKeyCash cash refills the
@@ -345,11 +345,12 @@ namespace GameServer
 			int taken = 0;
 			if (req.Victory)
 			{
-				// A win brings one siege stone (the item table's first), the rank up's material.
-				List<uint> stones = Tables.GetTypeItemList(Common.eItemType.eSiegestone);
-				stones.Sort();
-				if (stones.Count > 0 && (stone = attacker.Materials.Find(m => m.item_code == stones[0])) == null)
-					attacker.Materials.Add(stone = new SMaterialItemData { item_pk = ++m_NextPk, item_code = (int)stones[0] });
+				// A win brings one of the stones the rank up of the first siege weapon names (its recipe), the one held fewer of.
+				MercenaryBase row = attacker.SiegeAtk.Count == 0 ? null : WeaponRow(m_SiegeUnits, attacker.SiegeAtk[0].siegeatkweapon_code, attacker.SiegeAtk[0].advance);
+				CSiegeUnitRacipe recipe = row == null ? null : Tables.GetTownUnitRacipeData(row.MemCode);
+				int code = recipe == null ? 0 : (int)recipe.MaterialCode[StoneCount(attacker, recipe.MaterialCode[1]) < StoneCount(attacker, recipe.MaterialCode[0]) ? 1 : 0];
+				if (code != 0 && (stone = attacker.Materials.Find(m => m.item_code == code)) == null)
+					attacker.Materials.Add(stone = new SMaterialItemData { item_pk = ++m_NextPk, item_code = code });
 				if (stone != null)
 					stone.itemcount++;
 				taken = (int)(Gathered(defence) * Math.Min(100f, Math.Max(0f, req.PerHp)) / 100f);

@@ -98,6 +98,29 @@ public class SiegeTests
     }
 
     [Fact]
+    public void ATownGoesOutForTheChosenHoursAndWinsBringTheStonesThatRankTheWeaponUp()
+    {
+        GameServer.GameState state = ServerWorld.State();
+        GameServer.Session ann = ServerWorld.User(state, "Ann"), bob = ServerWorld.User(state, "Bob");
+        ServerWorld.Ask(state, bob, PACKET.C2G_TOWN_DEFENCE_SETTING_REQ, new C2G_TOWN_DEFENCE_SETTING_REQ { Wave1 = { bob.User.Data.leadersoldier_pk } });
+        // The first choice, "2-hour Dispatch", sends type 2.
+        C2G_SIEGE_SEND_ACK sent = ServerWorld.Ack<C2G_SIEGE_SEND_ACK>(state, bob, PACKET.C2G_SIEGE_SEND_REQ, new C2G_SIEGE_SEND_REQ { SendType = 2 });
+        Assert.Equal(2, (int)System.Math.Round((sent.EndTime - System.DateTime.Now).TotalHours));
+
+        List<int> stones = new List<int>();
+        for (int win = 0; win < 2; win++)
+        {
+            long defender = ServerWorld.Ack<C2G_SIEGE_FINDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_FINDBATTLE_REQ, new C2G_SIEGE_FINDBATTLE_REQ()).MatchUser_Defence.User_PK;
+            ServerWorld.Ask(state, ann, PACKET.C2G_SIEGE_STARTBATTLE_REQ, new C2G_SIEGE_STARTBATTLE_REQ());
+            stones.Add(ServerWorld.Ack<C2G_SIEGE_ENDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_ENDBATTLE_REQ, new C2G_SIEGE_ENDBATTLE_REQ { DefenceUserPK = defender, Victory = true, PerHp = 100 }).ChangeMaterialItem.item_code);
+        }
+        // Rank 1's recipe: one 15001 and one 15002.
+        Assert.Equal(new[] { 15001, 15002 }, stones);
+        C2G_SIEGE_ATTACK_ADVANCE_ACK rank = ServerWorld.Ack<C2G_SIEGE_ATTACK_ADVANCE_ACK>(state, ann, PACKET.C2G_SIEGE_ATTACK_ADVANCE_REQ, new C2G_SIEGE_ATTACK_ADVANCE_REQ { UnitPK = ann.User.SiegeAtk[0].siegeatkweapon_pk });
+        Assert.Equal(new[] { 0, 2 }, new[] { rank.Result, (int)rank.Weapon.advance });
+    }
+
+    [Fact]
     public void TheStandInServerMatchesTwoTownsOutAndAWonSiegeIsRecordedRankedAndPaidAStone()
     {
         GameServer.GameState state = ServerWorld.State();
