@@ -2,12 +2,12 @@
 // items, advancing it with equipment stones, combining stones into the next grade, making an item from the
 // materials of its ItemMakeData row, a larger item inventory and the item collection (each item code a user
 // ever held), from each user's items, stones and money by the ItemData table's rows (enchant exp and gold,
-// upgrade code, stones and gold). The shop's item summons bring the grade-1 equipment and skill books of
-// ItemData, in turn. The Panther (the timed reward of three slots) is this stand-in's own rule: its slots are
-// the first grade-1 equipment, skill book and equipment stone of ItemData (three stones); a receipt takes the
-// next slot not yet taken once its time has come (or at once for PantherinstantlyHonor honor) and sets the
-// next time PantherHours later; a refresh, or a receipt of the last slot, lays out the slots again. A mail
-// reward of the item kind brings its stones.
+// upgrade code, stones and gold). The shop's item summons draw from the grade-1 equipment and skill books of
+// ItemData at random. The Panther (the timed reward of three slots) is this stand-in's own rule: its slots are
+// a grade-1 weapon, skill book and equipment stone of ItemData (three stones), each drawn at random (the
+// roulette's random); a receipt takes the next slot not yet taken once its time has come (or at once for
+// PantherinstantlyHonor honor) and sets the next time PantherHours later; a refresh, or a receipt of the last
+// slot, lays out the slots again. A mail reward of the item kind brings its stones.
 using System.Collections.Generic;
 using System.Linq;
 using Common;
@@ -321,7 +321,8 @@ namespace GameServer
 			int[] types = { PantherEquip, PantherBook, PantherStone };
 			for (int k = 0; k < kinds.Length; k++)
 			{
-				CBaseItem row = Tables.TestGetBaseItemDictionary().Values.Where(b => b.Type == kinds[k] && b.Grade == 1).OrderBy(b => (uint)b.Code).FirstOrDefault();
+				CBaseItem[] pool = Tables.TestGetBaseItemDictionary().Values.Where(b => b.Type == kinds[k] && b.Grade == 1).OrderBy(b => (uint)b.Code).ToArray();
+				CBaseItem row = pool.Length == 0 ? null : pool[m_EventRandom.Next(pool.Length)];
 				if (row != null)
 					slots.Add(new SPanterReward { RewardType = types[k], RewardCode = (int)(uint)row.Code, RewardValue = types[k] == PantherStone ? PantherStones : 1 });
 			}

@@ -1,7 +1,7 @@
 // The stand-in game server's shop: purchases with carats, gold or honor (C2G_SHOP_BUY_REQ) and the
 // free summon times, from each user's money, soldiers, items and keys. What a store index costs and
 // brings is the game's shop table (MainShopData); a summon brings the soldiers of the collection
-// table (CollectionSoilderData) that MercenaryData holds, of the summon's ranks, in turn, and a gold or
+// table (CollectionSoilderData) that MercenaryData holds, of the summon's ranks, each drawn at random, and a gold or
 // key row its amount. The free summon times are this stand-in's own rule (FreeHours). Real-money rows
 // (cost type 0) and packages are not sold here: they go through the store and its billing stand-in,
 // whose verified receipts credit them and count the carats bought for the carat bonuses (CaratAccrue).
@@ -24,7 +24,7 @@ namespace GameServer
 		public int ItemType;
 		/// <summary>The gold or keys a gold or key row brings.</summary>
 		public int ItemValue;
-		/// <summary>The soldier or item codes a summon row brings, in turn.</summary>
+		/// <summary>The soldier or item codes a summon row draws from at random.</summary>
 		public int[] Codes = new int[0];
 		/// <summary>Hours between the free summons of the row; 0 for none.</summary>
 		public int FreeHours;
@@ -42,7 +42,6 @@ namespace GameServer
 
 		/// <summary>Each user's next free summon time of each row (a row not listed is free now).</summary>
 		private readonly Dictionary<long, Dictionary<int, DateTime>> m_ShopFree = new Dictionary<long, Dictionary<int, DateTime>>();
-		private readonly Dictionary<int, int> m_ShopTurn = new Dictionary<int, int>();
 		/// <summary>Each user's carats bought at the store, the carat bonuses taken (their indexes' bits) and the packages bought.</summary>
 		private readonly Dictionary<long, int> m_CaratsBought = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> m_CaratBonuses = new Dictionary<long, int>();
@@ -289,11 +288,9 @@ namespace GameServer
 					m_ShopFree[user.Data.user_pk][req.ShopIndex] = DateTime.Now.AddHours(row.FreeHours);
 				}
 				int count = row.ItemType == 2 || row.ItemType == 4 ? 11 : summon ? 1 : 0;
-				int turn;
-				m_ShopTurn.TryGetValue(req.ShopIndex, out turn);
-				for (int i = 0; i < count; i++, turn++)
+				for (int i = 0; i < count; i++)
 				{
-					int code = row.Codes[turn % row.Codes.Length];
+					int code = row.Codes[m_EventRandom.Next(row.Codes.Length)];
 					if (row.ItemType <= 2)
 					{
 						SSoldierData soldier = new SSoldierData { soldier_pk = ++m_NextPk, soldier_code = code, level = 1 };
@@ -307,7 +304,6 @@ namespace GameServer
 						ack.ItemDataList.Add(item);
 					}
 				}
-				m_ShopTurn[req.ShopIndex] = turn;
 				if (row.ItemType == 5)
 					user.Data.gold += row.ItemValue;
 				if (row.ItemType == 6)

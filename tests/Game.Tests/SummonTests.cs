@@ -123,7 +123,7 @@ public class SummonTests
         Relay(PACKET.C2G_SHOP_BUY_REQ);
         Assert.True(Summon.MemOpen);
         Assert.False(INGUIWinMgr.GetInst.MemWinList["CGUIMainShopWin"].MemWin.activeSelf);
-        Assert.Equal("[FF7D42]Soldier1001", SlotName(0));
+        Assert.Contains(SlotName(0), new[] { "[FF7D42]Soldier1001", "[FF7D42]Soldier1002" });
         Assert.False(SummonPart("Body/Grid/1_Slot").activeSelf);
         Assert.Equal(GameState.StartGold, Player.PlayerGold);
         Assert.Single(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData);
@@ -139,7 +139,7 @@ public class SummonTests
         Assert.Equal(0, InvenWorld.Sent<C2G_SHOP_BUY_REQ>(PACKET.C2G_SHOP_BUY_REQ).State);
         Relay(PACKET.C2G_SHOP_BUY_REQ);
         Assert.Equal(GameState.StartGold - 4000, Player.PlayerGold);
-        Assert.Equal("[FF7D42]Soldier1002", SlotName(0));
+        Assert.Contains(SlotName(0), new[] { "[FF7D42]Soldier1001", "[FF7D42]Soldier1002" });
         Assert.Equal(2, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
 
         // Summon again: the same row once more, then the server refuses what the gold no longer pays for.
@@ -189,9 +189,8 @@ public class SummonTests
         Relay(PACKET.C2G_SHOP_BUY_REQ);
         Assert.Equal(200, Player.PlayerCash);
         Assert.Equal(11, CSingleton<CItemInventoryDataMgr>.GetInst.GetItemDataList().Count);
-        Assert.Equal("[FF7D42]Item501", SlotName(0));
-        Assert.Equal("[FF7D42]Item502", SlotName(1));
-        Assert.Equal("[FF7D42]Item501", SlotName(10));
+        Assert.Contains(SlotName(0), new[] { "[FF7D42]Item501", "[FF7D42]Item502" });
+        Assert.Contains(SlotName(10), new[] { "[FF7D42]Item501", "[FF7D42]Item502" });
         Assert.True(SummonPart("Body/Btn_Again").activeSelf);
         Assert.Equal(1, CSingleton<CGUISummonMgr>.GetInst.TabType);
 
