@@ -5,7 +5,8 @@ using Common;
 /// Result window of a won dungeon battle ("ResultWin"). The battle frame sets MemData to the
 /// battle's sBattleReward and opens it with no value, so an empty open keeps that data. It shows
 /// the dungeon, the time, the stars, the gold and exp gained and the reward, and its buttons
-/// leave for the lobby: to the next stage, the same stage again, or the lobby itself.
+/// leave for the lobby: to the next stage, the same stage again (the tower or the week dungeons
+/// after their battles), or the lobby itself.
 /// </summary>
 public class CBattleReward : INGUIWin
 {
@@ -64,6 +65,12 @@ public class CBattleReward : INGUIWin
 
     private void Leave(eReturnLobby return_)
     {
+        // Next and Retry of a destiny tower floor return to the tower, of a week dungeon to the week
+        // dungeons, as the loss window's buttons do.
+        if (eReturnLobby.GoLobby != return_ && eBattleType.DestinyTower == CBattleManager.Get.MemBattleType)
+            return_ = eReturnLobby.DestinyTower;
+        else if (eReturnLobby.GoLobby != return_ && eBattleType.Week == CBattleManager.Get.MemBattleType)
+            return_ = eReturnLobby.GoWeek;
         CBattleManager.Get.SetMecro(false);
         CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn = return_;
         CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(eSceneID.Frame_Load, false, eSceneEffectType.FideInOut, 0.1f, 0);

@@ -93,6 +93,21 @@ public class DungeonTests
         World.Answer(PACKET.C2G_DESTINYTOWER_CLEAR_ACK, new C2G_DESTINYTOWER_CLEAR_ACK { Result = (int)ERR_CODE.NO_DATA });
         Assert.Equal("CFrameLoad_Lobby", CSingleton<CFrameManager>.GetInst.GetNextSceneClass().GetType().Name);
     }
+
+    [Fact]
+    public void TheWinsNextAndRetryReturnToTheTowerOrTheWeekDungeonsByTheBattlesType()
+    {
+        BattleWorld.Scene();
+        INGUIWinFactory.Create<CBattleReward>("ResultWin", 1, UIAnchor.Side.Center, Common.eWinType.Popup, true);
+        foreach (var (type, button, back) in new[] { (Common.eBattleType.DestinyTower, "Btn_Next", Common.eReturnLobby.DestinyTower),
+            (Common.eBattleType.Week, "Btn_Retry", Common.eReturnLobby.GoWeek), (Common.eBattleType.DestinyTower, "Btn_Lobby", Common.eReturnLobby.GoLobby) })
+        {
+            CBattleManager.Get.MemBattleType = type;
+            INGUIWinMgr.GetInst.OpenWindow("CBattleReward");
+            UIEventListener.Click(INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemWin.transform.Find("Body/" + button).gameObject);
+            Assert.Equal(back, CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn);
+        }
+    }
 }
 
 /// <summary>
