@@ -948,7 +948,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
                 break;
             case eItemType.eSkillBook:
                 AddNewItem(newitem, true);
-                if ((INGUIWinMgr.GetInst.MemWinList["NGUIItemUpgrade"] as NGUIItemUpgrade).MemOpen == true)
+                if (INGUIWinMgr.GetInst.MemWinList.ContainsKey("NGUIItemUpgrade") && (INGUIWinMgr.GetInst.MemWinList["NGUIItemUpgrade"] as NGUIItemUpgrade).MemOpen == true)
                 {
                     (INGUIWinMgr.GetInst.MemWinList["NGUIItemUpgrade"] as NGUIItemUpgrade).CompleteAck(eItemUpgradeTab.CraftSkillBook, (int)Data_.NewItem.item_pk);
                     CSingleton<CPlayerManager>.GetInst.PlayerGold = Data_.ChangeMoney;

@@ -315,6 +315,34 @@ public class TownTests
     }
 
     [Fact]
+    public void TheFactoryMakesTheRareItemOfThePickedKindAndShowsWhatItMade()
+    {
+        Town();
+        CSingleton<COtherXMLParser>.GetInst.LoadItemData(new System.IO.BinaryReader(System.IO.File.OpenRead(System.IO.Path.Combine(World.DataFolder(), "Resources", "XLS", "ItemData.bytes"))));
+        CItemInventoryDataMgr bag = CSingleton<CItemInventoryDataMgr>.GetInst;
+        bag.AddItemList(new List<SItemData> { new SItemData { item_pk = 900, item_code = 11001 } });
+        Lobby.Scroll3("GuildTown_FactoryUI", "Body/Scroll_Item", typeof(CNGUITownGuildFactoryItemBar));
+        Lobby.Scroll3("GuildTown_FactoryUI", "Body/Scroll_SkillBook", typeof(CNGUITownGuildFactorySkillBookBar));
+        INGUIWin factory = Open("CNGUITownGuildFactory");
+
+        // Nothing picked: nothing to send; the picked armour makes the rare armour (make type 1).
+        Click(factory, "Body/Btn_Make");
+        Assert.False(Lobby.WasSent(PACKET.C2G_ITEM_PRODUCE_REQ));
+        UIEventListener.Click(Assert.Single(GuildTests.Rows<CNGUITownGuildFactoryItemBar>(factory, "Body/Scroll_Item")).gameObject);
+        Click(factory, "Body/Btn_Make");
+        C2G_ITEM_PRODUCE_REQ req = Lobby.Sent<C2G_ITEM_PRODUCE_REQ>(PACKET.C2G_ITEM_PRODUCE_REQ);
+        Assert.Equal(new long[] { (int)eRareItemType.eRareArmor, 900 }, new long[] { req.ProduceType, req.MaterialItemPK1 });
+
+        // The answer: the armour used up, the made one shown in the popup, the gold the server left.
+        World.Answer(PACKET.C2G_ITEM_PRODUCE_ACK, new C2G_ITEM_PRODUCE_ACK { NewItem = new SItemData { item_pk = 901, item_code = 11002 }, ChangeMoney = 4000, DeleteItemDataList = { 900 } });
+        INGUIWin popup = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildFactoryPopup");
+        Assert.True(popup.MemOpen);
+        Assert.StartsWith("[FFCE81]11002", Lobby.Text(popup, "Body/Skill_Info/Label_Info"));
+        Assert.Equal(4000, CSingleton<CPlayerManager>.GetInst.PlayerGold);
+        Assert.False(bag.SearchItem(900));
+    }
+
+    [Fact]
     public void TheStandInServersMarketSellsItsGoodsForTheGallonsMadeIntoTheMailbox()
     {
         GameState state = ServerWorld.State();
