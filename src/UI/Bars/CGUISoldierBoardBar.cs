@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A post on a soldier's board: its writer, text and likes, and the like, report, delete and more buttons
-/// that carry the post.
+/// A post on a soldier's board: its writer, text and likes, the like, report and delete buttons that carry
+/// the post, and the more button that carries its type.
 /// </summary>
 public class CGUISoldierBoardBar : MonoBehaviour
 {
@@ -15,19 +15,19 @@ public class CGUISoldierBoardBar : MonoBehaviour
         transform.FindChild("Nick").GetComponent<UILabel>().text = board.MemNick;
         transform.FindChild("Text").GetComponent<UILabel>().text = board.MemText;
         transform.FindChild("Like").GetComponent<UILabel>().text = board.MemLike.ToString();
-        Bind("LikeBtn", like_);
-        Bind("ReportBtn", report_);
-        Bind("DeleteBtn", delete_);
-        Bind("MoreBtn", more_);
+        Bind("LikeBtn", like_, data_);
+        Bind("ReportBtn", report_, data_);
+        Bind("DeleteBtn", delete_, data_);
+        Bind("MoreBtn", more_, board.MemType);
     }
 
-    private void Bind(string child_, UIEventListener.VoidDelegate delegate_)
+    private void Bind(string child_, UIEventListener.VoidDelegate delegate_, object parameter_)
     {
         Transform btn = transform.FindChild(child_);
         if (btn != null)
         {
             UIEventListener.Get(btn.gameObject).onClick = delegate_;
-            UIEventListener.Get(btn.gameObject).parameter = MemData;
+            UIEventListener.Get(btn.gameObject).parameter = parameter_;
         }
     }
 }
