@@ -6,7 +6,7 @@
 // when the level below it is cleared; an event dungeon always; a tower floor when it is the one above the
 // highest held. The keys a run spends and the gold and exp it pays are its table rows'. This stand-in's own
 // rules: a soldier's level takes its level * 100 exp, a hell reset costs HellResetCash times the resets made
-// so far plus one, a key comes back every KeyMinutes up to the key cap (VipData).
+// so far plus one, a key comes back every KeyMinutes up to StartKeys.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +42,6 @@ namespace GameServer
 			ReadTable("ServerDungeonData", (p, br) => p.LoadServerDungeonData(br));
 			ReadTable("StarData", (p, br) => p.LoadStarData(br));
 			ReadTable("PlayerExpData", (p, br) => p.LoadPlayerExpData(br));
-			ReadTable("VipData", (p, br) => p.LoadVipData(br));
 			m_Handlers[PACKET.C2G_DUNGEON_ENTER_REQ] = (s, body) => DungeonEnter(s, ProtoLoader.DeserializeProtoObject<C2G_DUNGEON_ENTER_REQ>(body));
 			m_Handlers[PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ] = (s, body) => DungeonClear(s, ProtoLoader.DeserializeProtoObject<C2G_REWARD_DUNGEON_CLEAR_REQ>(body));
 			m_Handlers[PACKET.C2G_DESINTY_TOWER_ENTER_REQ] = (s, body) => TowerEnter(s, ProtoLoader.DeserializeProtoObject<C2G_DESINTY_TOWER_ENTER_REQ>(body));
@@ -129,15 +128,14 @@ namespace GameServer
 
 		/// <summary>
 		/// The user's keys less those spent, with those come back since the next key's time (key_Max_time, which the
-		/// top bar's timer counts to): one every KeyMinutes up to the key cap at the user's VIP level. While full the
-		/// next key's time is now, and a spend from full starts its period.
+		/// top bar's timer counts to): one every KeyMinutes up to StartKeys (the key cap, VipData's at VIP level 0). While
+		/// full the next key's time is now, and a spend from full starts its period.
 		/// </summary>
 		private SKeyData Keys(User user, int spent = 0)
 		{
-			int max = Tables.GetVipOtherData(eVipContents.eKeyMax, user.Data.vip_level).Value;
-			for (; user.Key.key_count < max && user.Key.key_Max_time <= DateTime.Now; user.Key.key_count++)
+			for (; user.Key.key_count < StartKeys && user.Key.key_Max_time <= DateTime.Now; user.Key.key_count++)
 				user.Key.key_Max_time = user.Key.key_Max_time.AddMinutes(KeyMinutes);
-			if (user.Key.key_count >= max)
+			if (user.Key.key_count >= StartKeys)
 				user.Key.key_Max_time = DateTime.Now.AddMinutes(spent > 0 ? KeyMinutes : 0);
 			user.Key.key_count -= spent;
 			return user.Key;
