@@ -203,7 +203,7 @@ namespace GameServer
 			Dictionary<int, DateTime> times;
 			DateTime next;
 			// The shop tutorial's guided summon is free while it runs (battle tutorial bit 2, dungeon tutorial end bit 4 not yet).
-			if ((user.Data.sidetutorial & 6) == 2)
+			if (TutorialRuns(user, 2, 4))
 				return DateTime.Today;
 			if (m_ShopFree.TryGetValue(user.Data.user_pk, out times) && times.TryGetValue(index, out next))
 				return next;

@@ -141,7 +141,7 @@ namespace GameServer
 			if (cost == null || enchant >= row.MemEnchantMax)
 				return ERR_CODE.NO_DATA;
 			// The siege upgrade tutorial's enchant costs nothing (CGUISiegeUpgrade_Enhance shows 0 while it runs).
-			int gold = (user.Data.sidetutorial & 3145728) == 1048576 ? 0 : cost.Gold;
+			int gold = TutorialRuns(user, 1048576, 2097152) ? 0 : cost.Gold;
 			if (user.Data.gold < gold)
 				return ERR_CODE.ZEN_NOT_ENOUGH;
 			user.Data.gold -= gold;

@@ -403,6 +403,12 @@ namespace GameServer
 			return new SSoldierData { soldier_pk = pk, soldier_code = code, level = Common.Define.CharacterLevelMax, enchant = Tables.GetMercenaryData((uint)code).MemEnchantMax };
 		}
 
+		/// <summary>Whether a tutorial runs: the server keeps its start bit and not yet its end bit.</summary>
+		private static bool TutorialRuns(User user, long start, long end)
+		{
+			return (user.Data.sidetutorial & (start | end)) == start;
+		}
+
 		private object Tutorial(Session session, C2G_USER_TUTORIAL_REQ req)
 		{
 			if (session.User == null)
