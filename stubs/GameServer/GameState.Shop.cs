@@ -198,12 +198,19 @@ namespace GameServer
 			return codes.ToArray();
 		}
 
+		/// <summary>The summon the shop tutorial's buy guide leads to: the summon list's third row (CGUIShopBuyTutorial).</summary>
+		private int TutorialSummon()
+		{
+			List<CMainShopData> list;
+			return Tables.MemMainShopData.TryGetValue(2, out list) && list.Count > 2 ? (int)list[2].StoreIndex : -1;
+		}
+
 		private DateTime NextFree(User user, int index)
 		{
 			Dictionary<int, DateTime> times;
 			DateTime next;
 			// The shop tutorial's guided summon is free while it runs (battle tutorial bit 2, dungeon tutorial end bit 4 not yet).
-			if (TutorialRuns(user, 2, 4))
+			if (TutorialRuns(user, 2, 4) && index == TutorialSummon())
 				return DateTime.Today;
 			if (m_ShopFree.TryGetValue(user.Data.user_pk, out times) && times.TryGetValue(index, out next))
 				return next;

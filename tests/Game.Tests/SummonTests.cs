@@ -155,10 +155,11 @@ public class SummonTests
     }
 
     [Fact]
-    public void TheShopTutorialsSummonIsFreeEachTimeWhileTheTutorialRuns()
+    public void OnlyTheShopTutorialsGuidedSummonIsFreeEachTimeWhileTheTutorialRuns()
     {
         LoggedIn();
         InvenWorld.SoldierRow(1001, 1);
+        ShopRow(2000, 2, ShopCostType.Gold, 3000, ShopItemType.SoldierGacha, new ShopRow { Codes = new[] { 1001 }, FreeHours = GameState.GoldFreeHours });
         ShopRow(4000, 2, ShopCostType.Cash, 300, ShopItemType.SoldierGacha, new ShopRow { Codes = new[] { 1001 }, FreeHours = GameState.CashFreeHours });
         INGUIWinMgr.GetInst.OpenWindow("CGUIMainShopWin", 1);
         World.Frames(1);
@@ -174,6 +175,16 @@ public class SummonTests
         }
         Assert.Equal(2, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Count);
         Assert.Equal(0, Player.PlayerCash);
+
+        // Another row keeps its own timer: its due summon is free, the next one costs its gold.
+        for (int state = 1; state >= 0; state--)
+        {
+            BuyRow(2000);
+            Assert.Equal(state, InvenWorld.Sent<C2G_SHOP_BUY_REQ>(PACKET.C2G_SHOP_BUY_REQ).State);
+            Relay(PACKET.C2G_SHOP_BUY_REQ);
+            UIEventListener.Click(SummonPart("Body/Btn_Close"));
+        }
+        Assert.Equal(GameState.StartGold - 3000, Player.PlayerGold);
     }
 
     [Fact]
