@@ -2,7 +2,8 @@
 // gather gold, the opponent a search found, the score and the record, changed only by the siege requests.
 // The numbers are this stand-in's own rules, not the game's tables: a town sent with type 2, 3 or 4 stays
 // out its SiegeTime row's hours and gathers from SendGold per level up to that times the hours; a call-back makes the
-// next send-out wait StandbyMinutes; a search finds another player whose town is out; a battle takes a
+// next send-out wait StandbyMinutes; a search finds another player whose town is out for the
+// user level's SiegeInfo search gold (ReSerchGold); a battle takes a
 // siege key and SiegeAttacks a day at most; a win takes the share of the defender's gathered gold the
 // attack destroyed and WinScore points (and the defender loses LoseScore), a loss costs LoseScore; the
 // stars a player's wins brought add up; a win brings a stone of the rank up's recipe. The siege weapons are enchanted for the
@@ -263,8 +264,12 @@ namespace GameServer
 				if (pair.Key != session.User.Data.user_pk && pair.Value.State == SiegeSent)
 					found.Add(pair.Key);
 			}
-			if (found.Count == 0)
+			CSiegeInfoData info = Tables.GetSiegeInfo(session.User.Data.level);
+			if (found.Count == 0 || info == null)
 				return new C2G_SIEGE_FINDBATTLE_ACK { Result = (int)ERR_CODE.NO_DATA };
+			if (session.User.Data.gold < info.ReSerchGold)
+				return new C2G_SIEGE_FINDBATTLE_ACK { Result = (int)ERR_CODE.ZEN_NOT_ENOUGH };
+			session.User.Data.gold -= info.ReSerchGold;
 			User defender = m_Users[found[m_SiegeRandom.Next(found.Count)]];
 			SiegeTown town = Siege(defender);
 			Siege(session.User).Opponent = defender.Data.user_pk;

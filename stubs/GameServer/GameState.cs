@@ -283,7 +283,7 @@ namespace GameServer
 			user.Soldiers.Add(leader);
 			user.Data.leadersoldier_pk = leader.soldier_pk;
 			NewSiegeWeapons(user);
-			user.Key = new SKeyData { key_pk = ++m_NextPk, key_count = StartKeys, key_Max_time = DateTime.Now, siege_key_count = 5, siege_key_Max_time = DateTime.Now };
+			user.Key = new SKeyData { key_pk = ++m_NextPk, key_count = StartKeys, key_Max_time = DateTime.Now, siege_key_count = SiegeKeys, siege_key_Max_time = DateTime.Now };
 			session.Account.User = user;
 			m_Users.Add(user.Data.user_pk, user);
 			return new C2G_USER_CREATE_ACK { Result = (int)ERR_CODE.SUCCESS };

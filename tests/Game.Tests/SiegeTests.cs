@@ -134,7 +134,13 @@ public class SiegeTests
         }
         Assert.Equal(0, ServerWorld.Ack<C2G_SIEGE_REPLCAE_ACK>(state, ann, PACKET.C2G_SIEGE_REPLCAE_REQ, new C2G_SIEGE_REPLCAE_REQ { Type = 1 }).Result);
 
+        // A search takes the user level's search gold (SiegeInfo): refused when short.
+        int cost = state.Tables.GetSiegeInfo(1).ReSerchGold;
+        ann.User.Data.gold = cost - 1;
+        Assert.Equal((int)ERR_CODE.ZEN_NOT_ENOUGH, ServerWorld.Ack<C2G_SIEGE_FINDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_FINDBATTLE_REQ, new C2G_SIEGE_FINDBATTLE_REQ()).Result);
+        ann.User.Data.gold = cost;
         SiegeData found = ServerWorld.Ack<C2G_SIEGE_FINDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_FINDBATTLE_REQ, new C2G_SIEGE_FINDBATTLE_REQ()).MatchUser_Defence;
+        Assert.Equal(0, ann.User.Data.gold);
         Assert.Equal(new object[] { "Bob", bob.User.Data.leadersoldier_pk }, new object[] { found.User_Name, found.Soldier[0].PK });
         ServerWorld.Ask(state, ann, PACKET.C2G_SIEGE_STARTBATTLE_REQ, new C2G_SIEGE_STARTBATTLE_REQ());
         C2G_SIEGE_ENDBATTLE_ACK end = ServerWorld.Ack<C2G_SIEGE_ENDBATTLE_ACK>(state, ann, PACKET.C2G_SIEGE_ENDBATTLE_REQ, new C2G_SIEGE_ENDBATTLE_REQ { DefenceUserPK = found.User_PK, Victory = true, PerHp = 100, Star = 3 });

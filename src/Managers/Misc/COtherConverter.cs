@@ -9,7 +9,7 @@ using Common;
 public class COtherConverter : CSingleton<COtherConverter>
 {
 	/// <summary>Most siege keys the player holds.</summary>
-	public int SiegeKeyMaxValue = 5;
+	public int SiegeKeyMaxValue = 10;
 
 	private static readonly string[] RankColor = { "[FFFFFF]", "[FFFFFF]", "[8CFF6E]", "[6EC8FF]", "[D28CFF]", "[FFB446]", "[FF6E6E]", "[FFE16E]" };
 
