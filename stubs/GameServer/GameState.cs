@@ -743,7 +743,7 @@ namespace GameServer
 			if (m_Guilds.TryGetValue(req.GuildPK, out guild))
 			{
 				foreach (long pk in guild.Requests)
-					ack.UserList.Add(new SGuildRequestUser { user_pk = pk });
+					ack.UserList.Add(new SGuildRequestUser { user_pk = pk, nickname = m_Users[pk].Data.nickname, level = m_Users[pk].Data.level });
 			}
 			return ack;
 		}

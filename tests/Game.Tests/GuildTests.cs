@@ -222,15 +222,20 @@ public class GuildTests
         Scroll("GuildTown_InfoUI", "GuildTown_InfoUIBG/Guild_Search/BodyScroll/Scrollview");
         Scroll3("GuildTown_InfoUI", "GuildTown_InfoUIBG/Guild_Waiting/Scroll");
         UIEventListener.Click(GameObject.Find("UI Root/Camera_3/Anchor-TopLeft/Btn_GuildInfo"));
-        World.Answer(PACKET.C2G_GUILD_REQUEST_LIST_ACK, new C2G_GUILD_REQUEST_LIST_ACK { UserList = { new SGuildRequestUser { user_pk = 9 }, new SGuildRequestUser { user_pk = 10 } } });
+        World.Answer(PACKET.C2G_GUILD_REQUEST_LIST_ACK, new C2G_GUILD_REQUEST_LIST_ACK { UserList = { new SGuildRequestUser { user_pk = 9, nickname = "bob" }, new SGuildRequestUser { user_pk = 10, nickname = "amy" } } });
         World.Answer(PACKET.C2G_GUILD_FIND_ACK, new C2G_GUILD_FIND_ACK());
         World.Frames(2);
         INGUIWin win = INGUIWinMgr.GetInst.FindWindow("CNGUITownGuildInfoWin");
         UIEventListener.Click(win.MemWin.transform.Find("GuildTown_InfoUIBG/Taps/Tap_2").gameObject);
         World.Frames(2);
 
-        // Accept sends the first asker's pk, and the answer's member joins the list as the row leaves.
-        UIEventListener.Click(Rows<CNGUIGuildRequestBar>(win, "GuildTown_InfoUIBG/Guild_Waiting/Scroll")[0].transform.Find("JoinBtn").gameObject);
+        // A row shows its asker's nickname, which the visit button reads. Accept sends the first asker's pk, and the
+        // answer's member joins the list as the row leaves.
+        Transform row = Rows<CNGUIGuildRequestBar>(win, "GuildTown_InfoUIBG/Guild_Waiting/Scroll")[0].transform;
+        Assert.Equal("bob", row.Find("Nick").GetComponent<UILabel>().text);
+        UIEventListener.Click(row.Find("Btn/VisitBtn").gameObject);
+        Assert.Equal("bob", CSingleton<CFriendManager>.GetInst.GetFriendInfoData.NicName);
+        UIEventListener.Click(row.Find("Btn/JoinBtn").gameObject);
         C2G_GUILD_JOIN_REQ req = Lobby.Sent<C2G_GUILD_JOIN_REQ>(PACKET.C2G_GUILD_JOIN_REQ);
         Assert.Equal(new long[] { 9, 1 }, new long[] { req.UserPK, req.Type });
         World.Answer(PACKET.C2G_GUILD_JOIN_ACK, new C2G_GUILD_JOIN_ACK { Member = Member(9, "bob") });
@@ -238,7 +243,7 @@ public class GuildTests
         World.Frames(2);
 
         // Refuse sends the other's pk with type 2.
-        UIEventListener.Click(Assert.Single(Rows<CNGUIGuildRequestBar>(win, "GuildTown_InfoUIBG/Guild_Waiting/Scroll")).transform.Find("DeleteBtn").gameObject);
+        UIEventListener.Click(Assert.Single(Rows<CNGUIGuildRequestBar>(win, "GuildTown_InfoUIBG/Guild_Waiting/Scroll")).transform.Find("Btn/DeleteBtn").gameObject);
         req = Lobby.Sent<C2G_GUILD_JOIN_REQ>(PACKET.C2G_GUILD_JOIN_REQ);
         Assert.Equal(new long[] { 10, 2 }, new long[] { req.UserPK, req.Type });
     }

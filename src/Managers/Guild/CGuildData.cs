@@ -115,10 +115,14 @@ public class CGuildFind : CGuildInfo
 public class CGuildRequestUser
 {
 	public long MemUserPk;
+	public string MemNickname = string.Empty;
+	public int MemLevel;
 
 	public CGuildRequestUser(SGuildRequestUser data_)
 	{
 		MemUserPk = data_.user_pk;
+		MemNickname = data_.nickname;
+		MemLevel = data_.level;
 	}
 }
 

@@ -496,6 +496,8 @@ namespace ServerNet.Protocol.Tcp
 	public class SGuildRequestUser
 	{
 		[ProtoMember(1)] public long user_pk;
+		[ProtoMember(2)] public string nickname;
+		[ProtoMember(3)] public int level;
 	}
 
 	/// <summary>The defence of one guild battle spot: its holder, formation board and defenders (HP left in percent, in Soldier's order).</summary>

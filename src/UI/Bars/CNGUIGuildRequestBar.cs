@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A player asking to join the guild: accept, visit and refuse buttons.
+/// A player asking to join the guild: the player's nickname and level, accept, visit and refuse buttons.
 /// </summary>
 public class CNGUIGuildRequestBar : MonoBehaviour
 {
@@ -10,9 +10,12 @@ public class CNGUIGuildRequestBar : MonoBehaviour
     public void SetData(CGuildRequestUser data_, UIEventListener.VoidDelegate join_, UIEventListener.VoidDelegate visit_, UIEventListener.VoidDelegate delete_)
     {
         MemData = data_;
-        Bind("JoinBtn", join_);
-        Bind("VisitBtn", visit_);
-        Bind("DeleteBtn", delete_);
+        transform.FindChild("Nick").GetComponent<UILabel>().text = data_.MemNickname;
+        transform.FindChild("Level").GetComponent<UILabel>().text = "Lv." + data_.MemLevel;
+        // The buttons sit one level down: the window's visit handler takes the bar two levels above the button.
+        Bind("Btn/JoinBtn", join_);
+        Bind("Btn/VisitBtn", visit_);
+        Bind("Btn/DeleteBtn", delete_);
     }
 
     public string GetNick()
