@@ -365,14 +365,14 @@ public class WarfareTests
             Assert.Equal("Lv.1 ann", Lobby.Text(duel, "Body/UserInfo/Name"));
             Assert.Equal(100, CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserData.Gold);
 
-            // The battle starts (the loading frame is asked for) and its win takes the gold Ann gathered.
+            // The battle starts (the loading frame is asked for) and its win takes the gold Ann gathered; the search took its gold.
             CSingleton<ServerManager>.GetInst.MatchStart();
             Until(() => CSingleton<CFrameManager>.GetInst.MemChangeScene);
             Assert.True(CSingleton<CFrameManager>.GetInst.MemChangeScene);
             CSingleton<ServerManager>.GetInst.SendWarfareRewardReq(true, 100f, 0, 0, 3);
             Until(() => CSingleton<CMatchData>.GetInst.MemScore == GameState.WinScore);
             Assert.Equal(GameState.WinScore, CSingleton<CMatchData>.GetInst.MemScore);
-            Assert.Equal(GameState.StartGold + 100, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
+            Assert.Equal(GameState.StartGold - host.State.Tables.GetSiegeInfo(1).ReSerchGold + 100, (int)CSingleton<CPlayerManager>.GetInst.PlayerGold);
 
             // Ann's town was robbed of that gold: a second search shows it with nothing left to take.
             CSingleton<ServerManager>.GetInst.SendMatchSerch();
