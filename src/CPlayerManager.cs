@@ -263,6 +263,7 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 
 		MemPlayerData.Gold = data_.UserData.gold;
 		MemPlayerData.Honor = data_.UserData.honor;
+		MemPlayerData.Gallon = data_.UserData.gallon;
 		
 		
 		MemPlayerData.Tutorial = data_.UserData.sidetutorial;

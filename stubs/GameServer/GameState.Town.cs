@@ -229,7 +229,7 @@ namespace GameServer
 			TownMember town = Town(user.Data.user_pk);
 			town.Gallon += gallon;
 			AddGuildExp(guild, gallon);
-			C2G_GUILD_COIN_MAKE_ACK ack = new C2G_GUILD_COIN_MAKE_ACK { Coin = town.Gallon, Exp = guild.Info.exp };
+			C2G_GUILD_COIN_MAKE_ACK ack = new C2G_GUILD_COIN_MAKE_ACK { Coin = town.Gallon, Exp = guild.Info.exp, Level = guild.Info.level };
 			ack.SoldierPK.AddRange(req.SoldierPK);
 			ack.ItemPK.AddRange(req.ItemPK);
 			return ack;

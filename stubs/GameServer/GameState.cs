@@ -316,6 +316,7 @@ namespace GameServer
 			}
 			else
 			{
+				user.Data.gallon = Town(user.Data.user_pk).Gallon;
 				ack1.UserData = user.Data;
 				ack1.ArenaDefenceData = ArenaDefenceOf(user);
 				ack1.GlobalSkill = user.GlobalSkill;

@@ -308,8 +308,9 @@ public class TownTests
         Assert.Equal(new List<long> { 42 }, req.SoldierPK);
         Assert.Empty(req.ItemPK);
 
-        World.Answer(PACKET.C2G_GUILD_COIN_MAKE_ACK, new C2G_GUILD_COIN_MAKE_ACK { Coin = 70, Exp = 30, SoldierPK = { 42 } });
+        World.Answer(PACKET.C2G_GUILD_COIN_MAKE_ACK, new C2G_GUILD_COIN_MAKE_ACK { Coin = 70, Exp = 30, Level = 7, SoldierPK = { 42 } });
         Assert.Equal(70, CSingleton<CPlayerManager>.GetInst.PlayerGallon);
+        Assert.Equal(7, CSingleton<CGuildManager>.GetInst.MemGuildInfo.MemLevel);
         Assert.False(soldiers.MemSoldierData.ContainsKey(42));
         Assert.Equal("0/5", Lobby.Text(make, "Body/Btn_Soldier/Label_number"));
     }
@@ -350,11 +351,12 @@ public class TownTests
         GuildTests.Found(state, me, "Wolves");
         C2G_GUILD_MARKET_BUY_REQ first = new C2G_GUILD_MARKET_BUY_REQ { Index = 1 };
 
-        // No gallons yet; eleven level-1 soldiers melted make 110.
+        // No gallons yet; eleven level-1 soldiers melted make 110, and their 110 guild exp level the guild to 12.
         Assert.Equal((int)ERR_CODE.GUILD_GALLON_FAIL, ServerWorld.Ack<C2G_GUILD_MARKET_BUY_ACK>(state, me, PACKET.C2G_GUILD_MARKET_BUY_REQ, first).Result);
         C2G_GUILD_COIN_MAKE_REQ melt = new C2G_GUILD_COIN_MAKE_REQ();
         melt.SoldierPK.AddRange(ServerWorld.Summon(state, me, 1001));
-        Assert.Equal(11 * GameState.SoldierGallon, ServerWorld.Ack<C2G_GUILD_COIN_MAKE_ACK>(state, me, PACKET.C2G_GUILD_COIN_MAKE_REQ, melt).Coin);
+        C2G_GUILD_COIN_MAKE_ACK made = ServerWorld.Ack<C2G_GUILD_COIN_MAKE_ACK>(state, me, PACKET.C2G_GUILD_COIN_MAKE_REQ, melt);
+        Assert.Equal(new[] { 11 * GameState.SoldierGallon, 12 }, new[] { made.Coin, made.Level });
 
         // Good 1 (100 gallons) is paid and its mail reward waits in the mailbox; good 3 needs the market at level 2.
         int mails = ServerWorld.Ack<C2G_MAILBOX_LOAD_ACK>(state, me, PACKET.C2G_MAILBOX_LOAD_REQ, new C2G_MAILBOX_LOAD_REQ()).Mail.Count;
@@ -363,6 +365,8 @@ public class TownTests
         Assert.Equal(mails + 1, box.Count);
         Assert.Equal(1, box[box.Count - 1].reward_code);
         Assert.Equal((int)ERR_CODE.GUILD_LEVEL_FAIL, ServerWorld.Ack<C2G_GUILD_MARKET_BUY_ACK>(state, me, PACKET.C2G_GUILD_MARKET_BUY_REQ, new C2G_GUILD_MARKET_BUY_REQ { Index = 3 }).Result);
+        // The next log in's user data carries the gallons left.
+        Assert.Equal(10, ServerWorld.Ack<C2G_USER_DATA_ACK1>(state, me, PACKET.C2G_USER_DATA_REQ, new C2G_USER_DATA_REQ()).UserData.gallon);
     }
 
 

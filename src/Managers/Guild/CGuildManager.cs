@@ -355,6 +355,7 @@ public class CGuildManager : CSingleton<CGuildManager>
 		}
 		CSingleton<CPlayerManager>.GetInst.PlayerGallon = ack.Coin;
 		MemGuildInfo.MemExp = ack.Exp;
+		MemGuildInfo.MemLevel = (short)ack.Level;
 		CNGUITownGuildMakeGallon win = GetOpenWindow("CNGUITownGuildMakeGallon") as CNGUITownGuildMakeGallon;
 		if (win != null)
 		{

@@ -50,6 +50,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(3)] public int Exp;
 		[ProtoMember(4)] public List<long> SoldierPK = new List<long>();
 		[ProtoMember(5)] public List<long> ItemPK = new List<long>();
+		[ProtoMember(6)] public int Level;
 	}
 
 	[ProtoContract]

@@ -408,6 +408,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(25)] public int review;
 		[ProtoMember(26)] public int accesssec;
 		[ProtoMember(27)] public int tutorial;
+		[ProtoMember(28)] public int gallon;
 	}
 
 	[ProtoContract]
