@@ -27,7 +27,7 @@ namespace GameServer
 		public const int StartPieces = 30, StartSpins = 3, CheatPieces = 30, CheatSpins = 3;
 
 		private readonly Dictionary<long, EventState> m_Events = new Dictionary<long, EventState>();
-		private readonly Random m_EventRandom = new Random(1);
+		private readonly Random m_EventRandom = new Random();
 
 		private void OnEvents()
 		{

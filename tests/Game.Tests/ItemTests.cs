@@ -231,12 +231,15 @@ public class ItemTests
         GameHost host = GrowthTests.Host();
         try
         {
-            // The shop's eleven-item summon (7000, 5000 gold) brings the grade-1 equipment and skill books in turn.
+            // The shop's eleven-item summon (7000, 5000 gold) brings eleven of the grade-1 equipment and skill books, each at random;
+            // for the craft below the first four are made skill books 13002 and the fifth a weapon.
             Session me = ServerWorld.User(host.State, "me");
             C2G_SHOP_BUY_ACK bought = ServerWorld.Ack<C2G_SHOP_BUY_ACK>(host.State, me, PACKET.C2G_SHOP_BUY_REQ, new C2G_SHOP_BUY_REQ { ShopIndex = 7000 });
             Assert.Equal(11, bought.ItemDataList.Count);
-            List<long> books = bought.ItemDataList.FindAll(i => i.item_code == 13001 || i.item_code == 13002).ConvertAll(i => i.item_pk);
-            Assert.Equal(4, books.Count);
+            Assert.All(bought.ItemDataList, i => Assert.Contains(i.item_code, host.State.ShopRows[7000].Codes));
+            for (int i = 0; i < 5; i++)
+                bought.ItemDataList[i].item_code = i < 4 ? 13002 : 10001;
+            List<long> books = bought.ItemDataList.GetRange(0, 4).ConvertAll(i => i.item_pk);
             GrowthTests.Connect(host);
             CSingleton<COtherXMLParser>.GetInst.LoadItemMakeData(new System.IO.BinaryReader(System.IO.File.OpenRead(System.IO.Path.Combine(World.DataFolder(), "Resources", "XLS", "ItemMakeData.bytes"))));
             Assert.NotNull(CSingleton<CCollectionManager>.GetInst.CheckItemCollection(13002));
@@ -261,7 +264,7 @@ public class ItemTests
             Assert.NotNull(CSingleton<CCollectionManager>.GetInst.CheckItemCollection(13003));
 
             // Refused: a weapon is no skill book's material, and the gold must cover the make.
-            C2G_ITEM_PRODUCE_REQ make = new C2G_ITEM_PRODUCE_REQ { ProduceType = (int)eRareItemType.eSkillBook_2, MaterialItemPK1 = books[2], MaterialItemPK2 = bought.ItemDataList[0].item_pk };
+            C2G_ITEM_PRODUCE_REQ make = new C2G_ITEM_PRODUCE_REQ { ProduceType = (int)eRareItemType.eSkillBook_2, MaterialItemPK1 = books[2], MaterialItemPK2 = bought.ItemDataList[4].item_pk };
             Assert.Equal((int)ERR_CODE.NO_DATA, ServerWorld.Ack<C2G_ITEM_PRODUCE_ACK>(host.State, me, PACKET.C2G_ITEM_PRODUCE_REQ, make).Result);
             make.MaterialItemPK2 = books[3];
             me.User.Data.gold = 999;
@@ -286,10 +289,10 @@ public class ItemTests
             INGUIWinMgr.GetInst.OpenWindow("NGUIPanther");
             Assert.Equal(PantherManager.Phase.eCanGetIt, CSingleton<PantherManager>.GetInst.m_NowPhase);
 
-            // Due from the start: the first slot (the first grade-1 weapon) comes.
+            // Due from the start: the first slot (a grade-1 weapon) comes.
             Clicks.Click(Clicks.Find("NGUIPanther", "Body/GetBtn"));
             GrowthTests.Until(() => panther.MemGetNumber == 0);
-            Assert.Contains(Items.GetItemDataList().Values, i => (uint)i.BaseItem.Code == 10001u);
+            Assert.Contains(Items.GetItemDataList().Values, i => i.BaseItem.Type == eItemType.eWeapon && i.BaseItem.Grade == 1);
             Assert.True(Clicks.Find("NGUIPanther", "Body/Slot_0/Get").activeSelf);
             Assert.Equal(PantherManager.Phase.eStanByGet, CSingleton<PantherManager>.GetInst.m_NowPhase);
 
@@ -301,7 +304,7 @@ public class ItemTests
             Clicks.Click(Clicks.Find("NGUIPanther", "Body/GetBtn"));
             GrowthTests.Until(() => panther.MemGetNumber == 1);
             Assert.Equal(0, CSingleton<CPlayerManager>.GetInst.PlayerHonor);
-            Assert.Contains(me.User.Items, i => i.item_code == 13001);
+            Assert.Contains(me.User.Items, i => i.item_code == 13001 || i.item_code == 13002);
         }
         finally
         {
