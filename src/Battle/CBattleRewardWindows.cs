@@ -5,8 +5,8 @@ using Common;
 /// Result window of a won dungeon battle ("ResultWin"). The battle frame sets MemData to the
 /// battle's sBattleReward and opens it with no value, so an empty open keeps that data. It shows
 /// the dungeon, the time, the stars, the gold and exp gained and the reward, and its buttons
-/// leave for the lobby: to the next stage, the same stage again (the tower or the week dungeons
-/// after their battles), or the lobby itself.
+/// leave for the lobby: to the next stage, the same stage again (the tower, the week dungeons, the
+/// hell stage or the event dungeon's ready window after their battles), or the lobby itself.
 /// </summary>
 public class CBattleReward : INGUIWin
 {
@@ -66,11 +66,17 @@ public class CBattleReward : INGUIWin
     private void Leave(eReturnLobby return_)
     {
         // Next and Retry of a destiny tower floor return to the tower, of a week dungeon to the week
-        // dungeons, as the loss window's buttons do.
+        // dungeons, as the loss window's buttons do; of a hell map to its hell stage and of an event map
+        // to its ready window, by the map's type, as the loss and pause windows do.
+        DungeonBase map = CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon);
         if (eReturnLobby.GoLobby != return_ && eBattleType.DestinyTower == CBattleManager.Get.MemBattleType)
             return_ = eReturnLobby.DestinyTower;
         else if (eReturnLobby.GoLobby != return_ && eBattleType.Week == CBattleManager.Get.MemBattleType)
             return_ = eReturnLobby.GoWeek;
+        else if (eReturnLobby.GoLobby != return_ && null != map && eMapType.Hell == map.Type)
+            return_ = eReturnLobby.HellNowStage;
+        else if (eReturnLobby.GoLobby != return_ && null != map && eMapType.Event == map.Type)
+            return_ = eReturnLobby.EventDun;
         CBattleManager.Get.SetMecro(false);
         CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn = return_;
         CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(eSceneID.Frame_Load, false, eSceneEffectType.FideInOut, 0.1f, 0);

@@ -95,14 +95,18 @@ public class DungeonTests
     }
 
     [Fact]
-    public void TheWinsNextAndRetryReturnToTheTowerOrTheWeekDungeonsByTheBattlesType()
+    public void TheWinsNextAndRetryReturnToTheTowerWeekDungeonsHellStageOrEventDungeonByTheBattlesType()
     {
         BattleWorld.Scene();
         INGUIWinFactory.Create<CBattleReward>("ResultWin", 1, UIAnchor.Side.Center, Common.eWinType.Popup, true);
-        foreach (var (type, button, back) in new[] { (Common.eBattleType.DestinyTower, "Btn_Next", Common.eReturnLobby.DestinyTower),
-            (Common.eBattleType.Week, "Btn_Retry", Common.eReturnLobby.GoWeek), (Common.eBattleType.DestinyTower, "Btn_Lobby", Common.eReturnLobby.GoLobby) })
+        CSingleton<COtherXMLParser>.GetInst.MemDungeonBaseData[1101011] = new DungeonBase { DungeonID = 1101011, Type = eMapType.Hell };
+        CSingleton<COtherXMLParser>.GetInst.MemDungeonBaseData[9000001] = new DungeonBase { DungeonID = 9000001, Type = eMapType.Event };
+        foreach (var (type, map, button, back) in new[] { (Common.eBattleType.DestinyTower, 0u, "Btn_Next", Common.eReturnLobby.DestinyTower),
+            (Common.eBattleType.Week, 0u, "Btn_Retry", Common.eReturnLobby.GoWeek), (Common.eBattleType.DestinyTower, 0u, "Btn_Lobby", Common.eReturnLobby.GoLobby),
+            (Common.eBattleType.Normal, 1101011u, "Btn_Next", Common.eReturnLobby.HellNowStage), (Common.eBattleType.Normal, 9000001u, "Btn_Retry", Common.eReturnLobby.EventDun) })
         {
             CBattleManager.Get.MemBattleType = type;
+            CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = map;
             INGUIWinMgr.GetInst.OpenWindow("CBattleReward");
             UIEventListener.Click(INGUIWinMgr.GetInst.FindWindow("CBattleReward").MemWin.transform.Find("Body/" + button).gameObject);
             Assert.Equal(back, CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn);
