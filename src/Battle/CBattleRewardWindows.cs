@@ -68,15 +68,18 @@ public class CBattleReward : INGUIWin
         // Next and Retry of a destiny tower floor return to the tower, of a week dungeon to the week
         // dungeons, as the loss window's buttons do; of a hell map to its hell stage and of an event map
         // to its ready window, by the map's type, as the loss and pause windows do.
-        DungeonBase map = CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon);
-        if (eReturnLobby.GoLobby != return_ && eBattleType.DestinyTower == CBattleManager.Get.MemBattleType)
-            return_ = eReturnLobby.DestinyTower;
-        else if (eReturnLobby.GoLobby != return_ && eBattleType.Week == CBattleManager.Get.MemBattleType)
-            return_ = eReturnLobby.GoWeek;
-        else if (eReturnLobby.GoLobby != return_ && null != map && eMapType.Hell == map.Type)
-            return_ = eReturnLobby.HellNowStage;
-        else if (eReturnLobby.GoLobby != return_ && null != map && eMapType.Event == map.Type)
-            return_ = eReturnLobby.EventDun;
+        if (eReturnLobby.GoLobby != return_)
+        {
+            DungeonBase map = CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon);
+            if (eBattleType.DestinyTower == CBattleManager.Get.MemBattleType)
+                return_ = eReturnLobby.DestinyTower;
+            else if (eBattleType.Week == CBattleManager.Get.MemBattleType)
+                return_ = eReturnLobby.GoWeek;
+            else if (null != map && eMapType.Hell == map.Type)
+                return_ = eReturnLobby.HellNowStage;
+            else if (null != map && eMapType.Event == map.Type)
+                return_ = eReturnLobby.EventDun;
+        }
         CBattleManager.Get.SetMecro(false);
         CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn = return_;
         CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(eSceneID.Frame_Load, false, eSceneEffectType.FideInOut, 0.1f, 0);
