@@ -469,7 +469,7 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 
 		ShopFreeDataSet(data_.ShopTimeBuy);
 
-		CSingleton<CGuildManager>.GetInst.GuildDataSetting(data_.GuildInfo, data_.GuildMemberList);
+		CSingleton<CGuildManager>.GetInst.GuildDataSetting(data_.GuildInfo, data_.GuildMemberList, data_.RequestGuildList);
 		MemPlayerData.ExpPackageMaxCnt = data_.EXPPackageCount;
 	}
 

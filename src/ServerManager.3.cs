@@ -1344,6 +1344,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					MemUserDataAck.QuestList = ack.QuestList;
 					MemUserDataAck.GuildInfo = ack.GuildInfo;
 					MemUserDataAck.GuildMemberList = ack.GuildMemberList;
+					MemUserDataAck.RequestGuildList = ack.RequestGuildList;
 
 					// A failed ACK1 result is reported only here, after all five parts have
 					// arrived.

@@ -358,6 +358,7 @@ namespace GameServer
 					ack5.GuildInfo = guild.Info;
 					ack5.GuildMemberList.AddRange(Members(guild));
 				}
+				ack5.RequestGuildList.AddRange(m_Guilds.Values.Where(g => g.Requests.Contains(user.Data.user_pk)).Select(g => g.Info));
 			}
 			List<KeyValuePair<PACKET, object>> answers = new List<KeyValuePair<PACKET, object>>
 			{

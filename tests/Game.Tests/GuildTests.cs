@@ -408,6 +408,28 @@ public class GuildTests
         }
     }
 
+    [Fact]
+    public void TheGuildsThePlayerAskedToJoinComeBackWithTheLogIn()
+    {
+        GameHost host = GrowthTests.Host();
+        try
+        {
+            // Another player's guild that approves each request, asked by the player before this log in.
+            Session boss = Player(host.State, "boss"), me = Player(host.State, "me");
+            Found(host.State, boss, "Wolves");
+            long wolves = Answer<C2G_GUILD_INFO_ACK>(host.State, boss, PACKET.C2G_GUILD_INFO_REQ, new C2G_GUILD_INFO_REQ()).GuildInfo.guild_pk;
+            Ask(host.State, boss, PACKET.C2G_GUILD_JOIN_TYPE_REQ, new C2G_GUILD_JOIN_TYPE_REQ { JoinType = 2, GuildPK = wolves });
+            Ask(host.State, me, PACKET.C2G_GUILD_REQUEST_REQ, new C2G_GUILD_REQUEST_REQ { GuildPK = wolves });
+
+            GrowthTests.Connect(host);
+            Assert.Equal("Wolves", Assert.Single(CSingleton<CGuildManager>.GetInst.MemRequestGuildList).MemName);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
     static List<KeyValuePair<PACKET, object>> Ask<T>(GameState state, Session session, PACKET packet, T req) =>
         state.Handle(session, packet, ProtoLoader.SerializeProtoObject(req));
 

@@ -34,11 +34,13 @@ public class CGuildManager : CSingleton<CGuildManager>
 
 	#region data from the server
 	/// <summary>
-	/// The guild part of the user data: no guild info (pk 0) leaves the player without a guild.
+	/// The guild part of the user data: no guild info (pk 0) leaves the player without a guild,
+	/// with the guilds it has asked to join.
 	/// </summary>
-	public void GuildDataSetting(SGuildInfo info_, List<SGuildMember> members_)
+	public void GuildDataSetting(SGuildInfo info_, List<SGuildMember> members_, List<SGuildInfo> requests_)
 	{
 		ClearGuild();
+		MemRequestGuildList = requests_.ConvertAll(g => new CGuildFind(g));
 		if (info_ == null || info_.guild_pk == 0)
 		{
 			return;

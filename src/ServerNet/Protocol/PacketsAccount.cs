@@ -150,6 +150,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(49)] public SGuildInfo GuildInfo;
 		[ProtoMember(50)] public List<SGuildMember> GuildMemberList = new List<SGuildMember>();
 		[ProtoMember(51)] public SiegeMyData SiegeMyData;
+		[ProtoMember(52)] public List<SGuildInfo> RequestGuildList = new List<SGuildInfo>();
 	}
 
 	[ProtoContract]
@@ -226,6 +227,7 @@ namespace ServerNet.Protocol.Tcp
 		[ProtoMember(1)] public List<SQuest> QuestList = new List<SQuest>();
 		[ProtoMember(2)] public SGuildInfo GuildInfo;
 		[ProtoMember(3)] public List<SGuildMember> GuildMemberList = new List<SGuildMember>();
+		[ProtoMember(4)] public List<SGuildInfo> RequestGuildList = new List<SGuildInfo>();
 	}
 
 	[ProtoContract]
