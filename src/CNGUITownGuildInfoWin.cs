@@ -491,7 +491,7 @@ public class CNGUITownGuildInfoWin : INGUIWin
         }
 
         MemSelectRequestUserPk = 0;
-        RequestScrollSetting();
+        RequestSetting();
     }
     /// <summary>
     /// Shows the panels for the current tab and fills them. Both the Info and Request tabs show the

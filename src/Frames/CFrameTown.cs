@@ -82,6 +82,7 @@ class CFrameTown : IFrameBase
         INGUIWinFactory.Create<CNGUITownGuildMakeGallon>("GuildTown_MakeGallonUI", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CNGUITownGuildMakeListPopup>("GuildTown_MakeListUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
         INGUIWinFactory.Create<CNGUITownGuildMakeGallonUpPopup>("GuildTown_MakeGallonUI_Popup", 1, UIAnchor.Side.Center, Common.eWinType.Popup, false);
+        INGUIWinFactory.Create<CGUIFriendInven>("FriendInventoryWin", 1, UIAnchor.Side.Center, Common.eWinType.Window, true);
 
         // The guild battle the status bar's battle button starts: ready window, battle map, a spot's
         // defence, rank and rewards, the defence and attack formations and the popups they open.

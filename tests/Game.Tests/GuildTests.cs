@@ -154,6 +154,8 @@ public class GuildTests
         // The evolve rows the town's soldier upgrade window reads as it loads.
         for (uint rank = 1; rank <= 6; rank++)
             CSingleton<COtherXMLParser>.GetInst.MemFriendEvolvData.Add(new CFriendEvolvData { Grade = rank, MaterialCode = 500 + (rank + 1) / 2, MaterialValue = 1 });
+        // The list the town's friend info window (a guild member's visit) makes as it loads.
+        Scroll3("FriendInventoryWin", "InvenBG/Soldier_Scroll_2/Scrollview");
         CFrameManager frames = CSingleton<CFrameManager>.GetInst;
         frames.ChangeSceneID(scene, false, eSceneEffectType.FideInOut, 0f, 0f);
         for (int i = 0; i < 300 && (frames.MemChangeScene || frames.GetNowSceneID() != scene); i++)
