@@ -284,7 +284,7 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
         // The open's own load goes on from here.
         MemLoadList.Remove(win);
 
-        if (!LoadWindow(win))
+        if (WaitsBehind(win, MemOpenLoadList.Count) || !LoadWindow(win))
         {
             data_.BeforLoadingState = true;
             MemOpenLoadList.Add(data_);
@@ -292,6 +292,15 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
         }
 
         ShowWindow(data_.ClassName, win, data_.Data, data_.Index, ArgCount(data_));
+    }
+
+    /// <summary>
+    /// A window asked for after a window still waiting for its load (one of the first count_ waiting opens) waits
+    /// behind it, so that windows show in the order they were asked for.
+    /// </summary>
+    private bool WaitsBehind(INGUIWin win_, int count_)
+    {
+        return win_.MemType == Common.eWinType.Window && MemOpenLoadList.GetRange(0, count_).Exists(x => MemWinList.ContainsKey(x.ClassName));
     }
 
     private void ShowWindow(string name_, INGUIWin win_, object data_, int index_, int argCount_)
@@ -459,7 +468,7 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
                 {
                     MemOpenLoadList.Remove(data);
                 }
-                else if (LoadWindow(win))
+                else if (!WaitsBehind(win, MemOpenLoadList.IndexOf(data)) && LoadWindow(win))
                 {
                     MemOpenLoadList.Remove(data);
                     ShowWindow(data.ClassName, win, data.Data, data.Index, ArgCount(data));

@@ -146,6 +146,26 @@ public class DungeonMapTests
     }
 
     [Fact]
+    public void TheReadyWindowAskedForAfterTheDungeonWindowWaitingForItsLoadShowsOverIt()
+    {
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, 1101002);
+        CGUINormalDungoen map = MapWorld.Win<CGUINormalDungoen>();
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+
+        // As the lobby's return to a stage opens them.
+        INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen", 1101001u);
+        ready.SetFomationSlot(eFormationSlot.Dungeon);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
+        Assert.False(map.MemOpen);
+        MapWorld.Step(10);
+
+        Assert.Equal(new List<string> { "CGUINormalDungoen", "CGUIBattleReadyWin" }, INGUIWinMgr.GetInst.MemOpenWindowList);
+        Assert.True(ready.MemWin.activeSelf);
+        Assert.False(map.MemWin.activeSelf);
+    }
+
+    [Fact]
     public void TowerWindowOffersTheFloorAboveTheHighestHeldAndItsEnterSendsTheTowerRequest()
     {
         MapWorld.Scene();
