@@ -236,6 +236,15 @@ public class CGUIBattleReadyWin : INGUIWin
 	}
 
 	/// <summary>
+	/// The count starts again on the slot the opener set, without the models made so far.
+	/// </summary>
+	public override void ResetLoading()
+	{
+		DeleteObj();
+		MemLoadState = 0;
+	}
+
+	/// <summary>
 	/// Finds every widget by hierarchy path and wires the click handlers. The button's parameter
 	/// string is what BtnDelegate switches on, so a renamed parameter silently disables that
 	/// button.

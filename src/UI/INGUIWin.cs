@@ -43,6 +43,14 @@ public class INGUIWin
     }
 
     /// <summary>
+    /// A load begun before the window's open starts again at the open (its opener may have changed what it
+    /// loads): BeforeLoading begins again from its first step.
+    /// </summary>
+    public virtual void ResetLoading()
+    {
+    }
+
+    /// <summary>
     /// Once, right after the object is made: finds the window's parts.
     /// </summary>
     public virtual void Init()

@@ -281,8 +281,11 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
             Debug.LogWarning("OpenWindow: no window " + data_.ClassName);
             return;
         }
-        // The open's own load goes on from here.
-        MemLoadList.Remove(win);
+        // A load begun before the open (the factory's) starts again from here.
+        if (MemLoadList.Remove(win))
+        {
+            win.ResetLoading();
+        }
 
         if (WaitsBehind(win, MemOpenLoadList.Count) || !LoadWindow(win))
         {

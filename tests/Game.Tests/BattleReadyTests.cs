@@ -85,6 +85,21 @@ public class BattleReadyTests
     }
 
     [Fact]
+    public void TheWindowWhoseLoadBeganOnTheDungeonFormationOpensForTheHellFormationAsTheLobbysReturnOpensIt()
+    {
+        // Its load began at the lobby's start on the dungeon formation (two cells); the hell return sets the hell's (one).
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, Stage);
+        CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
+        CSingleton<CSoldierDataManager>.GetInst.GetFormation(eFormationSlot.HellDun)[4] = 77;
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        ready.SetFomationSlot(eFormationSlot.HellDun);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
+        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
+        Assert.True(ready.MemOpen);
+    }
+
+    [Fact]
     public void NoKeyOrNoSoldierRefusesTheEnter()
     {
         CGUIBattleReadyWin ready = Open();
