@@ -123,7 +123,13 @@ namespace GameServer
 			session.Dungeon = run;
 			SDungeonEnterInfo info = new SDungeonEnterInfo { TotalMonsterDropGold = run.Gold, DungeonExp = run.Exp, RewardValue = rows[0].MemMinGold };
 			run.Gold += rows[0].MemMinGold;
-			return Answers(PACKET.C2G_KEY_LOAD_ACK, new C2G_KEY_LOAD_ACK { KeyData = user.Key, ServerTime = DateTime.Now }, answer, make(refusal, info));
+			return WithKeys(user, answer, make(refusal, info));
+		}
+
+		/// <summary>A start's answer after the user's keys (C2G_KEY_LOAD_ACK sets the client's keys and both bars).</summary>
+		private List<KeyValuePair<PACKET, object>> WithKeys(User user, PACKET answer, object ack)
+		{
+			return Answers(PACKET.C2G_KEY_LOAD_ACK, new C2G_KEY_LOAD_ACK { KeyData = Keys(user), ServerTime = DateTime.Now }, answer, ack);
 		}
 
 		/// <summary>

@@ -149,7 +149,7 @@ namespace GameServer
 			mine.AttCount++;
 			Keys(user, room.Info.EnterKeyValue);
 			m_RaidFights[user.Data.user_pk] = room.Info.RoomPK;
-			return new C2G_RAID_BATTLESTART_ACK();
+			return WithKeys(user, PACKET.C2G_RAID_BATTLESTART_ACK, new C2G_RAID_BATTLESTART_ACK());
 		}
 
 		/// <summary>The battle's damage off the boss; the boss falling wins and ends the room for the rest of the party online.</summary>

@@ -334,7 +334,7 @@ namespace GameServer
 			town.Attacks++;
 			session.User.Key.siege_key_count--;
 			town.Fighting = true;
-			return new C2G_SIEGE_STARTBATTLE_ACK();
+			return WithKeys(session.User, PACKET.C2G_SIEGE_STARTBATTLE_ACK, new C2G_SIEGE_STARTBATTLE_ACK());
 		}
 
 		private object SiegeEnd(Session session, C2G_SIEGE_ENDBATTLE_REQ req)

@@ -211,7 +211,7 @@ namespace GameServer
 			m_Handlers[request] = (session, body) =>
 			{
 				object answer = handler(session, ProtoLoader.DeserializeProtoObject<TReq>(body));
-				return new List<KeyValuePair<PACKET, object>> { new KeyValuePair<PACKET, object>(request + 1, FillDefaults(answer)) };
+				return answer as List<KeyValuePair<PACKET, object>> ?? new List<KeyValuePair<PACKET, object>> { new KeyValuePair<PACKET, object>(request + 1, FillDefaults(answer)) };
 			};
 		}
 

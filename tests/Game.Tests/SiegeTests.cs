@@ -162,4 +162,29 @@ public class SiegeTests
         C2G_SIEGEKEY_RESET_ACK keys = ServerWorld.Ack<C2G_SIEGEKEY_RESET_ACK>(state, ann, PACKET.C2G_SIEGEKEY_RESET_REQ, new C2G_SIEGEKEY_RESET_REQ());
         Assert.Equal(new[] { 0, GameServer.GameState.SiegeKeys }, new[] { keys.UpdateCash, keys.KeyData.siege_key_count });
     }
+
+    [Fact]
+    public void ASiegeOrARaidStartSendsTheKeysLeftBeforeItsAnswerAndTheBarsReadThem()
+    {
+        GameServer.GameState state = ServerWorld.State();
+        GameServer.Session ann = ServerWorld.User(state, "Ann"), bob = ServerWorld.User(state, "Bob");
+        ServerWorld.Ask(state, bob, PACKET.C2G_TOWN_DEFENCE_SETTING_REQ, new C2G_TOWN_DEFENCE_SETTING_REQ { Wave1 = { bob.User.Data.leadersoldier_pk } });
+        ServerWorld.Ask(state, bob, PACKET.C2G_SIEGE_SEND_REQ, new C2G_SIEGE_SEND_REQ { SendType = 2 });
+        ServerWorld.Ask(state, ann, PACKET.C2G_SIEGE_FINDBATTLE_REQ, new C2G_SIEGE_FINDBATTLE_REQ());
+        List<KeyValuePair<PACKET, object>> siege = ServerWorld.Ask(state, ann, PACKET.C2G_SIEGE_STARTBATTLE_REQ, new C2G_SIEGE_STARTBATTLE_REQ());
+        // A boss Ann's won run (5 keys) found: its start takes its entry keys.
+        ServerWorld.Ask(state, ann, PACKET.C2G_DUNGEON_ENTER_REQ, new C2G_DUNGEON_ENTER_REQ { MapID = 1101001 });
+        SRaidRoomInfo boss = ServerWorld.Ack<C2G_RAID_FIND_NTF>(state, ann, PACKET.C2G_REWARD_DUNGEON_CLEAR_REQ, new C2G_REWARD_DUNGEON_CLEAR_REQ { MapID = 1101001, Win = true, Star = 3 }).RaidRoomInfo;
+        List<KeyValuePair<PACKET, object>> raid = ServerWorld.Ask(state, ann, PACKET.C2G_RAID_BATTLESTART_REQ, new C2G_RAID_BATTLESTART_REQ { RoomPK = boss.RoomPK });
+        Assert.Equal(new[] { PACKET.C2G_KEY_LOAD_ACK, PACKET.C2G_SIEGE_STARTBATTLE_ACK, PACKET.C2G_KEY_LOAD_ACK, PACKET.C2G_RAID_BATTLESTART_ACK }, new[] { siege[0].Key, siege[1].Key, raid[0].Key, raid[1].Key });
+
+        // The client's bars (the key cap 50 by the VIP row) read the counts the keys answers carry.
+        GuildTests.Start();
+        CSingleton<COtherXMLParser>.GetInst.LoadVipData(InvenWorld.Rows(1, (w, i) => { w.Write((int)eVipContents.eKeyMax + 1); w.Write(0); w.Write(50); }));
+        CSingleton<CTopBarManager>.GetInst.SetTopBar(GameObject.Find("MainTopMenu"));
+        World.Answer(PACKET.C2G_KEY_LOAD_ACK, (C2G_KEY_LOAD_ACK)siege[0].Value);
+        Assert.Equal("9/10", GameObject.Find("MainTopMenu/TopBar/BattleKey/Text").GetComponent<UILabel>().text);
+        World.Answer(PACKET.C2G_KEY_LOAD_ACK, (C2G_KEY_LOAD_ACK)raid[0].Value);
+        Assert.Equal((GameServer.GameState.StartKeys - 5 - boss.EnterKeyValue) + "/50", GameObject.Find("MainTopMenu/TopBar/Key/Text").GetComponent<UILabel>().text);
+    }
 }
