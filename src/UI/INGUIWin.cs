@@ -43,8 +43,8 @@ public class INGUIWin
     }
 
     /// <summary>
-    /// A load begun before the window's open starts again at the open (its opener may have changed what it
-    /// loads): BeforeLoading begins again from its first step.
+    /// A closed window's load, begun or ended before its open, starts again at the open (its opener may have
+    /// changed what it loads): BeforeLoading begins again from its first step, without what it made.
     /// </summary>
     public virtual void ResetLoading()
     {

@@ -281,8 +281,9 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
             Debug.LogWarning("OpenWindow: no window " + data_.ClassName);
             return;
         }
-        // A load begun before the open (the factory's) starts again from here.
-        if (MemLoadList.Remove(win))
+        // A closed window's load, begun or ended before the open (the factory's), starts again from here: its
+        // opener may have changed what it loads since.
+        if (MemLoadList.Remove(win) || !win.MemOpen)
         {
             win.ResetLoading();
         }

@@ -36,6 +36,8 @@ public class CGUIPartMap : INGUIWin
             UIEventListener.Get(MemStageBt[i]).onClick = StageClick;
         }
         Init();
+        // Shown only while the dungeon window is open (its Open shows it, Close hides it), as the hell part map.
+        HidePartMapObj(false);
     }
 
     /// <summary>
