@@ -146,6 +146,24 @@ public class DungeonMapTests
     }
 
     [Fact]
+    public void ThePartMapShowsOnlyWhileItsWindowIsOpen()
+    {
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, 1101002);
+        MapWorld.Step(10);
+        GameObject partMap = MapWorld.Anchor("PartMap").gameObject;
+        Assert.False(partMap.activeSelf);
+
+        INGUIWinMgr.GetInst.OpenWindow("CGUINormalDungoen");
+        MapWorld.Step(10);
+        Assert.True(partMap.activeSelf);
+
+        INGUIWinMgr.GetInst.ClouseWindow("CGUINormalDungoen");
+        MapWorld.Step(1);
+        Assert.False(partMap.activeSelf);
+    }
+
+    [Fact]
     public void TheReadyWindowAskedForAfterTheDungeonWindowWaitingForItsLoadShowsOverIt()
     {
         MapWorld.Scene();
