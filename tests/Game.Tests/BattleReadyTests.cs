@@ -100,6 +100,23 @@ public class BattleReadyTests
     }
 
     [Fact]
+    public void TheWindowWhoseLoadEndedOnTheDungeonFormationOpensForTheHellFormationWithoutTheHelpersSphere()
+    {
+        // Its load ended at the lobby's start on the dungeon formation (the helper's sphere made); the hell's stage opens it.
+        MapWorld.Scene();
+        MapWorld.PartMap(1101, 1101001, Stage);
+        CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
+        MapWorld.Step(30);
+        Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType(typeof(Mokuza)));
+        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
+        ready.SetFomationSlot(eFormationSlot.HellDun);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
+        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
+        Assert.True(ready.MemOpen);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(Mokuza)));
+    }
+
+    [Fact]
     public void NoKeyOrNoSoldierRefusesTheEnter()
     {
         CGUIBattleReadyWin ready = Open();
