@@ -283,7 +283,8 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
         }
         // A closed window's load, begun or ended before the open (the factory's), starts again from here: its
         // opener may have changed what it loads since.
-        if (MemLoadList.Remove(win) || !win.MemOpen)
+        MemLoadList.Remove(win);
+        if (!win.MemOpen)
         {
             win.ResetLoading();
         }
