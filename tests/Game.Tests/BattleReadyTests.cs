@@ -18,8 +18,14 @@ public class BattleReadyTests
         MapWorld.PartMap(1101, 1101001, Stage);
         CSingleton<CPlayerManager>.GetInst.MemPlayerData.KeyValue = 10;
         CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
+        return OpenOn(eFormationSlot.Dungeon);
+    }
+
+    /// <summary>The ready window opened on that formation slot, once its load lets it open.</summary>
+    static CGUIBattleReadyWin OpenOn(eFormationSlot slot)
+    {
         CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
-        ready.SetFomationSlot(eFormationSlot.Dungeon);
+        ready.SetFomationSlot(slot);
         INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
         for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
         Assert.True(ready.MemOpen);
@@ -77,11 +83,7 @@ public class BattleReadyTests
         MapWorld.Step(5);
         CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
         CSingleton<CSoldierDataManager>.GetInst.GetFormation(eFormationSlot.infiniteTower)[4] = 77;
-        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
-        ready.SetFomationSlot(eFormationSlot.infiniteTower);
-        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
-        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
-        Assert.True(ready.MemOpen);
+        OpenOn(eFormationSlot.infiniteTower);
     }
 
     [Fact]
@@ -92,11 +94,7 @@ public class BattleReadyTests
         MapWorld.PartMap(1101, 1101001, Stage);
         CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
         CSingleton<CSoldierDataManager>.GetInst.GetFormation(eFormationSlot.HellDun)[4] = 77;
-        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
-        ready.SetFomationSlot(eFormationSlot.HellDun);
-        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
-        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
-        Assert.True(ready.MemOpen);
+        OpenOn(eFormationSlot.HellDun);
     }
 
     [Fact]
@@ -108,11 +106,7 @@ public class BattleReadyTests
         CSingleton<DungeonDataMgr>.GetInst.SelectDungeon = Stage;
         MapWorld.Step(30);
         Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType(typeof(Mokuza)));
-        CGUIBattleReadyWin ready = MapWorld.Win<CGUIBattleReadyWin>();
-        ready.SetFomationSlot(eFormationSlot.HellDun);
-        INGUIWinMgr.GetInst.OpenWindow("CGUIBattleReadyWin");
-        for (int i = 0; i < 60 && !ready.MemOpen; i++) MapWorld.Step(1);
-        Assert.True(ready.MemOpen);
+        OpenOn(eFormationSlot.HellDun);
         Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(Mokuza)));
     }
 
