@@ -437,8 +437,8 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
     }
 
     /// <summary>
-    /// Loads a window now, or, while its BeforeLoading refuses, each frame until it loads. A singleton window
-    /// outlives the scene once loaded.
+    /// Loads a window now, or, while its BeforeLoading refuses, each frame until it loads. A singleton window's
+    /// object goes with its scene's UI Root; the window is kept and makes its object anew when next wanted.
     /// </summary>
     public void LoadOrRetry(INGUIWin win_)
     {
@@ -448,10 +448,6 @@ public class INGUIWinMgr : CSingleton<INGUIWinMgr>
             return;
         }
         MemLoadList.Remove(win_);
-        if (win_.MemType == Common.eWinType.SingletonWin && win_.MemWin != null)
-        {
-            Object.DontDestroyOnLoad(win_.MemWin);
-        }
     }
 
     /// <summary>

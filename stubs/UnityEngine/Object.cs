@@ -76,14 +76,14 @@ namespace UnityEngine
             obj.DestroyNow();
         }
 
-        /// <summary>Keeps the object's root game object across replacing level loads.</summary>
+        /// <summary>Keeps a root game object (with its children) across replacing level loads; one under another is not kept.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
             if (IsNull(target)) return;
             GameObject go = target as GameObject;
             if (ReferenceEquals(go, null) && target is Component c) go = c.gameObject;
-            if (ReferenceEquals(go, null)) return;
-            go.transform.root.gameObject.m_DontDestroyOnLoad = true;
+            if (ReferenceEquals(go, null) || !ReferenceEquals(go.transform.m_Parent, null)) return;
+            go.m_DontDestroyOnLoad = true;
         }
 
         public static Object Instantiate(Object original)
