@@ -1054,14 +1054,6 @@ internal class CFrameWarfare : IFrameBattle
     public override void Release()
     {
         CSingleton<CExitManager>.GetInst.SetCloseFlag(false);
-        // The siege's HUD, made under the UI root's anchors that outlive the scene, goes with the frame.
-        foreach (GameObject pack in CSingleton<CGUIWarfareControl>.GetInst.PrefabPack)
-        {
-            if (null != pack)
-            {
-                UnityEngine.Object.Destroy(pack);
-            }
-        }
         CSingleton<CGUIWarfareControl>.GetInst.Release();
         CBattleUIManager.GetInstance.Release();
         List<string> list = new List<string>();
