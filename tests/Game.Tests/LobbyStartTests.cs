@@ -71,30 +71,78 @@ public class LobbyStartTests : IDisposable
         Input.SetMouseButton(0, false);
     }
 
-    [Fact]
-    public void AReturningGuestLogsInAndReachesTheLobby()
+    /// <summary>
+    /// The program started with this device's guest already a user on the server, whose intro siege is done, until
+    /// the title waits on its server list.
+    /// </summary>
+    void ReturningGuestAtTheTitle()
     {
         StartProgram();
-        // This device's guest already has a user on the server, whose intro siege is done.
         PlayerPrefs.SetString(GuestKey, "guest-lobby");
         Session earlier = new Session();
         m_Host.State.Handle(earlier, PACKET.C2G_ACCOUNT_LOGIN_REQ, ProtoLoader.SerializeProtoObject(new C2G_ACCOUNT_LOGIN_REQ { Account = "guest-lobby" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_CREATE_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_CREATE_REQ { NickName = "Vet" }));
         m_Host.State.Handle(earlier, PACKET.C2G_USER_TUTORIAL_REQ, ProtoLoader.SerializeProtoObject(new C2G_USER_TUTORIAL_REQ { State = 2 }));
-
         Until(() => CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Title && TitleState() == Common.eTitleState.SERVER_CONNECT);
-        // The title loaded the shipped tables: the second line's first stage leads to the next.
-        Assert.Equal(2101002u, CSingleton<COtherXMLParser>.GetInst.GetDungeonData(2101001)[0].MemNextID);
+    }
+
+    /// <summary>The server picked, the guest's log in, a touch: until the lobby frame runs.</summary>
+    static void LogInToTheLobby()
+    {
         Click("ServerSelect_PopupUI/ServerBtn");
         Until(() => INGUIWinMgr.GetInst.MemWinList["CNGUIActozLogin"].MemOpen);
         Click("ActozLogin/GuestLoginBtn");
         Until(() => TitleState() == Common.eTitleState.SERVER_LOGIN_TOUCH);
         Click("UI Root");
-
         Until(() => NowFrame() == "CFrameLobby");
+    }
+
+    [Fact]
+    public void AReturningGuestLogsInAndReachesTheLobby()
+    {
+        ReturningGuestAtTheTitle();
+        // The title loaded the shipped tables: the second line's first stage leads to the next.
+        Assert.Equal(2101002u, CSingleton<COtherXMLParser>.GetInst.GetDungeonData(2101001)[0].MemNextID);
+        LogInToTheLobby();
         World.Frames(60);
         Assert.Equal("Vet", (string)CSingleton<CPlayerManager>.GetInst.MemPlayerData.Nick);
         Assert.Equal(2101002u, (uint)CSingleton<DungeonDataMgr>.GetInst.MemNextStageNum2);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheChatWindowWhoseObjectWentWithTheLobbyIsMadeAnewUnderTheBattlesAnchorAndShowsALineTypedThere()
+    {
+        ReturningGuestAtTheTitle();
+        LogInToTheLobby();
+        Until(() => !CSingleton<CFrameManager>.GetInst.MemChangeScene);
+        CGUIChatting chat = (CGUIChatting)INGUIWinMgr.GetInst.MemSingletonWinList["CGUIChatting"];
+        GameObject lobbys = chat.MemWin;
+
+        // 1-1 entered from the dungeon window with the auto formation.
+        Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUINormalDungoen").MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIDungeonPopup").MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/DungeonEnterPopup/PopupBg/OkBtn");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIBattleReadyWin").MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/BattleReadyWin_Dun/InvenBG/Soldier_Promotion/AutoFomationBtn");
+        // The formation's models load before the start button takes a click.
+        World.Frames(20);
+        Click("UI Root/Camera_3/Anchor-Center/BattleReadyWin_Dun/InvenBG/Soldier_Promotion/Button_Re");
+        Until(() => NowFrame() == "CFrameBattle");
+
+        // The battle's replacing load dropped the lobby's UI Root with the chat window's object; the battle's
+        // registration of the window made it anew under the battle's anchor.
+        Assert.True(lobbys == null);
+        Assert.Same(INGUIWinMgr.GetInst.GetAnchor(2, UIAnchor.Side.Center).transform, chat.MemWin.transform.parent);
+        // The battle's chat button opens it once the server has given a channel; a line typed there shows in it.
+        Click("UI Root/Camera_3/Anchor-TopRight/Battle_TopRight/TopBar/Chat");
+        Until(() => chat.isopen);
+        Assert.True(chat.MemWin.activeInHierarchy);
+        chat.inputbtn.value = "hello";
+        chat.inputbtn.Submit();
+        Until(() => Lobby.Rows(chat.MemWin.transform.FindChild("Chatting/Scroll View/Grid"), typeof(CGUIChatItemList)).Exists(r => r.transform.FindChild("Text").GetComponent<UILabel>().text == "hello"));
         Assert.Empty(EngineLoop.Errors);
     }
 }
