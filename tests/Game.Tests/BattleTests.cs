@@ -245,4 +245,19 @@ public class BattleTests
         Assert.Equal(CBattleManager.Get.MemTimeScale * CBattleManager.Get.MemGameSpeed * CBattleManager.Get.MemAniKeySpeed, Time.timeScale);
         Assert.True(Time.timeScale > 0f);
     }
+
+    [Fact]
+    public void TheBattleLeftForTheLobbyTakesItsUIWithIt()
+    {
+        // The battle frame has loaded its chat window, a singleton window, under the battle's UI Root; the pause
+        // window's Exit goes to the lobby's loading scene, whose load drops that UI Root with the HUD under it.
+        StartBattle();
+        GameObject hud = CSingleton<CGUIBattleControl>.GetInst.PrefabPack[(int)INGUIWinMgr.eAnchorPos.TopLeft];
+        UIEventListener.Click(TopRightButton("0Pause"));
+        UIEventListener.Click(INGUIWinMgr.GetInst.FindWindow("CGUIBattleStopWin").MemWin.transform.Find("Btns/Exit_Btn").gameObject);
+        for (int i = 0; i < 300 && (CSingleton<CFrameManager>.GetInst.GetNowSceneID() != Common.eSceneID.Frame_Load || CSingleton<CFrameManager>.GetInst.MemChangeScene); i++)
+            BattleWorld.Step(1);
+        Assert.Equal(Common.eSceneID.Frame_Load, CSingleton<CFrameManager>.GetInst.GetNowSceneID());
+        Assert.True(hud == null);
+    }
 }
