@@ -212,7 +212,7 @@ public class CGUIArenaMain : INGUIWin
 		// Closing ends the pending arena defence event on the event stack and shows the lobby
 		// objects again.
 		CSingleton<INGUIEventStack>.GetInst.ProgressEndEventStack(Common.eEventStack.ArenaDefencInfo);
-		CSingleton<CLobbyManager>.GetInst.HideLobbyObj(true);
+		CSingleton<CLobbyManager>.GetInst.HideLobbyObj(false);
 		CSingleton<CGUINaviPopupMgr>.GetInst.QuestNaviClear();
 		this.TutorialEftOff();
 		base.Close();

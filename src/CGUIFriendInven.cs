@@ -556,7 +556,7 @@ public class CGUIFriendInven : INGUIWin {
 		ModelDestroy();
 		
 		if(CSingleton<CFrameManager>.GetInst.GetNowSceneID() == Common.eSceneID.Frame_Lobby)
-			CSingleton<CLobbyManager>.GetInst.HideLobbyObj(true);
+			CSingleton<CLobbyManager>.GetInst.HideLobbyObj(false);
 		
 		base.Close();
 	}

@@ -14,15 +14,15 @@ public class CShopTutorialManager : CStepTutorialManager<CShopTutorialManager, S
     }
 
     /// <summary>
-    /// At each lobby entry.
+    /// At each lobby entry. A shop tutorial begun before a battle starts again from its talk:
+    /// its guides went with the last scene.
     /// </summary>
     public void StartShopTalk()
     {
         long tutorial = CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial;
         if ((tutorial & 2) == 0 || (tutorial & 4) != 0)
             return;
-        if (TutorialState != ShopTutorial.eEND_TUTORIAL
-            || CSingleton<CDungeonTutorialManager>.GetInst.TutorialState != DungeonTutorial.eEND_TUTORIAL)
+        if (CSingleton<CDungeonTutorialManager>.GetInst.TutorialState != DungeonTutorial.eEND_TUTORIAL)
             return;
         GoStep((int)ShopTutorial.eINTRO_TALK);
     }
