@@ -44,6 +44,25 @@ public class ArenaTests
     static eFormationTab FormationTabOf(CArenaMatchData data) => data.FormationTap;
 
     [Fact]
+    public void TheArenaWindowOpenedFromTheLobbyClosesBackToTheLobbysTopMenuBottomRightMenuAndMap()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            // A new user's lobby: past the intro and the first battle, the shop tutorial talking.
+            lobby.EnterLobby(1 | 2);
+            GameObject[] shown = { GameObject.Find("UI Root/Camera_3/Anchor-Top/MainTopMenu"), GameObject.Find("UI Root/Camera_3/Anchor-Bottom/MainMenu/BottomRight"), GameObject.Find("UI Root/Camera_3/Anchor-Bottom/MainMenu/Map") };
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/BattleEnterBtn");
+            LobbyMenuTests.Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIArenaMain").MemOpen);
+
+            // The window's close shows the lobby's top, bottom-right menu and map again.
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Center/Arena_Ready/TopBar/Btn_Close");
+            Assert.False(INGUIWinMgr.GetInst.FindWindow("CGUIArenaMain").MemOpen);
+            Assert.All(shown, o => Assert.True(o.activeInHierarchy, o.name));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
+
+    [Fact]
     public void BattleEndAnswerShowsTheNewRankInTheResult()
     {
         GuildTests.Start();
