@@ -238,6 +238,37 @@ public class TutorialTests
     }
 
     [Fact]
+    public void AShopTutorialBegunBeforeABattleStartsAgainFromItsTalkWhenThePauseWindowsExitLeadsBackToTheLobby()
+    {
+        using (LobbyMenuTests lobby = new LobbyMenuTests())
+        {
+            lobby.EnterLobby(1 | 2);
+            Assert.True(Open("CGUIShopTutorial"));
+            // Instead of the guide, 1-1 from the lobby's dungeon window with the auto formation.
+            const string center = "UI Root/Camera_3/Anchor-Center/";
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
+            LobbyMenuTests.Click(center + "PartMap/SelectDungeon0");
+            LobbyMenuTests.Click(center + "DungeonEnterPopup/PopupBg/OkBtn");
+            LobbyMenuTests.Until(() => Open("CGUIBattleReadyWin"));
+            LobbyMenuTests.Click(center + "BattleReadyWin_Dun/InvenBG/Soldier_Promotion/AutoFomationBtn");
+            World.Frames(20);
+            LobbyMenuTests.Click(center + "BattleReadyWin_Dun/InvenBG/Soldier_Promotion/Button_Re");
+            CFrameManager frames = CSingleton<CFrameManager>.GetInst;
+            LobbyMenuTests.Until(() => frames.GetNowSceneID() == eSceneID.Frame_Battle && !frames.MemChangeScene);
+            Assert.False(Open("CGUIShopTutorial"));
+
+            // The pause window's Exit: back in the lobby the talk and the shop guide show again.
+            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-TopRight/Battle_TopRight/Grid/0Pause");
+            LobbyMenuTests.Click("UI Root/Camera_2/Anchor-Center/BattleStopWin/Btns/Exit_Btn");
+            LobbyMenuTests.Until(() => frames.GetNowSceneID() == eSceneID.Frame_Lobby && !frames.MemChangeScene);
+            World.Frames(60);
+            Assert.True(Open("CGUIShopTutorial"));
+            Assert.Equal("3101", GameObject.Find("UI Root/Camera_2/Anchor-Center/Tutorial_NPC/TalkBox/Label").GetComponent<UILabel>().text);
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
+
+    [Fact]
     public void TheSiegeUpgradeTutorialAfterASiegeGuidesToAnEnchantAndTheServerKeepsItsEnd()
     {
         using (LobbyMenuTests lobby = new LobbyMenuTests())
