@@ -12,6 +12,9 @@ public class CDungeonTutorialManager : CStepTutorialManager<CDungeonTutorialMana
     {
         MemEndBit = 4 | 8;
         MemTalkBase = 3200;
+        // The placed formation's talk read, the battle start step follows: the ready window's
+        // auto formation, the other way there, is blocked at that talk.
+        MemAutoSteps = new int[] { (int)DungeonTutorial.eBATTLE_START };
     }
 
     /// <summary>
