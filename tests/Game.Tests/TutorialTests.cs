@@ -198,7 +198,7 @@ public class TutorialTests
     }
 
     [Fact]
-    public void ANewUsersShopTutorialGuidesThroughTheShopAndItsPurchaseToTheDungeonTutorial()
+    public void ANewUsersShopTutorialGuidesThroughTheShopAndItsPurchaseToTheDungeonTutorialWhoseGuidedFormationsBattleStartEndsIt()
     {
         using (LobbyMenuTests lobby = new LobbyMenuTests())
         {
@@ -233,6 +233,31 @@ public class TutorialTests
             Assert.True(Open("CGUINormalDungoen"));
             Assert.False(Open("CGUITutorialWin"));
             Assert.True(Open("CGUIPartmapEnterTutorial"));
+
+            // 1-1's ready window: the two soldiers placed as guided, then their talk read, lead to the battle start;
+            // the battle started there ends the dungeon tutorial and the server keeps its bits.
+            const string center = "UI Root/Camera_3/Anchor-Center/";
+            ReadTalk();
+            LobbyMenuTests.Click(center + "PartMap/SelectDungeon0");
+            LobbyMenuTests.Click(center + "DungeonEnterPopup/PopupBg/OkBtn");
+            LobbyMenuTests.Until(() => Open("CGUIBattleReadyWin"));
+            ReadTalk();
+            Transform soldiers = GameObject.Find(center + "BattleReadyWin_Dun/InvenBG/Soldier_Promotion/SoldierInven/Scrollview/Grid").transform;
+            int[] guidedCells = { 0, 2 };
+            for (int i = 0; i < 2; i++)
+            {
+                UIEventListener.Click(Lobby.Rows(soldiers, typeof(CGUIBattleReadyBar))[i]);
+                LobbyMenuTests.Click(center + "BattleReadyWin_Dun/CharPoint/Char" + guidedCells[i] + "/Plane");
+                World.Frames(30);
+            }
+            ReadTalk();
+            World.Frames(1);
+            CDungeonTutorialManager dungeon = CSingleton<CDungeonTutorialManager>.GetInst;
+            Assert.Equal(DungeonTutorial.eBATTLE_START, dungeon.TutorialState);
+            ReadTalk();
+            LobbyMenuTests.Click(center + "BattleReadyWin_Dun/InvenBG/Soldier_Promotion/Button_Re");
+            LobbyMenuTests.Until(() => (CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & (4 | 8)) == (4 | 8));
+            Assert.Equal(DungeonTutorial.eEND_TUTORIAL, dungeon.TutorialState);
             Assert.Empty(EngineLoop.Errors);
         }
     }
