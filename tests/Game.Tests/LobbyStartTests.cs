@@ -97,6 +97,22 @@ public class LobbyStartTests : IDisposable
         Until(() => NowFrame() == "CFrameLobby");
     }
 
+    /// <summary>From the lobby, 1-1 entered from the dungeon window with the auto formation: until the battle frame runs.</summary>
+    internal static void EnterTheFirstStageWithTheAutoFormation()
+    {
+        Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUINormalDungoen").MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIDungeonPopup").MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/DungeonEnterPopup/PopupBg/OkBtn");
+        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIBattleReadyWin").MemOpen);
+        Click("UI Root/Camera_3/Anchor-Center/BattleReadyWin_Dun/InvenBG/Soldier_Promotion/AutoFomationBtn");
+        // The formation's models load before the start button takes a click.
+        World.Frames(20);
+        Click("UI Root/Camera_3/Anchor-Center/BattleReadyWin_Dun/InvenBG/Soldier_Promotion/Button_Re");
+        Until(() => NowFrame() == "CFrameBattle");
+    }
+
     [Fact]
     public void AReturningGuestLogsInAndReachesTheLobby()
     {
@@ -119,18 +135,7 @@ public class LobbyStartTests : IDisposable
         CGUIChatting chat = (CGUIChatting)INGUIWinMgr.GetInst.MemSingletonWinList["CGUIChatting"];
         GameObject lobbys = chat.MemWin;
 
-        // 1-1 entered from the dungeon window with the auto formation.
-        Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
-        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUINormalDungoen").MemOpen);
-        Click("UI Root/Camera_3/Anchor-Center/PartMap/SelectDungeon0");
-        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIDungeonPopup").MemOpen);
-        Click("UI Root/Camera_3/Anchor-Center/DungeonEnterPopup/PopupBg/OkBtn");
-        Until(() => INGUIWinMgr.GetInst.FindWindow("CGUIBattleReadyWin").MemOpen);
-        Click("UI Root/Camera_3/Anchor-Center/BattleReadyWin_Dun/InvenBG/Soldier_Promotion/AutoFomationBtn");
-        // The formation's models load before the start button takes a click.
-        World.Frames(20);
-        Click("UI Root/Camera_3/Anchor-Center/BattleReadyWin_Dun/InvenBG/Soldier_Promotion/Button_Re");
-        Until(() => NowFrame() == "CFrameBattle");
+        EnterTheFirstStageWithTheAutoFormation();
 
         // The battle's replacing load dropped the lobby's UI Root with the chat window's object; the battle's
         // registration of the window made it anew under the battle's anchor.

@@ -270,14 +270,7 @@ public class TutorialTests
             lobby.EnterLobby(1 | 2);
             Assert.True(Open("CGUIShopTutorial"));
             // Instead of the guide, 1-1 from the lobby's dungeon window with the auto formation.
-            const string center = "UI Root/Camera_3/Anchor-Center/";
-            LobbyMenuTests.Click("UI Root/Camera_3/Anchor-Bottom/MainMenu/BattleMenu/DungeonEnterBtn");
-            LobbyMenuTests.Click(center + "PartMap/SelectDungeon0");
-            LobbyMenuTests.Click(center + "DungeonEnterPopup/PopupBg/OkBtn");
-            LobbyMenuTests.Until(() => Open("CGUIBattleReadyWin"));
-            LobbyMenuTests.Click(center + "BattleReadyWin_Dun/InvenBG/Soldier_Promotion/AutoFomationBtn");
-            World.Frames(20);
-            LobbyMenuTests.Click(center + "BattleReadyWin_Dun/InvenBG/Soldier_Promotion/Button_Re");
+            LobbyStartTests.EnterTheFirstStageWithTheAutoFormation();
             CFrameManager frames = CSingleton<CFrameManager>.GetInst;
             LobbyMenuTests.Until(() => frames.GetNowSceneID() == eSceneID.Frame_Battle && !frames.MemChangeScene);
             Assert.False(Open("CGUIShopTutorial"));
