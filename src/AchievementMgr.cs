@@ -95,6 +95,7 @@ public class AchievementMgr : CSingleton<AchievementMgr>
 		MemItemAchievementList.Clear();
 		MemCardAchievementList.Clear();
 		MemDailyAchievementList.Clear();
+		MemSocialAchievementList.Clear();
 
 		if (null == list)
 		{
