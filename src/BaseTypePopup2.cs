@@ -123,8 +123,9 @@ public class BaseTypePopup2 : INGUIWin
             SkillBookLine.sellectIconNum = Data_.SkillBookType - 1;
         }
 
-        // Unlike SetType0, this does not rebind MemXBtn, so X keeps its previous handler.
+        // As in SetType0, MemXBtn is bound to the same handler as the OK button.
         ButtonTxt.text = Data_.OKButtonBtTxt;
         UIEventListener.Get(Button).onClick = Data_.OKButton;
+        UIEventListener.Get(MemXBtn).onClick = Data_.OKButton;
     }
 }
