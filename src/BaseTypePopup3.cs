@@ -126,5 +126,6 @@ public class BaseTypePopup3 : INGUIWin
 
         ButtonTxt.text = Data_.OKButtonBtTxt;
         UIEventListener.Get(Button).onClick = Data_.OKButton;
+        UIEventListener.Get(MemXBtn).onClick = Data_.OKButton;
     }
 }
