@@ -371,7 +371,7 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
       // Each soldier is matched to the slot equal to its Place. Slots are allocated lazily during
       // this scan, so an opponent with no soldiers keeps every slot null. A Place outside the slot
       // range is dropped.
-      for (int index1 = 0; index1 < Server_.Soldier.Count; ++index1)
+      for (int index1 = 0; Server_.Soldier != null && index1 < Server_.Soldier.Count; ++index1)
       {
          for (int index2 = 0; index2 < CData.DuelUserSoldier.Length; ++index2)
          {
@@ -648,8 +648,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                CSingleton<CSoldierDataManager>.GetInst.GetFormation(Common.eFormationSlot.ArenaDef)[index1] = LoadFormation.Soldier[index2].PK;
          }
       }
-      // The board type is shifted down by one here as well, so board type 1 gives tab value 0.
-      CSingleton<CSoldierDataManager>.GetInst.SetFormationTap(Common.eFormationSlot.ArenaDef, (Common.eFormationTab) (LoadFormation.User_BoardType - 1));
+      // As for opponents, board type 0 maps to Attack and any other value is shifted down by one,
+      // so board type 1 gives tab value 0.
+      CSingleton<CSoldierDataManager>.GetInst.SetFormationTap(Common.eFormationSlot.ArenaDef, LoadFormation.User_BoardType == 0 ? Common.eFormationTab.Attack : (Common.eFormationTab) (LoadFormation.User_BoardType - 1));
    }
 
    /// <summary>
