@@ -102,8 +102,8 @@ public class CArenaReward : INGUIWin
 		}
 		else
 		{
-			MemCashObj[0].SetActive(false);
-			MemCashObj[1].SetActive(false);
+			MemCashObj[0].SetActive(true);
+			MemCashObj[1].SetActive(true);
 			MemBastObj[0].SetActive(true);
 			MemBastObj[1].SetActive(true);
 			MemRankText.text = CSingleton<CPlayerManager>.GetInst.MemPlayerData.BestRank.ToString();
