@@ -94,7 +94,7 @@ public class CAsscessTimeManager : CSingleton<CAsscessTimeManager>
                 {
                     Debug.Log("아이탬 갯수 = " + ack_.MaterialItem1.itemcount);
                     resultData.MemItemCnt.Add(CSingleton<COtherXMLParser>.GetInst.GetItemData((uint)ack_.MaterialItem1.item_code).ItemName[(int)CStringManager.MemStringType],
-                        ack_.Item1_Value - CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItem(ack_.MaterialItem2.item_pk).ItemCount);
+                        ack_.Item1_Value - CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItem(ack_.MaterialItem1.item_pk).ItemCount);
                     CSingleton<CItemInventoryDataMgr>.GetInst.AddNewStoneItem(CSingleton<CItemInventoryDataMgr>.GetInst.ServerMaterialItemItemDataPasing(ack_.MaterialItem1));
                 }
 
@@ -203,7 +203,7 @@ public class CAsscessTimeManager : CSingleton<CAsscessTimeManager>
     {
         if (CSingleton<CArenaDataManager>.GetInst.ReSetTime < CSingleton<CTimeManager>.GetInst.GetNowTime())
         {
-            CSingleton<CArenaDataManager>.GetInst.ReSetTime.AddDays(1);
+            CSingleton<CArenaDataManager>.GetInst.ReSetTime = CSingleton<CArenaDataManager>.GetInst.ReSetTime.AddDays(1);
             CSingleton<CArenaDataManager>.GetInst.GetChallengeCount = 5;
             Reset();
         }
