@@ -646,7 +646,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 
                 for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Count; j++)
                 {
-                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
+                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                     MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
                    
                     // The first entry with data is taken. An entry whose first target is Weapon is
@@ -700,7 +700,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 {
                     for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Count; j++)
                     {
-                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
+                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                         MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
 
                         if (tempInt == -1 && tempData != null)
@@ -751,7 +751,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 
                 for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Count; j++)
                 {
-                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
+                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                     MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
 
                     if (tempInt == -1 && tempData != null )
@@ -801,7 +801,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 {
                     for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemAttUnitList.Count; j++)
                     {
-                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
+                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                         MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemAttUnitList[j]).UnitID);
                      
 
@@ -869,7 +869,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 int tempInt = -1;
                 for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemDefUnitList.Count; j++)
                 {
-                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
+                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                     MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
 
                     if (tempInt == -1 && tempData != null)
@@ -900,7 +900,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 {
                     for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemDefUnitList.Count; j++)
                     {
-                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
+                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                         MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
 
                         if (tempInt == -1 && tempData != null )
@@ -933,7 +933,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 int tempInt = -1;
                 for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemDefUnitList.Count; j++)
                 {
-                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
+                    MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                     MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
                    
                     if (tempInt == -1 && tempData != null  )
@@ -960,7 +960,7 @@ public class CAutoFomationMgr : CSingleton<CAutoFomationMgr>
                 {
                     for (int j = 0; j < CSingleton<CTownUnitManager>.GetInst.MemDefUnitList.Count; j++)
                     {
-                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
+                        MercenaryBase tempData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[tempInt == -1 ? j : tempInt]).UnitID);
                         MercenaryBase tempTarget = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CTownUnitManager>.GetInst.GetTownUnitData(CSingleton<CTownUnitManager>.GetInst.MemDefUnitList[j]).UnitID);
                         
                         if (tempInt == -1 && tempData != null)
