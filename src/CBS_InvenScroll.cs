@@ -70,8 +70,11 @@ public class GUIInvenScrollOne
         CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().SoliderLeaderRrenew();
         // Setting the state to ON makes ModelUpDate rebuild the model on a later frame once the
         // asset finishes loading; the small loading overlay stays open until that happens.
-        MemCharacterLoadState = Common.eCharacterLoadState.ON;
-        INGUIWinMgr.GetInst.OpenSmallLoading();
+        if (CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData != null)
+        {
+            MemCharacterLoadState = Common.eCharacterLoadState.ON;
+            INGUIWinMgr.GetInst.OpenSmallLoading();
+        }
         MainCharacterSetting();
         MemWin.SetActive(true);
 
@@ -84,8 +87,11 @@ public class GUIInvenScrollOne
         // One extra row past the slot cap is the empty bar that offers to buy a slot; with a cap
         // of 20 the list shows 21 rows.
         MemScroll.ReSelectDataSavePos((int)CSingleton<CSoldierDataManager>.GetInst.MemMaxSoldierCount + 1);
-        MemCharacterLoadState = Common.eCharacterLoadState.ON;
-        INGUIWinMgr.GetInst.OpenSmallLoading();
+        if (CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().ModelData != null)
+        {
+            MemCharacterLoadState = Common.eCharacterLoadState.ON;
+            INGUIWinMgr.GetInst.OpenSmallLoading();
+        }
     }
     public void Close()
     {
