@@ -1543,7 +1543,7 @@ public class CBattleChr : IEffect
 			"axis",
 			"y",
 			"ignoretimescale",
-			iTween.Defaults.useRealTime = true
+			true
 		};
 		iTween.LookTo(parent, iTween.Hash(args));
 	}
