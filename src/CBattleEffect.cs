@@ -173,7 +173,7 @@ public class CBattleEffect : IEffect
 				else
 				{
 					CTriggerManager.Get.MemCamGroup.transform.localPosition = Vector3.zero;
-					iTween.PunchPosition(CTriggerManager.Get.MemCamGroup, iTween.Hash("islocal", true, "amount", value[num2 - 1] * value2[num3 - 1], "time", 0.5f * value2[num4], "easetype", iTween.EaseType.linear));
+					iTween.PunchPosition(CTriggerManager.Get.MemCamGroup, iTween.Hash("islocal", true, "amount", value[num2 - 1] * value2[num3 - 1], "time", 0.5f * (float)num4, "easetype", iTween.EaseType.linear));
 				}
 			}
 		}
