@@ -70,8 +70,8 @@ public class CBattleEffectText
     /// <returns></returns>
     public string EffectTextPrint(Common.ePrintTextType type_, string value_)
     {
-        // MemBuilder is never cleared here, so each call appends to the text of every earlier
-        // call; the returned string grows unless the builder is reset elsewhere.
+        // MemBuilder is reset here, so each call returns only the text of this call.
+        MemBuilder.Length = 0;
         MemTempValue = value_;
         switch (type_)
         {
