@@ -996,6 +996,7 @@ public class CBattleManager
                                 break;
                         }
                         Get.MemEndAttackID.Add(tempCmd.ChrPK);
+                        CSkillManager.Get.MemManualReady.Remove(tempCmd.ChrPK);
                         CSkillManager.Get.MemReserveManual = null;
                         MemNowAtk = 0;
                         MemNowTargetID = 0;
