@@ -245,6 +245,11 @@ public class CCharMngr
 
         GameObject MemChr = new GameObject(mBase.MemEName); //소환된 게임오브젝트 만들기
         GameObject mercenaryObj = Create(mBase.MemEName, mBase.MemVariation); //게임오브젝트 만듦.
+        if (null == mercenaryObj)
+        {
+            UnityEngine.Object.Destroy(MemChr);
+            return null;
+        }
         mercenaryObj.transform.parent = MemChr.transform; //mercenaryObj를 MemChr의 child로 만들기 
         mercenaryObj.transform.localPosition = Vector3.zero; //좌표찍기
         mercenaryObj.transform.localRotation = Quaternion.identity;// 방향
@@ -934,6 +939,10 @@ public class CCharMngr
         }
 
         GameObject mercenaryObj = Create(mBase.MemEName, mBase.MemVariation);  //복제하고 머터리얼처리하고
+        if (null == mercenaryObj)
+        {
+            return null;
+        }
 
         LobbyChr lobbyChr = mercenaryObj.AddComponent<LobbyChr>();
         mercenaryObj.GetComponent<LobbyChr>().Init(mercenaryObj.GetComponent<Animator>(), mercenaryObj);
@@ -994,6 +1003,10 @@ public class CCharMngr
 
         // Variation 0 is always used here, so multi-material prefabs show their first material.
         GameObject mercenaryObj = Create(mBase.MemEName);
+        if (null == mercenaryObj)
+        {
+            return null;
+        }
 
         mercenaryObj.transform.localScale = new Vector3(1.8f, 1.8f, 1.8f);
 
