@@ -644,11 +644,11 @@ public class CChatManager :CSingleton<CChatManager>
 		   && ((INGUIWinMgr.GetInst.MemSingletonWinList["CGUIChatting"] as CGUIChatting).MemOpen == true))
 		{
 
-			// The guild wait list is not cleared after rendering, unlike the normal and notice
-			// ones, so guild entries are passed again on each render.
+			// Each wait list is cleared after rendering, so entries are passed only once.
 			if(MemChatMode == (int)Common.eChannelState.Guild)
 			{
 				(INGUIWinMgr.GetInst.MemSingletonWinList["CGUIChatting"] as CGUIChatting).RenderChat(MemGuildWaitList);
+				MemGuildWaitList.Clear();
 			}
 			else if(MemChatMode == (int)Common.eChannelState.Normal)			
 			{
@@ -791,8 +791,8 @@ public class CChatManager :CSingleton<CChatManager>
 	}
 	
 	/// <summary>
-	/// Lower-cases the whole message, so the output is lower case even with no banned word. Only
-	/// the first banned word found is replaced, since the loop stops there.
+	/// Lower-cases the whole message, so the output is lower case even with no banned word. Every
+	/// banned word found is replaced.
 	/// </summary>
 	public string CheckBannedWord(string text)
 	{
@@ -803,7 +803,6 @@ public class CChatManager :CSingleton<CChatManager>
 			{
 				text = text.Replace(str, CSingleton<COtherXMLParser>.GetInst.MemBannedWord[str]);
 				Debug.Log("바뀐문자 = " + text);
-				break;
 			}
 		}			
 		return text;
