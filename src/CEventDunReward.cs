@@ -34,14 +34,15 @@ public class CEventDunReward  {
         {
             for (int i = 0; i < MemIcon.Length; ++i)
             {
-                // Icons beyond the number of rewards are hidden, but nothing here turns them back
-                // on. Reusing the panel for a dungeon with more rewards leaves those icons hidden.
+                // Icons beyond the number of rewards are hidden, and the others are turned back
+                // on, so reusing the panel for a dungeon with more rewards shows every reward.
                 if (i >= dungeon_.MemItemReward.Count)
                 {
                     MemIcon[i].gameObject.SetActive(false);
                     continue;
                 }
 
+                MemIcon[i].gameObject.SetActive(true);
                 MemIcon[i].sellectTextureNum = COtherXMLParser.GetInst.MemDungeonItemRewardInfo[dungeon_.MemItemReward[i]].Icon;
             }
 
