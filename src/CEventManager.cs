@@ -311,11 +311,17 @@ public class CEventManager : CSingleton<CEventManager>
                 _server.MemState = ack_.Dungeon.rewardInfo[i].state;
                 _server.MemType = 5;
 
-                // No row is added for a new code. GetEventDunRewardState falls back to the last
-                // row, so an unknown code overwrites the last row's code and state, and an empty
-                // list throws.
-                this.GetEventDunRewardState(_server.MemCode).MemCode = _server.MemCode;
-                this.GetEventDunRewardState(_server.MemCode).MemState = _server.MemState;
+                // A code not yet in the list is added as a new row; otherwise the existing row's
+                // state is updated.
+                CServerStarData _row = this.GetEventDunRewardState(_server.MemCode);
+                if (_row == null)
+                {
+                    this.MemEventDungeon.RewardInfo.Add(_server);
+                }
+                else
+                {
+                    _row.MemState = _server.MemState;
+                }
             }
         }
     }
@@ -366,8 +372,8 @@ public class CEventManager : CSingleton<CEventManager>
 
         CServerStarData _data = null;
 
-        // Because of the last-row fallback this only comes back null on an empty list, which
-        // instead throws. State 2 marks the reward as claimed.
+        // This comes back null when no stored row matches the code. State 2 marks the reward as
+        // claimed.
         if (this.GetEventDunRewardState(ack_.Check) != null)
         {
             this.GetEventDunRewardState(ack_.Check).MemState = 2;
@@ -566,7 +572,7 @@ public class CEventManager : CSingleton<CEventManager>
             }
         }
 
-        return CSingleton<CEventManager>.GetInst.MemEventDungeon.RewardInfo[CSingleton<CEventManager>.GetInst.MemEventDungeon.RewardInfo.Count - 1];
+        return null;
     }
 
     public bool CheckGrowPackageReward()
