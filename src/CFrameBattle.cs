@@ -1508,7 +1508,7 @@ class CFrameBattle : IFrameBattle
 		}
 
 		//미지 몬스터에 보상 정보 연결
-		if (CFormationData.GetInst.MemFormation[CSingleton<DungeonDataMgr>.GetInst.SelectDungeon].Length == CBattleManager.Get.MemNextWave)
+		if (CFormationData.GetInst.MemFormation[CSingleton<DungeonDataMgr>.GetInst.SelectDungeon].Length == wave_)
 		{
 			int PosIdx = 0;
 			for (int i = 0; i < 3; i++)
