@@ -65,8 +65,8 @@ public class CFrameManager : CSingleton<CFrameManager> {
     }
 
     /// <summary>
-    /// splitCnt_ is how many extra scene indices after SceneID_ get loaded additively in order, one
-    /// at a time.
+    /// splitCnt_ is how many scene indices from SceneID_ on get loaded in order, one at a time; 0
+    /// and 1 both load SceneID_ alone.
     /// </summary>
     public void ChangeSceneID(Common.eSceneID SceneID_, bool State_, Common.eSceneEffectType SceneEffect_, float FadeOutSpeed_, float FadeInSpeed_, int splitCnt_)
     {
@@ -111,14 +111,13 @@ public class CFrameManager : CSingleton<CFrameManager> {
         Time.timeScale = 1.0f;
         MemNextSceneCnt = 0;
         MemSplitCnt = 0;
-        MemNextScene = new T();
+        T NextScene_ = new T();
         if (MemScene != null)
         {
             // Requesting the handler type already running does nothing, and the new instance is
             // dropped.
-            if (MemScene.GetType() == MemNextScene.GetType())
+            if (MemScene.GetType() == NextScene_.GetType())
             {
-                MemNextScene = null;
                 return;
             }
             if (MemChangeScene)
@@ -137,6 +136,7 @@ public class CFrameManager : CSingleton<CFrameManager> {
             MemProcess[i] = false;
         }
         MemClassChange = true;
+        MemNextScene = NextScene_;
 
         if (MemBlockPanel == null)
         {
@@ -282,7 +282,7 @@ public class CFrameManager : CSingleton<CFrameManager> {
                 else
                 {
                     // Parts are consecutive scene indices: base ID plus 0, 1, 2 and so on. For a
-                    // base of 5 with splitCnt 2, indices 5, 6 and 7 load.
+                    // base of 5 with splitCnt 2, indices 5 and 6 load.
                     MemAsyncOpt = Application.LoadLevelAdditiveAsync((int)MemISceneID + MemNextSceneCnt);
                     MemSplitCnt--;
                     MemNextSceneCnt++;
