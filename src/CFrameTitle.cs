@@ -206,9 +206,9 @@ internal class CFrameTitle : IFrameBase
         if (MemWWW == null)
             MemWWW = new WWW(CAssetbundleUtil.GetPath() + "GameVer.txt");
 
-        // A request that has already failed is dropped so the next frame starts a new download,
-        // giving a retry on every Update tick while in INIT.
-        if (MemWWW.error != null)
+        // Once the error popup is showing, a request that has failed is dropped so the next frame
+        // starts a new download, giving a retry on every Update tick while in INIT.
+        if (MemWWW.error != null && m_PopupOpen)
         {
             MemWWW = null;
             return -1.0f;
