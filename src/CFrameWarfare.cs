@@ -888,7 +888,7 @@ internal class CFrameWarfare : IFrameBattle
                         // A soldier counts as preloaded only when its character load and the
                         // average of its effect loads have both reached 1.0. Otherwise the next
                         // call tries the same code again.
-                        if ((info >= 1.0) && (num3 / (float)charEffectData.Count >= 1.0))
+                        if ((info >= 1.0) && (charEffectData.Count == 0 || num3 / (float)charEffectData.Count >= 1.0))
                             MemBeforeLoading[soldierCode] = true;
                         return;
                     }
@@ -917,7 +917,7 @@ internal class CFrameWarfare : IFrameBattle
                         // Exp depends only on the defender's first town level, not on the soldier.
                         // Level 10 gives 5*100 - 15*10 = 350. The sum is computed in int before
                         // the uint cast.
-                        uint exp = (uint)(5 * (level * level) - 15 * level);
+                        uint exp = (uint)Math.Max(0, 5 * (level * level) - 15 * level);
                         int memNowWave = CBattleManager.Get.MemNowWave;
                         double num4 = 0.0;
                         CBattleChr memChrData = CCharMngr.Get.Create(soldierCode1, soldierPk, index1, displeyDel, num2, num3, 0U, exp, (float)num4, memNowWave, false, 0f);
@@ -1113,6 +1113,7 @@ internal class CFrameWarfare : IFrameBattle
     {
         // Jumps the flow straight to the attack step, so the weapon phase ends early, and the stop
         // button is hidden.
+        CWarfareFormation.Get.EndWeaponCamera();
         MemLoadLv = Common.eBattleProc.BEFORE_ATTACK_BUFF;
         CSingleton<CGUIWarfareControl>.GetInst.MemAttackStopBtn.SetActive(false);
     }
