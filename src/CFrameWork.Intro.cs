@@ -97,13 +97,16 @@ class CFrameIntro : IFrameBase
             }
         }
 
-        // Runs on every platform; it reports app activation to the Facebook event logger through
+        // Runs on Android only; it reports app activation to the Facebook event logger through
         // the Android Java bridge.
-        using (var androidJc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        if (Application.platform == RuntimePlatform.Android)
         {
-            using (var jo = new AndroidJavaClass("com.facebook.AppEventsLogger"))
+            using (var androidJc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                jo.CallStatic("activateApp", androidJc.GetStatic<AndroidJavaObject>("currentActivity"));
+                using (var jo = new AndroidJavaClass("com.facebook.AppEventsLogger"))
+                {
+                    jo.CallStatic("activateApp", androidJc.GetStatic<AndroidJavaObject>("currentActivity"));
+                }
             }
         }
     }
