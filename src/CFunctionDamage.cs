@@ -46,7 +46,7 @@ public class CFunctionDamage
 		if(0 > Def_) Def_ = 0;
 		// Basefactor_ is added before the defence division, so it is scaled by defence and protect
 		// just like the skill part.
-		ObscuredFloat DamReal = ( skillDam * 120.0f + (ObscuredInt)Basefactor_) /
+		ObscuredFloat DamReal = ( (skillDam + (ObscuredInt)Basefactor_) * 120.0f) /
 			((ObscuredFloat)100 + (ObscuredFloat)Def_) * DefPer(protect_);
 		ObscuredFloat damMin = (ObscuredFloat)skillDam * (ObscuredFloat)0.07;
 
