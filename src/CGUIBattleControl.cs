@@ -548,7 +548,8 @@ public class CGUIBattleControl : CSingleton< CGUIBattleControl >
             }
         }
 
-        if (CBattleManager.Get.MemBattleType != Common.eBattleType.Arena)
+        if (CBattleManager.Get.MemBattleType != Common.eBattleType.Arena &&
+            CBattleManager.Get.MemBattleType != Common.eBattleType.GuildBattle)
         {
             if (null != MemSpeedBtn)
             {
