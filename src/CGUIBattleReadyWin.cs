@@ -2258,8 +2258,8 @@ public class CGUIBattleReadyWin : INGUIWin
 		// The V bonus feeds the row labels 0..2 and the H bonus the column labels 3..5.
 		MemOptionName[1].text = HiddenVstring2;
 		MemOptionName[2].text = HiddenVstring;
-		MemOptionValue[0].text = HiddenHLevel + " %";
-		MemOptionValue[1].text = HiddenVLevel + " %";
+		MemOptionValue[0].text = HiddenVLevel + " %";
+		MemOptionValue[1].text = HiddenHLevel + " %";
 		MemHiddenBonusText[0].text = "▲\n " + HiddenVstring2 + " +" + HiddenVLevel + "%";
 		MemHiddenBonusText[1].text = "▲\n " + HiddenVstring2 + " +" + HiddenVLevel + "%";
 		MemHiddenBonusText[2].text = "▲\n " + HiddenVstring2 + " +" + HiddenVLevel + "%";
