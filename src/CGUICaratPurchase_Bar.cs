@@ -58,6 +58,11 @@ public class CGUICaratPurchase_Bar : cUIScrollListBase
         // "##,#" adds group separators, e.g. 12000 shows as "12,000".
         MemBuyCost.text = CSingleton<COtherXMLParser>.GetInst.MemCaratPackData[BuyIndex_][0].Cost.ToString("##,#");
 
+        for (int i = 0; i < MemItemIcon.Length; i++)
+        {
+            MemItemIcon[i].gameObject.SetActive(i < CSingleton<COtherXMLParser>.GetInst.MemCaratPackData[BuyIndex_].Count);
+        }
+
         // One slot per pack entry; a pack with more than three entries would run past the
         // three-slot arrays.
         for (int i = 0; i < CSingleton<COtherXMLParser>.GetInst.MemCaratPackData[BuyIndex_].Count; i++)
