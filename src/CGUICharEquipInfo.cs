@@ -68,13 +68,13 @@ public class CGUICharEquipinfo
 					{
 						MemEquipPart[i].sellectTextureNum = 6;
 					}
-					// Only slot 4 gets a click handler in this branch; slots 0 to 3 keep whatever
-					// handler they already had.
+					// Every slot gets a click handler in this branch.
 					UIEventListener.Get(MemEquipPart[i].gameObject).onClick = Btn;
 				}
 				else
 				{	
 					MemEquipPart[i].sellectTextureNum = i+3;
+					UIEventListener.Get(MemEquipPart[i].gameObject).onClick = Btn;
 				}
 				CSingleton<CGUIItemInvenMgr>.GetInst.GetUIMainInventoryWin().SetEquipPartData(null,i);
 				MemLevelText[i].text=string.Empty;
