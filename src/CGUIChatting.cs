@@ -135,6 +135,7 @@ public class CGUIChatting : INGUIWin
         // Closing only moves the window to MemPosOff (x = 3000) and keeps its object active, so
         // the lists keep their contents.
         this.MemData = null;
+        this.MemIsUpdate = false;
         this.MemIsopen = false;
         this.MemWin.transform.localPosition = this.MemPosOff;
         return;
