@@ -88,6 +88,7 @@ public class CGUIDisplay
         this.MemIsover = false;
         // The builder is reused, so it is emptied before each message.
         this.MemTemptext.Remove(0, this.MemTemptext.Length);
+        this.MemIDText.overflowMethod = UILabel.Overflow.ResizeFreely;
         this.MemIDText.text = string.Empty;
         this.MemGetText.text = string.Empty;
         this.MemText.text = string.Empty;
@@ -101,9 +102,9 @@ public class CGUIDisplay
             this.MemTemptext.Append(this.MemData.MemText);
             ((Component)this.MemIDText).gameObject.SetActive(true);
             this.MemIDText.text = this.MemTemptext.ToString();
-            // The width check compares against MemText, but the clamp is applied to MemIDText,
+            // The width check and the clamp both apply to MemIDText,
             // leaving 15 units of margin inside the frame width.
-            if (this.MemLimitx < this.MemText.width)
+            if (this.MemLimitx < this.MemIDText.width)
             {
                 this.MemIDText.overflowMethod = UILabel.Overflow.ClampContent;
                 this.MemIDText.width = (int)this.MemLimitx - 15;
