@@ -372,7 +372,7 @@ public class CGUIDuelSoldierInfoPopup : INGUIWin
 
     /// <summary>
     /// ItemState is indexed by stat: 0 to 2 are flat bonuses and 20 to 22 are percentages. Each
-    /// shown value is base + flat + base attack × percent / 100. For example, base 200, flat 30 and
+    /// shown value is base + flat + base × percent / 100. For example, base 200, flat 30 and
     /// 10% gives 200 + 30 + 20 = 250.
     /// </summary>
     void StatSetting()
@@ -384,10 +384,10 @@ public class CGUIDuelSoldierInfoPopup : INGUIWin
             + CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) * (itemStat[20] * 0.01f)).ToString("##");
         MemStatValue[1].text = (CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) 
             + itemStat[1]
-            + CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) * (itemStat[21] * 0.01f)).ToString("##");
+            + CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) * (itemStat[21] * 0.01f)).ToString("##");
         MemStatValue[2].text = (CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) 
             + itemStat[2]
-            + CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) * (itemStat[22] * 0.01f)).ToString("##");
+            + CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(MemMercenaryData, MemSoldierData.Level, MemSoldierData.Enchant, false) * (itemStat[22] * 0.01f)).ToString("##");
         // The fourth stat row is left blank, matching the empty name set in LanguageSetting.
         MemStatValue[3].text = string.Empty;
     }
