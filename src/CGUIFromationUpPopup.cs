@@ -267,15 +267,15 @@ public class CGUIFromationUpPopup : INGUIWin
         }
 
         // Name slots 1 and 2 take the V and H names crosswise (index 2 into label 1, index 1 into
-        // label 2), while value labels keep their own index; reorder both together or names and
+        // label 2), and value labels are crossed the same way; reorder both together or names and
         // values stop matching.
         MemOptionNameText[0].text = GetTypeText(optionnametext[0]);
         MemOptionNameText[1].text = GetTypeText(optionnametext[2]);
         MemOptionNameText[2].text = GetTypeText(optionnametext[1]);
 
         MemOptionValue[0].text = optionvalue[0] + "%";
-        MemOptionValue[2].text = optionvalue[2] + "%";
-        MemOptionValue[1].text = optionvalue[1] + "%";
+        MemOptionValue[2].text = optionvalue[1] + "%";
+        MemOptionValue[1].text = optionvalue[2] + "%";
 
         // At level 40 and above the next-level values are blanked and the shown cost reads 0, but
         // GoldCost keeps the computed cost, so the gold check in BtnDelegate still uses it.
@@ -289,8 +289,8 @@ public class CGUIFromationUpPopup : INGUIWin
         else
         {
             MemNextOptionValue[0].text = nextoptionvalue[0] + "%";
-            MemNextOptionValue[2].text = nextoptionvalue[2] + "%";
-            MemNextOptionValue[1].text = nextoptionvalue[1] + "%";
+            MemNextOptionValue[2].text = nextoptionvalue[1] + "%";
+            MemNextOptionValue[1].text = nextoptionvalue[2] + "%";
         }
     }
 
