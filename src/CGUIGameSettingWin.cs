@@ -226,6 +226,7 @@ public class CGUIGameSettingWin : INGUIWin
 		InfoClose();
 		ScrollOpen();
 		TabBtnActive( false );
+		MemSaveMailTap.SetActive( false );
 	}
 	
     public void InfoOpen()
