@@ -149,7 +149,8 @@ public class CGUIGameSetting_Info
         // The bracketed hex values are NGUI colour tags, not visible text.
         MemContentText[2].text = "[B2764C]" + CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level.ToString() + " " +
             "[ECAB76](" + FixExp + "/" + CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData(CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level).ToString() + ")";
-        MemContentText[3].text = CSingleton<ServerManager>.GetInst.GetAccountID();
+        MemUniqueCode = CSingleton<ServerManager>.GetInst.GetAccountID();
+        MemContentText[3].text = MemUniqueCode;
     }
 
     //####################################################################################################################
