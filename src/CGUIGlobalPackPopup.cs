@@ -120,9 +120,8 @@ public class CGUIGlobalPackPopup : INGUIWin
                 PackData = CSingleton<COtherXMLParser>.GetInst.MemShopPremiumData[(uint)BuyIndex[i]];
             }
 
-            // Title comes from entry i of pack i, so pack 2's title is the third entry of its own
-            // list.
-            MemPackObj[i].MemPackTitle.text = PackData[i].ItemName[(int)CStringManager.MemStringType];
+            // Title comes from the first entry of pack i's own list.
+            MemPackObj[i].MemPackTitle.text = PackData[0].ItemName[(int)CStringManager.MemStringType];
             // Each pack must hold at least as many entries as there are icon slots, or indexing
             // PackData[j] fails.
             for (int j = 0; j < MemPackObj[i].MemIcon.Length; j++)
