@@ -836,7 +836,7 @@ public class CGUIGuildBattleFormationDefence : CGUIFormationBase
 	public void FormationWinClouse()
 	{
 		Debug.Log("저장하기 타냐?");
-		INGUIWinMgr.GetInst.ClouseWindow("CGUIArenaFormationDefence");
+		INGUIWinMgr.GetInst.ClouseWindow("CGUIGuildBattleFormationDefence");
 	}
 
 	/// <summary>
