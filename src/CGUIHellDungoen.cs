@@ -154,9 +154,14 @@ public class CGUIHellDungoen : INGUIWin
 
     public override void Destroy()
     {
-        // This releases assets listed in MemPartMapData, not MemHellPartMapData, which
+        // This releases the part-map instances and the assets listed in MemHellPartMapData, which
         // BeforeLoading loaded from.
-        foreach (var value in CSingleton<COtherXMLParser>.GetInst.MemPartMapData)
+        foreach (var value in DungeonPartMap)
+        {
+            UnityEngine.Object.Destroy(value.Value);
+        }
+        DungeonPartMap.Clear();
+        foreach (var value in CSingleton<COtherXMLParser>.GetInst.MemHellPartMapData)
         {
             CSingleton<DungeonDataMgr>.GetInst.MemLoadPartMap.DestroyAsset(value.Value.ResourceName);
         }
