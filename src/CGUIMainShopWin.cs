@@ -182,7 +182,7 @@ public class CGUIMainShopWin : INGUIWin
     // 메인 상점 탭 돌기 용 
     public void ShopTapNumber(int TapSelect_)
     {
-        // Callers must pass 1..5; CheckTabType indexes MemTabType - 1, so 0 or anything above 5
+        // Callers must pass 1..5; CheckTabType indexes MemTabType - 1, so anything above 5
         // throws.
         MemTabType = TapSelect_;
         OpenSetting();
@@ -690,7 +690,7 @@ public class CGUIMainShopWin : INGUIWin
     {
 
         // Keeps the requested tab if unlocked, otherwise falls back to the lowest unlocked tab.
-        if (MemContentsOpenState[MemTabType - 1] == true)
+        if (MemTabType > 0 && MemContentsOpenState[MemTabType - 1] == true)
         {
             return  MemTabType;
         }
