@@ -477,10 +477,10 @@ public class CGUIMatchMain : INGUIWin
 				break;
 			}
 			
-			// The gate is ">= 0", so the attack window opens even when the used count equals the
-			// allowance (the counter reads 0/N). With no attacks left and a negative result, the
+			// The gate is "> 0", so the attack window opens only while attacks remain (the counter
+			// reads above 0/N). With no attacks left, the
 			// click does nothing, and no popup explains why.
-			if( CSingleton<COtherXMLParser>.GetInst.GetVipOtherData(Common.eVipContents.eSigeCount).Value - CSingleton<CMatchData>.GetInst.MatchAttCount >= 0)
+			if( CSingleton<COtherXMLParser>.GetInst.GetVipOtherData(Common.eVipContents.eSigeCount).Value - CSingleton<CMatchData>.GetInst.MatchAttCount > 0)
 			{
 				INGUIWinMgr.GetInst.OpenWindow("CGUIMatchFormationAttack");
                 // The first attack moves the SiegeReady tutorial to step 1 and saves that point,
