@@ -149,7 +149,7 @@ public class CGUIMatchRecordInfoPopup : INGUIWin
             MemUnitIcon[i].sellectTextureNum = 1;
             MemUnitEnchant[i].text = string.Empty;
 
-            UIEventListener.Get(MemUnitIcon[MemData.MatchData.DuelUserUnit[i].FormationNum].gameObject).parameter = null;
+            UIEventListener.Get(MemUnitIcon[i].gameObject).parameter = null;
         }
 
         // Units are placed by FormationNum, not by list order. FormationNum must be in the range 0
@@ -224,7 +224,7 @@ public class CGUIMatchRecordInfoPopup : INGUIWin
             MemUnitIcon[i].sellectTextureNum = 1;
             MemUnitEnchant[i].text = string.Empty;
 
-            UIEventListener.Get(MemUnitIcon[MemData.MatchData.DuelUserUnit[i].FormationNum].gameObject).parameter = null;
+            UIEventListener.Get(MemUnitIcon[i].gameObject).parameter = null;
         }
 
         for (int i = 0; i < MemData.MatchData.DuelUserUnit.Length; i++)
