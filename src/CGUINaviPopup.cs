@@ -104,6 +104,7 @@ public class CGUINaviPopupWin : INGUIWin
         }
 
         UIEventListener.Get(MemOkBtn.gameObject).onClick = CloseBtn;
+        UIEventListener.Get(MemCloseBtn.gameObject).onClick = CloseBtn;
 
         base.Init();
     }
