@@ -103,11 +103,12 @@ public class CGUIPremiumPackPopup : INGUIWin
         }
         Debug.Log("샵인덱스 뭐 나오냐? =" + BuyIndex);
 
-        // Zero means the table gave no index. The window is asked to close, but the code keeps
-        // going into the switch and base.Open.
+        // Zero means the table gave no index. The window is asked to close and Open returns
+        // before the switch and base.Open.
         if (BuyIndex == 0)
         {
             INGUIWinMgr.GetInst.ClouseWindow("CGUIPremiumPackPopup");
+            return;
         }
 
         // Only the last decimal digit picks the package. For example 10000002 % 10 = 2 selects
