@@ -489,6 +489,8 @@ public class CGUIRaidControl : CSingleton< CGUIRaidControl >
 
 		System.TimeSpan RaidTime = raidbossroomdata.BossEndTime - CSingleton<CTimeManager>.GetInst.GetNowTime() ;
 
+		MemRaidEndTIME = int.MaxValue ;
+
 		// BossEndTime is compared against CTimeManager's clock, so the countdown follows that
 		// clock. When the end is already past, MemRaidEndTIME is set back to int.MaxValue, so the
 		// local cap in Update gives way to Common.Define.RaidEndTIME.
