@@ -255,9 +255,9 @@ public class CGUIShopScroll_Bar : cUIScrollListBase
             // String 2209 holds a percentage, so 80 gives a factor of 0.8 and a cost of 1500 is
             // shown as 1200.
             float SaleValue = float.Parse(CSingleton<CStringManager>.GetInst.GetString(2209))/100;
-            // The discount starts from data_'s cost, not MemData's, so a swapped row's sale price
-            // is based on the original entry.
-            float Price = data_.CostValue[(int)CStringManager.MemStringType]*SaleValue;
+            // The discount starts from MemData's cost, so a swapped row's sale price is based on
+            // the displayed entry.
+            float Price = MemData.CostValue[(int)CStringManager.MemStringType]*SaleValue;
 
             double mathPrice = System.Math.Truncate(Price);
 
