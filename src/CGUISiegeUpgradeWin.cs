@@ -307,11 +307,12 @@ public class CGUISiegeUpgradeWin : INGUIWin
                 obj_.transform.parent.gameObject.GetComponent<CGUISiegeUpgradeBar>().Select(false);
 
                 CSingleton<CPopupManager>.GetInst.OpenPopup(ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(957), CSingleton<CStringManager>.GetInst.GetString(1501), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null, false, false, false);   
+                return;
             }
         }
 
-        // The small loading overlay also opens on the locked-max path, where no model load is
-        // started and Update never closes it.
+        // The small loading overlay opens only on paths that start a model load, which Update
+        // closes when the load ends.
         INGUIWinMgr.GetInst.OpenSmallLoading();
     }
 
