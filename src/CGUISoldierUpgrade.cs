@@ -187,6 +187,8 @@ public class CGUISoldierUpgrade : INGUIWin
 	
 	public override void Open(object value_)
 	{
+		MemTabState = Common.eSoldierUpgradeState.None;
+		
 		base.Open(value_);
 		
 		CSoldierUpgradeOpenType type = value_ as CSoldierUpgradeOpenType;
@@ -1163,8 +1165,8 @@ public class CGUISoldierUpgrade : INGUIWin
 	
 	public void SetSelectPk_Trans(long pk_)
 	{
-		(MemTabWindows[0] as CGUITranscendence).SelectPK[0] = pk_;
-		(MemTabWindows[0] as CGUITranscendence).UpdateInfo();
+		(MemTabWindows[3] as CGUITranscendence2).SelectPK = pk_;
+		(MemTabWindows[3] as CGUITranscendence2).UpdateInfo();
 		MemScrl.ReSelectData((int)CSingleton<CSoldierDataManager>.GetInst.MemMaxSoldierCount);
 	}
 	
