@@ -316,7 +316,8 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
             // The input blocker on the parent window stays on until the server reply is handled
             // elsewhere.
             CSingleton<ServerManager>.GetInst.SendSoldierTranscend(SelectPK[0], SelectPK[1]);
-            ((CGUISoldierUpgrade)INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"]).SetBluckPanel(true);
+            if (INGUIWinMgr.GetInst.MemWinList.ContainsKey("CGUISoldierUpgrade"))
+                ((CGUISoldierUpgrade)INGUIWinMgr.GetInst.MemWinList["CGUISoldierUpgrade"]).SetBluckPanel(true);
         }
         else
             CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(925), CSingleton<CStringManager>.GetInst.GetString(926), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null);
@@ -356,13 +357,14 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
         {
             case "Icon0":
                 SelectPK[0] = 0L;
+                SelectPK[1] = 0L;
                 break;
             case "Icon1":
                 SelectPK[1] = 0L;
                 break;
         }
 
-        // Removing the base leaves the second pick in place; icons reset fully only when both
+        // Removing the base also clears the second pick; icons reset fully only when both
         // slots are empty.
         if (SelectPK[0] == 0L && SelectPK[1] == 0L)
             ClearIcon();
