@@ -207,6 +207,7 @@ public class CGUITranscendence2 : ISoldierUpgradeLeftWin
         this.MemTitleText.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(395);
         this.m_MatNameObject.SetActive(false);
         this.MemMatEmptyIcon.sellectTextureNum = 1;
+        this.MemCheckMat = true;
         
         // Rank 6 and above takes the branch where a stone may be required. Lower ranks always cost
         // evolution gold and show a 100% rate.
