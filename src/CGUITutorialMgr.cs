@@ -655,7 +655,8 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
 			MemTutorial_BattleSoldierUpGrade.TutorialEnd();
 				break;
 			case Common.eTutorial.Quest: // 퀘스트 튜토리얼
-			MemTutorial_Quest.TutorialEnd();
+			if(MemTutorial_Quest != null)
+				MemTutorial_Quest.TutorialEnd();
 				break;
 			case Common.eTutorial.SiegeReady:	// 부대 배치 설명 창
 			MemTutorial_SiegeReady.TutorialEnd();
