@@ -135,12 +135,11 @@ public class CGUITutorial_TwonBuildingExplainWin
             {
                 MemStrBuilder.Append(MemText[MemStreamIndex]);
 
-                // A '[' starts an eight character tag, the bracket plus the seven read here, such
-                // as a colour code, which is appended in one step so a half tag is never shown; a
-                // shorter tag at the end of the text throws.
+                // A '[' starts a tag, such as a colour code, which is appended up to its closing
+                // ']' in one step so a half tag is never shown.
                 if (MemText[MemStreamIndex] == '[')
                 {
-                    for (int i = 0; i < 7; i++)
+                    while (MemText[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemText.Length)
                     {
                         ++MemStreamIndex;
                         MemStrBuilder.Append(MemText[MemStreamIndex]);
