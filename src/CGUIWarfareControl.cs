@@ -424,7 +424,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
                {
                   if (CCharMngr.Get.MemCharData.ContainsKey(id))
                   {
-                     if (0 >= CCharMngr.Get.MemCharData[id].MemChrStatus.MemHp)
+                     if (0 < CCharMngr.Get.MemCharData[id].MemChrStatus.MemHp)
                      {
                         upcnt++;
                      }
