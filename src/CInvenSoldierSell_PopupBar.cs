@@ -32,9 +32,12 @@ public class CInvenSoldierSell_PopupBar : cUIScrollListBase
         }
 
         // A null entry is a blank padding row: texture 1, no labels, no selection cover. Its click
-        // handler is left as it was.
+        // handler and parameter are cleared.
         if (data_ == null)
         {
+            MemData_ = null;
+            UIEventListener.Get(MemIcon.gameObject).onClick = null;
+            UIEventListener.Get(MemIcon.gameObject).parameter = null;
             MemLv.text = string.Empty;
             MemEnhance.text = string.Empty;
             MemIcon.sellectTextureNum = 1;
