@@ -8,14 +8,17 @@ public class CLoadAssetbundle_Chr : CSingleton<CLoadAssetbundle_Chr>
     {
         // When variation_ is not -1, the texture bundle name_ + "_" + variation_ must reach 1
         // before the model bundle is requested. For example, "knight" with 2 loads "knight_2"
-        // first. Any texture result below 1, negative ones included, makes this call return 0.
+        // first. A texture result from 0 up to below 1 makes this call return 0; a negative one is returned as is.
         if (-1 != variation_)
         {
             string assetName = name_ + "_" ;
             assetName = assetName + variation_;
 
             // 장비에 의존하는 텍스쳐를 먼저 받음
-            if(true != (LoadTex(assetName, path_) >= 1f))
+            float texRet = LoadTex(assetName, path_);
+            if (texRet < 0f)
+                return texRet;
+            if(true != (texRet >= 1f))
                 return 0f;
         }
 
