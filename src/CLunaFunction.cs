@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Evaluates a text formula whose letters a to i stand for stat values, with + - * / and
@@ -59,7 +60,7 @@ public class CLunaFunction
 					str_num += funStr_[i].ToString();
 				}
 
-				stack.Add( str_num );
+				stack.Add( str_num.Replace( ".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator ) );
 				break;
 			}
 		}
@@ -104,7 +105,7 @@ public class CLunaFunction
 			}
 		}
 
-		int front_ = 0;
+		int front_ = idx_;
 		// All * and / are folded left to right before any + or -, which gives normal precedence.
 		while( 0 < high.Count ) {
 			int i = high.Dequeue();
@@ -154,8 +155,8 @@ public class CLunaFunction
 			}
 		}
 
-		// The last folded position holds the result; with no operator front_ stays at 0, which
-		// only holds the single value when the group starts at index 0.
+		// The last folded position holds the result; with no operator front_ stays at idx_, which
+		// holds the group's single value.
 		string result = fun_[front_];
 		fun_[front_] = string.Empty;
 		return result;
