@@ -317,6 +317,8 @@ public class CNGUIGetItemPopup : INGUIWin
         UIEventListener.Get(MemMoveBtn).onClick = MailboxMoveAllClouse;
 
         MemOneOkBtn.SetActive(false);
+        MemOkBtn.SetActive(true);
+        MemMoveBtn.SetActive(true);
 
         base.Open();
     }
