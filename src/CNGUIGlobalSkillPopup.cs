@@ -152,10 +152,13 @@ public class CNGUIGlobalSkillPopup : INGUIWin
 					MemBtn.GetComponent<UIButton>().normalSprite = "Common_Btn_A_01";
 					MemBtnText.text = CSingleton<CStringManager>.GetInst.GetString(318);
 					MemBtnText.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(318);
-					// This line indexes the achievement dictionary without checking the key. When
-					// State is 0 and the achievement is not loaded, it throws.
-					MemSkillInfoText.text += CSingleton<CStringManager>.GetInst.GetString(320) + CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemText[(int)MemLanguageType];
-					MemSkillInfoText.text += "(" + CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemNowValue + "/" + CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemMaxValue + ")";
+					// The achievement text is shown only when the achievement is loaded, because the
+					// dictionary indexer throws for a missing key.
+					if (CSingleton<AchievementMgr>.GetInst.MemAchievementData.ContainsKey(data_.Achievemanet) == true)
+					{
+						MemSkillInfoText.text += CSingleton<CStringManager>.GetInst.GetString(320) + CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemText[(int)MemLanguageType];
+						MemSkillInfoText.text += "(" + CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemNowValue + "/" + CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemMaxValue + ")";
+					}
 					MemSkillInfoText.text += "\n" + data_.UnlockGlod + " " + CSingleton<CStringManager>.GetInst.GetString(337);						//인게임 특성 해금 골드
 					MemSkillInfoText.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(337);												//인게임 특성 해금 골드
 					UIEventListener.Get(MemBtn).parameter = "close";
