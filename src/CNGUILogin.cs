@@ -70,14 +70,7 @@ public class CNGUILogin : INGUIWin {
 					return;
 				}
 
-				if(IsSave)
-				{
-					SaveAccountFile();
-				}
-				else if(Application.platform == RuntimePlatform.Android)
-				{
-					SaveAccountFile();
-				}
+				SaveAccountFile();
 				CSingleton<ServerManager>.GetInst.SendAccountLoginReq(MemIDInput.value, MemPassInput.value); 
 				(CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameTitle).TryLogin = true;
 			}
@@ -280,6 +273,10 @@ public class CNGUILogin : INGUIWin {
 						sw.Close();
 					}
 				}
+			}
+			else if(File.Exists(filePath))
+			{
+				File.Delete(filePath);
 			}
 		}
 	}
