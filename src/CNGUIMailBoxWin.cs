@@ -39,7 +39,7 @@ public class CNGUIMailBoxWin : INGUIWin
     GameObject MemAllReciveBtn;//일괄수령버튼
     UILabel MemAllReciveBtnTxt;
 
-    eTabState MemTabState;
+    eTabState MemTabState = eTabState.eMax;
     
     GameObject MemGaryBtn;//일괄수령 비활성 버튼
     UILabel MemGaryBtnTxt;
@@ -136,9 +136,9 @@ public class CNGUIMailBoxWin : INGUIWin
 
     public override void Open()
     {
-        // If SetMailBoxTab chose a tab, it is replaced here by the first tab that has mail. If
+        // If SetMailBoxTab chose no tab, the first tab that has mail is picked here. If
         // there is no mail anywhere, eMax falls through to eMoney below.
-        if(MemTabState != eTabState.eMax)
+        if(MemTabState == eTabState.eMax)
         {
             for(int i =0; i< MemMailList.Length; ++i)
             {
@@ -238,9 +238,9 @@ public class CNGUIMailBoxWin : INGUIWin
             case "close":
                 {
                     INGUIWinMgr.GetInst.ClouseWindow("CNGUIMailBoxWin");
-                    // Resets to eMoney so the next Open searches for the first tab that has mail.
+                    // Resets to eMax so the next Open searches for the first tab that has mail.
                     // The manager flags are cleared so mail data is requested again next time.
-                    MemTabState = eTabState.eMoney;
+                    MemTabState = eTabState.eMax;
                     CSingleton<CMailManager>.GetInst.AskMailAnew();
                 }
                 break;
