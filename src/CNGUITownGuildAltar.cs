@@ -401,7 +401,7 @@ public class CNGUITownGuildAltar : INGUIWin
         // "\n", then text2 followed by "\n".
         for(int i = 0; i < MemSlotSkillIndex.Length; ++i)
         {
-            if(MemSlotSkillIndex[i] != 0)
+            if(MemSlotSkillIndex[i] != 0 && CSingleton<COtherXMLParser>.GetInst.GetGuildSkillData(MemSlotSkillIndex[i]) != null)
             {
                 CPasSkillData _PasSkillData = CSingleton<COtherXMLParser>.GetInst.GetPasSkillData((uint)CSingleton<COtherXMLParser>.GetInst.GetGuildSkillData(MemSlotSkillIndex[i]).Code);
                 if(_PasSkillData != null)
