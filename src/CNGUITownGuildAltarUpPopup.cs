@@ -172,8 +172,8 @@ public class CNGUITownGuildAltarUpPopup : INGUIWin
                 break;
             case "fail":
                 {
-                    // This check does not return early, so the checks below still run after it. At
-                    // altar level 15 they read the upgrade table at level 16.
+                    // This check returns early, so the checks below do not run at altar level 15
+                    // and never read the upgrade table at level 16.
                     if (CSingleton<CGuildManager>.GetInst.MemGuildTemple.MemLevel == 15)
                     {
                         // 제단 레벨 최대
@@ -184,6 +184,7 @@ public class CNGUITownGuildAltarUpPopup : INGUIWin
                                                                CSingleton<CStringManager>.GetInst.GetString(842),
                                                                string.Empty, string.Empty,
                                                                null, null, false, false, false);
+                        return;
                     }
 
                     // Gold is checked before guild level, so only one of these two messages shows.
