@@ -237,13 +237,14 @@ public class CNGUITownGuildAttendance : INGUIWin
     // Grid
     private void GridItemSetting()
     {
-        // A slot past the member count is hidden, but a used slot is never set active again here.
-        // If the member count rises while the window is reused, icons that were hidden stay
-        // hidden.
+        // A slot past the member count is hidden, and a used slot is set active again here.
+        // If the member count rises while the window is reused, icons that were hidden are
+        // shown again.
         for (int i = 0; i < MemMemberIcon.Length; ++i)
         {
             if (i < CSingleton<CGuildManager>.GetInst.MemGuildMemberList.Count)
             {
+                MemMemberIcon[i].gameObject.SetActive(true);
                 CGuildMember tempGuildMember = CSingleton<CGuildManager>.GetInst.MemGuildMemberList[i];
 
                 MemMemberIcon[i].sellectTextureNum = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(tempGuildMember.MemLeadersoldier_code).MemTexture;
