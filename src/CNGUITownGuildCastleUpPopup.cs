@@ -180,6 +180,7 @@ public class CNGUITownGuildCastleUpPopup : INGUIWin
 				if (CSingleton<CGuildManager>.GetInst.MemGuildCastle.MemLevel == 15)
 				{
 					CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(1843), CSingleton<CStringManager>.GetInst.GetString(2097), CSingleton<CStringManager>.GetInst.GetString(1844), CSingleton<CStringManager>.GetInst.GetString(842), string.Empty, string.Empty, null, null, false, false, false);
+					break;
 				}
 				// The gold check comes before the guild-level check, so a guild short on both gold
 				// and level sees only the gold message.
