@@ -286,12 +286,12 @@ public class CNGUITownGuildInfoWin : INGUIWin
         MemRequestUserList = null;
 
         // The greeting and notice are saved only when the window closes. An edit is sent only if
-        // it differs from the stored text, is not empty and is shorter than 80 characters. The
+        // it differs from the stored text, is not empty and is at most 80 characters long. The
         // local copy is updated right after the send, without waiting for the server.
         if (CSingleton<CGuildManager>.GetInst.MemGuildInfo != null)
         {
             if (MemGuildText_Input.value != CSingleton<CGuildManager>.GetInst.MemGuildInfo.MemText &&
-            MemGuildText_Input.value != string.Empty && MemGuildText_Input.value.Length < 80)
+            MemGuildText_Input.value != string.Empty && MemGuildText_Input.value.Length <= 80)
             {
                 // 1 selects the greeting text. Line 284 uses 2 for the notice.
                 CSingleton<ServerManager>.GetInst.SendGuildTextChange(1, MemGuildText_Input.value);
@@ -299,7 +299,7 @@ public class CNGUITownGuildInfoWin : INGUIWin
             }
 
             if (MemGuildNotice_Input.value != CSingleton<CGuildManager>.GetInst.MemGuildInfo.MemNotice &&
-                MemGuildNotice_Input.value != string.Empty && MemGuildNotice_Input.value.Length < 80)
+                MemGuildNotice_Input.value != string.Empty && MemGuildNotice_Input.value.Length <= 80)
             {
                 CSingleton<ServerManager>.GetInst.SendGuildTextChange(2, MemGuildNotice_Input.value);
                 CSingleton<CGuildManager>.GetInst.MemGuildInfo.MemNotice = MemGuildNotice_Input.value;
