@@ -159,8 +159,7 @@ public class CNGUITownGuildMarketUpPopup : INGUIWin
 			break;
 		case "fail":
 			{
-				// At level 15 this popup shows, but the gold check below still runs and reads the
-				// table at level 16.
+				// At level 15 only this popup shows; the gold check below is skipped.
 				if (CSingleton<CGuildManager>.GetInst.MemGuildMarket.MemLevel == 15)
 				{
 					CSingleton<CPopupManager>.GetInst.OpenPopup(
@@ -169,6 +168,7 @@ public class CNGUITownGuildMarketUpPopup : INGUIWin
 						CSingleton<CStringManager>.GetInst.GetString(2097),
 						CSingleton<CStringManager>.GetInst.GetString(1844),
 						CSingleton<CStringManager>.GetInst.GetString(842));
+					break;
 				}
 
 				// Lack of gold is reported before the guild-level limit; only one of these two
