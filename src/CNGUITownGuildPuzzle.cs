@@ -362,6 +362,7 @@ public class CNGUITownGuildPuzzle : INGUIWin
 						MemCover.SetActive(false);
 						MemEffectPlay = false;
 						MemEffectState = 0;
+						CSingleton<CExitManager>.GetInst.SetCloseFlag(false);
 					}
 					break;
 				case 1:
