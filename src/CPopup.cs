@@ -144,6 +144,7 @@ public class CPopup : INGUIWin
 		// The OK button's x is reset to -95 on every open because Type_Ok layouts move it to 0 and
 		// that position stays on the transform.
 		MemOkBtn.transform.localPosition = new Vector3( -95f, MemOkBtn.transform.localPosition.y,  MemOkBtn.transform.localPosition.z );
+		MemGoInvenBtnLabel.text = CSingleton< CStringManager >.GetInst.GetString( 1016 );
 		// The open types are tested with separate ifs, so exactly one branch is expected to match.
 		// A type matching none opens the window with whatever panel contents were left from the
 		// previous open.
