@@ -66,6 +66,8 @@ public class CPortraitLoader
 			if (MemWWW.error != null)
 			{
 				CLog.LogError("VerDir.dat Err = " + MemWWW.error);
+				MemWWW.Dispose();
+				MemWWW = null;
 				return -1;
 			}
 
