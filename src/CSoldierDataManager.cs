@@ -1966,12 +1966,12 @@ public class CSoldierDataManager : CSingleton<CSoldierDataManager>
 			//추가한 건데....어차피 길드 공격임.. 재료 없애기에 12로 넣은 것일뿐..
 			if (FileValue.Count > 13)
 				MemFormationTab[16] = (Common.eFormationTab)int.Parse(FileValue[13]);
-			//추가한 건데....어차피 길드 공격임.. 재료 없애기에 13로 넣은 것일뿐..
+			//추가한 건데....어차피 길드 공격임.. 재료 없애기에 14로 넣은 것일뿐..
 			if (FileValue.Count > 14)
-				MemFormationTab[18] = (Common.eFormationTab)int.Parse(FileValue[13]);
-			//추가한 건데....어차피 길드 수비임.. 재료 없애기에 13로 넣은 것일뿐..
+				MemFormationTab[18] = (Common.eFormationTab)int.Parse(FileValue[14]);
+			//추가한 건데....어차피 길드 수비임.. 재료 없애기에 15로 넣은 것일뿐..
 			if (FileValue.Count > 15)
-				MemFormationTab[17] = (Common.eFormationTab)int.Parse(FileValue[13]);
+				MemFormationTab[17] = (Common.eFormationTab)int.Parse(FileValue[15]);
 
 			SR.Close();
 		}
