@@ -195,9 +195,9 @@ public class CStarDataManager : CSingleton<CStarDataManager>
 
             foreach (CServerStarData TempStarData in this.MemServerData.Values)
             {
-                // Only types 2 and 3 have their states cleared, matching the two counters zeroed
+                // Only types 3 and 4 have their states cleared, matching the two counters zeroed
                 // above, so those are the recurring goals.
-                if (TempStarData.MemType == 2 || TempStarData.MemType == 3)
+                if (TempStarData.MemType == (int)eStarType.Warfare || TempStarData.MemType == (int)eStarType.Collection)
                 {
                     TempStarData.MemState = 0;
                 }
