@@ -15,6 +15,7 @@ public class CTweenPopup : MonoBehaviour {
 	public float			MemDelayTime;
 	private float			MemNowDelayTime		= 0.0f;
 	private bool			MemUpdate			= false;
+	private bool			MemStartTimeHalved	= false;
 
 	private int TweenState = 0;
 
@@ -25,9 +26,13 @@ public class CTweenPopup : MonoBehaviour {
 		// Zero scale hides the object for the single frame before state 0 applies MemStartScale.
 		this.gameObject.transform.localScale = Vector3.zero;
 		
-		// This halves the stored field on every enable, so it keeps shrinking. For example, 0.4
-		// becomes 0.2 and then 0.1 over two enables.
-		MemStartToMaxTime = MemStartToMaxTime / 2;
+		// This halves the stored field on the first enable only. For example, 0.4 becomes 0.2 and
+		// stays 0.2 on later enables.
+		if( !MemStartTimeHalved )
+		{
+			MemStartToMaxTime = MemStartToMaxTime / 2;
+			MemStartTimeHalved = true;
+		}
 		MemUpdate = true;
 	}
 
