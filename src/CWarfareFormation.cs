@@ -149,9 +149,8 @@ public class CWarfareFormation
 	{
 		// Stays true unless a weapon is found, and then no camera plays.
 		bool bSiege = true;
-		// The loop starts at teamType_ rather than 0, so for the enemy team the lower slots are
-		// skipped.
-		for (int i = teamType_; i < (int)Common.eSoldierPosByTeam.Max; ++i)
+		// The loop checks every slot of the team, starting at 0.
+		for (int i = 0; i < (int)Common.eSoldierPosByTeam.Max; ++i)
 		{
 			if (0 < CCharMngr.Get.MemFormationWeapon[teamType_, i])
 			{
