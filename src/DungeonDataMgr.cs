@@ -447,12 +447,12 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
                 DungeonBase clear = CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData((uint)clearCheck.Value.MapID);
                 if (clear != null)
                 {
-                    // Both lines share LastDungeon as the threshold, so an entry on the second
-                    // line is only taken when its ID is above the current first-line result. Hell
-                    // maps never count.
-                    if ((uint)LastDungeon < clearCheck.Value.MapID && clear.Type != Common.eMapType.Hell)
+                    // Each line is compared against its own last dungeon, so an entry is only
+                    // taken when its ID is above the current result for that line. Hell maps
+                    // never count.
+                    if (clear.Type != Common.eMapType.Hell)
                     {
-                        if (clear.DungeonID.ToString()[0] == '1')
+                        if (clear.DungeonID.ToString()[0] == '1' && (uint)LastDungeon < clearCheck.Value.MapID)
                         {
                             LastDungeon = (uint)clearCheck.Value.MapID;
 
@@ -462,7 +462,7 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
                                 MemeDifficultType = (Common.eDifficultType)SeverDifficultType;
                             }
                         }
-                        else if (clear.DungeonID.ToString()[0] == '2')
+                        else if (clear.DungeonID.ToString()[0] == '2' && (uint)LastDungeon2 < clearCheck.Value.MapID)
                         {
                             LastDungeon2 = (uint)clearCheck.Value.MapID;
 
