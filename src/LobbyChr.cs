@@ -85,6 +85,7 @@ public class LobbyChr : MonoBehaviour
 
 	public void SetAnimationState(AniState state)
 	{
+		MemState = state;
 		if (null != MemAnimator) 
 		{
             // When the animator already sits in state 7, re-setting the same integer would not
