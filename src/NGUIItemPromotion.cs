@@ -124,8 +124,12 @@ public class NGUIItemPromotion : INGUIWin
         m_SelectedPK = 0;
         m_MatEffect.SetActive(false);
 
-        // Closing mid-effect resets the flag so the buttons are not left locked; m_PauseReconnect
-        // is not cleared here.
+        // Closing mid-effect resets the flags so the buttons are not left locked and reconnecting
+        // is not left paused.
+        if (CSingleton<CPlayerManager>.GetInst.ItemUpgradeStart)
+        {
+            CSingleton<ServerManager>.GetInst.m_PauseReconnect = false;
+        }
         CSingleton<CPlayerManager>.GetInst.ItemUpgradeStart = false;
         m_WaitForEffect = false;
 
