@@ -101,8 +101,8 @@ public class PantherManager : CSingleton<PantherManager>
     }
 
     /// <summary>
-    /// Uses the local clock for the 10-minute after-claim period, unlike the other paths, which
-    /// read server time from CTimeManager.
+    /// Uses server time from CTimeManager for the 10-minute after-claim period, like the other
+    /// paths.
     /// </summary>
     public void SetGetItemComplete()
     {
@@ -120,7 +120,7 @@ public class PantherManager : CSingleton<PantherManager>
         else
         {
             m_NowPhase = PantherManager.Phase.eAfterGet;
-            m_NextChangeTime = DateTime.Now.AddMinutes(10.0);
+            m_NextChangeTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddMinutes(10.0);
         }
     }
 
