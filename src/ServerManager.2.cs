@@ -586,6 +586,8 @@ public partial class ServerManager : CSingleton<ServerManager>
 		m_PauseReconnect = false;
 		Time.timeScale = 1.0f;
 		CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(eSceneID.Frame_Load, false, eSceneEffectType.FideInOut, 0.1f);
+		if (MemDisconnectCoroutine != null)
+			MemServer.StopCoroutine(MemDisconnectCoroutine);
 		MemDisconnectCoroutine = MemServer.StartCoroutine(CheckServerConnection());
 	}
 
