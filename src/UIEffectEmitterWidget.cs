@@ -77,8 +77,16 @@ public class UIEffectEmitterWidget : UIWidget
 	
 	void RecursiveGetEffectMaterial(GameObject go)
 	{
-		// renderer.material copies the material, so only this particle's queue changes.
-		particle.renderer.material.renderQueue = drawCall.finalRenderQueue;
+		// renderer.material copies the material, so only the queues in this hierarchy change.
+		if (go.renderer != null)
+			go.renderer.material.renderQueue = drawCall.finalRenderQueue;
+		
+		int nChildCount = go.transform.childCount;
+		
+		for(int i = 0; i < nChildCount; ++ i) {
+			Transform child = go.transform.GetChild(i);
+			RecursiveGetEffectMaterial(child.gameObject);
+		}
 	}
 
 	void Update()
