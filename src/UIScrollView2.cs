@@ -440,7 +440,7 @@ public class UIScrollView2 : UIScrollView
             DestroyImmediate(item.Target);
         }
         // 테일노드에서 아이템이 돌아와서 헤드 노드가 되어야 할 경우
-        else if (item == back || Tail.Index >= ItemCount - 1)
+        else if (Head.Index > 0 && (item == back || Tail.Index >= ItemCount - 1))
         {
             // 테일 노드에 있던 항목을 헤드 앞으로 넣어준다)
             Head.Prev = item;
@@ -514,7 +514,7 @@ public class UIScrollView2 : UIScrollView
             ItemCount = 0;
 			RemoveAll();
 		}
-		else if(ItemCount <= mMinMakeCount)
+		else if(ItemCount <= mMinMakeCount || mList.Count == 0)
 		{
 			DataReSelect();
 		}
@@ -566,7 +566,7 @@ public class UIScrollView2 : UIScrollView
         // rows.
         if (mMinMakeCount <= ItemCount)
         {
-            for (int i = 0; i < mMinMakeCount; i++)
+            for (int i = 0; i < mMinMakeCount && i < mList.Count; i++)
             {
                 if (mList[i].Index < ItemCount)
                 {
