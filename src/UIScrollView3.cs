@@ -484,7 +484,7 @@ public class UIScrollView3 : UIScrollView
 		{
 			UnityEngine.Object.DestroyImmediate(item.Target);
 		}
-		else if (item == tail || this.Tail.Index >= this.ItemCount - 1)
+		else if ((item == tail || this.Tail.Index >= this.ItemCount - 1) && this.Head.Index > 0)
 		{
 			this.Head.Prev = item;
 			item.Next = this.Head;
@@ -734,6 +734,12 @@ public class UIScrollView3 : UIScrollView
 			this.mMinShowCount = (this.maxCol + 1) * this.maxRow;
 		}
 		this.makeCount = Mathf.Min(this.ItemCount, this.mMinShowCount);
+		if (this.mList.Count < this.makeCount)
+		{
+			this.ReSelectDateItemList(this.ItemCount);
+			this.panel.transform.localPosition = localPosition;
+			return;
+		}
 		for (int i = 0; i < this.makeCount; i++)
 		{
 			this.mCallback(this.mList[i], this.mList[i].Index);
