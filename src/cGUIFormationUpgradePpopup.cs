@@ -221,10 +221,10 @@ public class CGUIFormationUpgradePpopup
         }
 
         MemOptionNameText[0].text = GetTypeText(Bonustype[0]);
-        // Name rows 1 and 2 take Bonustype[2] and [1] while the value rows take temp[1] and [2],
-        // so the name and value indexes for those rows cross over.
-        MemOptionNameText[1].text = GetTypeText(Bonustype[2]);
-        MemOptionNameText[2].text = GetTypeText(Bonustype[1]);
+        // Name rows 1 and 2 take Bonustype[1] and [2], matching the value rows temp[1] and [2],
+        // so each row's name and value share one index.
+        MemOptionNameText[1].text = GetTypeText(Bonustype[1]);
+        MemOptionNameText[2].text = GetTypeText(Bonustype[2]);
 
         MemOptionValue[0].text = temp[0] + "%";
         MemOptionValue[2].text = temp[2] + "%";
