@@ -89,6 +89,10 @@ public class ArenaTests
         Transform grid = result.MemWin.transform.Find("Ani/Board/Body/User_Info/Grid");
         Assert.Equal("80", grid.Find("0Text").GetComponent<UILabel>().text);
         Assert.Equal("[FFF5E6]60([B5FF62]▲20[FFF5E6])", grid.Find("1Text").GetComponent<UILabel>().text);
+        // From best rank 80 to 60: the result shows the cash row with the cash won.
+        Assert.True(grid.Find("2Cash").gameObject.activeInHierarchy);
+        Assert.True(grid.Find("2Name").gameObject.activeInHierarchy);
+        Assert.Equal("350", grid.Find("2Cash/2Text").GetComponent<UILabel>().text);
     }
 
     [Fact]
