@@ -176,6 +176,23 @@ public class BattleTests
     }
 
     [Fact]
+    public void ASoldierThatDiedBeforeItsCommandRanEndsTheManualTurn()
+    {
+        StartBattle();
+        PlayerPrefs.SetInt("AutoSkill", 0);
+        for (int i = 0; i < 100 && Battle.MemLoadLv != Common.eBattleProc.ATTACK_Wait; i++)
+            BattleWorld.Step(1);
+        Assert.Equal(Common.eBattleProc.ATTACK_Wait, Battle.MemLoadLv);
+
+        // The player picks the normal attack; the knight dies before the command runs.
+        CSkillManager.Get.MemReserveManual = new CSkillManager.ReserveManual { ChrPK = 77, Action = (int)Common.eSkillType.NormalAtk };
+        CCharMngr.Get.MemCharData[77].MemChrStatus.MemHp = 0;
+        for (int i = 0; i < 60 && Battle.MemLoadLv == Common.eBattleProc.ATTACK_Wait; i++)
+            BattleWorld.Step(1);
+        Assert.NotEqual(Common.eBattleProc.ATTACK_Wait, Battle.MemLoadLv);
+    }
+
+    [Fact]
     public void ClearAnswerInBattleWinsAndOpensTheResultWithTheNewLevels()
     {
         StartBattle();
