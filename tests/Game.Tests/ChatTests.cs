@@ -60,6 +60,22 @@ public class ChatTests
     }
 
     [Fact]
+    public void ChatOpenedBeforeTheChannelAndClosedStaysClosedOnceTheChannelComes()
+    {
+        Lobby.Start();
+        CGUIChatting win = ChatWindow();
+        // Opened before the server named a channel, the chat waits for it; the player closes it.
+        win.MemData = eChatPanel.ChatPage;
+        INGUIWinMgr.GetInst.OpenWindow("CGUIChatting", null, 0);
+        INGUIWinMgr.GetInst.ClouseWindow("CGUIChatting");
+
+        World.Answer(PACKET.C2G_CHAT_CHANNEL_SETTING_ACK, new C2G_CHAT_CHANNEL_SETTING_ACK { Channel = 3 });
+        INGUIWinMgr.GetInst.Update();
+        Assert.False(win.isopen);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
     public void TheStandInServerSendsALineToTheUsersOfItsChannel()
     {
         Environment.SetEnvironmentVariable(Resources.AssetsVariable, World.DataFolder());
