@@ -169,9 +169,8 @@ public class CGUILevelUpPackPopup : INGUIWin
             {
                 tPremiumData = CSingleton<COtherXMLParser>.GetInst.MemShopPremiumData[(uint)BuyIndex[i]];
             }
-            // The panel title is read from entry i of its own list, so the list for the second
-            // panel needs at least two entries.
-            MemPackObj[i].MemPackTitle.text = tPremiumData[i].ItemName[(int)CStringManager.MemStringType];
+            // The panel title is read from the first entry of its own list.
+            MemPackObj[i].MemPackTitle.text = tPremiumData[0].ItemName[(int)CStringManager.MemStringType];
             // The entry count must not exceed the number of icon slots in the panel, or the slot
             // index overruns.
             for (int j = 0; j < tPremiumData.Count; j++)
