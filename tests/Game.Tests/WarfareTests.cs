@@ -251,6 +251,32 @@ public class WarfareTests
     }
 
     [Fact]
+    public void TheSiegeMainStartsNoAttackOnceTheDaysAttacksAreUsed()
+    {
+        Found();
+        // A found town waits on the screen, and all three of the day's attacks are used (VIP 0).
+        CSingleton<CMatchData>.GetInst.SerchTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddMinutes(10);
+        CSingleton<CMatchData>.GetInst.MatchAttCount = 3;
+        CSingleton<COtherXMLParser>.GetInst.MemVipData[(int)eVipContents.eSigeCount] = new[] { new CVipData { Type = (int)eVipContents.eSigeCount, Value = 3 } };
+        CSingleton<COtherXMLParser>.GetInst.MemSiegeRank_DegredList.Add(new CSiegeRank_Degred { Index = 1, MinValue = 0, MaxValue = 5000 });
+        // Found's soldier also defends the town.
+        CSingleton<CSoldierDataManager>.GetInst.MemFormation_Normal[(int)eFormationSlot.TownDef1Wave][0] = 77;
+        // As the lobby registers them.
+        INGUIWinFactory.Create<CGUIMatchMain>("Siege_Ready", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinFactory.Create<CGUIMatchFormationAttack>("BattleReadyWin_Match", 2, UIAnchor.Side.Center, eWinType.Window, true);
+        INGUIWinMgr.GetInst.OpenWindow("CGUIMatchMain");
+        INGUIWin main = INGUIWinMgr.GetInst.FindWindow("CGUIMatchMain");
+        Assert.Equal("0/3", Lobby.Text(main, "RightBG/Name/Number_Text"));
+
+        UIEventListener.Click(main.MemWin.transform.Find("RightBG/Battle_User/Btn").gameObject);
+        Assert.False(INGUIWinMgr.GetInst.FindWindow("CGUIMatchFormationAttack").MemOpen);
+        // One attack left: the attack formation opens.
+        CSingleton<CMatchData>.GetInst.MatchAttCount = 2;
+        UIEventListener.Click(main.MemWin.transform.Find("RightBG/Battle_User/Btn").gameObject);
+        Assert.True(INGUIWinMgr.GetInst.FindWindow("CGUIMatchFormationAttack").MemOpen);
+    }
+
+    [Fact]
     public void TheDefenceFormationSendsTheTownOutOnlyWithSoldiersAndAWeaponAndTheAnswerClosesIt()
     {
         // The battle's world holds the formation bonus rows the window reads.
