@@ -269,11 +269,11 @@ public class CTutorial_DestinyTower : CTutorialBase
 			{
 				MemStrBuilder.Append(MemAniTxt[MemStreamIndex]);
 
-				// Same eight character tag rule as the building explanation: '[' plus seven more
-				// characters are appended together.
+				// Same tag rule as the building explanation: '[' and the characters up to its
+				// closing ']' are appended together.
 				if (MemAniTxt[MemStreamIndex] == '[')
 				{
-					for (int i = 0; i < 7; i++)
+					while (MemAniTxt[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemAniTxt.Length)
 					{
 						++MemStreamIndex;
 						MemStrBuilder.Append(MemAniTxt[MemStreamIndex]);
