@@ -1391,10 +1391,10 @@ public class CGUIMatchFormationAttack : CGUIFormationBase
         // reset here, so after the first interval a character is appended on every frame.
         MemStrBuilder.Append(MemAniTxt[MemStreamIndex]);
 
-        // 특정 조건의 문자일 때 8글자 한번에 출력
+        // 특정 조건의 문자일 때 ']'까지 한번에 출력
         if (MemAniTxt[MemStreamIndex] == '[')
         {
-          for (int i = 0; i < 7; i++)
+          while (MemAniTxt[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemAniTxt.Length)
           {
             MemStreamIndex += 1;
             MemStrBuilder.Append(MemAniTxt[MemStreamIndex]);
