@@ -112,12 +112,11 @@ public class CGUIPlayerLevelUpWin : INGUIWin
             {
                 MemPrintTime = 0f;
                 MemStrBuilder.Append(MemText[MemStreamIndex]);
-                // An NGUI colour tag such as [ff0000] is 8 characters; appending it whole keeps
-                // partial tags from showing as raw text. Any '[' needs at least 7 more characters
-                // after it, or the index runs past the end.
+                // An NGUI colour tag such as [ff0000] or [-] is appended whole, up to its closing
+                // ']', which keeps partial tags from showing as raw text.
                 if (MemText[MemStreamIndex] == '[')
                 {
-                    for (int i = 0; i < 7; i++)
+                    while (MemText[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemText.Length)
                     {
                         MemStreamIndex++;
                         MemStrBuilder.Append(MemText[MemStreamIndex]);
