@@ -127,7 +127,7 @@ public class CTutorial_FactoryInfo : CTutorialBase
                 //문자열 출력도중에 기호가 나타나면 문자열 판독기를 끈다
                 if (MemAniTxt[MemStreamIndex] == '[')
                 {
-                    for (int i = 0; i < 7; i++)
+                    while (MemAniTxt[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemAniTxt.Length)
                     {
                         MemStreamIndex++;
                         MemStrBuilder.Append(MemAniTxt[MemStreamIndex]);
