@@ -55,10 +55,10 @@ public class CGUITutorial_NPCWin
         {
             MemPrintTime = 0f;
             MemStrBuilder.Append(MemTextAll[MemStreamIndex]);
-            // A '[' carries its seven-character colour tag with it.
+            // A '[' carries its colour tag, up to the closing ']', with it.
             if (MemTextAll[MemStreamIndex] == '[')
             {
-                for (int i = 0; i < 7 && MemStreamIndex + 1 < MemTextAll.Length; i++)
+                while (MemTextAll[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemTextAll.Length)
                 {
                     ++MemStreamIndex;
                     MemStrBuilder.Append(MemTextAll[MemStreamIndex]);
