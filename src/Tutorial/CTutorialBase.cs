@@ -96,7 +96,7 @@ public class CTutorialBase
 
                 if (MemAniTxt[MemStreamIndex] == '[')
                 {
-                    for (int i = 0; i < 7 && MemStreamIndex + 1 < MemAniTxt.Length; i++)
+                    while (MemAniTxt[MemStreamIndex] != ']' && MemStreamIndex + 1 < MemAniTxt.Length)
                     {
                         ++MemStreamIndex;
                         MemStrBuilder.Append(MemAniTxt[MemStreamIndex]);
