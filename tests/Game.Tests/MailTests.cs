@@ -59,6 +59,25 @@ public class MailTests
         Assert.Equal("1", Lobby.Text(win, "Tap_Etc/New/Label"));
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void TheTabAskedForBeforeOpeningIsTheOneShown()
+    {
+        Lobby.Start();
+        Reward(10, eMailItemType.Gold, 150);
+        Reward(13, eMailItemType.SoldierGacha, 1);
+        CNGUIMailBoxWin win = MailBox();
+        World.Answer(PACKET.C2G_MAILBOX_LOAD_ACK, new C2G_MAILBOX_LOAD_ACK { Mail = { Mail(1, 10), Mail(2, 13) }, ServerTime = DateTime.Now });
+
+        // A quest reward's "go to mailbox" asks for the gacha tab, though the first tab also has mail.
+        win.SetMailBoxTab(1);
+        INGUIWinMgr.GetInst.OpenWindow("CNGUIMailBoxWin", null, 0);
+        World.Frames(1);
+
+        Assert.True(win.MemWin.transform.FindChild("MailList/ScrollView_1").gameObject.activeSelf);
+        Assert.False(win.MemWin.transform.FindChild("MailList/ScrollView_0").gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
 
 public class MailClaimAllTests
