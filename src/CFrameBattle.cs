@@ -824,10 +824,8 @@ class CFrameBattle : IFrameBattle
 					UnityEngine.Object.Destroy (effectList, 0.8f);
 
 					
-					// This assigns true to iTween's shared useRealTime default as a side effect,
-					// which also affects later tweens.
 					iTween.MoveTo (effectList, iTween.Hash ("islocal", true, "position", new Vector3 (300.0f, 310.0f, 0.0f)
-						, "time", 0.3f, "easetype", iTween.EaseType.easeInSine,"ignoretimescale",iTween.Defaults.useRealTime = true));
+						, "time", 0.3f, "easetype", iTween.EaseType.easeInSine,"ignoretimescale",true));
 					MemBattleDelayTime = 0;					
 					
 					
