@@ -196,9 +196,8 @@ public class CGUIShopScroll_Bar : cUIScrollListBase
             MemHonorBuyCount.gameObject.SetActive(false);
         }        
 
-        // Icon position uses the passed data's cost type, not MemData's, so a swapped row can be
-        // laid out for a different currency.
-        MoneyIconPos((int)data_.CostType);
+        // Icon position uses MemData's cost type, so a swapped row is laid out for the currency it shows.
+        MoneyIconPos((int)MemData.CostType);
 
         // MemBg's click parameter is this row, so the click handler can read MemData from it.
         UIEventListener.Get(MemBg.gameObject).parameter = this;
