@@ -426,13 +426,13 @@ public class AchievementMgr : CSingleton<AchievementMgr>
 		uint code = MemServerAchievement[ack.Achievement_PK].code;
 		if (MemAchievementData.ContainsKey(code))
 		{
-			MemAchievementData[MemServerAchievement[ack.Achievement_PK].code].MemNowValue = (int)ack.Now_Count;
+			MemAchievementData[MemServerAchievement[ack.Achievement_PK].code].MemNowValue = ack.Now_Count;
 		}
 		// Star-level achievements keep separate data, so both maps are updated with the same
 		// count.
 		if (MemStarAchievementData.ContainsKey(code))
 		{
-			MemStarAchievementData[code].MemNowValue = (int)ack.Now_Count;
+			MemStarAchievementData[code].MemNowValue = ack.Now_Count;
 		}
 		MemNewState = CheckComplete();
 		if (INGUIWinMgr.GetInst.MemWinList.ContainsKey("CNGUIAchievement") &&
