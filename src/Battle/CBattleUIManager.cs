@@ -369,9 +369,9 @@ public class CBattleUIManager
             if (!CCharMngr.Get.MemCharData.ContainsKey(pair.Key))
                 continue;
             CBattleChr chr = CCharMngr.Get.MemCharData[pair.Key];
-            if (null != chr.MemHpBar && null != chr.MemHpBar.MemHp && 0f < (float)chr.MemChrStatus.MemMaxHp)
+            if (null != chr.MemHpBar && null != chr.MemHpBar.MemHp && 0f < chr.MemChrStatus.MemMaxHp)
             {
-                chr.MemHpBar.MemHp.fillAmount = Mathf.Clamp01((float)chr.MemChrStatus.MemHp / (float)chr.MemChrStatus.MemMaxHp);
+                chr.MemHpBar.MemHp.fillAmount = Mathf.Clamp01(chr.MemChrStatus.MemHp / chr.MemChrStatus.MemMaxHp);
             }
         }
     }
