@@ -17,7 +17,7 @@ public class CTargetAISystem
             return false;
         CBattleChr chr = CCharMngr.Get.MemCharData[id_];
         // The guided battle's hidden unit (TypeTutorial) is no target until it steps in.
-        return !chr.MemBattleInfo.ReserveDead && !chr.MemBattleInfo.TypeTutorial && 0f < (float)chr.MemChrStatus.MemHp;
+        return !chr.MemBattleInfo.ReserveDead && !chr.MemBattleInfo.TypeTutorial && 0f < chr.MemChrStatus.MemHp;
     }
 
     private static List<long> Alive(long[,] formation_)
@@ -40,9 +40,9 @@ public class CTargetAISystem
     private static float HpRate(long id_)
     {
         BattleChrStatus st = CCharMngr.Get.MemCharData[id_].MemChrStatus;
-        if (0f >= (float)st.MemMaxHp)
+        if (0f >= st.MemMaxHp)
             return 0f;
-        return (float)st.MemHp / (float)st.MemMaxHp;
+        return st.MemHp / st.MemMaxHp;
     }
 
     private static bool HasAnyBuff(long id_, List<uint> buffs_)
@@ -110,7 +110,7 @@ public class CTargetAISystem
         {
             CBattleChr chr = pair.Value;
             if (chr.MemBattleInfo.AllyType == side_ && chr.MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary &&
-                !chr.MemBattleInfo.TypeTutorial && (chr.MemBattleInfo.ReserveDead || 0f >= (float)chr.MemChrStatus.MemHp))
+                !chr.MemBattleInfo.TypeTutorial && (chr.MemBattleInfo.ReserveDead || 0f >= chr.MemChrStatus.MemHp))
             {
                 dead.Add(pair.Key);
             }
@@ -138,17 +138,17 @@ public class CTargetAISystem
 
     public long RandLowMaxHPTarget(long[,] formation_)
     {
-        return Extreme(formation_, st => (float)st.MemMaxHp, true);
+        return Extreme(formation_, st => st.MemMaxHp, true);
     }
 
     public long RandLowDefTarget(long[,] formation_)
     {
-        return Extreme(formation_, st => (float)st.MemDef, true);
+        return Extreme(formation_, st => st.MemDef, true);
     }
 
     public long RandHighHPTarget(long[,] formation_)
     {
-        return Extreme(formation_, st => (float)st.MemHp, false);
+        return Extreme(formation_, st => st.MemHp, false);
     }
 
     private static long[] Cover(long center_, long[,] formation_, int area_, ref int[,] select_, int[][] offsets_)
