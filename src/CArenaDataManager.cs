@@ -192,7 +192,7 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
       INGUIWinMgr.GetInst.ClouseWindow("CGUIArenaFormationAttack");
       if (INGUIWinMgr.GetInst.MemWinList["CGUIArenaMain"].MemOpen)
          (INGUIWinMgr.GetInst.MemWinList["CGUIArenaMain"] as CGUIArenaMain).SerchArenaUser();
-      CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(838), CSingleton<CStringManager>.GetInst.GetString(839), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, (UIEventListener.VoidDelegate) null, (UIEventListener.VoidDelegate) null, false, false, false);
+      CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(838), CSingleton<CStringManager>.GetInst.GetString(839), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null, false, false, false);
    }
 
    /// <summary>
@@ -204,7 +204,7 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
       this.MemTopRankData.Clear();
       for (int index = 0; index < ack.TopRankList.Count; ++index)
          this.MemTopRankData.Add(this.ArenaMatchDataSetting(ack.TopRankDefenceList[index], ack.TopRankList[index]));
-      INGUIWinMgr.GetInst.OpenWindow("CGUIArenaRankPopup", (object) null, 0);
+      INGUIWinMgr.GetInst.OpenWindow("CGUIArenaRankPopup", null, 0);
    }
 
    /// <summary>
@@ -215,7 +215,7 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
       this.MemBattleRecordData.Clear();
       if (ack.RecordList == null)
       {
-         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaRecordPopup", (object) null, 0);
+         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaRecordPopup", null, 0);
       }
       else
       {
@@ -241,7 +241,7 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
             this.MatchSoldierSetting(ack.RecordList[index].SoldierList, CData.UserData.DuelUserSoldier);
             this.MemBattleRecordData.Add(CData);
          }
-         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaRecordPopup", (object) null, 0);
+         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaRecordPopup", null, 0);
       }
    }
 
@@ -340,7 +340,7 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
       if (INGUIWinMgr.GetInst.MemWinList["CGUIArenaMain"].MemOpen)
          (INGUIWinMgr.GetInst.MemWinList["CGUIArenaMain"] as CGUIArenaMain).MatchUserDataSetting();
       else
-         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaMain", (object) null, 0);
+         INGUIWinMgr.GetInst.OpenWindow("CGUIArenaMain", null, 0);
    }
 
    /// <summary>
@@ -406,9 +406,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                            CData.DuelUserSoldier[index2].ItemData[0].PlusOptionValue[1] = Server_.Soldier[index1].Item_Suboption2value[index3];
                            // The main option is scaled by enchant through the item table. The sub
                            // options below are added flat.
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Mainoption[index3], Server_.Soldier[index1].Item_Mainvalue[index3], (int) Server_.Soldier[index1].Item_Enchant[index3], Server_.Soldier[index1].Item_Code[index3]);
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption1[index3], (float) Server_.Soldier[index1].Item_Suboption1value[index3]);
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption2[index3], (float) Server_.Soldier[index1].Item_Suboption2value[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Mainoption[index3], Server_.Soldier[index1].Item_Mainvalue[index3], Server_.Soldier[index1].Item_Enchant[index3], Server_.Soldier[index1].Item_Code[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption1[index3], Server_.Soldier[index1].Item_Suboption1value[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption2[index3], Server_.Soldier[index1].Item_Suboption2value[index3]);
                            break;
                         case 2:
                            CData.DuelUserSoldier[index2].ItemData[1].ItemCode = Server_.Soldier[index1].Item_Code[index3];
@@ -419,9 +419,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                            CData.DuelUserSoldier[index2].ItemData[1].PlusOptionValue[0] = Server_.Soldier[index1].Item_Suboption1value[index3];
                            CData.DuelUserSoldier[index2].ItemData[1].PlusOptionType[1] = (Common.eItemStat) Server_.Soldier[index1].Item_Suboption2[index3];
                            CData.DuelUserSoldier[index2].ItemData[1].PlusOptionValue[1] = Server_.Soldier[index1].Item_Suboption2value[index3];
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Mainoption[index3], Server_.Soldier[index1].Item_Mainvalue[index3], (int) Server_.Soldier[index1].Item_Enchant[index3], Server_.Soldier[index1].Item_Code[index3]);
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption1[index3], (float) Server_.Soldier[index1].Item_Suboption1value[index3]);
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption2[index3], (float) Server_.Soldier[index1].Item_Suboption2value[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Mainoption[index3], Server_.Soldier[index1].Item_Mainvalue[index3], Server_.Soldier[index1].Item_Enchant[index3], Server_.Soldier[index1].Item_Code[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption1[index3], Server_.Soldier[index1].Item_Suboption1value[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption2[index3], Server_.Soldier[index1].Item_Suboption2value[index3]);
                            break;
                         case 3:
                            CData.DuelUserSoldier[index2].ItemData[2].ItemCode = Server_.Soldier[index1].Item_Code[index3];
@@ -432,9 +432,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                            CData.DuelUserSoldier[index2].ItemData[2].PlusOptionValue[0] = Server_.Soldier[index1].Item_Suboption1value[index3];
                            CData.DuelUserSoldier[index2].ItemData[2].PlusOptionType[1] = (Common.eItemStat) Server_.Soldier[index1].Item_Suboption2[index3];
                            CData.DuelUserSoldier[index2].ItemData[2].PlusOptionValue[1] = Server_.Soldier[index1].Item_Suboption2value[index3];
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Mainoption[index3], Server_.Soldier[index1].Item_Mainvalue[index3], (int) Server_.Soldier[index1].Item_Enchant[index3], Server_.Soldier[index1].Item_Code[index3]);
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption1[index3], (float) Server_.Soldier[index1].Item_Suboption1value[index3]);
-                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption2[index3], (float) Server_.Soldier[index1].Item_Suboption2value[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Mainoption[index3], Server_.Soldier[index1].Item_Mainvalue[index3], Server_.Soldier[index1].Item_Enchant[index3], Server_.Soldier[index1].Item_Code[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption1[index3], Server_.Soldier[index1].Item_Suboption1value[index3]);
+                           this.SetItemState(CData.DuelUserSoldier[index2].ItemState, Server_.Soldier[index1].Item_Suboption2[index3], Server_.Soldier[index1].Item_Suboption2value[index3]);
                            break;
                         case 4:
                            CData.DuelUserSoldier[index2].ItemData[3].ItemCode = Server_.Soldier[index1].Item_Code[index3];
@@ -516,9 +516,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                            SaveData_[index2].ItemData[0].PlusOptionValue[0] = SoldierData_[index1].Item_Suboption1value[index3];
                            SaveData_[index2].ItemData[0].PlusOptionType[1] = (Common.eItemStat) SoldierData_[index1].Item_Suboption2[index3];
                            SaveData_[index2].ItemData[0].PlusOptionValue[1] = SoldierData_[index1].Item_Suboption2value[index3];
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Mainoption[index3], SoldierData_[index1].Item_Mainvalue[index3], (int) SoldierData_[index1].Item_Enchant[index3], SoldierData_[index1].Item_Code[index3]);
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption1[index3], (float) SoldierData_[index1].Item_Suboption1value[index3]);
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption2[index3], (float) SoldierData_[index1].Item_Suboption2value[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Mainoption[index3], SoldierData_[index1].Item_Mainvalue[index3], SoldierData_[index1].Item_Enchant[index3], SoldierData_[index1].Item_Code[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption1[index3], SoldierData_[index1].Item_Suboption1value[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption2[index3], SoldierData_[index1].Item_Suboption2value[index3]);
                            break;
                         case 2:
                            SaveData_[index2].ItemData[1].ItemCode = SoldierData_[index1].Item_Code[index3];
@@ -529,9 +529,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                            SaveData_[index2].ItemData[1].PlusOptionValue[0] = SoldierData_[index1].Item_Suboption1value[index3];
                            SaveData_[index2].ItemData[1].PlusOptionType[1] = (Common.eItemStat) SoldierData_[index1].Item_Suboption2[index3];
                            SaveData_[index2].ItemData[1].PlusOptionValue[1] = SoldierData_[index1].Item_Suboption2value[index3];
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Mainoption[index3], SoldierData_[index1].Item_Mainvalue[index3], (int) SoldierData_[index1].Item_Enchant[index3], SoldierData_[index1].Item_Code[index3]);
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption1[index3], (float) SoldierData_[index1].Item_Suboption1value[index3]);
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption2[index3], (float) SoldierData_[index1].Item_Suboption2value[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Mainoption[index3], SoldierData_[index1].Item_Mainvalue[index3], SoldierData_[index1].Item_Enchant[index3], SoldierData_[index1].Item_Code[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption1[index3], SoldierData_[index1].Item_Suboption1value[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption2[index3], SoldierData_[index1].Item_Suboption2value[index3]);
                            break;
                         case 3:
                            SaveData_[index2].ItemData[2].ItemCode = SoldierData_[index1].Item_Code[index3];
@@ -542,9 +542,9 @@ public class CArenaDataManager : CSingleton<CArenaDataManager>
                            SaveData_[index2].ItemData[2].PlusOptionValue[0] = SoldierData_[index1].Item_Suboption1value[index3];
                            SaveData_[index2].ItemData[2].PlusOptionType[1] = (Common.eItemStat) SoldierData_[index1].Item_Suboption2[index3];
                            SaveData_[index2].ItemData[2].PlusOptionValue[1] = SoldierData_[index1].Item_Suboption2value[index3];
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Mainoption[index3], SoldierData_[index1].Item_Mainvalue[index3], (int) SoldierData_[index1].Item_Enchant[index3], SoldierData_[index1].Item_Code[index3]);
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption1[index3], (float) SoldierData_[index1].Item_Suboption1value[index3]);
-                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption2[index3], (float) SoldierData_[index1].Item_Suboption2value[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Mainoption[index3], SoldierData_[index1].Item_Mainvalue[index3], SoldierData_[index1].Item_Enchant[index3], SoldierData_[index1].Item_Code[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption1[index3], SoldierData_[index1].Item_Suboption1value[index3]);
+                           this.SetItemState(SaveData_[index2].ItemState, SoldierData_[index1].Item_Suboption2[index3], SoldierData_[index1].Item_Suboption2value[index3]);
                            break;
                         case 4:
                            SaveData_[index2].ItemData[3].ItemCode = SoldierData_[index1].Item_Code[index3];
