@@ -40,15 +40,15 @@ public class GUIInvenScrollOne
 
         // Every child looked up here must exist in the prefab, or the chained GetComponent calls
         // throw at Init.
-        MemCharName = MemWin.transform.FindChild("CharName").GetComponent<UISprite>() as UISprite;
-        MemScrollChangeBtn = (MemCharName.transform.FindChild("ScrollChange_Btn") as Transform).GetComponent<UIButton>();
-        MemNametext = (MemCharName.transform.FindChild("Name") as Transform).GetComponent<UILabel>();
-        MemStar = (MemCharName.transform.FindChild("Star") as Transform).GetComponent<UISprite>();
-        MemStarPlus = (MemCharName.transform.FindChild("StarPlus") as Transform).GetComponent<UISprite>();
-        MemStarBg = (MemCharName.transform.FindChild("StarBG") as Transform).GetComponent<UISprite>();
+        MemCharName = MemWin.transform.FindChild("CharName").GetComponent<UISprite>();
+        MemScrollChangeBtn = MemCharName.transform.FindChild("ScrollChange_Btn").GetComponent<UIButton>();
+        MemNametext = MemCharName.transform.FindChild("Name").GetComponent<UILabel>();
+        MemStar = MemCharName.transform.FindChild("Star").GetComponent<UISprite>();
+        MemStarPlus = MemCharName.transform.FindChild("StarPlus").GetComponent<UISprite>();
+        MemStarBg = MemCharName.transform.FindChild("StarBG").GetComponent<UISprite>();
 
-        MemScroll = MemWin.transform.FindChild("Soldier_Scroll/Scrollview").GetComponent<UIScrollView2>() as UIScrollView2;
-        MemGrid = MemScroll.transform.FindChild("Grid").GetComponent<UIGrid>() as UIGrid;
+        MemScroll = MemWin.transform.FindChild("Soldier_Scroll/Scrollview").GetComponent<UIScrollView2>();
+        MemGrid = MemScroll.transform.FindChild("Grid").GetComponent<UIGrid>();
 
         MemModelPos = MemWin.transform.FindChild("Model_Pos").gameObject;
         MemModelToushBg = MemWin.transform.FindChild("ModelTouch").GetComponent<UISprite>();
@@ -441,13 +441,13 @@ public class GUIInvenScrollTwo
         MemInvenWin = INGUIWinMgr.GetInst.MemWinList["CGUIMainInventoryWin"] as CGUIMainInventoryWin;
 
         MemWin = obj_;
-        MemScroll = MemWin.transform.FindChild("Scrollview").GetComponent<UIScrollView3>() as UIScrollView3;
+        MemScroll = MemWin.transform.FindChild("Scrollview").GetComponent<UIScrollView3>();
         MemScrollChangeBrn = MemWin.transform.FindChild("ScrollChange_Btn").GetComponent<UIButton>();
 
         for (int i = 0; i < MemSortBtn.Length; i++)
         {
-            MemSortBtn[i] = MemWin.transform.FindChild("Sort/SortBtn_" + i).GetComponent<UIToggle>() as UIToggle;
-            MemSortBtnText[i] = MemSortBtn[i].transform.FindChild("Text").GetComponent<UILabel>() as UILabel;
+            MemSortBtn[i] = MemWin.transform.FindChild("Sort/SortBtn_" + i).GetComponent<UIToggle>();
+            MemSortBtnText[i] = MemSortBtn[i].transform.FindChild("Text").GetComponent<UILabel>();
             UIEventListener.Get(MemSortBtn[i].gameObject).onClick = SortBtns;
         }
         UIEventListener.Get(MemScrollChangeBrn.gameObject).onClick = ScrollChangeBtn;
