@@ -172,7 +172,7 @@ public class CBattleChr : IEffect
 					// example, 1500 * 1.2 + 200 = 2000 gives a 20% chance.
 					if (MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary && cBattleChr.MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary)
 					{
-						flag = (float)(uint)mercenaryData.MemCriticalPercent * (float)MemBuffSt.CriPer + (float)MemBuffSt.Cri >= (float)UnityEngine.Random.Range(0, 10000);
+						flag = (uint)mercenaryData.MemCriticalPercent * MemBuffSt.CriPer + MemBuffSt.Cri >= UnityEngine.Random.Range(0, 10000);
 					}
 					if (MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary && cBattleChr.MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary)
 					{
@@ -200,7 +200,7 @@ public class CBattleChr : IEffect
 					if (flag)
 					{
 						MemState = AniState.Critical;
-						MemCriDam = (float)(uint)mercenaryData.MemCritical + (float)MemBuffSt.CriDam;
+						MemCriDam = (uint)mercenaryData.MemCritical + MemBuffSt.CriDam;
 					}
 					else
 					{
@@ -209,17 +209,17 @@ public class CBattleChr : IEffect
 					// The order matters here. Target defence (base * DefPer + Def) is reduced by
 					// penetration inside Defence, then the attacker's DefSpear is subtracted, and
 					// NormalAttack applies that result together with the crit multiplier.
-					MemAtkInfo.Target[num3].Damage = CFunctionDamage.NormalAttack((float)MemChrStatus.MemAtk * MemBuffSt.AtkPer, MemBuffSt.Atk, MemCriDam, (float)CFunctionDamage.Defence((float)cBattleChr.MemChrStatus.MemDef * num6 + num5, MemChrStatus.MemAtkPenetrate) - (float)MemBuffSt.DefSpear, num4);
+					MemAtkInfo.Target[num3].Damage = CFunctionDamage.NormalAttack(MemChrStatus.MemAtk * MemBuffSt.AtkPer, MemBuffSt.Atk, MemCriDam, (float)CFunctionDamage.Defence(cBattleChr.MemChrStatus.MemDef * num6 + num5, MemChrStatus.MemAtkPenetrate) - MemBuffSt.DefSpear, num4);
 					// Short-range attackers are reduced by the target's melee reduction and
 					// everything else by its ranged reduction. A value of 0.25 removes a quarter
 					// of the damage.
 					if (mercenaryData.MemAttackType == Common.eDistance.Short)
 					{
-						MemAtkInfo.Target[num3].Damage -= (float)MemAtkInfo.Target[num3].Damage * cBattleChr.MemBuffSt.nearDefPer;
+						MemAtkInfo.Target[num3].Damage -= MemAtkInfo.Target[num3].Damage * cBattleChr.MemBuffSt.nearDefPer;
 					}
 					else
 					{
-						MemAtkInfo.Target[num3].Damage -= (float)MemAtkInfo.Target[num3].Damage * cBattleChr.MemBuffSt.farDefPer;
+						MemAtkInfo.Target[num3].Damage -= MemAtkInfo.Target[num3].Damage * cBattleChr.MemBuffSt.farDefPer;
 					}
 					// Per-mode damage scaling reads percent values from the string table. A string
 					// entry of 80 gives 0.8. float.Parse uses the current culture and throws if
@@ -273,7 +273,7 @@ public class CBattleChr : IEffect
 					// attackers in the same turn can see it is already doomed.
 					if (!MemAtkInfo.Target[num3].Evasion)
 					{
-						cBattleChr.MemBattleInfo.ReserveDead = IsDead_Damage(cBattleChr, (float)MemAtkInfo.Target[num3].Damage);
+						cBattleChr.MemBattleInfo.ReserveDead = IsDead_Damage(cBattleChr, MemAtkInfo.Target[num3].Damage);
 					}
 					MemAtkInfo.Target[num3].HitCnt = 0;
 					// Castles play their attack directly. Melee mercenaries run in (Ahead), and
@@ -323,8 +323,8 @@ public class CBattleChr : IEffect
 		MercenaryBase mercenaryData2 = COtherXMLParser.GetInst.GetMercenaryData(CCharMngr.Get.MemCharData[tarPkID_].MemChrStatus.MemDataID);
 		if (mercenaryData != null && mercenaryData2 != null)
 		{
-			float num = (float)(uint)mercenaryData.MemHit * (float)CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.AccPer + (float)CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.Acc;
-			float num2 = (float)(uint)mercenaryData2.MemEvasion * (float)CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.FleePer + (float)CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.Flee;
+			float num = (uint)mercenaryData.MemHit * CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.AccPer + CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.Acc;
+			float num2 = (uint)mercenaryData2.MemEvasion * CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.FleePer + CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.Flee;
 			if (num - num2 >= UnityEngine.Random.Range(1f, 10000f))
 			{
 				return false;
@@ -347,8 +347,8 @@ public class CBattleChr : IEffect
 		MercenaryBase mercenaryData2 = COtherXMLParser.GetInst.GetMercenaryData(CCharMngr.Get.MemCharData[tarPkID_].MemChrStatus.MemDataID);
 		if (mercenaryData != null && mercenaryData2 != null)
 		{
-			float num = (float)(uint)mercenaryData.MemHit * (float)CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.AccPer + (float)CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.Acc;
-			float num2 = ((float)(uint)mercenaryData2.MemEvasion * (float)CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.FleePer + (float)CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.Flee) * 0.3f;
+			float num = (uint)mercenaryData.MemHit * CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.AccPer + CCharMngr.Get.MemCharData[atkPkID_].MemBuffSt.Acc;
+			float num2 = ((uint)mercenaryData2.MemEvasion * CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.FleePer + CCharMngr.Get.MemCharData[tarPkID_].MemBuffSt.Flee) * 0.3f;
 			if (num - num2 >= UnityEngine.Random.Range(1f, 10000f))
 			{
 				return false;
@@ -662,7 +662,7 @@ public class CBattleChr : IEffect
 				}
 				// A self-heal is skipped (num2 stays 0) unless this unit's HP ratio is at or below
 				// the threshold. For example, at 0.5 it fires only at half HP or lower.
-				float num7 = (float)MemChrStatus.MemHp / (float)MemChrStatus.MemMaxHp;
+				float num7 = MemChrStatus.MemHp / MemChrStatus.MemMaxHp;
 				if (num6 < num7)
 				{
 					break;
@@ -881,7 +881,7 @@ public class CBattleChr : IEffect
 				while (enumerator3.MoveNext())
 				{
 					KeyValuePair<long, CBattleChr> current2 = enumerator3.Current;
-					if (current2.Value.MemBattleInfo.AllyType == MemBattleInfo.AllyType && !current2.Value.MemBattleInfo.ReserveDead && (float)current2.Value.MemChrStatus.MemHp > 0f && !current2.Value.MemBattleInfo.TypeTutorial)
+					if (current2.Value.MemBattleInfo.AllyType == MemBattleInfo.AllyType && !current2.Value.MemBattleInfo.ReserveDead && current2.Value.MemChrStatus.MemHp > 0f && !current2.Value.MemBattleInfo.TypeTutorial)
 					{
 						using (List<BuffBase>.Enumerator enumerator4 = current2.Value.MemBuffList.GetEnumerator())
 						{
@@ -919,7 +919,7 @@ public class CBattleChr : IEffect
 							{
 								num3 = 0.98f;
 							}
-							float num4 = (float)CCharMngr.Get.MemCharData[num2].MemChrStatus.MemHp / (float)CCharMngr.Get.MemCharData[num2].MemChrStatus.MemMaxHp;
+							float num4 = CCharMngr.Get.MemCharData[num2].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[num2].MemChrStatus.MemMaxHp;
 							if (num3 >= num4)
 							{
 								flag = true;
@@ -1139,9 +1139,9 @@ public class CBattleChr : IEffect
 					MemAtkInfo.Target[num].ID = cBattleChr.gameObject;
 					CCharMngr.Get.MemCharData[current].MemAtkInfo.AttackPk = MemPkID;
 					MemCriDam = 100f;
-					if ((float)(uint)mercenaryData.MemCriticalPercent * (float)MemBuffSt.CriPer + (float)MemBuffSt.Cri >= (float)UnityEngine.Random.Range(0, 10000))
+					if ((uint)mercenaryData.MemCriticalPercent * MemBuffSt.CriPer + MemBuffSt.Cri >= UnityEngine.Random.Range(0, 10000))
 					{
-						MemCriDam = (float)(uint)mercenaryData.MemCritical + (float)MemBuffSt.CriDam;
+						MemCriDam = (uint)mercenaryData.MemCritical + MemBuffSt.CriDam;
 					}
 					CAcRank acRankData = COtherXMLParser.GetInst.GetAcRankData(actSkillData.SkillIndex, (uint)mercenaryData.MemRank);
 					// This only logs. A null rank still throws at the next line.
@@ -1188,14 +1188,14 @@ public class CBattleChr : IEffect
 							num3 = mercenaryData2.MemProtect;
 						}
 						float num4 = cBattleChr.MemBuffSt.Def;
-						MemAtkInfo.Target[num].Damage = CFunctionDamage.SkillAttack(acRankData.BaseEffect, (float)MemChrStatus.MemAtk * MemBuffSt.AtkPer, MemBuffSt.Atk, (float)acRankData.Coefficient1, MemCriDam, (float)CFunctionDamage.Defence((float)cBattleChr.MemChrStatus.MemDef * (float)cBattleChr.MemBuffSt.DefPer + num4 - num2, MemChrStatus.MemAtkPenetrate) - (float)MemBuffSt.DefSpear, num3);
+						MemAtkInfo.Target[num].Damage = CFunctionDamage.SkillAttack(acRankData.BaseEffect, MemChrStatus.MemAtk * MemBuffSt.AtkPer, MemBuffSt.Atk, acRankData.Coefficient1, MemCriDam, (float)CFunctionDamage.Defence(cBattleChr.MemChrStatus.MemDef * cBattleChr.MemBuffSt.DefPer + num4 - num2, MemChrStatus.MemAtkPenetrate) - MemBuffSt.DefSpear, num3);
 						if (mercenaryData.MemAttackType == Common.eDistance.Short)
 						{
-							MemAtkInfo.Target[num].Damage -= (float)MemAtkInfo.Target[num].Damage * cBattleChr.MemBuffSt.nearDefPer;
+							MemAtkInfo.Target[num].Damage -= MemAtkInfo.Target[num].Damage * cBattleChr.MemBuffSt.nearDefPer;
 						}
 						else
 						{
-							MemAtkInfo.Target[num].Damage -= (float)MemAtkInfo.Target[num].Damage * cBattleChr.MemBuffSt.farDefPer;
+							MemAtkInfo.Target[num].Damage -= MemAtkInfo.Target[num].Damage * cBattleChr.MemBuffSt.farDefPer;
 						}
 						if (CBattleManager.Get.MemBattleType == Common.eBattleType.Arena)
 						{
@@ -1242,9 +1242,9 @@ public class CBattleChr : IEffect
 						}
 						// Only offensive skills on a real hit reserve damage. Support skills and
 						// the -1 sentinel never mark a target as doomed.
-						if (!MemAtkInfo.Target[num].Evasion && actSkillData.SkillEmployCondition != Common.eSkillEnployCondition.Heal && actSkillData.SkillEmployCondition != Common.eSkillEnployCondition.DebuffDispel && actSkillData.SkillEmployCondition != Common.eSkillEnployCondition.Resurrection && actSkillData.TargetCondition != Common.eTargetCondition.My && actSkillData.TargetCondition != Common.eTargetCondition.Team_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Low_MaxHp_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Low_Hp_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Low_Def_Ally && actSkillData.TargetCondition != Common.eTargetCondition.High_Def_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Front_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Back_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Debuff_Ally && (float)MemAtkInfo.Target[num].Damage != -1f)
+						if (!MemAtkInfo.Target[num].Evasion && actSkillData.SkillEmployCondition != Common.eSkillEnployCondition.Heal && actSkillData.SkillEmployCondition != Common.eSkillEnployCondition.DebuffDispel && actSkillData.SkillEmployCondition != Common.eSkillEnployCondition.Resurrection && actSkillData.TargetCondition != Common.eTargetCondition.My && actSkillData.TargetCondition != Common.eTargetCondition.Team_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Low_MaxHp_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Low_Hp_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Low_Def_Ally && actSkillData.TargetCondition != Common.eTargetCondition.High_Def_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Front_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Back_Ally && actSkillData.TargetCondition != Common.eTargetCondition.Debuff_Ally && MemAtkInfo.Target[num].Damage != -1f)
 						{
-							cBattleChr.MemBattleInfo.ReserveDead = IsDead_Damage(cBattleChr, (float)MemAtkInfo.Target[num].Damage);
+							cBattleChr.MemBattleInfo.ReserveDead = IsDead_Damage(cBattleChr, MemAtkInfo.Target[num].Damage);
 						}
 						MemAtkInfo.Target[num].HitCnt = 0;
 					}
@@ -1816,7 +1816,7 @@ public class CBattleChr : IEffect
 		{
 			// Popup type 5 marks a hit that struck a shield.
 			type_ = 5;
-			float num = (float)chr_.MemBuffSt.Shield - (float)damage_;
+			float num = chr_.MemBuffSt.Shield - (float)damage_;
 			// A broken shield passes the overflow to HP. For example, shield 30 and damage 50
 			// leaves a shield of 0 and 20 damage. Shield buffs 41/42 and their effect are removed.
 			if (0f >= num)
@@ -2008,7 +2008,7 @@ public class CBattleChr : IEffect
 	/// </summary>
 	private void Update()
 	{
-		this.MemHP = (float)this.MemChrStatus.MemHp;
+		this.MemHP = this.MemChrStatus.MemHp;
 		this.ReserveDead = this.MemBattleInfo.ReserveDead;
 		if (!base.gameObject.activeSelf)
 		{
@@ -2062,7 +2062,7 @@ public class CBattleChr : IEffect
 	/// </summary>
 	public void CheckDie()
 	{
-		if (0f >= (float)MemChrStatus.MemHp && CBattleManager.Get.CheckEndHit(this))
+		if (0f >= MemChrStatus.MemHp && CBattleManager.Get.CheckEndHit(this))
 		{
 			if (MemState != AniState.Die && MemState != AniState.Dead)
 			{
@@ -2184,7 +2184,7 @@ public class CBattleChr : IEffect
 		{
 			this.SetThroughAttackEffect(CCharMngr.Get.MemCharData[missileData.MemTargetID[0]], "jfx-normalAtt@through_attack");
 		}
-		if (0f >= (float)this.MemMissileEfcNum)
+		if (0f >= this.MemMissileEfcNum)
 		{
 			this.MemLastHit = true;
 		}
@@ -2216,7 +2216,7 @@ public class CBattleChr : IEffect
 		{
 			this.MemMissileEfcNum--;
 		}
-		if (0f >= (float)this.MemMissileEfcNum)
+		if (0f >= this.MemMissileEfcNum)
 		{
 			this.MemLastHit = true;
 		}
@@ -2453,7 +2453,7 @@ public class CBattleChr : IEffect
 												{
 													// A boss's final hit or miss clip moves the raid
 													// into its win sequence.
-													if (MemChrStatus.MemDataID > 1000000u && (CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameRaid).MemWinProc == 0 && 0f >= (float)MemChrStatus.MemHp)
+													if (MemChrStatus.MemDataID > 1000000u && (CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameRaid).MemWinProc == 0 && 0f >= MemChrStatus.MemHp)
 													{
 														(CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameRaid).MemWinProc = 1;
 													}
@@ -2489,7 +2489,7 @@ public class CBattleChr : IEffect
 											}
 											else
 											{
-												if (MemChrStatus.MemDataID > 1000000u && (CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameRaid).MemWinProc == 0 && 0f >= (float)MemChrStatus.MemHp)
+												if (MemChrStatus.MemDataID > 1000000u && (CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameRaid).MemWinProc == 0 && 0f >= MemChrStatus.MemHp)
 												{
 													(CSingleton<CFrameManager>.GetInst.GetNowScene() as CFrameRaid).MemWinProc = 1;
 												}
@@ -2685,7 +2685,7 @@ public class CBattleChr : IEffect
 							for (int k = 0; k < 5; k++)
 							{
 								long key = CCharMngr.Get.MemFormationWeapon[(int)MemBattleInfo.AllyType, k];
-								if (CCharMngr.Get.MemCharData.ContainsKey(key) && 0f < (float)CCharMngr.Get.MemCharData[key].MemChrStatus.MemHp)
+								if (CCharMngr.Get.MemCharData.ContainsKey(key) && 0f < CCharMngr.Get.MemCharData[key].MemChrStatus.MemHp)
 								{
 									num++;
 								}
@@ -2700,7 +2700,7 @@ public class CBattleChr : IEffect
 									long key2 = CCharMngr.Get.MemFormationID[(int)MemBattleInfo.AllyType][l, m];
 									if (CCharMngr.Get.MemCharData.ContainsKey(key2))
 									{
-										if (0f < (float)CCharMngr.Get.MemCharData[key2].MemChrStatus.MemHp || (0f >= (float)CCharMngr.Get.MemCharData[key2].MemChrStatus.MemHp && 0 < (int)CCharMngr.Get.MemCharData[key2].MemBuffSt.Revival && (CCharMngr.Get.MemCharData[key2].MemState == AniState.Dead || CCharMngr.Get.MemCharData[key2].MemState == AniState.Die)))
+										if (0f < CCharMngr.Get.MemCharData[key2].MemChrStatus.MemHp || (0f >= CCharMngr.Get.MemCharData[key2].MemChrStatus.MemHp && 0 < CCharMngr.Get.MemCharData[key2].MemBuffSt.Revival && (CCharMngr.Get.MemCharData[key2].MemState == AniState.Dead || CCharMngr.Get.MemCharData[key2].MemState == AniState.Die)))
 										{
 											num++;
 										}
@@ -2850,7 +2850,7 @@ public class CBattleChr : IEffect
 		// roll out of 10000 succeeds, the same attack range on both sides, the target alive and
 		// able to act, the attack was a Normal-page attack, the tutorial state allows it, and the
 		// battle is not a raid.
-		if (CCharMngr.Get.MemCharData[component.MemPkID].MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary && CCharMngr.Get.MemCharData[MemPkID].MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary && (float)(uint)mercenaryData2.MemCountAttack * (float)component.MemBuffSt.CounterPer + (float)component.MemBuffSt.Counter >= UnityEngine.Random.Range(0f, 10000f) && mercenaryData.MemAttackType == mercenaryData2.MemAttackType && 0f < (float)memChrStatus2.MemHp && CCharMngr.Get.MemCharData[component.MemPkID].MemState != AniState.Tired && MemBattleInfo.AttackPage == Common.eAttackPage.Normal && component.MemBuffSt.Action && component.MemBuffSt.NormalAtk && (component.MemBuffSt.NearAtk || mercenaryData2.MemAttackType != Common.eDistance.Short) && (CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == Common.eTutorial.End || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == Common.eTutorial.None || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState >= Common.eTutorial.ItemEquip) && CBattleManager.Get.MemBattleType != Common.eBattleType.Raid)
+		if (CCharMngr.Get.MemCharData[component.MemPkID].MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary && CCharMngr.Get.MemCharData[MemPkID].MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Mercenary && (uint)mercenaryData2.MemCountAttack * component.MemBuffSt.CounterPer + component.MemBuffSt.Counter >= UnityEngine.Random.Range(0f, 10000f) && mercenaryData.MemAttackType == mercenaryData2.MemAttackType && 0f < memChrStatus2.MemHp && CCharMngr.Get.MemCharData[component.MemPkID].MemState != AniState.Tired && MemBattleInfo.AttackPage == Common.eAttackPage.Normal && component.MemBuffSt.Action && component.MemBuffSt.NormalAtk && (component.MemBuffSt.NearAtk || mercenaryData2.MemAttackType != Common.eDistance.Short) && (CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == Common.eTutorial.End || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState == Common.eTutorial.None || CSingleton<CGUITutorialMgr>.GetInst.MemTutorialState >= Common.eTutorial.ItemEquip) && CBattleManager.Get.MemBattleType != Common.eBattleType.Raid)
 		{
 			if (null == component)
 			{
@@ -3022,17 +3022,17 @@ public class CBattleChr : IEffect
 			}
 		}
 		// MemCastleAtkPos is looked up by name once and cached.
-		int num2 = (int)this.MemChrStatus.MemLV / 3 + 2;
-		if (7 < (int)this.MemChrStatus.MemLV)
+		int num2 = this.MemChrStatus.MemLV / 3 + 2;
+		if (7 < this.MemChrStatus.MemLV)
 		{
-			num2 = (int)this.MemChrStatus.MemLV / 5 + 3;
+			num2 = this.MemChrStatus.MemLV / 5 + 3;
 		}
 		if (num_ < num2)
 		{
 			GameObject original = null;
 			Quaternion identity = Quaternion.identity;
 			original.transform.position = this.MemCastleAtkPos[0].transform.position;
-			GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
+			GameObject gameObject = UnityEngine.Object.Instantiate(original);
 			gameObject.transform.position = this.MemCastleAtkPos[0].transform.position;
 			gameObject.transform.localRotation = Quaternion.Euler(0f, 10f, 0f);
 			gameObject.transform.localRotation = identity;
@@ -3054,17 +3054,17 @@ public class CBattleChr : IEffect
 				this.MemCastleTarPos[i] = GameObject.Find("AttackCastle/CastleTar" + (i + 1));
 			}
 		}
-		int num2 = ((int)this.MemChrStatus.MemLV - 1) / 2 + 1;
-		if (7 < (int)this.MemChrStatus.MemLV)
+		int num2 = (this.MemChrStatus.MemLV - 1) / 2 + 1;
+		if (7 < this.MemChrStatus.MemLV)
 		{
-			num2 = ((int)this.MemChrStatus.MemLV - 1) / 2 - 2;
+			num2 = (this.MemChrStatus.MemLV - 1) / 2 - 2;
 		}
 		if (num_ < num2)
 		{
 			GameObject original = null;
 			Quaternion identity = Quaternion.identity;
 			original.transform.position = this.MemCastleAtkPos[1].transform.position;
-			GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
+			GameObject gameObject = UnityEngine.Object.Instantiate(original);
 			gameObject.transform.position = this.MemCastleAtkPos[1].transform.position;
 			gameObject.transform.localRotation = identity;
 			UnityEngine.Object.Destroy(gameObject, 3f);
@@ -3265,7 +3265,7 @@ public class CBattleChr : IEffect
 					a = CCharMngr.Get.GetFormationArea((int)component.MemBattleInfo.AllyType).transform.position;
 					a += CEffectDataManager.GetInstance.MemEfcMissileData[num4].MemEndPos;
 				}
-				if (0f < (float)component.MemChrStatus.MemHp)
+				if (0f < component.MemChrStatus.MemHp)
 				{
 					GameObject gameObject = CEffectManager.GetInstance.CreateMissile(num4, x, this.MemToolDeleteEffectTime);
 					if (null == gameObject)
@@ -3295,7 +3295,7 @@ public class CBattleChr : IEffect
 						this.MemMissileTime = num5;
 						CBattleChr.MissileData missileData = new CBattleChr.MissileData();
 						missileData.MemHitEffect = 0;
-						missileData.MemEfcType = (int)CEffectDataManager.GetInstance.MemEfcMissileData[num4].MemType;
+						missileData.MemEfcType = CEffectDataManager.GetInstance.MemEfcMissileData[num4].MemType;
 						missileData.MemHitEffect = (int)CEffectDataManager.GetInstance.MemEfcMissileData[num4].MemHitEffect;
 						missileData.MemEffect = num4;
 						missileData.MemMissile = gameObject;
@@ -3360,7 +3360,7 @@ public class CBattleChr : IEffect
 							{
 								TargetInfo targetInfo2 = target2[j];
 								CBattleChr component2 = targetInfo2.ID.GetComponent<CBattleChr>();
-								if (!(null == targetInfo2.ID) && !targetInfo2.bHit && 0f < (float)component2.MemChrStatus.MemHp)
+								if (!(null == targetInfo2.ID) && !targetInfo2.bHit && 0f < component2.MemChrStatus.MemHp)
 								{
 									missileData.MemTargetID[num6++] = component.MemPkID;
 								}
@@ -3440,9 +3440,9 @@ public class CBattleChr : IEffect
 			{
 				CRaidFormation.Get.DelTargeting();
 				CBattleChr component = this.MemAtkInfo.Target[0].ID.GetComponent<CBattleChr>();
-				if (1000000u < component.MemChrStatus.MemDataID && 0f < (float)this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
+				if (1000000u < component.MemChrStatus.MemDataID && 0f < this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
 				{
-					CBattleManager.Get.MemRaidCumulateHP += (float)this.MemAtkInfo.Target[0].Damage;
+					CBattleManager.Get.MemRaidCumulateHP += this.MemAtkInfo.Target[0].Damage;
 				}
 				break;
 			}
@@ -3469,7 +3469,7 @@ public class CBattleChr : IEffect
 					int num5 = int.Parse(actSkillData.HitColor.Substring(2, 2), NumberStyles.HexNumber);
 					int num6 = int.Parse(actSkillData.HitColor.Substring(4, 2), NumberStyles.HexNumber);
 					CBattleChr component2 = targetInfo.ID.GetComponent<CBattleChr>();
-					component2.MemHitColor = new Color(0.003921569f * (float)num4, 0.003921569f * (float)num5, 0.003921569f * (float)num6);
+					component2.MemHitColor = new Color(0.003921569f * num4, 0.003921569f * num5, 0.003921569f * num6);
 					component2.MemHitClrTime = 2f;
 				}
 				CActSkillData actSkillData2 = COtherXMLParser.GetInst.GetActSkillData(this.MemSkill_ID);
@@ -3505,7 +3505,7 @@ public class CBattleChr : IEffect
 				if (null != targetInfo2.ID)
 				{
 					CBattleChr component3 = targetInfo2.ID.GetComponent<CBattleChr>();
-					if (0f < (float)this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
+					if (0f < this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
 					{
 						component3.MemHitColor = Color.white;
 						component3.MemHitClrTime = 2f;
@@ -3522,7 +3522,7 @@ public class CBattleChr : IEffect
 		}
 		// Direction 1-8 indexes the eight punch vectors (1 = up, then clockwise) and strength 1-6
 		// scales them, 0 meaning no shake. Values outside these ranges throw.
-		if (0f < (float)this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
+		if (0f < this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
 		{
 			Vector3[] array2 = new Vector3[]
 			{
@@ -3637,9 +3637,9 @@ public class CBattleChr : IEffect
 			{
 				CRaidFormation.Get.DelTargeting();
 				CBattleChr component = this.MemAtkInfo.Target[0].ID.GetComponent<CBattleChr>();
-				if (1000000u < component.MemChrStatus.MemDataID && 0f < (float)this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
+				if (1000000u < component.MemChrStatus.MemDataID && 0f < this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
 				{
-					CBattleManager.Get.MemRaidCumulateHP += (float)this.MemAtkInfo.Target[0].Damage;
+					CBattleManager.Get.MemRaidCumulateHP += this.MemAtkInfo.Target[0].Damage;
 				}
 				break;
 			}
@@ -3666,7 +3666,7 @@ public class CBattleChr : IEffect
 						int num4 = int.Parse(actSkillData.HitColor.Substring(0, 2), NumberStyles.HexNumber);
 						int num5 = int.Parse(actSkillData.HitColor.Substring(2, 2), NumberStyles.HexNumber);
 						int num6 = int.Parse(actSkillData.HitColor.Substring(4, 2), NumberStyles.HexNumber);
-						component2.MemHitColor = new Color(0.003921569f * (float)num4, 0.003921569f * (float)num5, 0.003921569f * (float)num6);
+						component2.MemHitColor = new Color(0.003921569f * num4, 0.003921569f * num5, 0.003921569f * num6);
 						component2.MemHitClrTime = 2f;
 						CActSkillData actSkillData2 = COtherXMLParser.GetInst.GetActSkillData(this.MemSkill_ID);
 						switch (actSkillData2.TargetCondition)
@@ -3712,7 +3712,7 @@ public class CBattleChr : IEffect
 					CBattleChr component3 = targetInfo2.ID.GetComponent<CBattleChr>();
 					if (!(tar_[0] != component3.MemPkID))
 					{
-						if (0f < (float)this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
+						if (0f < this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
 						{
 							component3.MemHitColor = Color.white;
 							component3.MemHitClrTime = 2f;
@@ -3723,7 +3723,7 @@ public class CBattleChr : IEffect
 			}
 			CTriggerManager.Get.MoveAttackCamera();
 		}
-		if (0f < (float)this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
+		if (0f < this.MemAtkInfo.Target[0].Damage && !this.MemAtkInfo.Target[0].Evasion)
 		{
 			Vector3[] array2 = new Vector3[]
 			{
@@ -3839,7 +3839,7 @@ public class CBattleChr : IEffect
 				this.MemLastHit = true;
 				float num4 = tar_.Damage - num3 * num2;
 				num3 += num4;
-				MemChrStatus.MemMaxDamage += (float)tar_.Damage;
+				MemChrStatus.MemMaxDamage += tar_.Damage;
 				MemChrStatus.MemMaxDamCnt++;
 			}
 			if (!this.MemFirstHit)
@@ -3870,9 +3870,9 @@ public class CBattleChr : IEffect
 			if (this.MemLastHit)
 			{
 				CBuffManager.Get.EndAttackDamageBuff(this.MemPkID);
-				CBuffManager.Get.EndHitBuff(this.MemPkID, component.MemPkID, (float)tar_.Damage);
+				CBuffManager.Get.EndHitBuff(this.MemPkID, component.MemPkID, tar_.Damage);
 				CBuffManager.Get.EndDamageBuff(component.MemPkID);
-				CBuffManager.Get.AttackBuff(this.MemPkID, (float)tar_.Damage);
+				CBuffManager.Get.AttackBuff(this.MemPkID, tar_.Damage);
 			}
 		}
 		else
@@ -3928,13 +3928,13 @@ public class CBattleChr : IEffect
 				long key = CCharMngr.Get.MemFormationID[num][i, j];
 				if (CCharMngr.Get.MemCharData.ContainsKey(key))
 				{
-					if (0f < (float)CCharMngr.Get.MemCharData[key].MemChrStatus.MemHp)
+					if (0f < CCharMngr.Get.MemCharData[key].MemChrStatus.MemHp)
 					{
 						return;
 					}
 					foreach (BuffBase current in CCharMngr.Get.MemCharData[key].MemBuffList)
 					{
-						if (54u == current.MemID && 0 < (int)CCharMngr.Get.MemCharData[key].MemBuffSt.Revival)
+						if (54u == current.MemID && 0 < CCharMngr.Get.MemCharData[key].MemBuffSt.Revival)
 						{
 							return;
 						}
@@ -3994,13 +3994,13 @@ public class CBattleChr : IEffect
 				long key = CCharMngr.Get.MemFormationID[num][i, j];
 				if (CCharMngr.Get.MemCharData.ContainsKey(key))
 				{
-					if (0f < (float)CCharMngr.Get.MemCharData[key].MemChrStatus.MemHp)
+					if (0f < CCharMngr.Get.MemCharData[key].MemChrStatus.MemHp)
 					{
 						return;
 					}
 					foreach (BuffBase current in CCharMngr.Get.MemCharData[key].MemBuffList)
 					{
-						if (54u == current.MemID && 0 < (int)CCharMngr.Get.MemCharData[key].MemBuffSt.Revival)
+						if (54u == current.MemID && 0 < CCharMngr.Get.MemCharData[key].MemBuffSt.Revival)
 						{
 							return;
 						}
@@ -4099,7 +4099,7 @@ public class CBattleChr : IEffect
 					this.MemLastHit = true;
 					float num5 = obj.Damage - num3 * num2;
 					num3 += num5;
-					MemChrStatus.MemMaxDamage += (float)obj.Damage;
+					MemChrStatus.MemMaxDamage += obj.Damage;
 					MemChrStatus.MemMaxDamCnt++;
 				}
 				this.MemFirstHit = true;
@@ -4119,7 +4119,7 @@ public class CBattleChr : IEffect
 					CBuffManager.Get.SkillDeBuff(component.MemPkID, this.MemSkill_ID, this.MemPkID);
 					if (acRankData.EffectState2 == Common.eEffectState.Damage)
 					{
-						this.HealDamage((float)obj.Damage * acRankData.Coefficient2 / 10000f);
+						this.HealDamage(obj.Damage * acRankData.Coefficient2 / 10000f);
 					}
 					CBuffManager.Get.EndAttackDamageBuff(this.MemPkID);
 					CBuffManager.Get.EndDamageBuff(component.MemPkID);
@@ -4275,7 +4275,7 @@ public class CBattleChr : IEffect
 	{
 		MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(CCharMngr.Get.MemCharData[MemPkID].MemChrStatus.MemDataID);
 		CAcRank acRankData = COtherXMLParser.GetInst.GetAcRankData(skillIdx_, (uint)mercenaryData.MemRank);
-		if (0f >= (float)chr_.MemChrStatus.MemHp && base.gameObject != chr_.gameObject)
+		if (0f >= chr_.MemChrStatus.MemHp && base.gameObject != chr_.gameObject)
 		{
 			chr_.MemBuffSt.MaxShield = 0f;
 			chr_.MemBuffSt.Shield = 0f;
@@ -4348,8 +4348,8 @@ public class CBattleChr : IEffect
 			}
 		}
 		// The heal amount is computed for every target. A living target is simply healed.
-		float num = (float)CFunctionDamage.SkillHeal(acRankData.BaseEffect, (float)MemChrStatus.MemAtk * MemBuffSt.AtkPer, MemBuffSt.Atk, (float)acRankData.Coefficient1);
-		if (0f > (float)chr_.MemChrStatus.MemHp)
+		float num = (float)CFunctionDamage.SkillHeal(acRankData.BaseEffect, MemChrStatus.MemAtk * MemBuffSt.AtkPer, MemBuffSt.Atk, acRankData.Coefficient1);
+		if (0f > chr_.MemChrStatus.MemHp)
 		{
 			chr_.MemChrStatus.MemHp = 0f;
 		}
@@ -4430,7 +4430,7 @@ public class CBattleChr : IEffect
 			}
 		}
 		MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(CCharMngr.Get.MemCharData[MemPkID].MemChrStatus.MemDataID);
-		if (0f >= (float)this.MemChrStatus.MemHp)
+		if (0f >= this.MemChrStatus.MemHp)
 		{
 			base.gameObject.SetActive(true);
 			this.SetAnimationState(AniState.Idle);
@@ -4446,7 +4446,7 @@ public class CBattleChr : IEffect
 				this.MemTombstone = null;
 			}
 		}
-		float num = (float)this.MemChrStatus.MemMaxHp * (value_ / 10000f);
+		float num = this.MemChrStatus.MemMaxHp * (value_ / 10000f);
 		this.MemChrStatus.MemHp = num;
 		if (this.MemChrStatus.MemMaxHp < this.MemChrStatus.MemHp)
 		{
@@ -4468,7 +4468,7 @@ public class CBattleChr : IEffect
 	{
 		MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(this.MemChrStatus.MemDataID);
 		CAcRank acRankData = COtherXMLParser.GetInst.GetAcRankData(skillIdx_, (uint)mercenaryData.MemRank);
-		float num = (float)CFunctionDamage.SkillHeal(acRankData.BaseEffect, (float)this.MemChrStatus.MemAtk * this.MemBuffSt.AtkPer, this.MemBuffSt.Atk, (float)acRankData.Coefficient1) * (float)chr_.MemBuffSt.Healed * (float)this.MemBuffSt.Heal;
+		float num = (float)CFunctionDamage.SkillHeal(acRankData.BaseEffect, this.MemChrStatus.MemAtk * this.MemBuffSt.AtkPer, this.MemBuffSt.Atk, acRankData.Coefficient1) * chr_.MemBuffSt.Healed * this.MemBuffSt.Heal;
 		BattleChrStatus memChrStatus = chr_.MemChrStatus;
 		memChrStatus.MemHp += num;
 		if (chr_.MemChrStatus.MemMaxHp < chr_.MemChrStatus.MemHp)
@@ -4535,7 +4535,7 @@ public class CBattleChr : IEffect
 	public void Back(int value_)
 	{
 		this.MemCntBack++;
-		float num = 0.033333335f * (float)value_ - 0.1f;
+		float num = 0.033333335f * value_ - 0.1f;
 		iTween.MoveTo(base.transform.parent.gameObject, iTween.Hash(new object[]
 		{
 			"position",
@@ -4593,7 +4593,7 @@ public class CBattleChr : IEffect
 			Vector3 position = base.transform.position;
 			Vector3 a3 = position - formationCenter;
 			Vector3 a4 = formationCenter + component.transform.forward * num2;
-			float num3 = 0.033333335f * (float)value_ - 0.1f;
+			float num3 = 0.033333335f * value_ - 0.1f;
 			if (this.MemState == AniState.Skill01 || this.MemState == AniState.Skill02 || this.MemState == AniState.Skill03 || this.MemState == AniState.Skill04)
 			{
 				CTriggerManager.Get.MoveNearSkillCamera();
@@ -4619,7 +4619,7 @@ public class CBattleChr : IEffect
 		else if (this.MemSkillPosType == Common.eSkillPosType.Range)
 		{
 			CTriggerManager.Get.MoveNearSkillCamera();
-			float num4 = 0.033333335f * (float)value_ - 0.1f;
+			float num4 = 0.033333335f * value_ - 0.1f;
 			Vector3 position2 = Vector3.zero;
 			switch (CBattleManager.Get.MemBattleType)
 			{
@@ -4667,7 +4667,7 @@ public class CBattleChr : IEffect
 			Vector3 position4 = base.transform.parent.position;
 			Vector3 a7 = position4 - position3;
 			Vector3 a8 = component2.transform.position + component2.transform.forward * num5;
-			float num6 = 0.033333335f * (float)value_ - 0.1f;
+			float num6 = 0.033333335f * value_ - 0.1f;
 			if (this.MemState == AniState.Skill01 || this.MemState == AniState.Skill02 || this.MemState == AniState.Skill03 || this.MemState == AniState.Skill04)
 			{
 				CTriggerManager.Get.MoveNearSkillCamera();
