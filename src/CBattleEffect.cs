@@ -64,9 +64,9 @@ public class CBattleEffect : IEffect
 				CBattleChr component2 = component.MemAtkInfo.Target[0].ID.GetComponent<CBattleChr>();
 				// Raid cumulative HP counts only the first target, and only when its data ID is
 				// above 1000000 and its damage landed unevaded.
-				if (1000000 < component2.MemChrStatus.MemDataID && 0f < (float)component.MemAtkInfo.Target[0].Damage && !component.MemAtkInfo.Target[0].Evasion)
+				if (1000000 < component2.MemChrStatus.MemDataID && 0f < component.MemAtkInfo.Target[0].Damage && !component.MemAtkInfo.Target[0].Evasion)
 				{
-					CBattleManager.Get.MemRaidCumulateHP += (float)component.MemAtkInfo.Target[0].Damage;
+					CBattleManager.Get.MemRaidCumulateHP += component.MemAtkInfo.Target[0].Damage;
 				}
 				break;
 			}
@@ -90,7 +90,7 @@ public class CBattleEffect : IEffect
 					byte b2 = byte.Parse(actSkillData.HitColor.Substring(2, 2), NumberStyles.HexNumber);
 					byte b3 = byte.Parse(actSkillData.HitColor.Substring(4, 2), NumberStyles.HexNumber);
 					CBattleChr component3 = item.ID.GetComponent<CBattleChr>();
-					component3.MemHitColor = new Color(0.003921569f * (float)(int)b, 0.003921569f * (float)(int)b2, 0.003921569f * (float)(int)b3);
+					component3.MemHitColor = new Color(0.003921569f * b, 0.003921569f * b2, 0.003921569f * b3);
 					component3.MemHitClrTime = 2f;
 				}
 				CActSkillData actSkillData2 = COtherXMLParser.GetInst.GetActSkillData(component.MemSkill_ID);
@@ -120,7 +120,7 @@ public class CBattleEffect : IEffect
 					continue;
 				}
 				CBattleChr component4 = item2.ID.GetComponent<CBattleChr>();
-				if (0f < (float)component.MemAtkInfo.Target[0].Damage && !component.MemAtkInfo.Target[0].Evasion)
+				if (0f < component.MemAtkInfo.Target[0].Damage && !component.MemAtkInfo.Target[0].Evasion)
 				{
 					component4.MemHitColor = Color.white;
 					component4.MemHitClrTime = 2f;
@@ -137,7 +137,7 @@ public class CBattleEffect : IEffect
 			CTriggerManager.Get.MoveAttackCamera();
 		}
 		// The camera shakes only when the first target took positive, unevaded damage.
-		if (0f < (float)component.MemAtkInfo.Target[0].Damage && !component.MemAtkInfo.Target[0].Evasion)
+		if (0f < component.MemAtkInfo.Target[0].Damage && !component.MemAtkInfo.Target[0].Evasion)
 		{
 			// There are eight directions, starting at up and going clockwise; the second token
 			// picks one (1-8). The third token picks a strength (1-6). For example, 3 and 5 give
@@ -162,13 +162,13 @@ public class CBattleEffect : IEffect
 					// start from the same place instead of drifting.
 					if (CBattleManager.Get.MemBattleType == Common.eBattleType.Warfare)
 					{
-						((Component)CTriggerManager.Get.MemCamChr).transform.parent.parent.localPosition = new Vector3(22.21f, 6.31f, 7.98f);
+CTriggerManager.Get.MemCamChr.transform.parent.parent.localPosition = new Vector3(22.21f, 6.31f, 7.98f);
 					}
 					else
 					{
-						((Component)CTriggerManager.Get.MemCamChr).transform.parent.parent.localPosition = Vector3.zero;
+CTriggerManager.Get.MemCamChr.transform.parent.parent.localPosition = Vector3.zero;
 					}
-					iTween.PunchPosition(((Component)((Component)CTriggerManager.Get.MemCamChr).transform.parent.parent).gameObject, iTween.Hash("islocal", true, "amount", value[num2 - 1] * value2[num3 - 1], "time", 0.5f * (float)num4, "easetype", iTween.EaseType.linear));
+					iTween.PunchPosition(CTriggerManager.Get.MemCamChr.transform.parent.parent.gameObject, iTween.Hash("islocal", true, "amount", value[num2 - 1] * value2[num3 - 1], "time", 0.5f * num4, "easetype", iTween.EaseType.linear));
 				}
 				else
 				{
