@@ -83,7 +83,7 @@ public class CBattleEffectText
                         // Characters that match no entry are dropped silently, so a sign, comma or
                         // space in value_ produces no glyph.
                         int charCode = MemTempValue[i];
-                        if (charCode.Equals((int)MemBlue[j]))
+                        if (charCode.Equals(MemBlue[j]))
                         {
                             MemBuilder.Append(MemBlue[j]);
                             break;
@@ -100,7 +100,7 @@ public class CBattleEffectText
                         // Shifts a digit into the gray range: '0' (48) + 17 = 65, which is 'A';
                         // '9' becomes 'J'.
                         charCode = charCode + 17;
-                        if (charCode.Equals((int)MemGray[j]))
+                        if (charCode.Equals(MemGray[j]))
                         {
                             MemBuilder.Append(MemGray[j]);
                             break;
@@ -116,7 +116,7 @@ public class CBattleEffectText
                         int charCode = MemTempValue[i];
                         // '0' (48) + 27 = 75, which is 'K', the first green glyph.
                         charCode = charCode + 27;
-                        if (charCode.Equals((int)MemGreen[j]))
+                        if (charCode.Equals(MemGreen[j]))
                         {
                             MemBuilder.Append(MemGreen[j]);
                             break;
@@ -132,7 +132,7 @@ public class CBattleEffectText
                         int charCode = MemTempValue[i];
                         // '0' (48) + 49 = 97, which is 'a', the first red glyph.
                         charCode = charCode + 49;
-                        if (charCode.Equals((int)MemRed[j]))
+                        if (charCode.Equals(MemRed[j]))
                         {
                             MemBuilder.Append(MemRed[j]);
                             break;
@@ -148,7 +148,7 @@ public class CBattleEffectText
                         int charCode = MemTempValue[i];
                         // '0' (48) + 59 = 107, which is 'k', the first yellow glyph.
                         charCode = charCode + 59;
-                        if (charCode.Equals((int)MemYellow[j]))
+                        if (charCode.Equals(MemYellow[j]))
                         {
                             MemBuilder.Append(MemYellow[j]);
                             break;
@@ -164,7 +164,7 @@ public class CBattleEffectText
                         int charCode = MemTempValue[i];
                         // '0' (48) + 69 = 117, which is 'u'; '9' becomes 126, which is '~'.
                         charCode = charCode + 69;
-                        if (charCode.Equals((int)MemPurple[j]))
+                        if (charCode.Equals(MemPurple[j]))
                         {
                             MemBuilder.Append(MemPurple[j]);
                             break;
@@ -180,7 +180,7 @@ public class CBattleEffectText
                     {
                         int charCode = MemTempValue[i];
                         charCode = charCode + 69;
-                        if (charCode.Equals((int)MemPurple[j]))
+                        if (charCode.Equals(MemPurple[j]))
                         {
                             MemBuilder.Append(MemPurple[j]);
                             break;
