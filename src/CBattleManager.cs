@@ -493,8 +493,8 @@ public class CBattleManager
                             // Grid slots hold 0 when empty. A non-zero ID is looked up directly,
                             // so every placed unit is expected to be in MemCharData.
                             if (0 < pk &&
-                                (float)CCharMngr.Get.MemCharData[pk].MemChrStatus.MemMaxHp >
-                                (float)CCharMngr.Get.MemCharData[pk].MemChrStatus.MemHp)
+                                CCharMngr.Get.MemCharData[pk].MemChrStatus.MemMaxHp >
+                                CCharMngr.Get.MemCharData[pk].MemChrStatus.MemHp)
                             {
                                 return true;
                             }
@@ -599,7 +599,7 @@ public class CBattleManager
                                         // A heal is only offered when some ally is below 98% HP.
                                         // For example, 980/1000 = 0.98 does not qualify, and
                                         // 979/1000 does.
-                                        float tempHealPer = (float)CCharMngr.Get.MemCharData[tempID].MemChrStatus.MemHp / (float)CCharMngr.Get.MemCharData[tempID].MemChrStatus.MemMaxHp;
+                                        float tempHealPer = CCharMngr.Get.MemCharData[tempID].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[tempID].MemChrStatus.MemMaxHp;
                                         if (0.98f > tempHealPer)
                                         {
                                             tempAction[i] = true;
@@ -622,7 +622,7 @@ public class CBattleManager
                                 {
                                     long tempID = CCharMngr.Get.MemFormationID[(int)btChr.MemBattleInfo.AllyType][Row, Col];
                                     if (0 < tempID &&
-                                        0 >= (float)CCharMngr.Get.MemCharData[tempID].MemChrStatus.MemHp)
+                                        0 >= CCharMngr.Get.MemCharData[tempID].MemChrStatus.MemHp)
                                     {
                                         tempAction[i] = true;
                                         break;
@@ -1413,7 +1413,7 @@ public class CBattleManager
             tempSlot = 3;
         }
 
-        CCharMngr.Get.Create((uint)CSingleton<DungeonDataMgr>.GetInst.SelectFriend.LeaderCode,
+        CCharMngr.Get.Create(CSingleton<DungeonDataMgr>.GetInst.SelectFriend.LeaderCode,
                               -1,
                               tempSlot, true,
                               CSingleton<DungeonDataMgr>.GetInst.SelectFriend.LeaderLevel,
