@@ -501,7 +501,7 @@ public class CBuffManager
 				CCharMngr.Get.MemCharData[serID_].MemBuffSt.Revival++;
 				break;
 			case (uint)eBuffList.BUFF_IMMUNESHIELD: // 면역보호막
-				CCharMngr.Get.MemCharData[serID_].MemBuffSt.ImmuneShield = (int)buff_.BuffValue;
+				CCharMngr.Get.MemCharData[serID_].MemBuffSt.ImmuneShield = buff_.BuffValue;
 				break;
 			default: break;
 		}
@@ -1191,7 +1191,7 @@ public class CBuffManager
 					{
 						// ActivationNumber is a threshold in hundredths of a percent of MaxHp. For
 						// example, 3000 on MaxHp 10000 fires at 3000 HP or below.
-						float fHpLow = (float)btChr.MemChrStatus.MemMaxHp * passiveData.ActivationNumber / 10000.0f;
+						float fHpLow = btChr.MemChrStatus.MemMaxHp * passiveData.ActivationNumber / 10000.0f;
 
 						if (btChr.MemChrStatus.MemHp <= fHpLow)
 						{
@@ -1341,7 +1341,7 @@ public class CBuffManager
 								// used up for damage based on the attacker's Atk, instead of a new
 								// one being added. The break is required because the list was just
 								// changed.
-								if (145 == passiveData.BuffCode && (long)buff.MemID == passiveData.BuffCode)
+								if (145 == passiveData.BuffCode && buff.MemID == passiveData.BuffCode)
 								{
 									CBattleChr btChr = CCharMngr.Get.MemCharData[target_];
 
@@ -1424,7 +1424,7 @@ public class CBuffManager
 						&& false == item.Value.MemBattleInfo.ReserveDead
 						&& item.Value.MemBattleInfo.AllyType == CCharMngr.Get.MemCharData[attack_].MemBattleInfo.AllyType)
 					{
-						float fAmount = (float)item.Value.MemChrStatus.MemMaxHp * (passiveData.BuffValue / 10000.0f);
+						float fAmount = item.Value.MemChrStatus.MemMaxHp * (passiveData.BuffValue / 10000.0f);
 						item.Value.HealDamage(fAmount);
 					}
 				}
@@ -1961,7 +1961,7 @@ public class CBuffManager
 		{
 			// In arena the start value replaces the 1.0 base of AtkPer and grows by
 			// Dam_ArenaTurnAdd each turn after the first. Formation and buffs then add to it.
-			btChr.MemBuffSt.AtkPer = (float)(Common.Define.Dam_ArenaStart + (Common.Define.Dam_ArenaTurnAdd * (CBattleManager.Get.MemNowTurn - 1)));
+			btChr.MemBuffSt.AtkPer = Common.Define.Dam_ArenaStart + (Common.Define.Dam_ArenaTurnAdd * (CBattleManager.Get.MemNowTurn - 1));
 		}
 	}
 
@@ -2729,10 +2729,10 @@ public class CBuffManager
 				btChr_.MemBuffSt.CounterPer += buff_.BuffValue / 10000.0f;
 				break;
 			case (uint)eBuffList.BUFF_MADIA: // 마디아
-				btChr_.MemBuffSt.Atk += (float)btChr_.MemChrStatus.MemMaxHp * (buff_.BuffValue / 10000.0f);
+				btChr_.MemBuffSt.Atk += btChr_.MemChrStatus.MemMaxHp * (buff_.BuffValue / 10000.0f);
 				break;
 			case (uint)eBuffList.BUFF_BELEVALPER: // 베렝엘
-				btChr_.MemBuffSt.Atk += (float)btChr_.MemChrStatus.MemDef * (buff_.BuffValue / 10000.0f);
+				btChr_.MemBuffSt.Atk += btChr_.MemChrStatus.MemDef * (buff_.BuffValue / 10000.0f);
 				break;
 			case (uint)eBuffList.BUFF_BRIANDMG: // 브리안
 				btChr_.MemBuffSt.Atk += buff_.BuffValue;
