@@ -278,7 +278,7 @@ public class CCharMngr
                 // AddComponent, or the lookup throws.
                 MemChrShadowObj.transform.parent = MemChrClass.MemDummylst["Dummy_R"].transform;
                 MemChrShadowObj.transform.localPosition = Vector3.zero;
-                MemChrShadowObj.GetComponent<CShadowPos>().MemDummy = (GameObject)MemChrClass.MemDummylst["Dummy_SHADOW"];
+                MemChrShadowObj.GetComponent<CShadowPos>().MemDummy = MemChrClass.MemDummylst["Dummy_SHADOW"];
 
                 if (eBattleType.Warfare == CBattleManager.Get.MemBattleType || eBattleType.Raid == CBattleManager.Get.MemBattleType)
                 {
@@ -536,7 +536,7 @@ public class CCharMngr
                 nValue = 50;
             }
 
-			hellDungeonAtk = 1.0f + ((float)nValue / 100.0f * (float)CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitCount);
+			hellDungeonAtk = 1.0f + (nValue / 100.0f * CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitCount);
 
             // The HP and defence multipliers apply only when their content flags are open.
             // Otherwise they stay 1.
@@ -549,7 +549,7 @@ public class CCharMngr
                     nValue2 = 50;
                 }
 
-                hellDungeonHp = 1.0f + ((float)nValue2 / 100.0f * (float)CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitCount);
+                hellDungeonHp = 1.0f + (nValue2 / 100.0f * CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitCount);
             }
 
             if (CSingleton<CContentOpenManager>.GetInst.CheckContentOpen(CContentOpenManager.eContentOpen.IOS_HELL_DEF))
@@ -561,7 +561,7 @@ public class CCharMngr
                     nValue3 = 50;
                 }
 
-                hellDungeonDef = 1.0f + ((float)nValue3 / 100.0f * (float)CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitCount);
+                hellDungeonDef = 1.0f + (nValue3 / 100.0f * CSingleton<DungeonDataMgr>.GetInst.HellDungeonInitCount);
             }
 		}
 
