@@ -422,22 +422,22 @@ public class CChatManager :CSingleton<CChatManager>
 			
 			if(str[1] == "ITEM_GET_DUNGEON")
 			{
-				data = new CChatData(type_, str[0], CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(uint.Parse(str[2])).DungeonName[(int)CStringManager.MemStringType], " ", CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], (uint)CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
+				data = new CChatData(type_, str[0], CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(uint.Parse(str[2])).DungeonName[(int)CStringManager.MemStringType], " ", CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
 			}
 			
 			if(str[1] == "ITEM_GET_ADVANCE")
 			{
-				data = new CChatData(type_, str[0], " ", CSingleton<CStringManager>.GetInst.GetString(1276), CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], (uint)CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
+				data = new CChatData(type_, str[0], " ", CSingleton<CStringManager>.GetInst.GetString(1276), CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
 			}
 			
 			if(str[1] == "ITEM_GET_PRODUCE")
 			{
-				data = new CChatData(type_, str[0], " ", CSingleton<CStringManager>.GetInst.GetString(1275), CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], (uint)CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
+				data = new CChatData(type_, str[0], " ", CSingleton<CStringManager>.GetInst.GetString(1275), CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
 			}
 			
 			if(str[1] == "ITEM_GET_SUMMON")
 			{
-				data = new CChatData(type_, str[0], " ", CSingleton<CStringManager>.GetInst.GetString(1274), CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], (uint)CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
+				data = new CChatData(type_, str[0], " ", CSingleton<CStringManager>.GetInst.GetString(1274), CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemName[(int)CStringManager.MemStringType], CSingleton<COtherXMLParser>.GetInst.GetItemData(uint.Parse(str[3])).ItemGrade, uint.Parse(str[3]));
 			}
 		}
 		
