@@ -104,7 +104,7 @@ public class CContentOpenManager : CSingleton<CContentOpenManager>
     {
         // Open only when that single bit is set; for example Tower (4) tests 1 << 3 = 8.
         long temp = (long)1 << (int)(idx_ - (int)eContentOpen.Arousal);
-        if (temp == ((long)MemContentOpenList & (long)temp))
+        if (temp == (MemContentOpenList & temp))
         {
             return true;
         }
@@ -116,7 +116,7 @@ public class CContentOpenManager : CSingleton<CContentOpenManager>
     public bool CheckEventOpen(eEventOpen idx_)
     {
         long temp = (long)1 << (int)(idx_ - (int)eEventOpen.Evt_LunaPiece);
-        if (temp == ((long)MemEventOpenList & (long)temp))
+        if (temp == (MemEventOpenList & temp))
         {
             return true;
         }
