@@ -79,7 +79,7 @@ public class CEffectManager
 			{
 				original.transform.localScale = CEffectDataManager.GetInstance.MemEffectPosData[efcID_].Scale[(int)ally_];
 			}
-			GameObject gameObject = Object.Instantiate(original, Dummy_.transform.position, Quaternion.identity) as GameObject;
+			GameObject gameObject = Object.Instantiate(original, Dummy_.transform.position, Quaternion.identity);
 			// Unity keeps world transforms when reparenting, which changes localScale. This value
 			// is reapplied at the end so the configured scale holds under the final parent.
 			Vector3 localScale = original.transform.localScale;
@@ -254,7 +254,7 @@ public class CEffectManager
 			return null;
 		}
 		original.transform.localPosition = MemEfcCap;
-		GameObject gameObject = Object.Instantiate(original) as GameObject;
+		GameObject gameObject = Object.Instantiate(original);
 		// The offset is applied relative to the dummy. Moving the effect to the formation then
 		// keeps that world position without following the dummy.
 		gameObject.transform.parent = Dummy_.transform;
