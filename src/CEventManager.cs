@@ -146,13 +146,13 @@ public class CEventManager : CSingleton<CEventManager>
     public void SetServerDataSelect(STR_KeyReward Data_)
     {
         //카운트를받아옴
-        this.MemProgressCount = (int)Data_.process_count;
+        this.MemProgressCount = Data_.process_count;
         //xml에서 시간을 더함
         if (COtherXMLParser.GetInst.MemKeyRewardData.ContainsKey(this.MemProgressCount))
         {
             // The next claimable time is the server's last reward time plus the configured delay
             // for the current step. If the step has no configured row, the previous time is kept.
-            this.MemKeyRewardLastTime = Data_.lastrewardtime.AddSeconds((double)COtherXMLParser.GetInst.MemKeyRewardData[this.MemProgressCount].Time);
+            this.MemKeyRewardLastTime = Data_.lastrewardtime.AddSeconds(COtherXMLParser.GetInst.MemKeyRewardData[this.MemProgressCount].Time);
         }
     }
     public void SetKeyRewardInit()
@@ -163,7 +163,7 @@ public class CEventManager : CSingleton<CEventManager>
         {
             // Restarting at step 1 measures the delay from the current server-side clock instead
             // of a last reward time.
-            this.MemKeyRewardLastTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddSeconds((double)COtherXMLParser.GetInst.MemKeyRewardData[this.MemProgressCount].Time);
+            this.MemKeyRewardLastTime = CSingleton<CTimeManager>.GetInst.GetNowTime().AddSeconds(COtherXMLParser.GetInst.MemKeyRewardData[this.MemProgressCount].Time);
         }
     }
     #endregion
@@ -226,7 +226,7 @@ public class CEventManager : CSingleton<CEventManager>
         for (int i = 0; i < Data_.LevelUp.Info.Count; i++)
         {
             CEventType2 _type2 = new CEventType2();
-            _type2.Value = (int)Data_.LevelUp.Info[i].level;
+            _type2.Value = Data_.LevelUp.Info[i].level;
             // State 1 means the reward can be claimed, as EventType2NewChack reads it.
             _type2.State = Data_.LevelUp.Info[i].state;
             this.MemEventType2.Add(_type2);
@@ -365,7 +365,7 @@ public class CEventManager : CSingleton<CEventManager>
     public void EventDunRewardAck(C2G_PLAY_EVENT_DUNGEON_REWARD_ACK ack_)
     {
         // Check of zero or less means no reward was granted, so nothing is updated or shown.
-        if ((int)ack_.Check <= 0)
+        if (ack_.Check <= 0)
         {
             return;
         }
