@@ -33,7 +33,7 @@ class CFrameBattle : IFrameBattle
         RenderSettings.ambientLight = CBattleManager.Get.MemAmbientLight;
 
         // 동적 해상도
-        float ratio = (float)Screen.width / (float)Screen.height;
+        float ratio = Screen.width / (float)Screen.height;
         // The height keeps the screen's aspect at a width of 1280: a 16:9 screen gives 720.
         int fHeight = (int)(1280 / ratio);
         Screen.SetResolution(1280, fHeight, true);
@@ -1204,7 +1204,7 @@ class CFrameBattle : IFrameBattle
                     {
                         CSoldierDataBase Soldier = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[FormationSlot[i]];
 
-                        CCharMngr.Get.Create(Soldier.MemMercenaryBase.MemCode, FormationSlot[i], i, true, (int)Soldier.MemLevel, (int)Soldier.MemEnchant, 0, 0, Soldier.MemExp);
+                        CCharMngr.Get.Create(Soldier.MemMercenaryBase.MemCode, FormationSlot[i], i, true, Soldier.MemLevel, Soldier.MemEnchant, 0, 0, Soldier.MemExp);
 
                         // Formation slots are a 3x3 grid stored row by row, so slot 5 gives row 1,
                         // col 2; each placed unit adds one to its row and column counter.
@@ -1751,7 +1751,7 @@ class CFrameBattle : IFrameBattle
         Data.MemStartLevel        = CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level;
         Data.MemStartExp          = (CSingleton<CPlayerManager>.GetInst.MemPlayerData.Exp - CSingleton<COtherXMLParser>.GetInst.GetTotalLowPlayerExpData(CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level - 1)) / (float)CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData(CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level);
         Data.MemLastLevel         = MemStartLevel;
-        Data.MemLastExp           = (MemEndExp - CSingleton<COtherXMLParser>.GetInst.GetTotalLowPlayerExpData(MemStartLevel - 1)) / (float)CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData(MemStartLevel);
+        Data.MemLastExp           = (MemEndExp - CSingleton<COtherXMLParser>.GetInst.GetTotalLowPlayerExpData(MemStartLevel - 1)) / CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData(MemStartLevel);
         Data.MemStar              = MemStar;
         Data.MemDungeonName       = dungeonname_;
         Data.MemDungeonTime       = " -- " + CSingleton<CStringManager>.GetInst.GetString(621) + " -- " + CSingleton<CStringManager>.GetInst.GetString(622);
