@@ -39,7 +39,7 @@ class CFrameGuildBattle : IFrameBattle
         float windowWidth = 1280;
         // Keeps the device aspect ratio at a fixed width of 1280; for example a 1920x1080 screen
         // gives 1280 / 1.777, about 720.
-        float sizeH = (windowWidth / ((float)Screen.width / (float)Screen.height));
+        float sizeH = (windowWidth / (Screen.width / (float)Screen.height));
         Screen.SetResolution((int)windowWidth, (int)sizeH, true);
 
         CBattleManager.Get.MemGameSpeed = 1.0f;
@@ -541,7 +541,7 @@ class CFrameGuildBattle : IFrameBattle
                 {
                     // Remaining enemy HP as a whole percent, truncated; for example 350 of 1000 HP
                     // gives 35.
-                    int monsterHP = (int)((float)Char.Value.MemChrStatus.MemHp / ((float)Char.Value.MemChrStatus.MemMaxHp) * 100);
+                    int monsterHP = (int)(Char.Value.MemChrStatus.MemHp / Char.Value.MemChrStatus.MemMaxHp * 100);
 
                     listHp.Add(monsterHP);
                 }
@@ -662,7 +662,7 @@ class CFrameGuildBattle : IFrameBattle
                 if (0 < Pos[n] && -1 != Pos[n] && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(Pos[n]) && false == CCharMngr.Get.MemCharData.ContainsKey(Pos[n]))
                 {
                     CSoldierDataBase data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[Pos[n]];
-                    CCharMngr.Get.Create(data.MemMercenaryBase.MemCode, Pos[n], n, true, (int)data.MemLevel, (int)data.MemEnchant, 0, 0, data.MemExp, 3, false);
+                    CCharMngr.Get.Create(data.MemMercenaryBase.MemCode, Pos[n], n, true, data.MemLevel, data.MemEnchant, 0, 0, data.MemExp, 3, false);
                     // The slot is treated as a 3-wide grid; for example slot 7 is row 2, column 1.
                     int idx = n / 3;
                     int ndx = n % 3;
@@ -720,12 +720,12 @@ class CFrameGuildBattle : IFrameBattle
                 MercenaryBase mercenary = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(soldier.Code);
 
                 // Creation is skipped whenever a character already uses the key MemMonsterPkID.
-                if(false == CCharMngr.Get.MemCharData.ContainsKey((long)MemMonsterPkID))
+                if(false == CCharMngr.Get.MemCharData.ContainsKey(MemMonsterPkID))
                 {
-                    CBattleChr battleChr = CCharMngr.Get.Create((uint)soldier.Code, soldier.PK, soldier.Pos, false, soldier.Level, 0, 0, 0, 0, 1, false);
+                    CBattleChr battleChr = CCharMngr.Get.Create(soldier.Code, soldier.PK, soldier.Pos, false, soldier.Level, 0, 0, 0, 0, 1, false);
                     // Soldier Hp is a percentage of maximum HP; for example 40 with 2000 max HP
                     // gives 800.
-                    battleChr.MemChrStatus.MemHp = (ObscuredFloat)((float)battleChr.MemChrStatus.MemMaxHp * (soldier.Hp / 100.0f));
+                    battleChr.MemChrStatus.MemHp = (ObscuredFloat)(battleChr.MemChrStatus.MemMaxHp * (soldier.Hp / 100.0f));
                     // Placed right on its slot, so CHAR_MOVE does not walk defenders in.
                     battleChr.transform.parent.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 }
