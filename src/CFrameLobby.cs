@@ -43,7 +43,7 @@ internal class CFrameLobby : IFrameBase
 
         // The height keeps the screen's aspect ratio at a width of 1280. For example, a 1920x1080
         // screen gives 1280/1.777 = 720, and the result is truncated to int.
-        float MemP = (float)1280/((float)Screen.width/(float)Screen.height);
+        float MemP = 1280/(Screen.width/(float)Screen.height);
         Screen.SetResolution(1280, (int)MemP, true);
 
         #region UIInit
@@ -597,7 +597,7 @@ internal class CFrameLobby : IFrameBase
 
                                 if (CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData.ContainsKey((int) MemDungeoinId[i]))
                                 {
-                                    ClearCount = (int) CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[
+                                    ClearCount = CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[
                                         (int) MemDungeoinId[i]].Clearcount;
                                 }
 
