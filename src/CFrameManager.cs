@@ -453,8 +453,8 @@ public class CFrameManager : CSingleton<CFrameManager> {
         List<Camera> allCameras = new List<Camera>();
         // The 3 added to each screen size keeps both ratios a bit below the 1280x720 reference.
         // The larger ratio wins, so for 1920x1080 this gives about 0.665.
-        float percent = 1280.0f / ((float)(UnityEngine.Screen.width) + 3.0f);
-        float percent1 = 720.0f / ((float)(UnityEngine.Screen.height) + 3.0f);
+        float percent = 1280.0f / (Screen.width + 3.0f);
+        float percent1 = 720.0f / (Screen.height + 3.0f);
         MemChangepercent = percent > percent1 ? percent : percent1;
         // Ties the NGUI virtual height to real pixels, so the orthographic size alone sets the
         // scale.
