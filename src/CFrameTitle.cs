@@ -465,7 +465,7 @@ internal class CFrameTitle : IFrameBase
             case Common.eTitleState.SERVER_LOGIN_TOUCH:
                 if (Input.GetMouseButtonDown(0))
                 {
-                    CSingleton<ServerManager>.GetInst.SendAccountLoginReq((string)CSingleton<CPlayerManager>.GetInst.MemPlayerData.ActozID, string.Empty);
+                    CSingleton<ServerManager>.GetInst.SendAccountLoginReq(CSingleton<CPlayerManager>.GetInst.MemPlayerData.ActozID, string.Empty);
                     MemTitleState = Common.eTitleState.SERVER_LOGIN_WAIT;
                 }
                 break;
