@@ -65,7 +65,7 @@ internal class CFrameWarfare : IFrameBattle
 
         // The width is fixed at 1280 and the height keeps the screen's aspect ratio. At 1920x1080,
         // 1280 / 1.777 gives a height of 720.
-        float GameHeight = 1280 / ((float)Screen.width / (float)Screen.height);
+        float GameHeight = 1280 / (Screen.width / (float)Screen.height);
         Screen.SetResolution(1280, (int)GameHeight, true);
         
 
@@ -505,7 +505,7 @@ internal class CFrameWarfare : IFrameBattle
             {
                 // The percentage of HP left is sent as 100 - num. At 300 of 1200 HP, num is 25 and
                 // 75 is sent.
-                num = (((float)CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemHp) / ((float)CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemMaxHp)) * 100f;
+                num = (CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemMaxHp) * 100f;
                 num2 = (int)CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemHp;
             }
             FModManager.GetInstance.PlaySoundUI(6003u);
@@ -719,7 +719,7 @@ internal class CFrameWarfare : IFrameBattle
                 if ((0L < numArray[index] && (numArray[index] != -1L && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(numArray[index]))) && !CCharMngr.Get.MemCharData.ContainsKey(numArray[index]))
                 {
                     CSoldierDataBase memSoldierDatum = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[numArray[index]];
-                    CCharMngr.Get.Create(memSoldierDatum.MemMercenaryBase.MemCode, numArray[index], index, true, (int)memSoldierDatum.MemLevel, (int)(byte)memSoldierDatum.MemEnchant, 0U, 0U, (float)(uint)memSoldierDatum.MemExp, CBattleManager.Get.MemNowWave, false, 0f);
+                    CCharMngr.Get.Create(memSoldierDatum.MemMercenaryBase.MemCode, numArray[index], index, true, memSoldierDatum.MemLevel, memSoldierDatum.MemEnchant, 0U, 0U, memSoldierDatum.MemExp, CBattleManager.Get.MemNowWave, false, 0f);
                     CSingleton<CGUIWarfareControl>.GetInst.SetSkillData(numArray[index]);
                     // Slots form a 3x3 grid: the row is index / 3 and the column is index % 3.
                     // Slot 7 counts toward row 2 and column 1.
@@ -732,12 +732,12 @@ internal class CFrameWarfare : IFrameBattle
             for (int memDefenceSlot = 0; memDefenceSlot < CSingleton<CTownUnitManager>.GetInst.GetAttUnitSlot.Length; ++memDefenceSlot)
             {
                 Common.sTownUnit attUnitData = CSingleton<CTownUnitManager>.GetInst.GetAttUnitData(CSingleton<CTownUnitManager>.GetInst.GetAttUnitSlot[memDefenceSlot]);
-                if (0L < (long)attUnitData.UnitID)
+                if (0L < attUnitData.UnitID)
                 {
                     uint unitId = attUnitData.UnitID;
                     // Siege engine keys are a fixed large base plus the slot, so each slot gets
                     // its own key in MemCharData.
-                    long index = 9223372036854725807L + (long)memDefenceSlot;
+                    long index = 9223372036854725807L + memDefenceSlot;
                     CCharMngr.Get.CreateSiege(unitId, index, memDefenceSlot, attUnitData.Enchant);
                 }
             }
@@ -759,13 +759,13 @@ internal class CFrameWarfare : IFrameBattle
             // num5 / num4 is unsigned integer division, so the fraction is dropped before
             // Mathf.Round runs. Ranks 3 and 4 give 7 / 2 = 3, not 4. With no defenders num4 is 0,
             // and the guard yields 0 instead of dividing by zero.
-            uint num6 = (uint)Mathf.Round((float)(num4 > 0 ? num5 / num4 : 0));
+            uint num6 = (uint)Mathf.Round(num4 > 0 ? num5 / num4 : 0);
             for (int index = 0; index < CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier.GetLength(1); ++index)
             {
                 int soldierCode = (int)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
                 if (0 < soldierCode)
                 {
-                    uint soldierCode1 = (uint)CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
+                    uint soldierCode1 = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierCode;
                     long soldierPk = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].SoldierPK;
                     bool displeyDel = false;
                     int level = CSingleton<CMatchData>.GetInst.GetDefensePlayerData.DuelUserSoldier[0, index].Level;
@@ -791,7 +791,7 @@ internal class CFrameWarfare : IFrameBattle
                     uint unitCode1 = (uint)unitCode;
                     // Garrison keys use a different fixed base plus the unit index, so their range
                     // differs from the siege engine range.
-                    long index1 = 9223372036854675807L + (long)index;
+                    long index1 = 9223372036854675807L + index;
                     int formationNum = serverMatchUnitData.FormationNum;
                     int enchant = serverMatchUnitData.Enchant;
                     CCharMngr.Get.CreateGarrison(unitCode1, index1, formationNum, enchant);
@@ -929,7 +929,7 @@ internal class CFrameWarfare : IFrameBattle
                         // starts, so the tween starts from that slot.
                         memChrData.transform.parent.parent = CWarfareFormation.Get.MemEnemyPos[index].transform;
                         float time = 1.3f;
-                        iTween.MoveTo(memChrData.transform.parent.gameObject, iTween.Hash("position", (object)CWarfareFormation.Get.MemEnemyWay[1, index].transform.position, "time", (object)time, "easetype", (object)iTween.EaseType.easeInOutSine, "oncomplete", (object)"WarfareMoveTo", "oncompletetarget", (object)memChrData.gameObject));
+                        iTween.MoveTo(memChrData.transform.parent.gameObject, iTween.Hash("position", CWarfareFormation.Get.MemEnemyWay[1, index].transform.position, "time", time, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "WarfareMoveTo", "oncompletetarget", memChrData.gameObject));
                         if (null != memChrData.MemAnimator)
                             memChrData.MemAnimator.Play("Move", 0, 0f);
                     }
@@ -947,7 +947,7 @@ internal class CFrameWarfare : IFrameBattle
                         CBattleChr memChrData = CCharMngr.Get.Create(memDefFormation, memDefSerId, defFormation, false, 1, 0, 0U, 0U, 0.0f, CBattleManager.Get.MemNowWave, false, 0.0f);
                         memChrData.transform.parent.parent = CWarfareFormation.Get.MemEnemyPos[defFormation].transform;
                         float time = 1.3f;
-                        iTween.MoveTo(memChrData.transform.parent.gameObject, iTween.Hash("position", (object)CWarfareFormation.Get.MemEnemyWay[1, defFormation].transform.position, "time", (object)time, "easetype", (object)iTween.EaseType.easeInOutSine, "oncomplete", (object)"WarfareMoveTo", "oncompletetarget", (object)memChrData.gameObject));
+                        iTween.MoveTo(memChrData.transform.parent.gameObject, iTween.Hash("position", CWarfareFormation.Get.MemEnemyWay[1, defFormation].transform.position, "time", time, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "WarfareMoveTo", "oncompletetarget", memChrData.gameObject));
                         if (null != memChrData.MemAnimator)
                             memChrData.MemAnimator.Play("Move", 0, 0.0f);
                     }
@@ -990,7 +990,7 @@ internal class CFrameWarfare : IFrameBattle
             }
             else
             {
-                iTween.MoveTo(CWarfareFormation.Get.MemRootCamera, iTween.Hash("islocal", (object)true, "position", (object)new Vector3(14.21f, 6.31f, 7.98f), "time", (object)1f, "easetype", (object)iTween.EaseType.easeInOutSine));
+                iTween.MoveTo(CWarfareFormation.Get.MemRootCamera, iTween.Hash("islocal", true, "position", new Vector3(14.21f, 6.31f, 7.98f), "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
                 foreach (KeyValuePair<long, CBattleChr> pair2 in (IEnumerable<KeyValuePair<long, CBattleChr>>)CCharMngr.Get.MemCharData)
                 {
                     if (Common.eTeamType.Ally == pair2.Value.MemBattleInfo.AllyType)
@@ -1004,7 +1004,7 @@ internal class CFrameWarfare : IFrameBattle
                         if (1f < pair2.Value.transform.parent.localPosition.magnitude && 0f < pair2.Value.MemChrStatus.MemHp)
                         {
                             float time = 1f;
-                            iTween.MoveTo(pair2.Value.transform.parent.gameObject, iTween.Hash("position", (object)pair2.Value.transform.parent.parent.position, "time", (object)time, "easetype", (object)iTween.EaseType.easeInOutSine, "oncomplete", (object)"StartMoveTo", "oncompletetarget", (object)pair2.Value.gameObject));
+                            iTween.MoveTo(pair2.Value.transform.parent.gameObject, iTween.Hash("position", pair2.Value.transform.parent.parent.position, "time", time, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "StartMoveTo", "oncompletetarget", pair2.Value.gameObject));
                         }
                         if (null != pair2.Value.MemAnimator)
                             pair2.Value.MemAnimator.Play("Move", 0, 0f);
