@@ -27,7 +27,7 @@ class CFrameIntro : IFrameBase
         PlayerPrefs.SetInt("GameEffectSetting", 1);
         // Height that keeps the screen aspect at a width of 1280, e.g. a 1920x1080 screen gives
         // 1280 / 1.777 = 720.
-        float SizeRatio = 1280.0f / ((float)Screen.width / (float)Screen.height);
+        float SizeRatio = 1280.0f / (Screen.width / (float)Screen.height);
 
         Screen.SetResolution(1280, (int)SizeRatio, true);
 
