@@ -12,7 +12,7 @@ public class CFunctionDamage
 	/// </summary>
 	static public ObscuredFloat CriDamage(ObscuredFloat CriDam_)
 	{
-		return 1 + ((ObscuredFloat)CriDam_ - 100) / 100;
+		return 1 + (CriDam_ - 100) / 100;
 	}
 
 	/// <summary>
@@ -21,17 +21,17 @@ public class CFunctionDamage
 	/// </summary>
 	static public ObscuredFloat DefPer(ObscuredFloat protect_)
 	{
-		return 1 - (ObscuredFloat)(protect_) / 90;
+		return 1 - protect_ / 90;
 	}
 
 	static public ObscuredFloat NormalAttack(ObscuredFloat base_, ObscuredFloat buffBase_, ObscuredFloat CriDam_, ObscuredFloat Def_, ObscuredFloat protect_)
 	{
-		ObscuredFloat dam = ((ObscuredFloat)base_ + (ObscuredFloat)buffBase_) * (ObscuredFloat)CriDamage(CriDam_);
+		ObscuredFloat dam = (base_ + buffBase_) * CriDamage(CriDam_);
 		if(0 > Def_) Def_ = 0;
 		// With dam 1000, Def 20 and protect 0 this gives 1000*120/120 = 1000, and Def 0 gives
 		// 1200.
-		ObscuredFloat DamReal = ( dam * 120.0f / ((ObscuredFloat)100 + (ObscuredFloat)Def_) * DefPer(protect_));
-		ObscuredFloat damMin = (ObscuredFloat)dam * (ObscuredFloat)0.07;
+		ObscuredFloat DamReal = ( dam * 120.0f / ((ObscuredFloat)100 + Def_) * DefPer(protect_));
+		ObscuredFloat damMin = dam * (ObscuredFloat)0.07;
 		// Never less than 7% of the pre-defence damage, which also covers a zero or negative
 		// DefPer.
 		if(DamReal < damMin) DamReal = damMin;
@@ -40,9 +40,9 @@ public class CFunctionDamage
 
 	static public ObscuredFloat SkillAttack(ObscuredInt Basefactor_, ObscuredFloat base_, ObscuredFloat buffBase_, ObscuredFloat skillDam_, ObscuredFloat CriDam_, ObscuredFloat Def_, ObscuredFloat protect_)
 	{
-		ObscuredFloat normalDam = ((ObscuredFloat)base_ + (ObscuredFloat)buffBase_) * ((ObscuredFloat)CriDamage(CriDam_));
+		ObscuredFloat normalDam = (base_ + buffBase_) * CriDamage(CriDam_);
 		// skillDam_ is in units of 1/10000, so 15000 means 150% of normal damage.
-		ObscuredFloat skillDam = normalDam * ((ObscuredFloat)skillDam_ / (ObscuredFloat)10000);
+		ObscuredFloat skillDam = normalDam * (skillDam_ / (ObscuredFloat)10000);
 		if(0 > Def_) Def_ = 0;
 		// Basefactor_ is added before the defence division, so it is scaled by defence and protect
 		// just like the skill part.
@@ -57,14 +57,14 @@ public class CFunctionDamage
 	static public ObscuredFloat SkillHeal(ObscuredInt Basefactor_, ObscuredFloat base_, ObscuredFloat buffBase_, ObscuredFloat skillDam_)
 	{
 		// Healing ignores crit, defence and protect; Basefactor_ is added in full without scaling.
-		ObscuredFloat dam = (ObscuredInt)Basefactor_ + ((ObscuredFloat)base_ + (ObscuredFloat)buffBase_) * ((ObscuredFloat)skillDam_ / (ObscuredFloat)10000);
+		ObscuredFloat dam = Basefactor_ + (base_ + buffBase_) * (skillDam_ / (ObscuredFloat)10000);
 		return dam;
 	}
 
 	static public ObscuredFloat Defence(ObscuredFloat Def_, ObscuredFloat AtkPenetrate_)
 	{
 		// Penetration is clamped so defence never drops below zero.
-		ObscuredFloat Def = (ObscuredFloat)Def_ - (ObscuredFloat)AtkPenetrate_;
+		ObscuredFloat Def = Def_ - AtkPenetrate_;
 		if(0 > Def) Def = 0;
 		return Def;
 	}
