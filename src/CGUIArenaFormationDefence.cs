@@ -89,7 +89,7 @@ public class CGUIArenaFormationDefence : CGUIFormationBase
             UIEventListener.Get(MemSlotSet[i]).parameter = i;
         }
 
-        MemScroll.Init((int)(MemScrollData.Count), delegate (UIListItem item, int Index)
+        MemScroll.Init(MemScrollData.Count, delegate (UIListItem item, int Index)
         {
             CGUIBattleReadyBar Bar = item.Target.GetComponent<CGUIBattleReadyBar>();
             Bar.ArenaSetData(MemScrollData[Index], ScrollDelegate, Common.eFormationSlot.ArenaDef);
@@ -692,7 +692,7 @@ public class CGUIArenaFormationDefence : CGUIFormationBase
             CreateChar();
             INGUIWinMgr.GetInst.CloseSmallLoding();
             MemScrollData.Sort(MemSort);
-            MemScroll.ReSelectDataSavePos((int)(MemScrollData.Count));
+            MemScroll.ReSelectDataSavePos(MemScrollData.Count);
             return true;
         }
         return false;
@@ -710,7 +710,7 @@ public class CGUIArenaFormationDefence : CGUIFormationBase
             MemScrollData.Add(Instance);
         }
         MemScrollData.Sort(MemSort);
-        MemScroll.ReSelectData((int)(MemScrollData.Count));
+        MemScroll.ReSelectData(MemScrollData.Count);
     }
 
     public void TapSelectAni()
