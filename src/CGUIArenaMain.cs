@@ -305,8 +305,8 @@ public class CGUIArenaMain : INGUIWin
 				if(CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(sel_soldier_))
 				{
 					this.MemUserSoldierIcon[i].sellectTextureNum = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[sel_soldier_].MemMercenaryBase.MemTexture;
-					// The (byte) cast compares only the low byte of MemEnchant with zero.
-					if ((byte)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[sel_soldier_].MemEnchant != 0)
+					// MemEnchant (a byte) is compared with zero.
+					if (CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[sel_soldier_].MemEnchant != 0)
 					{
 						this.MemUserSoldierEnchant[i].text = "+" + CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[sel_soldier_].MemEnchant;
 					}
