@@ -146,7 +146,7 @@ public class CGUIAttendanceCheck : INGUIWin
 				break;
 
 			case "Help" :
-				INGUIWinMgr.GetInst.OpenWindow("CGUIHelp", (object)Common.eHelpTextType.eAttendance, 0);
+				INGUIWinMgr.GetInst.OpenWindow("CGUIHelp", Common.eHelpTextType.eAttendance, 0);
 				break;
 		}		
 	}
