@@ -888,7 +888,7 @@ public class CGUIBattleBottomRight : INGUIWin
                     {
                         //자군이고 hp가 0보다 작은데 배틀필드가 같을때
                         if (((int)loop_1.Value.MemBattleInfo.AllyType == myAllyType)
-                            && (0 >= (float)loop_1.Value.MemChrStatus.MemHp)
+                            && (0 >= loop_1.Value.MemChrStatus.MemHp)
                             && (loop_1.Value.MemCreateWave == CCharMngr.Get.MemCharData[SerID].MemCreateWave))
 
                         {
@@ -930,12 +930,12 @@ public class CGUIBattleBottomRight : INGUIWin
                                 }
 
                                 // 죽어있지 않고 아직 멀쩡하다면...
-                                if (0 < (float)CCharMngr.Get.MemCharData[loop_SerID].MemChrStatus.MemHp
+                                if (0 < CCharMngr.Get.MemCharData[loop_SerID].MemChrStatus.MemHp
                                     && false == CCharMngr.Get.MemCharData[loop_SerID].MemBattleInfo.ReserveDead)
                                 {
                                     // HP가 98%이하면 힐 사용
-                                    float hp = (float)CCharMngr.Get.MemCharData[loop_SerID].MemChrStatus.MemHp /
-                                                (float)CCharMngr.Get.MemCharData[loop_SerID].MemChrStatus.MemMaxHp;
+                                    float hp = CCharMngr.Get.MemCharData[loop_SerID].MemChrStatus.MemHp /
+                                                CCharMngr.Get.MemCharData[loop_SerID].MemChrStatus.MemMaxHp;
 
                                     if (0.98f > hp)
                                     {
@@ -1001,7 +1001,7 @@ public class CGUIBattleBottomRight : INGUIWin
                             foreach (KeyValuePair<long, CBattleChr> loop in CCharMngr.Get.MemCharData)
                             {
                                 if (((int)loop.Value.MemBattleInfo.AllyType == myAllyType)
-                                    && (0 < (float)loop.Value.MemChrStatus.MemHp))
+                                    && (0 < loop.Value.MemChrStatus.MemHp))
                                 {
                                     //상태이상을 가지고있다면 넘긴다!
                                     foreach (BuffBase loop_buff in loop.Value.MemBuffList)
@@ -1040,7 +1040,7 @@ public class CGUIBattleBottomRight : INGUIWin
                         foreach (KeyValuePair<long, CBattleChr> loop in CCharMngr.Get.MemCharData)
                         {
                             if ((int)loop.Value.MemBattleInfo.AllyType != myAllyType
-                                && 0 < (float)loop.Value.MemChrStatus.MemHp)
+                                && 0 < loop.Value.MemChrStatus.MemHp)
                             {
                                 foreach (BuffBase loop_buff in loop.Value.MemBuffList)
                                 {
