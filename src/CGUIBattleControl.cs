@@ -89,7 +89,7 @@ public class CGUIBattleControl : CSingleton< CGUIBattleControl >
 	public void CreateBattleStopBtn(UIEventListener.VoidDelegate click_)
 	{
 		GameObject anchor = GameObject.Find("UI Root/Camera_1").gameObject;
-		MemAttackStopBtn = GameObject.Instantiate(Resources.Load("Prefab/BattleStopBtn") as GameObject) as GameObject;
+		MemAttackStopBtn = GameObject.Instantiate(Resources.Load("Prefab/BattleStopBtn") as GameObject);
 		MemAttackStopBtn.transform.parent = anchor.transform.FindChild("Anchor-Center");
 		MemAttackStopBtn.transform.localPosition = Vector3.zero;
 		MemAttackStopBtn.transform.localScale = Vector3.one;
@@ -129,7 +129,7 @@ public class CGUIBattleControl : CSingleton< CGUIBattleControl >
 
         // The skip button is looked up only for Normal battles. The tutorial branch below
         // dereferences MemSkipBtn, so it relies on a tutorial battle being Normal.
-        if ((int)CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Normal)
+        if (CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Normal)
         {
             MemSkipBtn = INGUIWinMgr.GetInst.MemAnchor[(int)INGUIWinMgr.eAnchorIndex.Center]["Anchor-TopLeft"].transform.FindChild("UIIntroSkip").gameObject;
             MemSkipBtn.SetActive(false);
@@ -166,7 +166,7 @@ public class CGUIBattleControl : CSingleton< CGUIBattleControl >
         // battles, and only while Mecro is on. Otherwise raid auto is forced off so it cannot
         // carry over.
         if ((CSingleton<CBattleTutorialManager>.GetInst.TutorialState == Common.BattleTutorial.eEND_TUTORIAL)
-            && ((int)CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Normal
+            && (CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Normal
             || (int)CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Week)
             && CBattleManager.Get.Mecro == true)
         {
@@ -345,7 +345,7 @@ public class CGUIBattleControl : CSingleton< CGUIBattleControl >
             // The capture counter is shown only while the LunaPiece event is open, in Normal
             // non-tutorial battles, and on maps that are neither Hell nor Event.
             if (CSingleton<CContentOpenManager>.GetInst.CheckEventOpen(CContentOpenManager.eEventOpen.Evt_LunaPiece) == true &&
-                    (int)CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Normal &&
+                    CBattleManager.Get.MemBattleType == (int)Common.eBattleType.Normal &&
                     CSingleton<CExitManager>.GetInst.CheckTutorial() == true &&
                     CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon).Type != Common.eMapType.Hell &&
                     CSingleton<COtherXMLParser>.GetInst.GetDungeonBaseData(CSingleton<DungeonDataMgr>.GetInst.SelectDungeon).Type != Common.eMapType.Event)
@@ -960,7 +960,7 @@ public class CGUIBattleControl : CSingleton< CGUIBattleControl >
     {
         GameObject MemEfc = null;
         GameObject anchor = GameObject.Find("UI Root/Camera_2").gameObject;
-        MemEfc = GameObject.Instantiate(Resources.Load("Effect/05. ui/" + PrefabName_) as GameObject) as GameObject;
+        MemEfc = GameObject.Instantiate(Resources.Load("Effect/05. ui/" + PrefabName_) as GameObject);
         MemEfc.transform.parent = anchor.transform.FindChild("Anchor-Center");                                              // 배파를 둔다
         MemEfc.transform.localPosition = Vector3.zero;
         MemEfc.transform.localRotation = Quaternion.identity;
