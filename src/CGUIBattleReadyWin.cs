@@ -1779,7 +1779,7 @@ public class CGUIBattleReadyWin : INGUIWin
 			}
 		}
 		MemSort.SetSlot(MemFormationSlot);
-		MemScrollData.Sort(MemSort as IComparer<long>);
+		MemScrollData.Sort(MemSort);
 
 		// The scroll view recycles bars, so each bar is filled by index when it comes into view.
 		// Data changes need Init or ReSelectDataSavePos again, not just a list edit.
@@ -1796,7 +1796,7 @@ public class CGUIBattleReadyWin : INGUIWin
 	/// </summary>
 	void ScrollDataSort()
 	{
-		MemScrollData.Sort(MemSort as IComparer<long>);
+		MemScrollData.Sort(MemSort);
 		MemScroll.ReSelectDataSavePos(MemScrollData.Count);
 	}
 
