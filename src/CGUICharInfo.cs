@@ -279,7 +279,7 @@ public class CGUICharInfo
 
             // The level cap is 30 plus 2 per transcend step. For example, transcend 2 gives 34.
             // The same formula is used for the Max check below and in the random level-up case.
-            MemMaxLevel.text = (30 + (int)soldierdata.MemTranscend * 2).ToString();
+            MemMaxLevel.text = (30 + soldierdata.MemTranscend * 2).ToString();
 
             MemJobName.text = JobNameSetting(soldierdata.MemMercenaryBase.MemType);
             MemJobIcon.sellectIconNum = (int)soldierdata.MemMercenaryBase.MemType;
@@ -291,7 +291,7 @@ public class CGUICharInfo
             // The table row is looked up by the current level. MemTotalExp and MemExp from that
             // row are used below to turn the fighter's stored experience into progress within the
             // current level.
-            MercenaryExp mercenaryexp = CSingleton<COtherXMLParser>.GetInst.GetMerExpData((int)soldierdata.MemLevel);
+            MercenaryExp mercenaryexp = CSingleton<COtherXMLParser>.GetInst.GetMerExpData(soldierdata.MemLevel);
             uint MySumExp = 0;
 
             MemTotalExp = mercenaryexp.MemTotalExp;
@@ -303,13 +303,13 @@ public class CGUICharInfo
             // is 50% of the level.
             if (soldierdata.MemExp != 0)
             {
-                MemMyExp = MemTotalExp - (uint)soldierdata.MemExp;
+                MemMyExp = MemTotalExp - soldierdata.MemExp;
                 MySumExp = MemNextExp - MemMyExp;
             }
 
             // At the level cap, the text reads "Max" and the bar is full, whatever the experience
             // numbers are.
-            if ((int)soldierdata.MemLevel == 30 + (int)soldierdata.MemTranscend * 2)
+            if (soldierdata.MemLevel == 30 + soldierdata.MemTranscend * 2)
             {
                 MemExpValue.text = "Max";
                 MemExpPercent.text = string.Empty;
@@ -352,24 +352,24 @@ public class CGUICharInfo
             // example, base 200, flat +10 and 15% give 10 + 200 × 0.15 = 40. The same shape is
             // used for defence and HP.
             float AtkPlusValue = OptionPer[(int)Common.eItemStat.eAttack] +
-                CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(soldierdata.MemServerId, (int)soldierdata.MemLevel,
-                (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant)
+                CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(soldierdata.MemServerId, soldierdata.MemLevel,
+                (uint)soldierdata.MemMercenaryBase.MemRank, soldierdata.MemEnchant)
                 * (OptionPer[(int)Common.eItemStat.eAttackPer] * 0.01f);
 
             float DefPlusValue = OptionPer[(int)Common.eItemStat.eDefance] +
-                CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(soldierdata.MemServerId, (int)soldierdata.MemLevel,
-                (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant)
+                CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(soldierdata.MemServerId, soldierdata.MemLevel,
+                (uint)soldierdata.MemMercenaryBase.MemRank, soldierdata.MemEnchant)
                 * (OptionPer[(int)Common.eItemStat.eDefancePer] * 0.01f);
 
             float HpPlusValue = OptionPer[(int)Common.eItemStat.eHeath] +
-                CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(soldierdata.MemServerId, (int)soldierdata.MemLevel,
-                (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant)
+                CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(soldierdata.MemServerId, soldierdata.MemLevel,
+                (uint)soldierdata.MemMercenaryBase.MemRank, soldierdata.MemEnchant)
                 * (OptionPer[(int)Common.eItemStat.eHeathPer] * 0.01f);
 
             // The "##" format prints nothing for zero, so a zero base stat shows as an empty
             // label.
-            MemAtkValue.text = CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(soldierdata.MemServerId, (int)soldierdata.MemLevel,
-                (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant).ToString("##");
+            MemAtkValue.text = CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(soldierdata.MemServerId, soldierdata.MemLevel,
+                (uint)soldierdata.MemMercenaryBase.MemRank, soldierdata.MemEnchant).ToString("##");
             // The "+" bonus label is filled only for a positive bonus, and otherwise cleared, so a
             // fighter without gear shows no "+".
             if (AtkPlusValue > 0)
@@ -381,8 +381,8 @@ public class CGUICharInfo
                 MemAtkPlusValue.text = string.Empty;
             }
 
-            MemDefValue.text = CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(soldierdata.MemServerId, (int)soldierdata.MemLevel,
-                (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant).ToString("##");
+            MemDefValue.text = CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(soldierdata.MemServerId, soldierdata.MemLevel,
+                (uint)soldierdata.MemMercenaryBase.MemRank, soldierdata.MemEnchant).ToString("##");
             if (DefPlusValue > 0)
             {
                 MemDefPlusValue.text = " +" + DefPlusValue.ToString("##");
@@ -392,8 +392,8 @@ public class CGUICharInfo
                 MemDefPlusValue.text = string.Empty;
             }
 
-            MemHpValue.text = CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(soldierdata.MemServerId, (int)soldierdata.MemLevel,
-                (uint)soldierdata.MemMercenaryBase.MemRank, (int)soldierdata.MemEnchant).ToString("##");
+            MemHpValue.text = CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(soldierdata.MemServerId, soldierdata.MemLevel,
+                (uint)soldierdata.MemMercenaryBase.MemRank, soldierdata.MemEnchant).ToString("##");
             if (HpPlusValue > 0)
             {
                 MemHpPlusValue.text = " +" + HpPlusValue.ToString("##");
@@ -521,7 +521,7 @@ public class CGUICharInfo
                 break;
 			case "Btn_RandomLvup" :
 				//랜덤 레벨업 할 수 있는 레벨일때 
-				if ( MemInvenWin.ModelData.MemLevel < 30 + (int)MemInvenWin.ModelData.MemTranscend * 2)
+				if ( MemInvenWin.ModelData.MemLevel < 30 + MemInvenWin.ModelData.MemTranscend * 2)
 				{
 					INGUIWinMgr.GetInst.OpenWindow("CNGUIRandomLevelupPopup", MemInvenWin.ModelData.MemServerId);
 				}
@@ -593,7 +593,7 @@ public class CGUICharInfo
 					INGUIWinMgr.GetInst.OpenWindow("CGUISoldierUpgrade", openWin);
 				}
 					//강화,성장,초월 다 불가능 한 상태
-					else if(MemInvenWin.ModelData.MemEnchant >=  MemInvenWin.ModelData.MemMercenaryBase.MemEnchantMax && MemInvenWin.ModelData.MemLevel < 30 + (int)MemInvenWin.ModelData.MemTranscend * 2 
+					else if(MemInvenWin.ModelData.MemEnchant >=  MemInvenWin.ModelData.MemMercenaryBase.MemEnchantMax && MemInvenWin.ModelData.MemLevel < 30 + MemInvenWin.ModelData.MemTranscend * 2 
 					&& (uint)MemInvenWin.ModelData.MemMercenaryBase.MemRank < arousalRank)
 					{
                           CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(1335),
@@ -606,7 +606,7 @@ public class CGUICharInfo
 					&& MemInvenWin.ModelData.MemLevel < 40 && CSingleton<CSoldierDataManager>.GetInst.CheckTransSoldier(MemInvenWin.ModelData.MemServerId) == false)
 					{
 						//성장이 가능한 상태 
-						if(MemInvenWin.ModelData.MemLevel <= 30 + (int)MemInvenWin.ModelData.MemTranscend * 2)
+						if(MemInvenWin.ModelData.MemLevel <= 30 + MemInvenWin.ModelData.MemTranscend * 2)
 						{
 							CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(1335), CSingleton<CStringManager>.GetInst.GetString(1693),
 							CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null);
@@ -635,15 +635,15 @@ public class CGUICharInfo
                 if(CSingleton<CItemInventoryDataMgr>.GetInst.GetEquipDataList().ContainsKey(MemInvenWin.ModelData.MemServerId))
                 {
                     (INGUIWinMgr.GetInst.MemPopupList["CGUICharDetailPopup"] as CGUICharDetailPopup).SetData(
-                        MemInvenWin.ModelData.MemMercenaryBase.MemCode, (int)MemInvenWin.ModelData.MemLevel,
-                        (byte)MemInvenWin.ModelData.MemEnchant, (uint)MemInvenWin.ModelData.MemExp, (int)MemInvenWin.ModelData.MemTranscend,
+                        MemInvenWin.ModelData.MemMercenaryBase.MemCode, MemInvenWin.ModelData.MemLevel,
+                        MemInvenWin.ModelData.MemEnchant, MemInvenWin.ModelData.MemExp, MemInvenWin.ModelData.MemTranscend,
                         CSingleton<CItemInventoryDataMgr>.GetInst.GetEquipDataList()[MemInvenWin.ModelData.MemServerId]);
                 }
                 else
                 {
                     (INGUIWinMgr.GetInst.MemPopupList["CGUICharDetailPopup"] as CGUICharDetailPopup).SetData(
-                        MemInvenWin.ModelData.MemMercenaryBase.MemCode, (int)MemInvenWin.ModelData.MemLevel,
-                        (byte)MemInvenWin.ModelData.MemEnchant, (uint)MemInvenWin.ModelData.MemExp, (int)MemInvenWin.ModelData.MemTranscend, null);
+                        MemInvenWin.ModelData.MemMercenaryBase.MemCode, MemInvenWin.ModelData.MemLevel,
+                        MemInvenWin.ModelData.MemEnchant, MemInvenWin.ModelData.MemExp, MemInvenWin.ModelData.MemTranscend, null);
                 }
                     
                 // SetData runs before OpenWindow, so the popup has the data when it opens.
@@ -793,7 +793,7 @@ public class CGUICharInfo
 
             // The price depends on rank and level. It is shown between strings 879 and 880 in the
             // confirmation.
-            int Gold = CSingleton<COtherXMLParser>.GetInst.GetSoldierSellGold((uint)MemInvenWin.ModelData.MemMercenaryBase.MemRank, (int)MemInvenWin.ModelData.MemLevel);
+            int Gold = CSingleton<COtherXMLParser>.GetInst.GetSoldierSellGold((uint)MemInvenWin.ModelData.MemMercenaryBase.MemRank, MemInvenWin.ModelData.MemLevel);
             CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_OkCancle, CSingleton<CStringManager>.GetInst.GetString(878),
                 CSingleton<CStringManager>.GetInst.GetString(879) + Gold.ToString() + CSingleton<CStringManager>.GetInst.GetString(880), CSingleton<CStringManager>.GetInst.GetString(836),
                 CSingleton<CStringManager>.GetInst.GetString(842), string.Empty, string.Empty, SoldierSelaBtn, null);
@@ -858,7 +858,7 @@ public class CGUICharInfo
 
         if (myexp_ != 0)
         {
-            exp = ((float)myexp_ / (float)nextexp_) * 100;
+            exp = (myexp_ / (float)nextexp_) * 100;
         }
         
 
