@@ -68,9 +68,9 @@ public class CGUIChatting : INGUIWin
         this.MemGuildCover.SetActive(false);
         this.MemChannelCover.SetActive(true);
         this.MemNormalBtnCover.SetActive(true);
-        ((Component)this.MemScrollView).gameObject.SetActive(false);
-        ((Component)this.MemScrollView_Guild).gameObject.SetActive(true);
-        ((Component)this.MemScrollView_Notice).gameObject.SetActive(false);
+        this.MemScrollView.gameObject.SetActive(false);
+        this.MemScrollView_Guild.gameObject.SetActive(true);
+        this.MemScrollView_Notice.gameObject.SetActive(false);
         this.MemScrollSelect = 1;
         // The guild history is requested only when switching into guild mode from another mode;
         // clicking the tab again while already in guild mode does nothing further.
@@ -99,9 +99,9 @@ public class CGUIChatting : INGUIWin
         this.MemChannelCover.SetActive(true);
         this.MemNormalBtnCover.SetActive(false);
         CSingleton<CChatManager>.GetInst.MemChatMode = 2;
-        ((Component)this.MemScrollView).gameObject.SetActive(false);
-        ((Component)this.MemScrollView_Guild).gameObject.SetActive(false);
-        ((Component)this.MemScrollView_Notice).gameObject.SetActive(true);
+        this.MemScrollView.gameObject.SetActive(false);
+        this.MemScrollView_Guild.gameObject.SetActive(false);
+        this.MemScrollView_Notice.gameObject.SetActive(true);
         this.MemScrollSelect = 2;
         this.MemNoticeChatList.Clear();
         CSingleton<CChatManager>.GetInst.RenderTrash();
@@ -111,9 +111,9 @@ public class CGUIChatting : INGUIWin
     private void ChannelCoverDelegate(GameObject obj_, object data_)
     {
         this.MemInputTxt.text = CSingleton<CStringManager>.GetInst.GetString(0x50c);
-        ((Component)this.MemScrollView).gameObject.SetActive(true);
-        ((Component)this.MemScrollView_Guild).gameObject.SetActive(false);
-        ((Component)this.MemScrollView_Notice).gameObject.SetActive(false);
+        this.MemScrollView.gameObject.SetActive(true);
+        this.MemScrollView_Guild.gameObject.SetActive(false);
+        this.MemScrollView_Notice.gameObject.SetActive(false);
         this.MemScrollSelect = 0;
         CSingleton<CChatManager>.GetInst.MemChatMode = 0;
         this.MemChatList.Clear();
@@ -172,34 +172,34 @@ public class CGUIChatting : INGUIWin
     public override void Init()
     {
         base.Init();
-        this.MemChannelname = ((Component)this.MemWin.transform.FindChild("ChannelName")).GetComponent<UILabel>();
-        this.MemClosebtn = ((Component)this.MemWin.transform.FindChild("closebtn")).GetComponent<UIButton>();
-        UIEventListener.Get(((Component)this.MemClosebtn).gameObject).onClick = new UIEventListener.VoidDelegate(this.Closedelegate);
-        this.MemHelpbtn = ((Component)this.MemWin.transform.FindChild("helpbtn")).GetComponent<UIButton>();
-        UIEventListener.Get(((Component)this.MemHelpbtn).gameObject).onClick = new UIEventListener.VoidDelegate(this.HelpDelegate);
-        this.MemNChannelbtn = ((Component)this.MemWin.transform.FindChild("NChannel")).GetComponent<UIButton>();
-        this.MemNChannelBtnTxt = ((Component)((Component)this.MemNChannelbtn).transform.FindChild("Label")).GetComponent<UILabel>();
-        this.MemGChannelbtn = ((Component)this.MemWin.transform.FindChild("GChannel")).GetComponent<UIButton>();
-        this.MemGChannelBtnTxt = ((Component)((Component)this.MemGChannelbtn).transform.FindChild("Label")).GetComponent<UILabel>();
-        UIEventListener.Get(((Component)this.MemGChannelbtn).gameObject).onClick = new UIEventListener.VoidDelegate(this.ChangeGChannel);
-        this.MemNormalBtn = ((Component)this.MemWin.transform.FindChild("NoticeChannel")).GetComponent<UIButton>();
-        this.MemNormalBtnTxt = ((Component)this.MemWin.transform.FindChild("NoticeChannel/Label")).GetComponent<UILabel>();
-        UIEventListener.Get(((Component)this.MemNormalBtn).gameObject).onClick = new UIEventListener.VoidDelegate(this.ChangeNotice);
-        this.MemInputbtn = ((Component)this.MemWin.transform.FindChild("Inputbtn")).GetComponent<UIInput>();
-        this.MemInputTxt = ((Component)((Component)this.MemInputbtn).transform.FindChild("Label")).GetComponent<UILabel>();
+        this.MemChannelname = this.MemWin.transform.FindChild("ChannelName").GetComponent<UILabel>();
+        this.MemClosebtn = this.MemWin.transform.FindChild("closebtn").GetComponent<UIButton>();
+        UIEventListener.Get(this.MemClosebtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.Closedelegate);
+        this.MemHelpbtn = this.MemWin.transform.FindChild("helpbtn").GetComponent<UIButton>();
+        UIEventListener.Get(this.MemHelpbtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.HelpDelegate);
+        this.MemNChannelbtn = this.MemWin.transform.FindChild("NChannel").GetComponent<UIButton>();
+        this.MemNChannelBtnTxt = this.MemNChannelbtn.transform.FindChild("Label").GetComponent<UILabel>();
+        this.MemGChannelbtn = this.MemWin.transform.FindChild("GChannel").GetComponent<UIButton>();
+        this.MemGChannelBtnTxt = this.MemGChannelbtn.transform.FindChild("Label").GetComponent<UILabel>();
+        UIEventListener.Get(this.MemGChannelbtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.ChangeGChannel);
+        this.MemNormalBtn = this.MemWin.transform.FindChild("NoticeChannel").GetComponent<UIButton>();
+        this.MemNormalBtnTxt = this.MemWin.transform.FindChild("NoticeChannel/Label").GetComponent<UILabel>();
+        UIEventListener.Get(this.MemNormalBtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.ChangeNotice);
+        this.MemInputbtn = this.MemWin.transform.FindChild("Inputbtn").GetComponent<UIInput>();
+        this.MemInputTxt = this.MemInputbtn.transform.FindChild("Label").GetComponent<UILabel>();
         this.MemInputTxt.text = CSingleton<CStringManager>.GetInst.GetString(0x50c);
         this.MemInputTxt.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(0x50c);
-        this.MemChannelInput = ((Component)this.MemNChannelbtn).GetComponent<UIInput>();
+        this.MemChannelInput = this.MemNChannelbtn.GetComponent<UIInput>();
         this.MemChannelInput.value = CSingleton<CChatManager>.GetInst.MemNChannelnum.ToString();
-        this.MemScrollView = ((Component)this.MemWin.transform.FindChild("Chatting/Scroll View")).GetComponent<UIScrollView2>();
-        this.MemScrollGrid = ((Component)this.MemWin.transform.FindChild("Chatting/Scroll View/Grid")).GetComponent<UIGrid>();
-        this.MemScrollView_Notice = ((Component)this.MemWin.transform.FindChild("Chatting/Scroll View_Normal")).GetComponent<UIScrollView2>();
-        this.MemScrollGrid_Normal = ((Component)this.MemWin.transform.FindChild("Chatting/Scroll View_Normal/Grid")).GetComponent<UIGrid>();
-        this.MemScrollView_Guild = ((Component)this.MemWin.transform.FindChild("Chatting/Scroll View_Guild")).GetComponent<UIScrollView2>();
-        this.MemScrollGrid_Guild = ((Component)this.MemWin.transform.FindChild("Chatting/Scroll View_Guild/Grid")).GetComponent<UIGrid>();
-        this.MemChannelCover = ((Component)this.MemWin.transform.FindChild("NChannel/Cover")).gameObject;
-        this.MemGuildCover = ((Component)this.MemWin.transform.FindChild("GChannel/Cover")).gameObject;
-        this.MemNormalBtnCover = ((Component)this.MemWin.transform.FindChild("NoticeChannel/Cover")).gameObject;
+        this.MemScrollView = this.MemWin.transform.FindChild("Chatting/Scroll View").GetComponent<UIScrollView2>();
+        this.MemScrollGrid = this.MemWin.transform.FindChild("Chatting/Scroll View/Grid").GetComponent<UIGrid>();
+        this.MemScrollView_Notice = this.MemWin.transform.FindChild("Chatting/Scroll View_Normal").GetComponent<UIScrollView2>();
+        this.MemScrollGrid_Normal = this.MemWin.transform.FindChild("Chatting/Scroll View_Normal/Grid").GetComponent<UIGrid>();
+        this.MemScrollView_Guild = this.MemWin.transform.FindChild("Chatting/Scroll View_Guild").GetComponent<UIScrollView2>();
+        this.MemScrollGrid_Guild = this.MemWin.transform.FindChild("Chatting/Scroll View_Guild/Grid").GetComponent<UIGrid>();
+        this.MemChannelCover = this.MemWin.transform.FindChild("NChannel/Cover").gameObject;
+        this.MemGuildCover = this.MemWin.transform.FindChild("GChannel/Cover").gameObject;
+        this.MemNormalBtnCover = this.MemWin.transform.FindChild("NoticeChannel/Cover").gameObject;
         StartMain startMain = GameObject.Find("Main").GetComponent<StartMain>();
         EventDelegate.Add(this.MemChannelInput.onSubmit, new EventDelegate.Callback(startMain.OnSendChatChannel));
         EventDelegate.Add(this.MemInputbtn.onSubmit, new EventDelegate.Callback(startMain.OnSendChatMessage));
@@ -233,7 +233,7 @@ public class CGUIChatting : INGUIWin
             }
         );
         this.MemScrollView.ReSelectData(this.MemChatcount);
-        ((Component)this.MemWin.transform.parent).transform.localPosition = Vector3.zero;
+        this.MemWin.transform.parent.transform.localPosition = Vector3.zero;
         UIEventListener.Get(this.MemChannelCover).onClick = new UIEventListener.VoidDelegate(this.ChannelCoverDelegate);
         // The detail popups are created here so that a ticker click can find them in the popup
         // list.
@@ -281,9 +281,9 @@ public class CGUIChatting : INGUIWin
                     this.MemGuildCover.SetActive(true);
                     this.MemChannelCover.SetActive(true);
                     this.MemNormalBtnCover.SetActive(false);
-                    ((Component)this.MemScrollView).gameObject.SetActive(false);
-                    ((Component)this.MemScrollView_Guild).gameObject.SetActive(false);
-                    ((Component)this.MemScrollView_Notice).gameObject.SetActive(true);
+                    this.MemScrollView.gameObject.SetActive(false);
+                    this.MemScrollView_Guild.gameObject.SetActive(false);
+                    this.MemScrollView_Notice.gameObject.SetActive(true);
                     this.MemScrollSelect = 2;
                 }
                 else
@@ -292,9 +292,9 @@ public class CGUIChatting : INGUIWin
                     this.MemGuildCover.SetActive(true);
                     this.MemChannelCover.SetActive(false);
                     this.MemNormalBtnCover.SetActive(true);
-                    ((Component)this.MemScrollView).gameObject.SetActive(true);
-                    ((Component)this.MemScrollView_Guild).gameObject.SetActive(false);
-                    ((Component)this.MemScrollView_Notice).gameObject.SetActive(false);
+                    this.MemScrollView.gameObject.SetActive(true);
+                    this.MemScrollView_Guild.gameObject.SetActive(false);
+                    this.MemScrollView_Notice.gameObject.SetActive(false);
                     this.MemScrollSelect = 0;
                 }
             }
@@ -304,9 +304,9 @@ public class CGUIChatting : INGUIWin
                 this.MemGuildCover.SetActive(false);
                 this.MemChannelCover.SetActive(true);
                 this.MemNormalBtnCover.SetActive(true);
-                ((Component)this.MemScrollView).gameObject.SetActive(false);
-                ((Component)this.MemScrollView_Guild).gameObject.SetActive(true);
-                ((Component)this.MemScrollView_Notice).gameObject.SetActive(false);
+                this.MemScrollView.gameObject.SetActive(false);
+                this.MemScrollView_Guild.gameObject.SetActive(true);
+                this.MemScrollView_Notice.gameObject.SetActive(false);
                 this.MemScrollSelect = 1;
             }
             // isstart counts how many times the first render has run; only while it is zero are
@@ -425,7 +425,7 @@ public class CGUIChatting : INGUIWin
 
     public void SetChannelTitle()
     {
-        ((Component)this.MemNChannelbtn).GetComponent<UIInput>().defaultText = CSingleton<CChatManager>.GetInst.MemNChannelnum + CSingleton<CStringManager>.GetInst.GetString(0x1fb);
+        this.MemNChannelbtn.GetComponent<UIInput>().defaultText = CSingleton<CChatManager>.GetInst.MemNChannelnum + CSingleton<CStringManager>.GetInst.GetString(0x1fb);
         CSingleton<CChatManager>.GetInst.AddChat(4, CSingleton<CChatManager>.GetInst.MemNChannelnum.ToString(), string.Empty);
         CSingleton<CChatManager>.GetInst.RenderChat();
         return;
@@ -454,14 +454,14 @@ public class CGUIChatting : INGUIWin
         {
             if ((this.MemScrollSelect != 2) && !this.MemSendDelayStart)
             {
-                ((Behaviour)this.MemInputbtn).enabled = true;
-                ((Component)this.MemInputbtn).gameObject.GetComponent<BoxCollider>().enabled = true;
+                this.MemInputbtn.enabled = true;
+                this.MemInputbtn.gameObject.GetComponent<BoxCollider>().enabled = true;
             }
         }
         else
         {
-            ((Component)this.MemInputbtn).gameObject.GetComponent<BoxCollider>().enabled = false;
-            ((Behaviour)this.MemInputbtn).enabled = false;
+            this.MemInputbtn.gameObject.GetComponent<BoxCollider>().enabled = false;
+            this.MemInputbtn.enabled = false;
             this.MemInputTxt.text = CSingleton<CStringManager>.GetInst.GetString(0xaa3);
         }
         return;
