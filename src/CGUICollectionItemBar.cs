@@ -62,7 +62,7 @@ public class CGUICollectionItemBar : cUIScrollListBase {
             // Ranks 0..6 fill the six-star sprite in part; for example rank 3 gives fillAmount
             // 0.5. Ranks above 6 show a full "plus" sprite.
             if (this.MemData.MemRank <= 6) {
-                this.MemStar.fillAmount = (((float)this.MemData.MemRank)) / 6f;
+                this.MemStar.fillAmount = this.MemData.MemRank / 6f;
                 this.MemStar.spriteName = "Common_Star6";
             }
             else {
@@ -77,7 +77,7 @@ public class CGUICollectionItemBar : cUIScrollListBase {
                 starWidth = this.MemStar.width / 6f * this.MemData.MemRank;
             }
             else {
-                starWidth = ((float)this.MemStar.width);
+                starWidth = this.MemStar.width;
             }
 
             this.MemCountText.transform.localPosition = new Vector3(this.MemStar.transform.localPosition.x + starWidth + 10f, this.MemCountText.transform.localPosition.y, this.MemCountText.transform.localPosition.z);
