@@ -72,7 +72,7 @@ public class CGUICollectionItemPopup : INGUIWin {
             return;
         }
 
-        this.MemTex.sellectTextureNum = ((int)this.MemItemdata.IconNumber);
+        this.MemTex.sellectTextureNum = this.MemItemdata.IconNumber;
         var mainOptions = CSingleton<COtherXMLParser>.GetInst.GetItemOptionDictionary(((uint)this.MemItemdata.StatValue1));
         var extraOptions = new List<CItemOpData>();
         if (0u < ((uint)this.MemItemdata.StatValue2)) {
