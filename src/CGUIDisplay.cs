@@ -38,11 +38,11 @@ public class CGUIDisplay
     public void Init(GameObject obj_)
     {
         this.MemObj = obj_;
-        this.MemStarimg = ((Component)obj_.transform.FindChild("star")).GetComponent<UISprite>();
-        this.MemIDText = ((Component)obj_.transform.FindChild("ID")).GetComponent<UILabel>();
-        this.MemGetText = ((Component)obj_.transform.FindChild("Get")).GetComponent<UILabel>();
-        this.MemText = ((Component)obj_.transform.FindChild("Text")).GetComponent<UILabel>();
-        UISprite frame = ((Component)obj_.transform.FindChild("GameObject")).GetComponent<UISprite>();
+        this.MemStarimg = obj_.transform.FindChild("star").GetComponent<UISprite>();
+        this.MemIDText = obj_.transform.FindChild("ID").GetComponent<UILabel>();
+        this.MemGetText = obj_.transform.FindChild("Get").GetComponent<UILabel>();
+        this.MemText = obj_.transform.FindChild("Text").GetComponent<UILabel>();
+        UISprite frame = obj_.transform.FindChild("GameObject").GetComponent<UISprite>();
         this.MemLimitx = frame.width;
         INGUIWinFactory.Create<CGUICollectionSoldierInfo>("Soldier_InfoPopup", 0, UIAnchor.Side.Center, Common.eWinType.Popup, true);
         INGUIWinFactory.Create<CGUICollectionItemPopup>("CollectionItemPopup", 0, UIAnchor.Side.Center, Common.eWinType.Popup, false);
@@ -92,7 +92,7 @@ public class CGUIDisplay
         this.MemIDText.text = string.Empty;
         this.MemGetText.text = string.Empty;
         this.MemText.text = string.Empty;
-        ((Component)this.MemStarimg).gameObject.SetActive(false);
+        this.MemStarimg.gameObject.SetActive(false);
         if ((this.MemData.MemType == 1) || (this.MemData.MemType == 3))
         {
             Debug.Log("일반채팅");
@@ -124,32 +124,32 @@ public class CGUIDisplay
             this.MemGetText.text = CSingleton<COtherConverter>.GetInst.GetNameColor(this.MemData.MemRank) + this.MemData.MemGain;
             this.MemTemptext.Append(CSingleton<COtherConverter>.GetInst.GetNameColor(this.MemData.MemRank));
             this.MemTemptext.Append(this.MemData.MemGain);
-            ((Component)this.MemIDText).gameObject.SetActive(true);
-            ((Component)this.MemGetText).gameObject.SetActive(true);
-            Transform getTransform = ((Component)this.MemGetText).transform;
-            Vector3 idPosition = ((Component)this.MemIDText).transform.localPosition;
+            this.MemIDText.gameObject.SetActive(true);
+            this.MemGetText.gameObject.SetActive(true);
+            Transform getTransform = this.MemGetText.transform;
+            Vector3 idPosition = this.MemIDText.transform.localPosition;
             getTransform.localPosition = new Vector3(idPosition.x + this.MemIDText.width + 2f, 0f, 0f);
             if (!this.MemIsover)
             {
-                Transform starTransform = ((Component)this.MemStarimg).transform;
-                Vector3 getPosition = ((Component)this.MemGetText).transform.localPosition;
+                Transform starTransform = this.MemStarimg.transform;
+                Vector3 getPosition = this.MemGetText.transform.localPosition;
                 starTransform.localPosition = new Vector3(getPosition.x + this.MemGetText.width + 2f, 0f, 0f);
-                ((Component)this.MemStarimg).gameObject.SetActive(true);
+                this.MemStarimg.gameObject.SetActive(true);
                 this.MemText.text = this.MemText.text + CSingleton<COtherConverter>.GetInst.GetNameColor(this.MemData.MemRank) + "X" + this.MemData.MemRank + "[e1decf]" + CSingleton<CStringManager>.GetInst.GetString(0x4f6);
-                ((Component)this.MemText).gameObject.SetActive(true);
-                ((Component)this.MemText).transform.localPosition = new Vector3(((Component)this.MemStarimg).transform.localPosition.x + this.MemStarimg.width + 2f, 0f, 0f);
+                this.MemText.gameObject.SetActive(true);
+                this.MemText.transform.localPosition = new Vector3(this.MemStarimg.transform.localPosition.x + this.MemStarimg.width + 2f, 0f, 0f);
             }
-            ((Component)this.MemGetText).GetComponent<BoxCollider>().size = new Vector3(this.MemGetText.width + this.MemStarimg.width + (30f * CSingleton<CFrameManager>.GetInst.MemCharRate), this.MemGetText.height, 0f);
-            ((Component)this.MemGetText).GetComponent<BoxCollider>().center = new Vector3((this.MemGetText.width / 2) + (30f * CSingleton<CFrameManager>.GetInst.MemCharRate), 0f, 0f);
+            this.MemGetText.GetComponent<BoxCollider>().size = new Vector3(this.MemGetText.width + this.MemStarimg.width + (30f * CSingleton<CFrameManager>.GetInst.MemCharRate), this.MemGetText.height, 0f);
+            this.MemGetText.GetComponent<BoxCollider>().center = new Vector3((this.MemGetText.width / 2) + (30f * CSingleton<CFrameManager>.GetInst.MemCharRate), 0f, 0f);
             // Only reward lines get a click handler; GainClick first looks the code up as a
             // soldier, then as an item.
-            UIEventListener.Get(((Component)this.MemGetText).gameObject).onClick = new UIEventListener.VoidDelegate(this.GainClick);
+            UIEventListener.Get(this.MemGetText.gameObject).onClick = new UIEventListener.VoidDelegate(this.GainClick);
         }
         if (this.MemData.MemType == 5)
         {
             this.MemTemptext.Append("[fff000]");
             this.MemTemptext.Append(this.MemData.MemName);
-            ((Component)this.MemIDText).gameObject.SetActive(true);
+            this.MemIDText.gameObject.SetActive(true);
             this.MemIDText.text = this.MemTemptext.ToString();
             if (this.MemLimitx < this.MemIDText.width)
             {
