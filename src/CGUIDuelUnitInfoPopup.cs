@@ -112,7 +112,7 @@ public class CGUIDuelUnitInfoPopup : INGUIWin
 
         MemUnitInfo.text = MercenaryData.MemStory[(int)CStringManager.MemStringType];
 
-        UIEventListener.Get(MemSkillIcon[0].gameObject).parameter = (uint)MercenaryData.MemPassiveSkill;
+        UIEventListener.Get(MemSkillIcon[0].gameObject).parameter = MercenaryData.MemPassiveSkill;
         // The second skill slot is always set to 0, so its tap handler always returns at once.
         UIEventListener.Get(MemSkillIcon[1].gameObject).parameter = (uint)0;
 
