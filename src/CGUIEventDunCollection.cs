@@ -86,7 +86,7 @@ private GameObject MemObj;
 
 			// Float division, so for example 3 plays against a MaxValue of 5 gives a bar value of
 			// 0.6. Counts above the maximum push the value past 1.
-			MemBar.value = (float)CSingleton<CEventManager>.GetInst.MemEventDungeon.DunPlayCnt / (float)MemStarData.MaxValue;
+			MemBar.value = CSingleton<CEventManager>.GetInst.MemEventDungeon.DunPlayCnt / (float)MemStarData.MaxValue;
 
 			MemRewardIcon.sellectTextureNum = MemStarData.IconNumber;
 
