@@ -334,10 +334,10 @@ public class CGUIEvolution : ISoldierUpgradeLeftWin
 				
 				// Each star is one sixth of the bar: 0.16666667 * MemMaxRank sets how far the bar
 				// is filled, so a max rank of 6 gives 1.0 and a max rank of 3 gives 0.5.
-				MemStarRoot.value = 0.16666667f * (float)soldier.MemMercenaryBase.MemMaxRank;
+				MemStarRoot.value = 0.16666667f * soldier.MemMercenaryBase.MemMaxRank;
 				// The Star6 sprite is filled up to the star the fighter will have after evolving,
 				// one past its current rank. Rank 2 gives 0.16666667 * 3 = 0.5 of the sprite.
-				MemStar6.fillAmount = 0.16666667f * (float)(soldier.MemMercenaryBase.MemRank + 1);
+				MemStar6.fillAmount = 0.16666667f * (soldier.MemMercenaryBase.MemRank + 1);
 				
 				MemIcons[0].Icon.sellectTextureNum = soldier.MemMercenaryBase.MemTexture;
 				if (soldier.MemEnchant != 0)
