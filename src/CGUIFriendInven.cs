@@ -751,7 +751,7 @@ public class CGUIFriendInven : INGUIWin {
 					
 					// The level cap uses the same rule as MemMaxLevel. At the cap the bar is shown
 					// full with the text "Max", whatever the experience values are.
-					if(SoldierData.SoldierLevel == (30+((int)SoldierData.SoldierTranscend*2)))
+					if(SoldierData.SoldierLevel == (30+(SoldierData.SoldierTranscend*2)))
 					{
 						MemExpValue.text			= "Max";
 						MemExpPercent.text			= string.Empty;
@@ -815,7 +815,7 @@ public class CGUIFriendInven : INGUIWin {
 		// numerator returns 0 without dividing.
 		float		myexp		= 0;
 		if(myexp_ != 0)
-			myexp = ((float)myexp_ / (float)nextexp_) * 100.0f;
+			myexp = (myexp_ / (float)nextexp_) * 100.0f;
 		
 		return myexp;
 	}
@@ -873,7 +873,7 @@ public class CGUIFriendInven : INGUIWin {
 						MemModelObj				= null;
 					}
 					
-					MemModelObj				= CCharMngr.Get.LobbyCharCreate((uint)CSingleton<CFriendManager>.GetInst.GetMyFriendSoldierList[SelectPKNumber].SoldierCode, 0);
+					MemModelObj				= CCharMngr.Get.LobbyCharCreate(CSingleton<CFriendManager>.GetInst.GetMyFriendSoldierList[SelectPKNumber].SoldierCode, 0);
 
 					 
 					MemModelObj.transform.Rotate(new Vector3(0.0f, CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(CSingleton<CFriendManager>.GetInst.GetMyFriendSoldierList[SelectPKNumber].SoldierCode).MemRotY, 0.0f));
