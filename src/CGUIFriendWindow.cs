@@ -330,7 +330,7 @@ public class CGUIFriendWindow : INGUIWin
 
         // Opening the friend tab or the request tab clears its "new" counter. NaviChack, called
         // after SelectTap in TapDelegate, then hides that badge.
-        if ((int)MemSelectTapNumber == (int)eFriendTapType.GameFriend)
+        if (MemSelectTapNumber == (int)eFriendTapType.GameFriend)
         {
             CSingleton<CFriendManager>.GetInst.MyFriendNavi = 0;
             MemScroll[(int)MemSelectTapNumber].ReSelectData(MemListCount[(int)MemSelectTapNumber]);
