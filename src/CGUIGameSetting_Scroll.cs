@@ -66,17 +66,17 @@ public class CGUIGameSetting_Scroll
         MemSettingData.Clear();
         // The byte picks the row layout: 1 is a two-choice On/Off row, 2 a three-choice row. List
         // order is display order.
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(31), (byte)1, Common.eGameSettingType.eBgSound));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(32), (byte)1, Common.eGameSettingType.eEftSound));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(34), (byte)1, Common.eGameSettingType.eDisplay));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(31), 1, Common.eGameSettingType.eBgSound));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(32), 1, Common.eGameSettingType.eEftSound));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(34), 1, Common.eGameSettingType.eDisplay));
 
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1683), (byte)2, Common.eGameSettingType.eFPS));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(35), (byte)2, Common.eGameSettingType.eGraohic));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(51), (byte)1, Common.eGameSettingType.eVibration));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1683), 2, Common.eGameSettingType.eFPS));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(35), 2, Common.eGameSettingType.eGraohic));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetLsmString(51), 1, Common.eGameSettingType.eVibration));
 
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1604), (byte)1, Common.eGameSettingType.eEventPush));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1605), (byte)1, Common.eGameSettingType.eKeyPush));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1606), (byte)1, Common.eGameSettingType.eDispatchPush));
-        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1607), (byte)1, Common.eGameSettingType.ePantherPush));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1604), 1, Common.eGameSettingType.eEventPush));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1605), 1, Common.eGameSettingType.eKeyPush));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1606), 1, Common.eGameSettingType.eDispatchPush));
+        MemSettingData.Add(new CGameSettingData(CSingleton<CStringManager>.GetInst.GetString(1607), 1, Common.eGameSettingType.ePantherPush));
     }
 }
