@@ -1128,8 +1128,8 @@ public class CGUIGuildBattleFormationAttack : CGUIFormationBase
 		{
 		case Common.eFormationTab.Attack:
 			
-			CFormationHiddenBonus HorizontalAttack = (CFormationHiddenBonus)CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.OffensiveH];
-			CFormationHiddenBonus VerticalAttack = (CFormationHiddenBonus)CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.OffensiveV];
+			CFormationHiddenBonus HorizontalAttack = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.OffensiveH];
+			CFormationHiddenBonus VerticalAttack = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.OffensiveV];
 
 			// The line bonus rises in steps. (level - 1) / Changebonuslevel is integer division
 			// when both are integers, so with a step of 5 levels, levels 1 to 5 add nothing and
@@ -1143,8 +1143,8 @@ public class CGUIGuildBattleFormationAttack : CGUIFormationBase
 			break;
 		case Common.eFormationTab.Defence:
 
-			CFormationHiddenBonus HorizontalDefence = (CFormationHiddenBonus)CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.DeffensiveH];
-			CFormationHiddenBonus VerticalDefence = (CFormationHiddenBonus)CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.DeffensiveV];
+			CFormationHiddenBonus HorizontalDefence = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.DeffensiveH];
+			CFormationHiddenBonus VerticalDefence = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.DeffensiveV];
 
 			LineOption = HorizontalDefence.Plusbonus + (((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[1] - 1) / HorizontalDefence.Changebonuslevel * HorizontalDefence.Changebonusvalue);
 			PerOption = VerticalDefence.Plusbonus + (((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[1] - 1) / VerticalDefence.Changebonuslevel * VerticalDefence.Changebonusvalue);
@@ -1155,8 +1155,8 @@ public class CGUIGuildBattleFormationAttack : CGUIFormationBase
 			break;
 		case Common.eFormationTab.Average:
 
-			CFormationHiddenBonus HorizontalAverage = (CFormationHiddenBonus)CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.BalanceH];
-			CFormationHiddenBonus VerticalAverage = (CFormationHiddenBonus)CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.BalanceV];			
+			CFormationHiddenBonus HorizontalAverage = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.BalanceH];
+			CFormationHiddenBonus VerticalAverage = CSingleton<COtherXMLParser>.GetInst.MemFormationHiddenBonusData[eHiddenBonusLineType.BalanceV];			
 
 			LineOption = HorizontalAverage.Plusbonus + (((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[2] - 1) / HorizontalAverage.Changebonuslevel * HorizontalAverage.Changebonusvalue);
 			PerOption = VerticalAverage.Plusbonus + (((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[2] - 1) / VerticalAverage.Changebonuslevel * VerticalAverage.Changebonusvalue);
