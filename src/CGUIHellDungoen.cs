@@ -74,7 +74,7 @@ public class CGUIHellDungoen : INGUIWin
                 return true;
             }
 
-            DungeonPartMap.Add(PartID_, UnityEngine.Object.Instantiate(CSingleton<DungeonDataMgr>.GetInst.MemPartMapAsset[DungeonResourceName_]) as GameObject);
+            DungeonPartMap.Add(PartID_, UnityEngine.Object.Instantiate(CSingleton<DungeonDataMgr>.GetInst.MemPartMapAsset[DungeonResourceName_]));
 
             CSingleton<CFrameManager>.GetInst.FixedSizeWindow(DungeonPartMap[PartID_]);
             // Instances start hidden; MapHide activates only the selected one.
