@@ -145,7 +145,7 @@ public class CGUIHellPartMap
         {
             for (int i = 0; i < value.Value.PartMapInDungeonID.Count; i++)
             {
-                uint DungoenID = (uint)value.Value.PartMapInDungeonID[i];
+                uint DungoenID = value.Value.PartMapInDungeonID[i];
 
                 if (CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData.ContainsKey((int)DungoenID))
                 {
@@ -186,7 +186,7 @@ public class CGUIHellPartMap
         if (CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData.ContainsKey((int)DungoenID_))
         {
             // The stored clear count is the number of tries used; no record counts as zero.
-            StarCount = (int)CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)DungoenID_].Clearcount;
+            StarCount = CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)DungoenID_].Clearcount;
         }
 
         for (int i = 0; i < MemHellIcon[Index_].HellStarIcon.Length; i++)
@@ -256,7 +256,7 @@ public class CGUIHellPartMap
 
         if (CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData.ContainsKey((int)DungoenID))
         {
-            MemClearCount = (int)CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)DungoenID].Clearcount;
+            MemClearCount = CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData[(int)DungoenID].Clearcount;
         }
 
         // The same VIP-level match as HellIconSelect; otherwise a click does nothing.
