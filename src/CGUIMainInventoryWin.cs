@@ -1115,7 +1115,7 @@ public class CGUIMainInventoryWin : INGUIWin
     private void TopMenuBtn(GameObject ptr_, object obj_)
     {
         FModManager.GetInstance.PlaySoundUI((uint)Common.eUISOUND_LIST.BTN_CLICK);
-        GameObject MemPtr = ptr_ as GameObject;
+        GameObject MemPtr = ptr_;
         switch (MemPtr.name)
         {
             case "GBtn":
@@ -1147,7 +1147,7 @@ public class CGUIMainInventoryWin : INGUIWin
 
         CSingleton<CGUINaviPopupMgr>.GetInst.QuestNaviClear();          //네비 창열기 버튼이 튜토리얼 상황에 따라 바뀌게 하는 부분
 
-        GameObject MemPtr = ptr_ as GameObject;
+        GameObject MemPtr = ptr_;
         switch (MemPtr.name)
         {
             case "Btn_Equip":
