@@ -29,7 +29,7 @@ public class CGUIMatchDefUserInfoPopup : INGUIWin
 	public override void Init ()
 	{
 		MemTitle =  MemWin.transform.FindChild("Body/Title/Name_Text").GetComponent<UILabel>();
-		MemXBtn = (GameObject) MemWin.transform.FindChild("Body/Btn_Close").gameObject;
+		MemXBtn = MemWin.transform.FindChild("Body/Btn_Close").gameObject;
 
 		MemUserName = MemWin.transform.FindChild("Body/Name/Name_Text").GetComponent<UILabel>();
 
