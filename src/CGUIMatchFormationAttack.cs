@@ -484,7 +484,7 @@ public class CGUIMatchFormationAttack : CGUIFormationBase
 		// 스크롤 리스트가 1초동안 눌려 있을 때
 		if (MemIsScrollPress == true)
 		{
-			MemScrollPressTime += (float)RealTime.deltaTime;
+			MemScrollPressTime += RealTime.deltaTime;
 			// A hold of one second or more opens the info popup instead of selecting. Marking it
 			// as a drag stops the later release from also counting as a tap.
 			if (MemScrollPressTime >= 1f)
@@ -865,10 +865,10 @@ public class CGUIMatchFormationAttack : CGUIFormationBase
 		}
 
 		// 현제 레벨이로 계산해서 공식을 알려준다
-		CFormationBonus Bounus = CSingleton<COtherXMLParser>.GetInst.GetFormationBonus((int)TapNumber);
+		CFormationBonus Bounus = CSingleton<COtherXMLParser>.GetInst.GetFormationBonus(TapNumber);
 		// The shown percentage is Basicbonus + Plusbonus * (level - 1). Example: with basic 5,
 		// plus 2 and level 3, it shows 5 + 2*2 = 9.
-		MemFormationTitle.text = CSingleton<CStringManager>.GetInst.GetString(288) + this.GetOptionName(Bounus.Bonustype) + " " + (Bounus.Basicbonus + Bounus.Plusbonus * ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[(int)TapNumber] - 1)) + CSingleton<CStringManager>.GetInst.GetString(289);
+		MemFormationTitle.text = CSingleton<CStringManager>.GetInst.GetString(288) + this.GetOptionName(Bounus.Bonustype) + " " + (Bounus.Basicbonus + Bounus.Plusbonus * ((int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierFormationLevel[TapNumber] - 1)) + CSingleton<CStringManager>.GetInst.GetString(289);
 		MemFormationTitle.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(288);
 	}
 
