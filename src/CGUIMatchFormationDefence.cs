@@ -140,11 +140,11 @@ public class CGUIMatchFormationDefence : CGUIFormationBase
         }
         if (CSingleton<CSoldierDataManager>.GetInst.GetFormationCount(Common.eFormationSlot.TownDef1Wave) == 0)
         {
-            CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(951), CSingleton<CStringManager>.GetInst.GetString(950), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, (UIEventListener.VoidDelegate) null, (UIEventListener.VoidDelegate) null, false, false, false);
+            CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(951), CSingleton<CStringManager>.GetInst.GetString(950), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null, false, false, false);
         }
         else if (unitCount == 0)
         {
-            CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(951), CSingleton<CStringManager>.GetInst.GetString(953), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, (UIEventListener.VoidDelegate) null, (UIEventListener.VoidDelegate) null, false, false, false);
+            CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(951), CSingleton<CStringManager>.GetInst.GetString(953), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null, false, false, false);
         }
         else
         {
@@ -927,7 +927,7 @@ public class CGUIMatchFormationDefence : CGUIFormationBase
             {
                 INGUIWinMgr.GetInst.ClouseWindow("PopupAllClose");
                 INGUIWinMgr.GetInst.ClouseWindow("CGUIMatchFormationDefence");
-                CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(947), CSingleton<CStringManager>.GetInst.GetString(948), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, (UIEventListener.VoidDelegate) null, (UIEventListener.VoidDelegate) null, false, false, false);
+                CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(947), CSingleton<CStringManager>.GetInst.GetString(948), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null, false, false, false);
                 FModManager.GetInstance.PlaySoundUI(6038u);
             }
         }
