@@ -158,7 +158,7 @@ public class CGUINormalDungoen : INGUIWin
 
         // The ground effect is parented to anchor set 2, the same set used by the character anchor
         // in LoadChar and CharPosToStateSelect.
-        MemGroundEffect = GameObject.Instantiate(Resources.Load("Effect/04. Etc/hfx-ui-ground01") as GameObject) as GameObject;
+        MemGroundEffect = GameObject.Instantiate(Resources.Load("Effect/04. Etc/hfx-ui-ground01") as GameObject);
         MemGroundEffect.transform.parent = INGUIWinMgr.GetInst.MemAnchor[2]["Anchor-" + UIAnchor.Side.Center].transform;
         MemGroundEffect.SetActive(false);
         MemGroundEffect.transform.eulerAngles = new Vector3(-40, 0, 0);
@@ -308,8 +308,8 @@ public class CGUINormalDungoen : INGUIWin
                 uint curStageKey = CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2)[0].MemNextID;
                 if (curStageKey != 0)
                 {
-                    MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
-                    MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
+                    MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
+                    MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
                     CSingleton<DungeonDataMgr>.GetInst.DifficultType = (Common.eDifficultType)MemSelectLevel;
                     // The world is the first decimal digit of the stage key. This assumes the
                     // world number is always a single digit.
@@ -347,8 +347,8 @@ public class CGUINormalDungoen : INGUIWin
                 uint curStageKey = CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID;
                 if (curStageKey != 0)
                 {
-                    MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
-                    MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
+                    MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
+                    MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
                     CSingleton<DungeonDataMgr>.GetInst.DifficultType = (Common.eDifficultType)MemSelectLevel;
                     MemSelectWorldNum = int.Parse(curStageKey.ToString()[0].ToString());
 
@@ -428,8 +428,8 @@ public class CGUINormalDungoen : INGUIWin
 
         if (_num != 0)
         {
-            MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(_num);
-            MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(_num);
+            MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(_num);
+            MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(_num);
             MemSelectWorldNum = int.Parse(_num.ToString()[0].ToString());
         }
         else
@@ -485,8 +485,8 @@ public class CGUINormalDungoen : INGUIWin
         
         if (_num != 0)
         {
-            MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(_num);
-            MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(_num);
+            MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(_num);
+            MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(_num);
             MemSelectWorldNum = int.Parse(_num.ToString()[0].ToString());
         }
         else
@@ -575,8 +575,8 @@ public class CGUINormalDungoen : INGUIWin
             uint curStageKey = CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID;
             if (curStageKey != 0)
             {
-                MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
-                MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
+                MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
+                MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
                 CSingleton<DungeonDataMgr>.GetInst.DifficultType = (Common.eDifficultType)MemSelectLevel;
             }
             else
@@ -736,14 +736,14 @@ public class CGUINormalDungoen : INGUIWin
 			         if (CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2)[0].MemNextID != 0)
 			         {
 			             uint curStageKey = CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2)[0].MemNextID;
-			             MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
-			             MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
+			             MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(curStageKey);
+			             MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(curStageKey);
 			             MemSelectWorldNum = int.Parse(curStageKey.ToString()[0].ToString());
 			         }
 			         else
 			         {
-			             MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
-			             MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
+			             MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
+			             MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
 			             MemSelectWorldNum = int.Parse(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2.ToString()[0].ToString());
 			         }
 			    }
@@ -763,13 +763,13 @@ public class CGUINormalDungoen : INGUIWin
 			    {
 			         if (CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID != 0)
 			         {
-			             MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID);
-			             MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID);
+			             MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID);
+			             MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<COtherXMLParser>.GetInst.GetDungeonData(CSingleton<DungeonDataMgr>.GetInst.LastDungeon)[0].MemNextID);
 			         }
 			         else
 			         {
-			             MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<DungeonDataMgr>.GetInst.LastDungeon);
-			             MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<DungeonDataMgr>.GetInst.LastDungeon);
+			             MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<DungeonDataMgr>.GetInst.LastDungeon);
+			             MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<DungeonDataMgr>.GetInst.LastDungeon);
 			         }
 			         // The world is set to 1 directly here instead of being read from the stage
 			         // key.
@@ -812,8 +812,8 @@ public class CGUINormalDungoen : INGUIWin
 	{
 		// Only level and area are set here. The world and the UI are left for the next Open to
 		// apply.
-		MemSelectLevel	= (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(_stagenum);
-		MemSelectMapNum	= (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(_stagenum);
+		MemSelectLevel	= CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(_stagenum);
+		MemSelectMapNum	= CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(_stagenum);
         MemNaviStageNum = _stagenum;
 	}
 	
@@ -1156,7 +1156,7 @@ public class CGUINormalDungoen : INGUIWin
             if (DungeonPartMap.ContainsKey(tempstring) && DungeonPartMap[tempstring] != null)
                 return true;
             // The new instance starts hidden. PartMapUISetting decides which map is shown.
-            DungeonPartMap.Add(tempstring, GameObject.Instantiate(CSingleton<DungeonDataMgr>.GetInst.MemPartMapAsset[DungeonResourceName_]) as GameObject);
+            DungeonPartMap.Add(tempstring, GameObject.Instantiate(CSingleton<DungeonDataMgr>.GetInst.MemPartMapAsset[DungeonResourceName_]));
             CSingleton<CFrameManager>.GetInst.FixedSizeWindow(DungeonPartMap[tempstring]);
             DungeonPartMap[tempstring].SetActive(false);
             MemAddMapName = DungeonResourceName_;
@@ -1246,8 +1246,8 @@ public class CGUINormalDungoen : INGUIWin
     {
         if (CSingleton<DungeonDataMgr>.GetInst.LastDungeon2 != 0)
          {
-             MemSelectLevel = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
-             MemSelectMapNum = (int)CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
+             MemSelectLevel = CSingleton<DungeonDataMgr>.GetInst.GetDungoenLevel(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
+             MemSelectMapNum = CSingleton<DungeonDataMgr>.GetInst.GetDungeonMapNum(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2);
              MemSelectWorldNum = int.Parse(CSingleton<DungeonDataMgr>.GetInst.LastDungeon2.ToString()[0].ToString());
          }
          else
