@@ -301,7 +301,7 @@ public class CGUIRaidBossBattleWin : INGUIWin
         // The casts to float keep the division from being done in integers; for example, 250/1000
         // gives a fill of 0.25. If BossMaxHp is 0, the fill amount is NaN or infinity, not an
         // exception.
-        MemProgressBar.fillAmount = (float)TempRoomData.BossHP / (float)TempRoomData.BossMaxHp;
+        MemProgressBar.fillAmount = TempRoomData.BossHP / (float)TempRoomData.BossMaxHp;
         MemNowHPTxt.text = TempRoomData.BossHP.ToString();
         MemMaxHPTxt.text ="/"+ TempRoomData.BossMaxHp.ToString();
         EndTime = TempRoomData.BossEndTime;
