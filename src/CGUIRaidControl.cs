@@ -209,7 +209,7 @@ public class CGUIRaidControl : CSingleton< CGUIRaidControl >
 
 
 
-		MemAttackStopBtn = (GameObject)GameObject.Instantiate( (GameObject)Resources.Load( "Prefab/BattleStopBtn" ) ) ;
+		MemAttackStopBtn = GameObject.Instantiate( (GameObject)Resources.Load( "Prefab/BattleStopBtn" ) ) ;
 
 		MemAttackStopBtn.transform.parent = Anchor.transform.FindChild( "Anchor-Center" ) ;
 
@@ -564,7 +564,7 @@ public class CGUIRaidControl : CSingleton< CGUIRaidControl >
 		{
 
 			// This assumes MemMaxHp is not zero; if it is, the division gives NaN or infinity.
-			MemBossUI.HpBar.fillAmount = (float)( (float)CCharMngr.Get.MemCharData[ serverID ].MemChrStatus.MemHp / (float)CCharMngr.Get.MemCharData[ serverID ].MemChrStatus.MemMaxHp  ) ;
+			MemBossUI.HpBar.fillAmount = (float)(CCharMngr.Get.MemCharData[ serverID ].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[ serverID ].MemChrStatus.MemMaxHp  ) ;
 
 
 
@@ -588,7 +588,7 @@ public class CGUIRaidControl : CSingleton< CGUIRaidControl >
 
 			//분노 게이지 갱신.
 
-			MemBossUI.FuryBar.fillAmount = ( (float)CBattleManager.Get.MemRaidGauge / 100.0f ) ;
+			MemBossUI.FuryBar.fillAmount = (CBattleManager.Get.MemRaidGauge / 100.0f ) ;
 
 			// The rage gauge runs from 0 to 100. The fury effect shows only at exactly 100, so a
 			// value past 100 would fill the bar without showing the effect.
@@ -1223,7 +1223,7 @@ public class CGUIRaidControl : CSingleton< CGUIRaidControl >
 
 		GameObject Result = null;
 
-		Result = (GameObject)GameObject.Instantiate(Resources.Load("Prefab/" + PrefabName_)) as GameObject;
+		Result = (GameObject)GameObject.Instantiate(Resources.Load("Prefab/" + PrefabName_));
 
 
 
