@@ -77,8 +77,8 @@ public class CGUIRandomLevelupEndPopup : INGUIWin
 		MemSoldierName[0].text = "Lv." + MemSoldierData.MemLevel + " " + MemSoldierData.MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
 		MemSoldierName[1].text = "Lv." + MemSoldierData.MemLevel + " " + MemSoldierData.MemMercenaryBase.MemName[(int)CStringManager.MemStringType];
 		// Shows the levels gained: old level 12 and new level 15 give "+ 3".
-		MemEffectText[0].text = "+ " + ((int)MemSoldierData.MemLevel - MemOldLevel);
-		MemEffectText[1].text = "+ " + ((int)MemSoldierData.MemLevel - MemOldLevel);
+		MemEffectText[0].text = "+ " + (MemSoldierData.MemLevel - MemOldLevel);
+		MemEffectText[1].text = "+ " + (MemSoldierData.MemLevel - MemOldLevel);
 		// Six stars fill the bar, so max rank 4 gives a value of 4 / 6 ≈ 0.67.
 		MemStarBg.value = MemSoldierData.MemMercenaryBase.MemMaxRank / (float)6;
 		MemStar.fillAmount = MemSoldierData.MemMercenaryBase.MemRank / (float)6;
@@ -138,7 +138,7 @@ public class CGUIRandomLevelupEndPopup : INGUIWin
 	{
 		Mempk_ = pk_;
 		// Stores the level before the level-up so Open can show the gain.
-		MemOldLevel = (int)CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData( pk_ ).MemLevel;
+		MemOldLevel = CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData( pk_ ).MemLevel;
 	}
 
 	public override void Update()
