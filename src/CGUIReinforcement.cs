@@ -47,22 +47,22 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			MemIcons[i] = new ReinIconInfo();
 			MemIcons[i].Icon = MemWin.transform.FindChild("Slot/Icon" + i.ToString()).GetComponent<UITexture>();
 			UIEventListener.Get(MemIcons[i].Icon.gameObject).onClick = IconDelegate;
-			MemIcons[i].Enchant = MemIcons[i].Icon.transform.FindChild("Enchant_Text").GetComponent<UILabel>() as UILabel;
-			MemIcons[i].Level = MemIcons[i].Icon.transform.FindChild("Level_Text").GetComponent<UILabel>() as UILabel;
+			MemIcons[i].Enchant = MemIcons[i].Icon.transform.FindChild("Enchant_Text").GetComponent<UILabel>();
+			MemIcons[i].Level = MemIcons[i].Icon.transform.FindChild("Level_Text").GetComponent<UILabel>();
 		}
-		MemExpBar = MemWin.transform.FindChild("Info/Grid1/0EXP_BG01/Bar").GetComponent<UISprite>() as UISprite;
-		MemExpPerTxt = MemWin.transform.FindChild("Info/Grid1/0EXP_BG01/Text_Percent").GetComponent<UILabel>() as UILabel;
-		MemLvTxt = MemWin.transform.FindChild("Info/Grid1/1Info_Lv_Text/Atk_Value").GetComponent<UILabel>() as UILabel;
-		MemLvPlusTxt = MemWin.transform.FindChild("Info/Grid1/1Info_Lv_Text/Atk_PlusValue").GetComponent<UILabel>() as UILabel;
-		MemAtkTxt = MemWin.transform.FindChild("Info/Grid1/2Info_Atk_Text/Atk_Value").GetComponent<UILabel>() as UILabel;
-		MemAtkPlusTxt = MemWin.transform.FindChild("Info/Grid1/2Info_Atk_Text/Atk_PlusValue").GetComponent<UILabel>() as UILabel;
-		MemDefTxt = MemWin.transform.FindChild("Info/Grid1/3Info_Def_Text/Def_Value").GetComponent<UILabel>() as UILabel;
-		MemDefPlusTxt = MemWin.transform.FindChild("Info/Grid1/3Info_Def_Text/Def_PlusValue").GetComponent<UILabel>() as UILabel;
-		MemHpTxt = MemWin.transform.FindChild("Info/Grid1/4Info_Hp_Text/Hp_Value").GetComponent<UILabel>() as UILabel;
-		MemHpPlusTxt = MemWin.transform.FindChild("Info/Grid1/4Info_Hp_Text/Hp_PlusValue").GetComponent<UILabel>() as UILabel;
+		MemExpBar = MemWin.transform.FindChild("Info/Grid1/0EXP_BG01/Bar").GetComponent<UISprite>();
+		MemExpPerTxt = MemWin.transform.FindChild("Info/Grid1/0EXP_BG01/Text_Percent").GetComponent<UILabel>();
+		MemLvTxt = MemWin.transform.FindChild("Info/Grid1/1Info_Lv_Text/Atk_Value").GetComponent<UILabel>();
+		MemLvPlusTxt = MemWin.transform.FindChild("Info/Grid1/1Info_Lv_Text/Atk_PlusValue").GetComponent<UILabel>();
+		MemAtkTxt = MemWin.transform.FindChild("Info/Grid1/2Info_Atk_Text/Atk_Value").GetComponent<UILabel>();
+		MemAtkPlusTxt = MemWin.transform.FindChild("Info/Grid1/2Info_Atk_Text/Atk_PlusValue").GetComponent<UILabel>();
+		MemDefTxt = MemWin.transform.FindChild("Info/Grid1/3Info_Def_Text/Def_Value").GetComponent<UILabel>();
+		MemDefPlusTxt = MemWin.transform.FindChild("Info/Grid1/3Info_Def_Text/Def_PlusValue").GetComponent<UILabel>();
+		MemHpTxt = MemWin.transform.FindChild("Info/Grid1/4Info_Hp_Text/Hp_Value").GetComponent<UILabel>();
+		MemHpPlusTxt = MemWin.transform.FindChild("Info/Grid1/4Info_Hp_Text/Hp_PlusValue").GetComponent<UILabel>();
 		GameObject ButtonObj = MemWin.transform.FindChild("Button").gameObject;
 		UIEventListener.Get(ButtonObj).onClick = ButtonDelegate;
-		MemGoldTxt = MemWin.transform.FindChild("Button/Gold_Text").GetComponent<UILabel>() as UILabel;
+		MemGoldTxt = MemWin.transform.FindChild("Button/Gold_Text").GetComponent<UILabel>();
 	}
 	//----------------------------------------------//
 	public override void LanguageSetting()
@@ -177,7 +177,7 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 				CSoldierDataBase Data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectPK];
 				// When the chosen soldier's current enchant plus the previewed gain reaches
 				// MemEnchantMax, the bar is shown full at 100% whatever fraction MemNowGage holds.
-				if (Data.MemMercenaryBase.MemEnchantMax <= (byte)Data.MemEnchant + MemOldEnchant)
+				if (Data.MemMercenaryBase.MemEnchantMax <= Data.MemEnchant + MemOldEnchant)
 				{
 					MemExpPerTxt.text = (100).ToString() + "%";
 					MemExpBar.fillAmount = 1.0f;
@@ -366,7 +366,7 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			if (false == obj_.MemData.Active)
 			{
 				CSoldierDataBase Data = CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(obj_.MemData.SerPK);
-				if ((byte)Data.MemEnchant == Data.MemMercenaryBase.MemEnchantMax)
+				if (Data.MemEnchant == Data.MemMercenaryBase.MemEnchantMax)
 				{
 					CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok,
 										 CSingleton<CStringManager>.GetInst.GetString(925),
@@ -395,7 +395,7 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 				CSoldierDataBase Data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectPK];
 				// A material is accepted only while the predicted enchant is still below the
 				// maximum. Once the preview reaches max, further materials are refused.
-				if (Data.MemMercenaryBase.MemEnchantMax > (byte)Data.MemEnchant + MemNowEnchant)
+				if (Data.MemMercenaryBase.MemEnchantMax > Data.MemEnchant + MemNowEnchant)
 				{
 					for (int i = 0; i < SelectMatPKs.Length; ++i)
 					{
@@ -464,11 +464,11 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 				}
 				CSoldierDataBase Data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectMatPKs[i]];
 				MemIcons[i + 1].Icon.sellectTextureNum = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(Data.MemMercenaryBase.MemCode).MemTexture;
-				if ((byte)Data.MemEnchant != 0)
+				if (Data.MemEnchant != 0)
 				{
 					MemIcons[i + 1].Enchant.text = "+" + Data.MemEnchant;
 				}
-				if ((int)Data.MemLevel != 0)
+				if (Data.MemLevel != 0)
 				{
 					MemIcons[i + 1].Level.text = CSingleton<CStringManager>.GetInst.GetString(1632) + Data.MemLevel.ToString();
 				}
@@ -498,21 +498,21 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			CSoldierDataBase Data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectPK];
 			// 텍스쳐 및 강화
 			MemIcons[0].Icon.sellectTextureNum = CSingleton<COtherXMLParser>.GetInst.GetMercenaryData(Data.MemMercenaryBase.MemCode).MemTexture;
-			if ((byte)Data.MemEnchant != 0)
+			if (Data.MemEnchant != 0)
 			{
 				MemIcons[0].Enchant.text = "+" + Data.MemEnchant;
 			}
-			if ((int)Data.MemLevel != 0)
+			if (Data.MemLevel != 0)
 			{
 				MemIcons[0].Level.text = CSingleton<CStringManager>.GetInst.GetString(1632) + Data.MemLevel.ToString();
 			}
 			// 강화
-			MercenaryEnchantCost EnchantData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (byte)Data.MemEnchant + (int)MemOldEnchant);
-			MercenaryEnchantCost EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (byte)Data.MemEnchant + (int)MemOldEnchant + 1);
+			MercenaryEnchantCost EnchantData = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant + MemOldEnchant);
+			MercenaryEnchantCost EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant + MemOldEnchant + 1);
 			// MAX일때
 			if (null == EnchantData2)
 			{
-				EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, (int)Data.MemMercenaryBase.MemEnchantMax);
+				EnchantData2 = CSingleton<COtherXMLParser>.GetInst.GetMercenaryEnchantCost((uint)Data.MemMercenaryBase.MemRank, Data.MemMercenaryBase.MemEnchantMax);
 			}
 			// The soldier's stored enchant experience is added, so Buffer becomes the total
 			// experience after strengthening.
@@ -520,7 +520,7 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			// Temp is the experience into the next level's band. If ExpMax is the total needed for
 			// the next level and Exp is the size of that level, then Exp 200, ExpMax 1000 and
 			// Buffer 900 give 200 - (1000 - 900) = 100, which is half a bar.
-			float Temp = EnchantData2.Exp - ((float)EnchantData2.ExpMax - Buffer);
+			float Temp = EnchantData2.Exp - (EnchantData2.ExpMax - Buffer);
 			// GetEndEnchant turns the total experience into the enchant it reaches. The result is
 			// capped at MemEnchantMax, so MemNowEnchant, the gain over the current enchant, can
 			// never reach past the maximum.
@@ -530,26 +530,26 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			{
 				ResTemp = Data.MemMercenaryBase.MemEnchantMax;
 			}
-			MemNowEnchant = ResTemp - (byte)Data.MemEnchant;
-			MemNowGage = (float)(Temp) / (float)EnchantData2.Exp;
+			MemNowEnchant = ResTemp - Data.MemEnchant;
+			MemNowGage = (float)(Temp) / EnchantData2.Exp;
 			MemLvTxt.text = Data.MemEnchant.ToString();
 			// The label shows the animated preview (current enchant + MemOldEnchant), not the
 			// final target. It is therefore refreshed on every step of Update.
-			MemLvPlusTxt.text = "[FFD2AF]" + ((byte)Data.MemEnchant + MemOldEnchant).ToString() + "/[79BF55]" + Data.MemMercenaryBase.MemEnchantMax;
+			MemLvPlusTxt.text = "[FFD2AF]" + (Data.MemEnchant + MemOldEnchant).ToString() + "/[79BF55]" + Data.MemMercenaryBase.MemEnchantMax;
 			float iSol;
 			float iBuf;
 			// The current stats use the stored enchant, and the "plus" stats use the animated
 			// preview enchant. The "##" format shows nothing for a value of zero.
-			iSol = CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(SelectPK, (int)Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, (int)(byte)Data.MemEnchant);
-			iBuf = CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(SelectPK, (int)Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, (int)((byte)Data.MemEnchant + MemOldEnchant));
+			iSol = CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(SelectPK, Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant);
+			iBuf = CSingleton<CSoldierDataManager>.GetInst.GetSoldierAttack(SelectPK, Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant + MemOldEnchant);
 			MemAtkTxt.text = iSol.ToString("##");
 			MemAtkPlusTxt.text = iBuf.ToString("##");
-			iSol = CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(SelectPK, (int)Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, (int)(byte)Data.MemEnchant);
-			iBuf = CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(SelectPK, (int)Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, (int)((byte)Data.MemEnchant + MemOldEnchant));
+			iSol = CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(SelectPK, Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant);
+			iBuf = CSingleton<CSoldierDataManager>.GetInst.GetSoldierDefence(SelectPK, Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant + MemOldEnchant);
 			MemDefTxt.text = iSol.ToString("##");
 			MemDefPlusTxt.text = iBuf.ToString("##");
-			iSol = CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(SelectPK, (int)Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, (int)(byte)Data.MemEnchant);
-			iBuf = CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(SelectPK, (int)Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, ((int)(byte)Data.MemEnchant + MemOldEnchant));
+			iSol = CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(SelectPK, Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, Data.MemEnchant);
+			iBuf = CSingleton<CSoldierDataManager>.GetInst.GetSoldierMaxHp(SelectPK, Data.MemLevel, (uint)Data.MemMercenaryBase.MemRank, (Data.MemEnchant + MemOldEnchant));
 			MemHpTxt.text = iSol.ToString("##");
 			MemHpPlusTxt.text = iBuf.ToString("##");
 			// 골드 계산
@@ -715,7 +715,7 @@ public class CGUIReinforcement : ISoldierUpgradeLeftWin
 			CSoldierDataBase Data = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectPK];
 
 			// 강화 + 강화종료가 최대치면
-			if (Data.MemMercenaryBase.MemEnchantMax > (byte)Data.MemEnchant + MemNowEnchant)
+			if (Data.MemMercenaryBase.MemEnchantMax > Data.MemEnchant + MemNowEnchant)
 			{
 				for (int i = 0; i < SelectMatPKs.Length; ++i)
 				{
