@@ -29,8 +29,8 @@ public class CGUIShopTutorial : INGUIWin
 	public override void LanguageSetting()
 	{
         GameObject _MenuBtn = MemWin.transform.FindChild("07_Shop").gameObject;
-        ((UILabel)_MenuBtn.transform.FindChild("Label").GetComponent<UILabel>()).text = CSingleton<CStringManager>.GetInst.GetString(606);
-        ((UILabel)_MenuBtn.transform.FindChild("Label").GetComponent<UILabel>()).fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(606);
+        _MenuBtn.transform.FindChild("Label").GetComponent<UILabel>().text = CSingleton<CStringManager>.GetInst.GetString(606);
+        _MenuBtn.transform.FindChild("Label").GetComponent<UILabel>().fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(606);
 	}
 	public override void Open()
 	{
