@@ -28,8 +28,8 @@ public class CGUISiegeUpTutorial : INGUIWin
 	public override void LanguageSetting()
 	{
         GameObject _MenuBtn = MemWin.transform.FindChild("04_SiegeUpgrade").gameObject;
-        ((UILabel)_MenuBtn.transform.FindChild("Label").GetComponent<UILabel>()).text = CSingleton<CStringManager>.GetInst.GetString(1577);
-        ((UILabel)_MenuBtn.transform.FindChild("Label").GetComponent<UILabel>()).fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(1577);
+        _MenuBtn.transform.FindChild("Label").GetComponent<UILabel>().text = CSingleton<CStringManager>.GetInst.GetString(1577);
+        _MenuBtn.transform.FindChild("Label").GetComponent<UILabel>().fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(1577);
 	}
 	public override void Open()
 	{
