@@ -36,33 +36,33 @@ public class CGUISiegeUpgrade_Enhance
 	{ // 초기화 
 		MemObj = obj_;
 		
-		MemTitleText = MemObj.transform.FindChild("Title/Label").GetComponent<UILabel> () as UILabel;
-		MemStatusName [0] = MemObj.transform.FindChild ("Info/Grid0/Info_0").GetComponent<UILabel> () as UILabel;
-		MemStatusName [1] = MemObj.transform.FindChild ("Info/Grid0/Info_1").GetComponent<UILabel> () as UILabel;
-		MemStatusName [2] = MemObj.transform.FindChild ("Info/Grid0/Info_2").GetComponent<UILabel> () as UILabel;
-		MemStatusName [3] = MemObj.transform.FindChild ("Info/Grid0/Info_3").GetComponent<UILabel> () as UILabel;
+		MemTitleText = MemObj.transform.FindChild("Title/Label").GetComponent<UILabel> ();
+		MemStatusName [0] = MemObj.transform.FindChild ("Info/Grid0/Info_0").GetComponent<UILabel> ();
+		MemStatusName [1] = MemObj.transform.FindChild ("Info/Grid0/Info_1").GetComponent<UILabel> ();
+		MemStatusName [2] = MemObj.transform.FindChild ("Info/Grid0/Info_2").GetComponent<UILabel> ();
+		MemStatusName [3] = MemObj.transform.FindChild ("Info/Grid0/Info_3").GetComponent<UILabel> ();
 		
-		MemStatusNowValue [0] = MemObj.transform.FindChild ("Info/Grid1/0/Value").GetComponent<UILabel> () as UILabel;
-		MemStatusNowValue [1] = MemObj.transform.FindChild ("Info/Grid1/1/Value").GetComponent<UILabel> () as UILabel;
-		MemStatusNowValue [2] = MemObj.transform.FindChild ("Info/Grid1/2/Value").GetComponent<UILabel> () as UILabel;
-		MemStatusNowValue [3] = MemObj.transform.FindChild ("Info/Grid1/3/Value").GetComponent<UILabel> () as UILabel;
+		MemStatusNowValue [0] = MemObj.transform.FindChild ("Info/Grid1/0/Value").GetComponent<UILabel> ();
+		MemStatusNowValue [1] = MemObj.transform.FindChild ("Info/Grid1/1/Value").GetComponent<UILabel> ();
+		MemStatusNowValue [2] = MemObj.transform.FindChild ("Info/Grid1/2/Value").GetComponent<UILabel> ();
+		MemStatusNowValue [3] = MemObj.transform.FindChild ("Info/Grid1/3/Value").GetComponent<UILabel> ();
 		
-		MemStatusArrow [0] = MemObj.transform.FindChild ("Info/Grid1/0/Trg" ).GetComponent<UILabel> () as UILabel;
-		MemStatusArrow [1] = MemObj.transform.FindChild ("Info/Grid1/1/Trg" ).GetComponent<UILabel> () as UILabel;
-		MemStatusArrow [2] = MemObj.transform.FindChild ("Info/Grid1/2/Trg" ).GetComponent<UILabel> () as UILabel;
-		MemStatusArrow [3] = MemObj.transform.FindChild ("Info/Grid1/3/Trg" ).GetComponent<UILabel> () as UILabel;
+		MemStatusArrow [0] = MemObj.transform.FindChild ("Info/Grid1/0/Trg" ).GetComponent<UILabel> ();
+		MemStatusArrow [1] = MemObj.transform.FindChild ("Info/Grid1/1/Trg" ).GetComponent<UILabel> ();
+		MemStatusArrow [2] = MemObj.transform.FindChild ("Info/Grid1/2/Trg" ).GetComponent<UILabel> ();
+		MemStatusArrow [3] = MemObj.transform.FindChild ("Info/Grid1/3/Trg" ).GetComponent<UILabel> ();
 		
-		MemStatusNextValue [0] = MemObj.transform.FindChild ("Info/Grid1/0/PlusValue").GetComponent<UILabel> () as UILabel;
-		MemStatusNextValue [1] = MemObj.transform.FindChild ("Info/Grid1/1/PlusValue").GetComponent<UILabel> () as UILabel;
-		MemStatusNextValue [2] = MemObj.transform.FindChild ("Info/Grid1/2/PlusValue").GetComponent<UILabel> () as UILabel;
-		MemStatusNextValue [3] = MemObj.transform.FindChild ("Info/Grid1/3/PlusValue").GetComponent<UILabel> () as UILabel;
+		MemStatusNextValue [0] = MemObj.transform.FindChild ("Info/Grid1/0/PlusValue").GetComponent<UILabel> ();
+		MemStatusNextValue [1] = MemObj.transform.FindChild ("Info/Grid1/1/PlusValue").GetComponent<UILabel> ();
+		MemStatusNextValue [2] = MemObj.transform.FindChild ("Info/Grid1/2/PlusValue").GetComponent<UILabel> ();
+		MemStatusNextValue [3] = MemObj.transform.FindChild ("Info/Grid1/3/PlusValue").GetComponent<UILabel> ();
 		
-		MemStar = MemObj.transform.FindChild ("ProgressBar_Siege").GetComponent<UISlider> () as UISlider;
+		MemStar = MemObj.transform.FindChild ("ProgressBar_Siege").GetComponent<UISlider> ();
 		
 		MemBtn = MemObj.transform.FindChild ("Button").gameObject;
-		MemBtnIcon = MemObj.transform.FindChild ("Button/Gold_Img").GetComponent<UISprite> () as UISprite;
-		MemBtnCostText = MemObj.transform.FindChild ("Button/Gold_Text").GetComponent<UILabel> () as UILabel;
-		MemBtnText = MemObj.transform.FindChild ("Button/Upgrade_Text" ).GetComponent<UILabel> () as UILabel;
+		MemBtnIcon = MemObj.transform.FindChild ("Button/Gold_Img").GetComponent<UISprite> ();
+		MemBtnCostText = MemObj.transform.FindChild ("Button/Gold_Text").GetComponent<UILabel> ();
+		MemBtnText = MemObj.transform.FindChild ("Button/Upgrade_Text" ).GetComponent<UILabel> ();
 
 		
 		MemModelPos = MemObj.transform.FindChild ("Slot").gameObject;
