@@ -47,46 +47,46 @@ public class CGUISiegeUpgrade_Upgrade
 	{ // 초기화 
 		MemObj = obj_;
 		
-		MemTitleText = MemObj.transform.FindChild("Title/Label").GetComponent<UILabel> () as UILabel;
-		MemStatusName [0] = MemObj.transform.FindChild ("Info/Grid0/Info_0").GetComponent<UILabel> () as UILabel;
-		MemStatusName [1] = MemObj.transform.FindChild ("Info/Grid0/Info_1").GetComponent<UILabel> () as UILabel;
-		MemStatusName [2] = MemObj.transform.FindChild ("Info/Grid0/Info_2").GetComponent<UILabel> () as UILabel;
-		MemStatusName [3] = MemObj.transform.FindChild ("Info/Grid0/Info_3").GetComponent<UILabel> () as UILabel;
+		MemTitleText = MemObj.transform.FindChild("Title/Label").GetComponent<UILabel> ();
+		MemStatusName [0] = MemObj.transform.FindChild ("Info/Grid0/Info_0").GetComponent<UILabel> ();
+		MemStatusName [1] = MemObj.transform.FindChild ("Info/Grid0/Info_1").GetComponent<UILabel> ();
+		MemStatusName [2] = MemObj.transform.FindChild ("Info/Grid0/Info_2").GetComponent<UILabel> ();
+		MemStatusName [3] = MemObj.transform.FindChild ("Info/Grid0/Info_3").GetComponent<UILabel> ();
 		
-		MemStatusNowValue [0] = MemObj.transform.FindChild ("Info/Grid1/1/Value").GetComponent<UILabel> () as UILabel;
-		MemStatusNowValue [1] = MemObj.transform.FindChild ("Info/Grid1/2/Value").GetComponent<UILabel> () as UILabel;
-		MemStatusNowValue [2] = MemObj.transform.FindChild ("Info/Grid1/3/Value").GetComponent<UILabel> () as UILabel;
+		MemStatusNowValue [0] = MemObj.transform.FindChild ("Info/Grid1/1/Value").GetComponent<UILabel> ();
+		MemStatusNowValue [1] = MemObj.transform.FindChild ("Info/Grid1/2/Value").GetComponent<UILabel> ();
+		MemStatusNowValue [2] = MemObj.transform.FindChild ("Info/Grid1/3/Value").GetComponent<UILabel> ();
 		
-		MemStatusArrow [0] = MemObj.transform.FindChild ("Info/Grid1/1/Trg" ).GetComponent<UILabel> () as UILabel;
-		MemStatusArrow [1] = MemObj.transform.FindChild ("Info/Grid1/2/Trg" ).GetComponent<UILabel> () as UILabel;
-		MemStatusArrow [2] = MemObj.transform.FindChild ("Info/Grid1/3/Trg" ).GetComponent<UILabel> () as UILabel;
+		MemStatusArrow [0] = MemObj.transform.FindChild ("Info/Grid1/1/Trg" ).GetComponent<UILabel> ();
+		MemStatusArrow [1] = MemObj.transform.FindChild ("Info/Grid1/2/Trg" ).GetComponent<UILabel> ();
+		MemStatusArrow [2] = MemObj.transform.FindChild ("Info/Grid1/3/Trg" ).GetComponent<UILabel> ();
 		
-		MemStatusNextValue [0] = MemObj.transform.FindChild ("Info/Grid1/1/PlusValue").GetComponent<UILabel> () as UILabel;
-		MemStatusNextValue [1] = MemObj.transform.FindChild ("Info/Grid1/2/PlusValue").GetComponent<UILabel> () as UILabel;
-		MemStatusNextValue [2] = MemObj.transform.FindChild ("Info/Grid1/3/PlusValue").GetComponent<UILabel> () as UILabel;
+		MemStatusNextValue [0] = MemObj.transform.FindChild ("Info/Grid1/1/PlusValue").GetComponent<UILabel> ();
+		MemStatusNextValue [1] = MemObj.transform.FindChild ("Info/Grid1/2/PlusValue").GetComponent<UILabel> ();
+		MemStatusNextValue [2] = MemObj.transform.FindChild ("Info/Grid1/3/PlusValue").GetComponent<UILabel> ();
 		
-		MemStar = MemObj.transform.FindChild ("ProgressBar_Siege").GetComponent<UISlider> () as UISlider;
-		MemNextStar = MemObj.transform.FindChild ("Info/Grid1/0/ProgressBar").GetComponent<UISlider> () as UISlider;
+		MemStar = MemObj.transform.FindChild ("ProgressBar_Siege").GetComponent<UISlider> ();
+		MemNextStar = MemObj.transform.FindChild ("Info/Grid1/0/ProgressBar").GetComponent<UISlider> ();
 		
 		MemBtn = MemObj.transform.FindChild ("Button").gameObject;
-		MemBtnIcon = MemObj.transform.FindChild ("Button/Gold_Img").GetComponent<UISprite> () as UISprite;
-		MemBtnCostText = MemObj.transform.FindChild ("Button/Gold_Text").GetComponent<UILabel> () as UILabel;
-		MemBtnText = MemObj.transform.FindChild ("Button/Upgrade_Text" ).GetComponent<UILabel> () as UILabel;
+		MemBtnIcon = MemObj.transform.FindChild ("Button/Gold_Img").GetComponent<UISprite> ();
+		MemBtnCostText = MemObj.transform.FindChild ("Button/Gold_Text").GetComponent<UILabel> ();
+		MemBtnText = MemObj.transform.FindChild ("Button/Upgrade_Text" ).GetComponent<UILabel> ();
 		
-		MemMaterialSlot [0] = MemObj.transform.FindChild ("Slot/Icon0/Item_Icon").GetComponent<UITexture> () as UITexture;
-		MemMaterialSlot [1] = MemObj.transform.FindChild ("Slot/Icon1/Item_Icon").GetComponent<UITexture> () as UITexture;
-		MemMaterialSlotValue [0] = MemObj.transform.FindChild ("Slot/Icon0/Text").GetComponent<UILabel> () as UILabel;
-		MemMaterialSlotValue [1] = MemObj.transform.FindChild ("Slot/Icon1/Text").GetComponent<UILabel> () as UILabel;
+		MemMaterialSlot [0] = MemObj.transform.FindChild ("Slot/Icon0/Item_Icon").GetComponent<UITexture> ();
+		MemMaterialSlot [1] = MemObj.transform.FindChild ("Slot/Icon1/Item_Icon").GetComponent<UITexture> ();
+		MemMaterialSlotValue [0] = MemObj.transform.FindChild ("Slot/Icon0/Text").GetComponent<UILabel> ();
+		MemMaterialSlotValue [1] = MemObj.transform.FindChild ("Slot/Icon1/Text").GetComponent<UILabel> ();
 		
-		MemMaterialIcon [0] = MemObj.transform.FindChild ("Material/Icon0" ).GetComponent<UITexture> () as UITexture;
-		MemMaterialIcon [1] = MemObj.transform.FindChild ("Material/Icon1" ).GetComponent<UITexture> () as UITexture;
-		MemMaterialIcon [2] = MemObj.transform.FindChild ("Material/Icon2" ).GetComponent<UITexture> () as UITexture;
-		MemMaterialIcon [3] = MemObj.transform.FindChild ("Material/Icon3"  ).GetComponent<UITexture> () as UITexture;
+		MemMaterialIcon [0] = MemObj.transform.FindChild ("Material/Icon0" ).GetComponent<UITexture> ();
+		MemMaterialIcon [1] = MemObj.transform.FindChild ("Material/Icon1" ).GetComponent<UITexture> ();
+		MemMaterialIcon [2] = MemObj.transform.FindChild ("Material/Icon2" ).GetComponent<UITexture> ();
+		MemMaterialIcon [3] = MemObj.transform.FindChild ("Material/Icon3"  ).GetComponent<UITexture> ();
 		
-		MemMaterialValue [0] = MemObj.transform.FindChild ("Material/Icon0/Text" ).GetComponent<UILabel> () as UILabel;
-		MemMaterialValue [1] = MemObj.transform.FindChild ("Material/Icon1/Text" ).GetComponent<UILabel> () as UILabel;
-		MemMaterialValue [2] = MemObj.transform.FindChild ("Material/Icon2/Text" ).GetComponent<UILabel> () as UILabel;
-		MemMaterialValue [3] = MemObj.transform.FindChild ("Material/Icon3/Text" ).GetComponent<UILabel> () as UILabel;
+		MemMaterialValue [0] = MemObj.transform.FindChild ("Material/Icon0/Text" ).GetComponent<UILabel> ();
+		MemMaterialValue [1] = MemObj.transform.FindChild ("Material/Icon1/Text" ).GetComponent<UILabel> ();
+		MemMaterialValue [2] = MemObj.transform.FindChild ("Material/Icon2/Text" ).GetComponent<UILabel> ();
+		MemMaterialValue [3] = MemObj.transform.FindChild ("Material/Icon3/Text" ).GetComponent<UILabel> ();
 		
 		MemModelPos = MemObj.transform.FindChild ("Slot/GameObject").gameObject;
 
@@ -182,8 +182,8 @@ public class CGUISiegeUpgrade_Upgrade
 		
 						// Bars fill as rank over max rank, for example 2/5 = 0.4 now and 3/5 = 0.6
 						// next. At max rank the next bar exceeds 1.
-						MemStar.value = (float)((uint)mecdata.MemRank) / (float)mecdata.MemMaxRank;
-						MemNextStar.value = (float)((uint)mecdata.MemRank + 1) / (float)mecdata.MemMaxRank;
+						MemStar.value = (uint)mecdata.MemRank / (float)mecdata.MemMaxRank;
+						MemNextStar.value = ((uint)mecdata.MemRank + 1) / (float)mecdata.MemMaxRank;
 		
 						MercenaryBonusStatus statusdata = CSingleton<COtherXMLParser>.GetInst.GetMercenaryBonusStatus ((uint)mecdata.MemRank, mecdata.MemType);
 		
