@@ -112,7 +112,7 @@ public class CGUISoldierInfoPopup : INGUIWin
         MemCharLevel.text = MemSelectSoldierData.MemLevel.ToString() + "/";
         // The level cap is 30 plus 2 per transcend step. For example, a MemTranscend of 3 gives a
         // cap of 36.
-        MemMaxLevel.text = (30 + (int)MemSelectSoldierData.MemTranscend * 2).ToString();
+        MemMaxLevel.text = (30 + MemSelectSoldierData.MemTranscend * 2).ToString();
         // An enchant of zero shows no label at all, not "+0".
         if (MemSelectSoldierData.MemEnchant != 0)
         {
@@ -125,7 +125,7 @@ public class CGUISoldierInfoPopup : INGUIWin
 
         // ItemSetting, SkillSetting and StatSetting all read MemSelectSoldierData, so it must be
         // non-null before these calls. Opening with an unknown key leaves it null and throws here.
-        MemCharTex.sellectTextureNum = (int)MemSelectSoldierData.MemMercenaryBase.MemTexture;
+        MemCharTex.sellectTextureNum = MemSelectSoldierData.MemMercenaryBase.MemTexture;
         ItemSetting();
         SkillSetting();
         StatSetting();
@@ -460,7 +460,7 @@ public class CGUISoldierInfoPopup : INGUIWin
         if (MemSelectSoldierData.MemEquipSkillBook != null)
         {
             MemSkillTex[3].gameObject.SetActive(true);
-            MemSkillTex[3].sellectTextureNum = COtherXMLParser.GetInst.MemPasSkillData[(uint)MemSelectSoldierData.MemEquipSkillBook.code_].SkillIcon;
+            MemSkillTex[3].sellectTextureNum = COtherXMLParser.GetInst.MemPasSkillData[MemSelectSoldierData.MemEquipSkillBook.code_].SkillIcon;
         }
         else
         {
@@ -474,11 +474,11 @@ public class CGUISoldierInfoPopup : INGUIWin
         float[] Stat = CItemInventoryDataMgr.GetInst.SoliderEquipItemStatValue(MemSelectSoldierData.MemServerId);
         // The "##" format rounds to a whole number and prints nothing at all for a total below
         // 0.5. For example, 0.4 becomes "", and 12.6 becomes "13".
-        MemStatValue[0].text = (CSoldierDataManager.GetInst.GetSoldierAttack(MemSelectSoldierData.MemServerId, (int)MemSelectSoldierData.MemLevel,
+        MemStatValue[0].text = (CSoldierDataManager.GetInst.GetSoldierAttack(MemSelectSoldierData.MemServerId, MemSelectSoldierData.MemLevel,
             (uint)MemSelectSoldierData.MemMercenaryBase.MemRank, MemSelectSoldierData.MemEnchant) + Stat[0]).ToString("##");
-        MemStatValue[1].text = (CSoldierDataManager.GetInst.GetSoldierDefence(MemSelectSoldierData.MemServerId, (int)MemSelectSoldierData.MemLevel,
+        MemStatValue[1].text = (CSoldierDataManager.GetInst.GetSoldierDefence(MemSelectSoldierData.MemServerId, MemSelectSoldierData.MemLevel,
             (uint)MemSelectSoldierData.MemMercenaryBase.MemRank, MemSelectSoldierData.MemEnchant) + Stat[1]).ToString("##");
-        MemStatValue[2].text = (CSoldierDataManager.GetInst.GetSoldierMaxHp(MemSelectSoldierData.MemServerId, (int)MemSelectSoldierData.MemLevel,
+        MemStatValue[2].text = (CSoldierDataManager.GetInst.GetSoldierMaxHp(MemSelectSoldierData.MemServerId, MemSelectSoldierData.MemLevel,
             (uint)MemSelectSoldierData.MemMercenaryBase.MemRank, MemSelectSoldierData.MemEnchant) + Stat[2]).ToString("##");
         // The fourth stat row is left blank here and its name is blanked in LanguageSetting, so
         // nothing is shown for it.
