@@ -28,8 +28,8 @@ public class CGUISoldierUpTutorial : INGUIWin
 	{
 
         GameObject _MenuBtn = MemWin.transform.FindChild("02_UpGrade").gameObject;
-        ((UILabel)_MenuBtn.transform.FindChild("Label").GetComponent<UILabel>()).text = CSingleton<CStringManager>.GetInst.GetString(610);
-        ((UILabel)_MenuBtn.transform.FindChild("Label").GetComponent<UILabel>()).fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(610);
+        _MenuBtn.transform.FindChild("Label").GetComponent<UILabel>().text = CSingleton<CStringManager>.GetInst.GetString(610);
+        _MenuBtn.transform.FindChild("Label").GetComponent<UILabel>().fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(610);
 	}
 	public override void Open()
 	{
