@@ -103,9 +103,9 @@ public class CGUISoldierUpgrade : INGUIWin
 		GameObject CloseBtn = MemWin.transform.FindChild("TopBar/Btn_Close").gameObject;
 		UIEventListener.Get(CloseBtn).onClick = CloseDelegate;
 		
-		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>() as UIScrollView3;
+		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>();
 		
-		MemStairPrefab = (Resources.Load("Effect/SoldierUp/Stair") as UnityEngine.Object);
+		MemStairPrefab = Resources.Load("Effect/SoldierUp/Stair");
 		
 		MemBluckPanel = MemWin.transform.FindChild("Bluck_Panel").gameObject;
 		
@@ -242,17 +242,17 @@ public class CGUISoldierUpgrade : INGUIWin
 			{
 			case Common.eSoldierUpgradeState.Reinforcement:
 				
-				CSoldierDataBase BounsTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUIReinforcement).SelectPK] as CSoldierDataBase;
+				CSoldierDataBase BounsTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUIReinforcement).SelectPK];
 				
-				MemEffectcode[0] = (uint)BounsTrg.MemMercenaryBase.MemCode;
+				MemEffectcode[0] = BounsTrg.MemMercenaryBase.MemCode;
 				MemEffectcode[1] = 0;
 				MemEffectName = "hui-character-enchant01";
 				break;
 			case Common.eSoldierUpgradeState.Evolution:
 				
-				CSoldierDataBase EvlTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUIEvolution).SelectPK] as CSoldierDataBase;
-				long MatPk = (long)(MemTabWindows[(int)MemTabState] as CGUIEvolution).SelectMatPK;
-				MemEffectcode[0] = (uint)EvlTrg.MemMercenaryBase.MemCode;
+				CSoldierDataBase EvlTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUIEvolution).SelectPK];
+				long MatPk = (MemTabWindows[(int)MemTabState] as CGUIEvolution).SelectMatPK;
+				MemEffectcode[0] = EvlTrg.MemMercenaryBase.MemCode;
 				MemEffectcode[1] = 0;
 				MemEffectName = "hui-character-enchant02";
 				// A selected material switches the effect. Slot 1 stays 0 in both branches, so
@@ -265,18 +265,18 @@ public class CGUISoldierUpgrade : INGUIWin
 				break;
 			case Common.eSoldierUpgradeState.Combine:
 				
-				CSoldierDataBase CmbTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUICombine).SelectPK[0]] as CSoldierDataBase;
-				CSoldierDataBase MatTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUICombine).SelectPK[1]] as CSoldierDataBase;
-				MemEffectcode[0] = (uint)CmbTrg.MemMercenaryBase.MemCode;
-				MemEffectcode[1] = (uint)MatTrg.MemMercenaryBase.MemCode;
+				CSoldierDataBase CmbTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUICombine).SelectPK[0]];
+				CSoldierDataBase MatTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUICombine).SelectPK[1]];
+				MemEffectcode[0] = CmbTrg.MemMercenaryBase.MemCode;
+				MemEffectcode[1] = MatTrg.MemMercenaryBase.MemCode;
 				MemEffectName = "hui-character-enchant04";
 				break;
 			case Common.eSoldierUpgradeState.Transcendence:
 				
-				CSoldierDataBase TransTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUITranscendence2).SelectPK] as CSoldierDataBase;
-				CSoldierDataBase TransMat = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUITranscendence2).SelectMatPK] as CSoldierDataBase;
-				MemEffectcode[0] = (uint)TransTrg.MemMercenaryBase.MemCode;
-				MemEffectcode[1] = (uint)TransMat.MemMercenaryBase.MemCode;
+				CSoldierDataBase TransTrg = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUITranscendence2).SelectPK];
+				CSoldierDataBase TransMat = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[(MemTabWindows[(int)MemTabState] as CGUITranscendence2).SelectMatPK];
+				MemEffectcode[0] = TransTrg.MemMercenaryBase.MemCode;
+				MemEffectcode[1] = TransMat.MemMercenaryBase.MemCode;
 				MemEffectName = "hui-character-enchant05";
 				break;
 			}
@@ -327,7 +327,7 @@ public class CGUISoldierUpgrade : INGUIWin
 		MemTaps[3].sellectIconNum = 1;
 		
 		// Re-clicking the active tab only refreshes the tab icons. The list is not rebuilt.
-		if ((int)Common.eSoldierUpgradeState.Reinforcement == (int)MemTabState)
+		if ((int)Common.eSoldierUpgradeState.Reinforcement == MemTabState)
 		{
 			return;
 		}
@@ -471,7 +471,7 @@ public class CGUISoldierUpgrade : INGUIWin
 			
 			// While this tutorial is running, only the listed fixed key is shown. The key's slot
 			// was already created above, but an empty list adds no rows.
-			if(CSingleton<CSoldierUpTutorialManager>.GetInst.TutorialState != Common.SoldierUpTutorial.eEND_TUTORIAL && (long)obj.Key != 9223372036854775797L)
+			if(CSingleton<CSoldierUpTutorialManager>.GetInst.TutorialState != Common.SoldierUpTutorial.eEND_TUTORIAL && obj.Key != 9223372036854775797L)
 			{
 				continue;
 			}
@@ -491,7 +491,7 @@ public class CGUISoldierUpgrade : INGUIWin
 			}
 		}
 		
-		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>() as UIScrollView3;
+		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>();
 		MemScrl.Init((int)CSingleton<CSoldierDataManager>.GetInst.MemMaxSoldierCount, 
 		delegate(UIListItem item, int index)
 		{
@@ -563,8 +563,8 @@ public class CGUISoldierUpgrade : INGUIWin
 			
 			// While the combine tutorial is running, only the two listed fixed keys pass.
 			if(CSingleton<CSoldierCombineTutorialManager>.GetInst.TutorialState != Common.SoldierCombineTutorial.eEND_TUTORIAL && 
-			   (long)obj.Key != 9223372036854775797L && 
-			   (long)obj.Key != 9223372036854775796L) continue;
+			   obj.Key != 9223372036854775797L && 
+			   obj.Key != 9223372036854775796L) continue;
 			
 			SortMng[SortNum].Add(obj.Key);
 		}
@@ -581,7 +581,7 @@ public class CGUISoldierUpgrade : INGUIWin
 			}
 		}
 		
-		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>() as UIScrollView3;
+		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>();
 		MemScrl.Init((int)CSingleton<CSoldierDataManager>.GetInst.MemMaxSoldierCount, 
 		delegate(UIListItem item, int index)
 		{
@@ -643,7 +643,7 @@ public class CGUISoldierUpgrade : INGUIWin
 		// being listed twice when it is a partner of several others.
 		foreach(CSoldierDataBase Serial in CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.Values)
 		{
-			if((int)Serial.MemTranscend >= (int)Common.eSoldierRank.Rairity_Awakening)
+			if(Serial.MemTranscend >= (int)Common.eSoldierRank.Rairity_Awakening)
 			{
 				continue;
 			}
@@ -674,7 +674,7 @@ public class CGUISoldierUpgrade : INGUIWin
 			SortItem.Add(BarInfo);
 		}
 		
-		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>() as UIScrollView3;
+		MemScrl = MemWin.transform.FindChild("InvenBG/Inven/EquipInfo/Scrollview").GetComponent<UIScrollView3>();
 		MemScrl.Init((int)CSingleton<CSoldierDataManager>.GetInst.MemMaxSoldierCount, 
 		delegate(UIListItem item, int index)
 		{
@@ -817,7 +817,7 @@ public class CGUISoldierUpgrade : INGUIWin
 							MemEffectObj.SetActive(true);
 							
 							GameObject Prefab = UnityEngine.Object.Instantiate(Resources.Load("Effect/05. ui/" + MemEffectName)) as GameObject;
-							Transform trans = MemUpChrObj[0].transform.FindChild("Dummy_" + Mer.MemEName + "/Bip01") as Transform;
+							Transform trans = MemUpChrObj[0].transform.FindChild("Dummy_" + Mer.MemEName + "/Bip01");
 							Prefab.transform.parent = trans;
 							Prefab.transform.localPosition = new Vector3(0, 0, 0.25f);
 							Prefab.transform.localRotation = Quaternion.identity;
