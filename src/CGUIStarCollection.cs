@@ -91,7 +91,7 @@ public class CGUIStarCollection
             MemStarValue.text = CSingleton<CStarDataManager>.GetInst.GetStarCnt(MemType) + "/" + MemStarData.MaxValue;
             // Float division keeps the fraction, e.g. 7 stars of 10 gives 0.7; integer division
             // would give 0 until the bar was full. A MaxValue of 0 gives infinity or NaN here.
-            MemBar.value = (float)CSingleton<CStarDataManager>.GetInst.GetStarCnt(MemType) / (float)MemStarData.MaxValue;
+            MemBar.value = CSingleton<CStarDataManager>.GetInst.GetStarCnt(MemType) / (float)MemStarData.MaxValue;
             MemRewardIcon.sellectTextureNum = MemStarData.IconNumber;
 
             if (null != MemEffectObj)
