@@ -84,7 +84,7 @@ public class CGUITownCompletePopup : INGUIWin
 				BuildLevel=1;
 				break;
 		}
-		MemTownIcon.mainTexture=CLoadAssetTexture.GetInstance.Load(CSingleton<COtherXMLParser>.GetInst.MemGuildBullingData[(int)BuildType].ImgName[(int)BuildLevel-1]);
+		MemTownIcon.mainTexture=CLoadAssetTexture.GetInstance.Load(CSingleton<COtherXMLParser>.GetInst.MemGuildBullingData[(int)BuildType].ImgName[BuildLevel-1]);
 		// The icon texture must be set before the shared Open plays the effect.
 		Open();
 	}
