@@ -150,7 +150,7 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
             MemSumMoney = data2_.MemExpense;
             // A cost above the player's gold is drawn in red via NGUI colour markup; the button
             // checks the gold again before sending.
-            if ((long)MemSumMoney > CSingleton<CPlayerManager>.GetInst.MemPlayerData.Gold)
+            if (MemSumMoney > CSingleton<CPlayerManager>.GetInst.MemPlayerData.Gold)
             {
                 MemGoldTxt.text = "[FF0000]" + string.Format("{0:N0}", data2_.MemExpense);
             }
@@ -169,7 +169,7 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
             CSoldierDataBase data_ = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[SelectPK[0]];
             // Cap shown as 30 + 2 per transcend step: MemTranscend 3 gives "36 ▶ 38". Only the
             // first slot's unit drives this, since it is the one whose cap rises.
-            MemLevelText.text = CSingleton<CStringManager>.GetInst.GetString(384) + " "  + (30 + 2 * (int)data_.MemTranscend) + " ▶ " + (30 + 2 * ((int)data_.MemTranscend + 1));
+            MemLevelText.text = CSingleton<CStringManager>.GetInst.GetString(384) + " "  + (30 + 2 * data_.MemTranscend) + " ▶ " + (30 + 2 * (data_.MemTranscend + 1));
             MemLevelText.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(384);
             MemLevelText.gameObject.SetActive(true);
         }
@@ -210,7 +210,7 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
 
             // An already-transcended unit offered as the second pick still gets a confirm popup;
             // on OK it is placed through PopupOkDelegate, skipping the Active checks below.
-            if (SelectPK[0] > 0L && 1 <= (int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend)
+            if (SelectPK[0] > 0L && 1 <= CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend)
             {
                 popuppk_ = obj_.MemData.SerPK;
                 CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_OkCancle, CSingleton<CStringManager>.GetInst.GetString(2115)
@@ -225,7 +225,7 @@ public class CGUITranscendence : ISoldierUpgradeLeftWin
                 bool[] bPK_CHeck = CSingleton<CSoldierDataManager>.GetInst.CheckDefencePKCheck(obj_.MemData.SerPK);
 
                 // With no first pick yet, a unit at transcend 5 or more is refused as the base.
-                if (SelectPK[0] == 0L && 5 <= (int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend)
+                if (SelectPK[0] == 0L && 5 <= CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend)
                 {
                     CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(937), CSingleton<CStringManager>.GetInst.GetString(2528), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty);
                     return;
