@@ -224,7 +224,7 @@ public class CGUITranscendence2 : ISoldierUpgradeLeftWin
             CSoldierDataBase cSoldierDataBase = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[this.SelectPK];
             // The level cap grows by 2 for each transcend step from a base of 30. For example,
             // MemTranscend 2 shows "34 ▶ 36".
-            this.MemLevelText.text = CSingleton<CStringManager>.GetInst.GetString(384)  +" "+ (30 + ((int)cSoldierDataBase.MemTranscend * 2)) + " ▶ " + (30 + (((int)cSoldierDataBase.MemTranscend + 1) * 2));
+            this.MemLevelText.text = CSingleton<CStringManager>.GetInst.GetString(384)  +" "+ (30 + (cSoldierDataBase.MemTranscend * 2)) + " ▶ " + (30 + ((cSoldierDataBase.MemTranscend + 1) * 2));
             this.MemLevelText.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(384);
             this.MemLevelText.gameObject.SetActive(true);
 
@@ -486,7 +486,7 @@ public class CGUITranscendence2 : ISoldierUpgradeLeftWin
         {
             // An active soldier that has already transcended at least once is held in popuppk_
             // until the player confirms. PopupOkDelegate then puts it into the first empty slot.
-            if (this.SelectPK > 0L && 1 <= (int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend && obj_.MemData.Active)
+            if (this.SelectPK > 0L && 1 <= CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend && obj_.MemData.Active)
             {
                 this.popuppk_ = obj_.MemData.SerPK;
                 CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_OkCancle, CSingleton<CStringManager>.GetInst.GetString(2115), CSingleton<CStringManager>.GetInst.GetString(2529), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, new UIEventListener.VoidDelegate(this.PopupOkDelegate), null, false, false, false);
@@ -506,7 +506,7 @@ public class CGUITranscendence2 : ISoldierUpgradeLeftWin
                 {
                     bool[] array = CSingleton<CSoldierDataManager>.GetInst.CheckDefencePKCheck(obj_.MemData.SerPK);
 
-                    if (this.SelectPK == 0L && 5 <= (int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend)
+                    if (this.SelectPK == 0L && 5 <= CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[obj_.MemData.SerPK].MemTranscend)
                     {
                         CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(937), CSingleton<CStringManager>.GetInst.GetString(2528), CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null, false, false, false);
                         return;
