@@ -992,7 +992,7 @@ public class CGUITutorialMgr : CSingleton<CGUITutorialMgr>
     {
         bool effectLoading = false;
         // 처음 로비에 진입할때만 수행, 팁 팝업창이랑 겹치면 팁 팝업창이 위에 뜸 예외처리!
-        if ((int)CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn == 0 &&
+        if (CSingleton<DungeonDataMgr>.GetInst.SelectLobbyReturn == 0 &&
             INGUIWinMgr.GetInst.MemOpenLoadList.Count == 0 &&
             INGUIWinMgr.GetInst.MemOpenWindowList.Count == 0 &&
             INGUIWinMgr.GetInst.MemOpenPopupList.Count == 0 &&
