@@ -115,7 +115,7 @@ public class CGUIUnitInfoPopup : INGUIWin
 
 		// The first icon carries the passive skill code; the second is always given 0, so tapping
 		// it does nothing.
-		UIEventListener.Get(MemSkillIcon[0].gameObject).parameter = (uint)employData.MemPassiveSkill;
+		UIEventListener.Get(MemSkillIcon[0].gameObject).parameter = employData.MemPassiveSkill;
 		UIEventListener.Get(MemSkillIcon[1].gameObject).parameter = (uint)0;
 
 		if (employData.MemPassiveSkill != 0)
