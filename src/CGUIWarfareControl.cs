@@ -113,7 +113,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
       GameObject uiroot = GameObject.Find( "UI Root/Camera_1" ).gameObject;
 
       // The button is created hidden and shown later by other code. OpenReward hides it again.
-      MemAttackStopBtn = Instantiate( ( Resources.Load( "Prefab/BattleStopBtn" ) as GameObject ) ) as GameObject;
+      MemAttackStopBtn = Instantiate( ( Resources.Load( "Prefab/BattleStopBtn" ) as GameObject ) );
       MemAttackStopBtn.transform.parent = uiroot.transform.FindChild( "Anchor-Center" );
       MemAttackStopBtn.transform.localPosition = Vector3.zero;
       MemAttackStopBtn.transform.localScale = Vector3.one;
@@ -221,7 +221,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
          // Maps slot i to a reversed child name within each group of five, so the player icons
          // fill from the right. For example, i = 0 gives skill4, i = 4 gives skill0, and i = 6
          // gives skill8.
-         int index = ( ( int )( i / 5 ) * 5 ) + ( 4 - ( i % 5 ) );
+         int index = (i / 5 * 5 ) + ( 4 - ( i % 5 ) );
 
          MemPlayerBuff[i] = PrefabPack[2].transform.FindChild( "TopBar/PlayerSkill/Grid/skill" + index ).GetComponent<UITexture>();
          MemMonsterBuff[i] = PrefabPack[2].transform.FindChild( "TopBar/MonsterSkill/Grid/skill" + i ).GetComponent<UITexture>();
@@ -338,10 +338,10 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
       {
          // These bracketed hex codes are NGUI inline colour tags that prefix the label text.
          string msgColor = "[FFDCA5]";
-         unitdamel = ( float )CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemHp;
+         unitdamel = CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemHp;
          // This is the leader's HP as a percentage. For example, 300 / 1000 * 100 gives 30, which
          // falls in the red band below. It is shown with no decimals through "F0".
-         unitdamel = ( unitdamel / ( float )CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemMaxHp ) * 100;
+         unitdamel = ( unitdamel / CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemMaxHp ) * 100;
 
          if (30 >= unitdamel)
          {
@@ -486,7 +486,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
          //있고 죽어있지 않을때
          if ( 0 < FormationWaepon && CCharMngr.Get.MemCharData.ContainsKey(FormationWaepon) && 0 < CCharMngr.Get.MemCharData[FormationWaepon].MemChrStatus.MemHp)
          {
-            Sum += ( float )CCharMngr.Get.MemCharData[FormationWaepon].MemChrStatus.MemHp;
+            Sum += CCharMngr.Get.MemCharData[FormationWaepon].MemChrStatus.MemHp;
          }
       }
 
@@ -497,7 +497,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
       {
          // Gold shown grows with the damage dealt to the leader. For example, Gold 1000 and HP
          // 250/1000 give damage 0.75 and 750 shown.
-         float HPDamage = 1.0f - ( ( float )CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemHp / ( float )CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemMaxHp );
+         float HPDamage = 1.0f - (CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[DefenseLeaderKey].MemChrStatus.MemMaxHp );
 
          // The clamp caps the fraction at 1 when HP has gone negative, so the shown gold never
          // exceeds the defender's gold.
@@ -820,7 +820,7 @@ public class CGUIWarfareControl : CSingleton<CGUIWarfareControl>
    {
       GameObject result = null;
       //리소스에서 프리팹 파일 받아오기
-      result = Instantiate( ( Resources.Load( "Prefab/" + PrefabName_ ) as GameObject ) ) as GameObject;
+      result = Instantiate( ( Resources.Load( "Prefab/" + PrefabName_ ) as GameObject ) );
 
       result.transform.parent = MemBattleAnchor[ EncerNumber_ ].transform;
       result.transform.localPosition = Vector3.zero;
