@@ -549,7 +549,7 @@ public class CInvenSoldierSell_Popup : INGUIWin //팝업
 
             // Mercenary price comes from rank and level; the same lookup on unmarking subtracts
             // exactly what marking added.
-            int MemSellGoldCake = CSingleton<COtherXMLParser>.GetInst.GetSoldierSellGold((uint)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemCake.SerID].MemMercenaryBase.MemRank, (int)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemCake.SerID].MemLevel);
+            int MemSellGoldCake = CSingleton<COtherXMLParser>.GetInst.GetSoldierSellGold((uint)CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemCake.SerID].MemMercenaryBase.MemRank, CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[MemCake.SerID].MemLevel);
             if (MemCake.BtnState == true)
             {
                 MemSellGold += MemSellGoldCake;
