@@ -659,7 +659,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
             0,  //oponevalue_,
             0,// optwovalue_, 
             0, //opthreevalue_, 				
-            (int)data_.itemcount, //itemcount_,
+            data_.itemcount, //itemcount_,
             0, //equippart_,
             0, //expvalue_,
             false);
@@ -969,7 +969,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
 
         if (Data_.MaterialItemCount != 0)
         {
-            MemStoneLIst[Data_.MaterialItemPK].ItemCount = (int)Data_.MaterialItemCount;
+            MemStoneLIst[Data_.MaterialItemPK].ItemCount = Data_.MaterialItemCount;
         }
         else
         {
@@ -978,7 +978,7 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
 
         if (Data_.MaterialItemCount2 != 0)
         {
-            MemStoneLIst[Data_.MaterialItemPK2].ItemCount = (int)Data_.MaterialItemCount2;
+            MemStoneLIst[Data_.MaterialItemPK2].ItemCount = Data_.MaterialItemCount2;
         }
         else
         {
