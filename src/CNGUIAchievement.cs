@@ -29,12 +29,12 @@ public class CNGUIAchievement : INGUIWin
 
 	private UILabel MemTitleText;
 
-	private UISprite[] MemNew = new UISprite[(int)4];
-	private UILabel[] MemNewCnt = new UILabel[(int)4];
-	private UIImagesIcon[] MemTabs= new UIImagesIcon[(int)4];
-	private UILabel[] MemTabText = new UILabel[(int)4];
-	private UIScrollView2[] MemScroll = new UIScrollView2[(int)4];
-	private UIGrid[] MemGrid = new UIGrid[(int)4];
+	private UISprite[] MemNew = new UISprite[4];
+	private UILabel[] MemNewCnt = new UILabel[4];
+	private UIImagesIcon[] MemTabs= new UIImagesIcon[4];
+	private UILabel[] MemTabText = new UILabel[4];
+	private UIScrollView2[] MemScroll = new UIScrollView2[4];
+	private UIGrid[] MemGrid = new UIGrid[4];
 
 	private Common.AchievementSort MemSort = new Common.AchievementSort();
 	private Common.AchievementSort2 MemSort2 = new Common.AchievementSort2();
