@@ -86,7 +86,7 @@ public class CNGUIAchievementBar : cUIScrollListBase
 
 		// Progress bar value. A MemMaxValue of 0 makes this a float division by zero, so the value
 		// is NaN or infinity.
-		MemBar.value = ((float)MemData.MemNowValue / (float)MemData.MemMaxValue);
+		MemBar.value = (MemData.MemNowValue / (float)MemData.MemMaxValue);
 
 		SetResult ();
 		// Claiming is enabled once progress reaches the maximum, which is the same test used for
