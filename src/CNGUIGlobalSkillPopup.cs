@@ -141,7 +141,7 @@ public class CNGUIGlobalSkillPopup : INGUIWin
 				// A finished achievement (current value >= max) raises State to 1 on the shared
 				// data object, so the change stays for later openings. The key is checked first
 				// because the dictionary indexer throws when the key is missing.
-				if (CSingleton<AchievementMgr>.GetInst.MemAchievementData.ContainsKey(data_.Achievemanet) == true && CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemNowValue >= (long)CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemMaxValue)
+				if (CSingleton<AchievementMgr>.GetInst.MemAchievementData.ContainsKey(data_.Achievemanet) == true && CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemNowValue >= CSingleton<AchievementMgr>.GetInst.MemAchievementData[data_.Achievemanet].MemMaxValue)
 				{
 					data_.State = 1;
 				}
