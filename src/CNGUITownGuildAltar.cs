@@ -318,7 +318,7 @@ public class CNGUITownGuildAltar : INGUIWin
         // Index as the click parameter.
         for(int i = 0; i < CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData.Count; ++i)
         {
-            MemSkillIcon[CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].Pos[0]][CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].Pos[1]].sellectTextureNum = (int)CSingleton<COtherXMLParser>.GetInst.GetPasSkillData((uint)CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].Code).SkillIcon;
+            MemSkillIcon[CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].Pos[0]][CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].Pos[1]].sellectTextureNum = CSingleton<COtherXMLParser>.GetInst.GetPasSkillData((uint)CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].Code).SkillIcon;
 
             if (CSingleton<COtherXMLParser>.GetInst.MemGuildSkillData[i].UnlockLevel <= CSingleton<CGuildManager>.GetInst.MemGuildTemple.MemLevel)
             {
@@ -353,7 +353,7 @@ public class CNGUITownGuildAltar : INGUIWin
                 COther_GuildSkillLevel _SkillLevel = CSingleton<COtherXMLParser>.GetInst.GetGuildSkillData(MemSlotSkillIndex[i]);
                 if (_SkillLevel != null)
                 {
-                    MemSelectSkill[i].sellectTextureNum = (int)CSingleton<COtherXMLParser>.GetInst.GetPasSkillData((uint)_SkillLevel.Code).SkillIcon;
+                    MemSelectSkill[i].sellectTextureNum = CSingleton<COtherXMLParser>.GetInst.GetPasSkillData((uint)_SkillLevel.Code).SkillIcon;
                     UIEventListener.Get(MemSelectSkill[i].gameObject).parameter = _SkillLevel.Index;
                 }
                 else
@@ -566,7 +566,7 @@ public class CNGUITownGuildAltarSkillInfoPopup : INGUIWin
         if(_PasSkill != null)
         {
             MemTitleText.text = _PasSkill.SkillName[(int)CStringManager.MemStringType];
-            MemSkillIcon.sellectTextureNum = (int)_PasSkill.SkillIcon;
+            MemSkillIcon.sellectTextureNum = _PasSkill.SkillIcon;
             MemSkillInfoText.text = CSingleton<COtherConverter>.GetInst.GetPasSkillInfo(_PasSkill.SkillCode);
         }
 
