@@ -117,7 +117,7 @@ public class CNGUITownGuildCastle : INGUIWin
 		
 		// Building image is picked by level - 1, so level 1 maps to the first image name; the
 		// level is assumed to be at least 1.
-		MemBuildingTex.mainTexture = CLoadAssetTexture.GetInstance.Load(CSingleton<COtherXMLParser>.GetInst.MemGuildBullingData[1].ImgName[(int)CSingleton<CGuildManager>.GetInst.MemGuildCastle.MemLevel - 1]);
+		MemBuildingTex.mainTexture = CLoadAssetTexture.GetInstance.Load(CSingleton<COtherXMLParser>.GetInst.MemGuildBullingData[1].ImgName[CSingleton<CGuildManager>.GetInst.MemGuildCastle.MemLevel - 1]);
 
 		// While the GuildUpgrade content is not open only the master sees the upgrade button; once
 		// open every position except an ordinary member sees it.
