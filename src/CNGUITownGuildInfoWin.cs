@@ -262,7 +262,7 @@ public class CNGUITownGuildInfoWin : INGUIWin
             // The bar fill is experience over the next level's Exp. For example, 120 / 400 gives
             // 0.3. The row at MemLevel + 1 has to exist in MemGuildLevelData for every level below
             // 15.
-            MemFlag_ExpBar.fillAmount = ((float)TempLevel / (float)CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Exp);
+            MemFlag_ExpBar.fillAmount = (TempLevel / (float)CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Exp);
         }
         else
         {
@@ -623,7 +623,7 @@ public class CNGUITownGuildInfoWin : INGUIWin
             // next-level Exp of 400 shows "120/400" and a fill of 0.3.
             int TempLevel = (CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Maxexp - (CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Maxexp - TempInfo.MemExp));
             MemFlag_ExpText.text = TempLevel + "/" + CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Exp;
-            MemFlag_ExpBar.fillAmount = ((float)TempLevel / (float)CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Exp);
+            MemFlag_ExpBar.fillAmount = (TempLevel / (float)CSingleton<COtherXMLParser>.GetInst.MemGuildLevelData[TempInfo.MemLevel + 1].Exp);
         }
         else
         {
