@@ -124,7 +124,7 @@ public class CNGUITownGuildMarket : INGUIWin
 			INGUIWinMgr.GetInst.ClouseWindow("CNGUITownGuildMarket");
 			break;
 		case "help":			
-			INGUIWinMgr.GetInst.OpenWindow ("CGUIHelp", (object)eHelpTextType.e30, 0);
+			INGUIWinMgr.GetInst.OpenWindow ("CGUIHelp", eHelpTextType.e30, 0);
 			break;
 		case "up":			
 			INGUIWinMgr.GetInst.OpenWindow("CNGUITownGuildMarketUpPopup", null, 0);
