@@ -122,24 +122,24 @@ public class CNGUITownStatus
 		
 		// The parameter values are PlusBtnDeleGate cases. 2 opens shop tab 3 (gold) and 3 opens
 		// shop tab 4 (cash); each tab is the parameter plus one.
-		UIEventListener.Get(MemGoldPlusBtn.gameObject).parameter = (int)2;
-		UIEventListener.Get(MemCashPlusBtn.gameObject).parameter = (int)3;
+		UIEventListener.Get(MemGoldPlusBtn.gameObject).parameter = 2;
+		UIEventListener.Get(MemCashPlusBtn.gameObject).parameter = 3;
 		
 		// The parameter values are MenuBtnDelegate cases. They must match the switch there: 2
 		// mail, 3 chat, 4 attendance, 5 guild info, 6 lobby.
-		UIEventListener.Get(MemMailBoxBtn.gameObject).parameter = (int)2;
-		UIEventListener.Get(MemChattingBtn.gameObject).parameter = (int)3;
-		UIEventListener.Get(MemAttendanceBtn.gameObject).parameter = (int)4;
+		UIEventListener.Get(MemMailBoxBtn.gameObject).parameter = 2;
+		UIEventListener.Get(MemChattingBtn.gameObject).parameter = 3;
+		UIEventListener.Get(MemAttendanceBtn.gameObject).parameter = 4;
 		UIEventListener.Get(MemMailBoxBtn.gameObject).onClick = MenuBtnDelegate;
 		UIEventListener.Get(MemChattingBtn.gameObject).onClick = MenuBtnDelegate;
 		UIEventListener.Get(MemAttendanceBtn.gameObject).onClick = MenuBtnDelegate;
 		
 		UIEventListener.Get(MemGameSettingBtn.gameObject).onClick = GameSettingBtn;
 		
-		UIEventListener.Get(MemGuildInfoBtn.gameObject).parameter = (int)5;
+		UIEventListener.Get(MemGuildInfoBtn.gameObject).parameter = 5;
 		UIEventListener.Get(MemGuildInfoBtn.gameObject).onClick = MenuBtnDelegate;
 
-		UIEventListener.Get(MemLobbyBtn).parameter = (int)6;
+		UIEventListener.Get(MemLobbyBtn).parameter = 6;
 		UIEventListener.Get(MemLobbyBtn).onClick = MenuBtnDelegate;
     }
 
@@ -157,7 +157,7 @@ public class CNGUITownStatus
 	private void GameSettingBtn(GameObject ptr_, object obj_)
 	{
 		FModManager.GetInstance.PlaySoundUI(6022);
-		INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", (int)1);
+		INGUIWinMgr.GetInst.OpenWindow("CGUIGameSettingWin", 1);
 	}
 
 	
@@ -313,7 +313,7 @@ public class CNGUITownStatus
 		float nowLevelExp = (float)CSingleton<COtherXMLParser>.GetInst.GetTotalLowPlayerExpData( CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level ) - CSingleton<CPlayerManager>.GetInst.MemPlayerData.Exp;
 		// Subtracting that from the level's span gives the progress within this level. For
 		// example, a span of 500 gives 500 - 200 = 300.
-		float newLevelExp = (float)CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData( CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level ) - nowLevelExp;
+		float newLevelExp = CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData( CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level ) - nowLevelExp;
 		// Multiplying by 100 and then 0.01 leaves the ratio unchanged. For example, 300 / 500 =
 		// 0.6 fill. A span of zero gives infinity or NaN.
 		float newexpBar = newLevelExp / CSingleton<COtherXMLParser>.GetInst.GetPlayerExpData( CSingleton<CPlayerManager>.GetInst.MemPlayerData.Level ) * 100 * 0.01f;
