@@ -684,11 +684,11 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 				break;
 			case 4 : // 골드
 				// 구글 업적을 완성시킨다~
-				CSingleton<CGooglePlayManager>.GetInst.UpdateReaderBorad(CSingleton<CStringManager>.GetInst.GetString(2781), (int)ack.Value - CSingleton<CPlayerManager>.GetInst.PlayerGold);
+				CSingleton<CGooglePlayManager>.GetInst.UpdateReaderBorad(CSingleton<CStringManager>.GetInst.GetString(2781), ack.Value - CSingleton<CPlayerManager>.GetInst.PlayerGold);
 				// Reward amount is the new server gold total minus the local gold still held, so
 				// it must run before Gold is overwritten on the next line. Example: local 1000,
 				// ack.Value 1500, reward shown 500.
-				CSingleton<DungeonDataMgr>.GetInst.SetRewardSoldierCode(0, ack.Type, (int)ack.Value - CSingleton<CPlayerManager>.GetInst.PlayerGold, ack.UserLevel, ack.UserExp);
+				CSingleton<DungeonDataMgr>.GetInst.SetRewardSoldierCode(0, ack.Type, ack.Value - CSingleton<CPlayerManager>.GetInst.PlayerGold, ack.UserLevel, ack.UserExp);
 				// Writes the backing field directly, not PlayerGold, so the top bar is not
 				// refreshed here.
 				CSingleton<CPlayerManager>.GetInst.MemPlayerData.Gold = ack.Value;
@@ -733,7 +733,7 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 				// Clear exp panel gets the soldier's old exp from s and the new exp from the
 				// server. It must run before the fields below are overwritten. The first value is
 				// 30 plus 2 per transcend, e.g. transcend 3 gives 36.
-				CBattleManager.Get.SetClearExpSoldier(30 + s.MemTranscend * 2, nCount++, s.MemMercenaryBase.MemName[(int)CStringManager.MemStringType], s.MemMercenaryBase.MemTexture, (uint)s.MemExp, (uint)sData_.exp);
+				CBattleManager.Get.SetClearExpSoldier(30 + s.MemTranscend * 2, nCount++, s.MemMercenaryBase.MemName[(int)CStringManager.MemStringType], s.MemMercenaryBase.MemTexture, s.MemExp, (uint)sData_.exp);
 
 				s.MemLevel = sData_.level;
 				s.MemExp = (uint)sData_.exp;
