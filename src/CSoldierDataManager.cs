@@ -177,7 +177,7 @@ public class CSoldierDataManager : CSingleton<CSoldierDataManager>
 		NewNode.MemEnchantExp = data_.enchantexp;
 		NewNode.MemLevel = data_.level;
 		NewNode.MemExp = (uint)data_.exp;
-		NewNode.MemTranscend = (int)data_.transcend;
+		NewNode.MemTranscend = data_.transcend;
 		NewNode.MemNew = false;
 
 		// This only keeps MemLeaderServerID when it already equals this pk. It never picks a new
@@ -305,7 +305,7 @@ public class CSoldierDataManager : CSingleton<CSoldierDataManager>
 		NewNode.MemEnchantExp = data_.enchantexp;
 		NewNode.MemLevel = data_.level;
 		NewNode.MemExp = (uint)data_.exp;
-		NewNode.MemTranscend = (int)data_.transcend;
+		NewNode.MemTranscend = data_.transcend;
 		NewNode.MemNew = true;
 		
 
@@ -322,7 +322,7 @@ public class CSoldierDataManager : CSingleton<CSoldierDataManager>
 		NewNode.MemEnchantExp = data_.enchantexp;
 		NewNode.MemLevel = data_.level;
 		NewNode.MemExp = (uint)data_.exp;
-		NewNode.MemTranscend = (int)data_.transcend;
+		NewNode.MemTranscend = data_.transcend;
 		NewNode.MemNew = isnew;
 
 		return NewNode;
@@ -556,7 +556,7 @@ public class CSoldierDataManager : CSingleton<CSoldierDataManager>
 	public void FomationLevelUpDate(C2G_BOARD_LEVELUP_ACK ack)
 	{
 		// BoardType starts at 1, so board 1 updates MemSoldierFormationLevel[0].
-		MemSoldierFormationLevel[ack.BoardType-1] = (int)ack.BoardLevel;
+		MemSoldierFormationLevel[ack.BoardType-1] = ack.BoardLevel;
 		CSingleton<CPlayerManager>.GetInst.SetGold(ack.ChangeMoney);
 		// Each open line-up window is redrawn so that it shows the new level. In the arena, guild
 		// and match windows, and in the raid attack window, the level-up popup is also closed.
