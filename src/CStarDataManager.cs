@@ -90,7 +90,7 @@ public class CStarDataManager : CSingleton<CStarDataManager>
         // one.
         if (conditiondata != null && conditiondata.NextID != 0)
         {
-            MemNowID[(int)newdata.MemType - 1] = CSingleton<COtherXMLParser>.GetInst.GetStarData( (uint)newdata.MemCode ).NextID;
+            MemNowID[newdata.MemType - 1] = CSingleton<COtherXMLParser>.GetInst.GetStarData( (uint)newdata.MemCode ).NextID;
         }
 
         else if (conditiondata == null)
