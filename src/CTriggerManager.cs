@@ -365,7 +365,7 @@ public class CTriggerManager
 				// If no camera name matches, _cameraname stays empty and is still passed to
 				// LoadEffect.
 				GameObject _objects = CEffectManager.GetInstance.LoadEffect(_cameraname) as GameObject;
-				chr_.MemEfcAniCam = Object.Instantiate(_objects) as GameObject;
+				chr_.MemEfcAniCam = Object.Instantiate(_objects);
 
 				chr_.MemEfcAniCam.transform.parent = chr_.transform;
 				chr_.MemEfcAniCam.transform.localPosition = Vector3.zero;
