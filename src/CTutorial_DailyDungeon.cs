@@ -456,7 +456,7 @@ public class CTutorial_DailyDungeon : CTutorialBase
             //포메이션 슬롯에 맞는 포메이션 호출
             eFormationSlot Slot = (INGUIWinMgr.GetInst.MemWinList["CGUIBattleReadyWin"] as CGUIBattleReadyWin).GetFomationSlot();
             // -1 and 0 both count as an empty formation slot.
-            for (int i = 0; i < (int)CSingleton<CSoldierDataManager>.GetInst.GetFormation(Slot).Length; i++)
+            for (int i = 0; i < CSingleton<CSoldierDataManager>.GetInst.GetFormation(Slot).Length; i++)
             {
                 if (CSingleton<CSoldierDataManager>.GetInst.GetFormation(Slot)[i] == -1)
                     continue;
