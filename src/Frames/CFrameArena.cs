@@ -71,7 +71,7 @@ class CFrameArena : IFrameBattle
             if (0 < formation[i] && soldiers.MemSoldierData.ContainsKey(formation[i]))
             {
                 CSoldierDataBase soldier = soldiers.MemSoldierData[formation[i]];
-                CCharMngr.Get.Create(soldier.MemMercenaryBase.MemCode, formation[i], i, true, (int)soldier.MemLevel, (int)soldier.MemEnchant, 0, 0, (float)soldier.MemExp, 1);
+                CCharMngr.Get.Create(soldier.MemMercenaryBase.MemCode, formation[i], i, true, soldier.MemLevel, soldier.MemEnchant, 0, 0, soldier.MemExp, 1);
             }
         }
         CArenaMatchData match = CSingleton<CArenaDataManager>.GetInst.GetMatchList(CSingleton<CArenaDataManager>.GetInst.SlotNumber);
