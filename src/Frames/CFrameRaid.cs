@@ -84,7 +84,7 @@ class CFrameRaid : IFrameBattle
             if (0 < formation[i] && CSingleton<CSoldierDataManager>.GetInst.MemSoldierData.ContainsKey(formation[i]))
             {
                 CSoldierDataBase soldier = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[formation[i]];
-                CCharMngr.Get.Create(soldier.MemMercenaryBase.MemCode, formation[i], i, true, (int)soldier.MemLevel, (int)soldier.MemEnchant, 0, 0, (float)soldier.MemExp, 1);
+                CCharMngr.Get.Create(soldier.MemMercenaryBase.MemCode, formation[i], i, true, soldier.MemLevel, soldier.MemEnchant, 0, 0, soldier.MemExp, 1);
                 CSingleton<CGUIRaidControl>.GetInst.SetSkillData(formation[i]);
             }
         }
