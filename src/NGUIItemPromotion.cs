@@ -393,10 +393,10 @@ public class NGUIItemPromotion : INGUIWin
 
             m_Star.fillAmount = grade;
 
-            m_PromotionMatCount[0].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50001).ToString();
-            m_PromotionMatCount[1].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50002).ToString();
-            m_PromotionMatCount[2].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50003).ToString();
-            m_PromotionMatCount[3].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50004).ToString();
+            m_PromotionMatCount[0].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50001).ToString();
+            m_PromotionMatCount[1].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50002).ToString();
+            m_PromotionMatCount[2].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50003).ToString();
+            m_PromotionMatCount[3].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50004).ToString();
 
             CUtility.StringBuilderClear();
             int price = (int)((CEquipItem)CSingleton<CItemInventoryDataMgr>.GetInst.GetAllItem(m_SelectedPK).BaseItem).UpGradeGold;
@@ -533,10 +533,10 @@ public class NGUIItemPromotion : INGUIWin
 
        m_Star.fillAmount = 0;
 
-        m_PromotionMatCount[0].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50001).ToString();
-        m_PromotionMatCount[1].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50002).ToString();
-        m_PromotionMatCount[2].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50003).ToString();
-        m_PromotionMatCount[3].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount((uint)50004).ToString();
+        m_PromotionMatCount[0].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50001).ToString();
+        m_PromotionMatCount[1].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50002).ToString();
+        m_PromotionMatCount[2].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50003).ToString();
+        m_PromotionMatCount[3].text = "x" + CSingleton<CItemInventoryDataMgr>.GetInst.GetStoneItemCount(50004).ToString();
 
         m_NeedGold.text = "[D8A276]" + 0.ToString();
     }
