@@ -489,13 +489,13 @@ public class QuestManager : CSingleton<QuestManager>
 
             // The popup reads the reward from m_AcceptQuest, so it must be built before the quest
             // is removed on the next line.
-            QuestClearPopup((uint)ack.CompleteQuestData.quest_id, TmpQuestType);
+            QuestClearPopup(ack.CompleteQuestData.quest_id, TmpQuestType);
 
-            m_AcceptQuest.Remove((uint)ack.CompleteQuestData.quest_id);
+            m_AcceptQuest.Remove(ack.CompleteQuestData.quest_id);
             
             // Completing a story quest that owns a special group drops every accepted special
             // quest and its state, then accepts the group's quests fresh.
-            if(ThisQuestHasSpecialQuest((uint)ack.CompleteQuestData.quest_id) == true)
+            if(ThisQuestHasSpecialQuest(ack.CompleteQuestData.quest_id) == true)
             {
                 foreach(SpecialQuestData Temp in m_AcceptSpecialQuest.Values)
                 {
@@ -505,9 +505,9 @@ public class QuestManager : CSingleton<QuestManager>
                 m_AcceptSpecialQuest.Clear();
                 m_SortedSpecialQuest.Clear();
 
-                if (COtherXMLParser.GetInst.MemSpecialQuestGroup.ContainsKey((uint)ack.CompleteQuestData.quest_id))
+                if (COtherXMLParser.GetInst.MemSpecialQuestGroup.ContainsKey(ack.CompleteQuestData.quest_id))
                 {
-                    uint[] TmpArr = COtherXMLParser.GetInst.MemSpecialQuestGroup[(uint)ack.CompleteQuestData.quest_id].S_QuestID;
+                    uint[] TmpArr = COtherXMLParser.GetInst.MemSpecialQuestGroup[ack.CompleteQuestData.quest_id].S_QuestID;
                     for (int i = 0; i < TmpArr.Length; ++i)
                     {
                         AddQuest(TmpArr[i]);
@@ -515,29 +515,29 @@ public class QuestManager : CSingleton<QuestManager>
                 }
             }
 
-            m_AcceptQuestState.Remove((uint)ack.CompleteQuestData.quest_id);
-            m_SortedQuest.Remove((uint)ack.CompleteQuestData.quest_id);
+            m_AcceptQuestState.Remove(ack.CompleteQuestData.quest_id);
+            m_SortedQuest.Remove(ack.CompleteQuestData.quest_id);
             m_SortedQuest.Sort(m_Mysorting3);
         }
-        else if (m_AcceptDailyQuest.ContainsKey((uint)ack.CompleteQuestData.quest_id))
+        else if (m_AcceptDailyQuest.ContainsKey(ack.CompleteQuestData.quest_id))
         {
-            QuestClearPopup((uint)ack.CompleteQuestData.quest_id, TmpQuestType);
+            QuestClearPopup(ack.CompleteQuestData.quest_id, TmpQuestType);
 
-            m_AcceptDailyQuest.Remove((uint)ack.CompleteQuestData.quest_id);
-            m_AcceptQuestState.Remove((uint)ack.CompleteQuestData.quest_id);
-            m_SortedDailyQuest.Remove((uint)ack.CompleteQuestData.quest_id);
+            m_AcceptDailyQuest.Remove(ack.CompleteQuestData.quest_id);
+            m_AcceptQuestState.Remove(ack.CompleteQuestData.quest_id);
+            m_SortedDailyQuest.Remove(ack.CompleteQuestData.quest_id);
             m_SortedDailyQuest.Sort(m_Mysorting);
         }
-        else if (m_AcceptSpecialQuest.ContainsKey((uint)ack.CompleteQuestData.quest_id))
+        else if (m_AcceptSpecialQuest.ContainsKey(ack.CompleteQuestData.quest_id))
         {
             m_ReserveCompleteAck = ack;
             m_isReserveCompleteAck = true;
 
-            QuestClearPopup((uint)ack.CompleteQuestData.quest_id, TmpQuestType);
+            QuestClearPopup(ack.CompleteQuestData.quest_id, TmpQuestType);
 
-            m_AcceptSpecialQuest.Remove((uint)ack.CompleteQuestData.quest_id);
-            m_AcceptQuestState.Remove((uint)ack.CompleteQuestData.quest_id);
-            m_SortedSpecialQuest.Remove((uint)ack.CompleteQuestData.quest_id);
+            m_AcceptSpecialQuest.Remove(ack.CompleteQuestData.quest_id);
+            m_AcceptQuestState.Remove(ack.CompleteQuestData.quest_id);
+            m_SortedSpecialQuest.Remove(ack.CompleteQuestData.quest_id);
             m_SortedSpecialQuest.Sort(m_Mysorting);
         }
 
@@ -684,7 +684,7 @@ public class QuestManager : CSingleton<QuestManager>
             {
                 for (int i = 0; i < m_ReserveCompleteAck.NextQuestDataList.Count; ++i)
                 {
-                    AddQuest((uint)m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
+                    AddQuest(m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
                 }
             }
             // The list is nulled so a later close cannot add the same next quests again.
@@ -726,7 +726,7 @@ public class QuestManager : CSingleton<QuestManager>
             {
                 for (int i = 0; i < m_ReserveCompleteAck.NextQuestDataList.Count; ++i)
                 {
-                    AddQuest((uint)m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
+                    AddQuest(m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
                 }
             }
             m_ReserveCompleteAck.NextQuestDataList = null;
@@ -777,7 +777,7 @@ public class QuestManager : CSingleton<QuestManager>
             {
                 for (int i = 0; i < m_ReserveCompleteAck.NextQuestDataList.Count; ++i)
                 {
-                    AddQuest((uint)m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
+                    AddQuest(m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
                 }
             }
             m_ReserveCompleteAck.NextQuestDataList = null;
@@ -816,7 +816,7 @@ public class QuestManager : CSingleton<QuestManager>
             {
                 for(int i = 0; i < m_ReserveCompleteAck.NextQuestDataList.Count; ++i)
                 {
-                    AddQuest((uint)m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
+                    AddQuest(m_ReserveCompleteAck.NextQuestDataList[i].quest_id, m_ReserveCompleteAck.NextQuestDataList[i].progress_count, (eQuestState)m_ReserveCompleteAck.NextQuestDataList[i].progress_state);
                 }
             }
             m_ReserveCompleteAck.NextQuestDataList = null;
@@ -860,32 +860,32 @@ public class QuestManager : CSingleton<QuestManager>
         // an entry. Its state is then set from progress_state.
         for (int i = 0; i < ack.UpdateQuestDataList.Count; ++i)
         {
-            TmpQuestType = CSingleton<COtherXMLParser>.GetInst.GetQuestDataType((uint)ack.UpdateQuestDataList[i].quest_id);
+            TmpQuestType = CSingleton<COtherXMLParser>.GetInst.GetQuestDataType(ack.UpdateQuestDataList[i].quest_id);
             switch (TmpQuestType)
             {
                 case eQuestType.StoryQuest:
-                    if (!m_AcceptQuest.ContainsKey((uint)ack.UpdateQuestDataList[i].quest_id))
-                        AddQuest((uint)ack.UpdateQuestDataList[i].quest_id, ack.UpdateQuestDataList[i].progress_count);
+                    if (!m_AcceptQuest.ContainsKey(ack.UpdateQuestDataList[i].quest_id))
+                        AddQuest(ack.UpdateQuestDataList[i].quest_id, ack.UpdateQuestDataList[i].progress_count);
                     break;
                 case eQuestType.DailyQuest:
-                    if (!m_AcceptDailyQuest.ContainsKey((uint)ack.UpdateQuestDataList[i].quest_id))
-                        AddQuest((uint)ack.UpdateQuestDataList[i].quest_id, ack.UpdateQuestDataList[i].progress_count);
+                    if (!m_AcceptDailyQuest.ContainsKey(ack.UpdateQuestDataList[i].quest_id))
+                        AddQuest(ack.UpdateQuestDataList[i].quest_id, ack.UpdateQuestDataList[i].progress_count);
                     break;
                 case eQuestType.SpecialQuest:
-                    if (!m_AcceptSpecialQuest.ContainsKey((uint)ack.UpdateQuestDataList[i].quest_id))
-                        AddQuest((uint)ack.UpdateQuestDataList[i].quest_id, ack.UpdateQuestDataList[i].progress_count);
+                    if (!m_AcceptSpecialQuest.ContainsKey(ack.UpdateQuestDataList[i].quest_id))
+                        AddQuest(ack.UpdateQuestDataList[i].quest_id, ack.UpdateQuestDataList[i].progress_count);
                     break;
             }
 
             switch ((eQuestState)ack.UpdateQuestDataList[i].progress_state)
             {
                 case eQuestState.InProgress:
-                    m_AcceptQuestState[(uint)ack.UpdateQuestDataList[i].quest_id].m_CurNumberCondition = ack.UpdateQuestDataList[i].progress_count;
+                    m_AcceptQuestState[ack.UpdateQuestDataList[i].quest_id].m_CurNumberCondition = ack.UpdateQuestDataList[i].progress_count;
                     break;
                 case eQuestState.SatisfyCondition:
-                    m_AcceptQuestState[(uint)ack.UpdateQuestDataList[i].quest_id].m_CurNumberCondition = ack.UpdateQuestDataList[i].progress_count;
-                    if (!m_AcceptQuestState[(uint)ack.UpdateQuestDataList[i].quest_id].m_ClearQuest)
-                        m_AcceptQuestState[(uint)ack.UpdateQuestDataList[i].quest_id].SetClear();
+                    m_AcceptQuestState[ack.UpdateQuestDataList[i].quest_id].m_CurNumberCondition = ack.UpdateQuestDataList[i].progress_count;
+                    if (!m_AcceptQuestState[ack.UpdateQuestDataList[i].quest_id].m_ClearQuest)
+                        m_AcceptQuestState[ack.UpdateQuestDataList[i].quest_id].SetClear();
                     break;
                 // The client does not expect this state in an update, so it is only logged and
                 // nothing changes.
