@@ -523,7 +523,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 					{
 						// The popup reads the key reward entry for the current ProgressCount
 						// before SetServerDataSelect applies the server's selection.
-						INGUIWinMgr.GetInst.OpenWindow("CGUIOneBtValuePopup", 3, (int)CSingleton<COtherXMLParser>.GetInst.MemKeyRewardData[CSingleton<CEventManager>.GetInst.ProgressCount].Key);
+						INGUIWinMgr.GetInst.OpenWindow("CGUIOneBtValuePopup", 3, CSingleton<COtherXMLParser>.GetInst.MemKeyRewardData[CSingleton<CEventManager>.GetInst.ProgressCount].Key);
 						CSingleton<CEventManager>.GetInst.SetServerDataSelect(ack.TR_KeyReward);
 
 						CSingleton<CSceneLoadingManager>.GetInst.CloseRunLoading();
@@ -2321,7 +2321,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 			case PACKET.C2G_SERVER_HEARTBEAT_REQ:
 				{
 					C2G_SERVER_HEARTBEAT_REQ hbReq = Recive<C2G_SERVER_HEARTBEAT_REQ>(packetParam);
-					Console.WriteLine((int)hbReq.Ping);
+					Console.WriteLine(hbReq.Ping);
 					SendPing();
 				} break;
 
