@@ -39,7 +39,7 @@ namespace ServerNet.Impl
     public event EventHandler<AsyncSocketSendEventArgs> OnSend;
     public event EventHandler<AsyncSocketErrorEventArgs> OnError;
 
-    public AdvancedAsyncSocketClient() : this((byte[])null)
+    public AdvancedAsyncSocketClient() : this(null)
     {
     }
 
