@@ -256,14 +256,14 @@ namespace ServerNet.Message
     /// </summary>
     public void SetAddData( ushort size, byte[] InData )
     {
-      byte[] tmp = new byte[(int)m_offset];
+      byte[] tmp = new byte[m_offset];
       if( m_buffer != null )
       {
-        System.Array.Copy(m_buffer, tmp, (int)m_offset);
+        System.Array.Copy(m_buffer, tmp, m_offset);
       }
       m_buffer = new byte[ m_offset + size ];
-      System.Array.Copy(tmp, m_buffer, (int)m_offset);
-      System.Array.Copy(InData, 0, m_buffer, (int)m_offset, size);
+      System.Array.Copy(tmp, m_buffer, m_offset);
+      System.Array.Copy(InData, 0, m_buffer, m_offset, size);
       m_offset += size;
       // The difference is an int, and only its low two bytes are stored. m_offset 12 writes 04 00.
       byte[] bytes = BitConverter.GetBytes(m_offset - 8);
