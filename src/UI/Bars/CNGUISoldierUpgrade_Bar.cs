@@ -22,7 +22,7 @@ public class CNGUISoldierUpgrade_Bar : MonoBehaviour
     public void SetReinforcementData(CSoldierUpgradeBarInfo data_, CGUIReinforcement tab_, UIEventListener.VoidDelegate delegate_)
     {
         CSoldierDataBase soldier = Soldier(data_);
-        data_.Active = 0 < tab_.SelectPK || (byte)soldier.MemEnchant < soldier.MemMercenaryBase.MemEnchantMax;
+        data_.Active = 0 < tab_.SelectPK || soldier.MemEnchant < soldier.MemMercenaryBase.MemEnchantMax;
         Bind(data_, tab_, delegate_);
     }
 
@@ -38,7 +38,7 @@ public class CNGUISoldierUpgrade_Bar : MonoBehaviour
     public void SetTranscendenceData(CSoldierUpgradeBarInfo data_, CGUITranscendence2 tab_, UIEventListener.VoidDelegate delegate_)
     {
         CSoldierDataBase main = CSingleton<CSoldierDataManager>.GetInst.FindSoldierPKData(tab_.SelectPK);
-        data_.Active = main == null ? (int)Soldier(data_).MemTranscend < 5
+        data_.Active = main == null ? Soldier(data_).MemTranscend < 5
             : !InDefence(data_) && main.MemMercenaryBase.MemCode == Soldier(data_).MemMercenaryBase.MemCode;
         Bind(data_, tab_, delegate_);
     }
