@@ -101,7 +101,7 @@ public class CGUIPartMap : INGUIWin
 
             bool open = stages[i] <= nextStage;
             MemLockIcon[i].SetActive(!open);
-            UIEventListener.Get(MemStageBt[i]).parameter = open ? (object)stages[i] : null;
+            UIEventListener.Get(MemStageBt[i]).parameter = open ? stages[i] : null;
 
             if (questNum_ == stages[i])
             {
