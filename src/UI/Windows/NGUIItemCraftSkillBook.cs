@@ -99,7 +99,7 @@ public class NGUIItemCraftSkillBook : INGUIWin
         CItem item = index_ < MemList.Count ? MemList[index_] : null;
         row.GetComponent<UITexture>().sellectTextureNum = item != null ? item.BaseItem.IconNumber : 1;
         row.transform.FindChild("Select").gameObject.SetActive(item != null && MemMaterialPKs.Contains(item.ItemPk));
-        UIEventListener.Get(row).onClick = item != null ? ItemBtn : (UIEventListener.VoidDelegate)null;
+        UIEventListener.Get(row).onClick = item != null ? ItemBtn : null;
         UIEventListener.Get(row).parameter = item;
     }
 
