@@ -102,7 +102,7 @@ public class NGUIItemStrengthen : INGUIWin
         CItem item = index_ < MemList.Count ? MemList[index_] : null;
         row.GetComponent<UITexture>().sellectTextureNum = item != null ? item.BaseItem.IconNumber : 1;
         row.transform.FindChild("Select").gameObject.SetActive(item != null && (item.ItemPk == MemSelectedPK || MemMaterialPKs.Contains(item.ItemPk)));
-        UIEventListener.Get(row).onClick = item != null ? ItemBtn : (UIEventListener.VoidDelegate)null;
+        UIEventListener.Get(row).onClick = item != null ? ItemBtn : null;
         UIEventListener.Get(row).parameter = item;
     }
 
