@@ -49,7 +49,7 @@ public class UIScrollView2 : UIScrollView
             if (mList.Count <= 0)
                 return null;
 
-			return (UIListItem)(mList[0]);
+			return mList[0];
         }
     }
 
@@ -61,7 +61,7 @@ public class UIScrollView2 : UIScrollView
             if (mList.Count <= 0)
                 return null;
 
-			return (UIListItem)(mList[mList.Count-1]);
+			return mList[mList.Count-1];
         }
     }
 
@@ -319,7 +319,7 @@ public class UIScrollView2 : UIScrollView
             // Indices run in a row from the head; the callback refills each reused row with its
             // new data.
             index = i + headIndex;
-            item = (UIListItem)mList[i];
+            item = mList[i];
             item.SetIndex(index);
             mCallback(item, index);
         }
@@ -337,7 +337,7 @@ public class UIScrollView2 : UIScrollView
             index = tailIndex - i;
     		// Walks backwards from the tail, so the tail gets tailIndex and the head gets
     		// tailIndex minus count plus 1.
-    		item = (UIListItem)mList[count - i - 1];
+    		item = mList[count - i - 1];
             item.SetIndex(index);
             mCallback(item, index);
         }
@@ -701,7 +701,7 @@ public class UIScrollView2 : UIScrollView
         UIListItem item = null;
 		for(int i = 0; i < mList.Count; i++)
         {
-			item = (UIListItem)mList[i];
+			item = mList[i];
             // Row objects are destroyed immediately, so a new AddChild in the same frame does not
             // find the old rows still present.
             DestroyImmediate(item.Target);
