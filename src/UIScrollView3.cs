@@ -288,12 +288,12 @@ public class UIScrollView3 : UIScrollView
 			this.mFirstTemplate.localPosition = new Vector3(startX, startY, 0f);
 			// Last row index uses integer division, e.g. 10 entries in 3 columns puts the last
 			// template on row 3.
-			this.mLastTemplate.localPosition = new Vector3(startX + (float)(this.LineCount - 1) * this.CellWidth, startY - this.CellHeight * (float)((count - 1) / this.LineCount), 0f);
+			this.mLastTemplate.localPosition = new Vector3(startX + (this.LineCount - 1) * this.CellWidth, startY - this.CellHeight * ((count - 1) / this.LineCount), 0f);
 		}
 		else
 		{
 			this.mFirstTemplate.localPosition = new Vector3(startX, startY, 0f);
-			this.mLastTemplate.localPosition = new Vector3(startX + this.CellWidth * (float)((count - 1) / this.LineCount), startY - (float)(this.LineCount - 1) * this.CellHeight, 0f);
+			this.mLastTemplate.localPosition = new Vector3(startX + this.CellWidth * ((count - 1) / this.LineCount), startY - (this.LineCount - 1) * this.CellHeight, 0f);
 		}
 		// Bounds are marked as calculated so the bounds getter does not recompute them.
 		this.mCalculatedBounds = true;
@@ -429,8 +429,8 @@ public class UIScrollView3 : UIScrollView
 				// Vertical fills row by row: index 7 in 3 columns is row 2, column 1.
 				int row = this.mList[i].Index / columns;
 				int column = this.mList[i].Index - columns * row;
-				position.x += startX + (float)column * this.CellWidth;
-				position.y -= (-startY + (float)row * this.CellHeight);
+				position.x += startX + column * this.CellWidth;
+				position.y -= (-startY + row * this.CellHeight);
 				itemTransform.localPosition = position;
 				itemTransform.name = string.Format("item index:{0}", this.mList[i].Index);
 			}
@@ -445,8 +445,8 @@ public class UIScrollView3 : UIScrollView
 				// Horizontal fills column by column: index 7 in 3 rows is column 2, row 1.
 				int column = this.mList[j].Index / rows;
 				int row = this.mList[j].Index - rows * column;
-				position.x += startX + (float)column * this.CellWidth;
-				position.y -= (-startY + (float)row * this.CellHeight);
+				position.x += startX + column * this.CellWidth;
+				position.y -= (-startY + row * this.CellHeight);
 				itemTransform.localPosition = position;
 				itemTransform.name = string.Format("item index:{0}", this.mList[j].Index);
 			}
