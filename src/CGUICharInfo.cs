@@ -279,7 +279,7 @@ public class CGUICharInfo
 
             // The level cap is 30 plus 2 per transcend step. For example, transcend 2 gives 34.
             // The same formula is used for the Max check below and in the random level-up case.
-            MemMaxLevel.text = (30 + soldierdata.MemTranscend * 2).ToString();
+            MemMaxLevel.text = (Common.Define.CharacterLevelMax + soldierdata.MemTranscend * 2).ToString();
 
             MemJobName.text = JobNameSetting(soldierdata.MemMercenaryBase.MemType);
             MemJobIcon.sellectIconNum = (int)soldierdata.MemMercenaryBase.MemType;
@@ -309,7 +309,7 @@ public class CGUICharInfo
 
             // At the level cap, the text reads "Max" and the bar is full, whatever the experience
             // numbers are.
-            if (soldierdata.MemLevel == 30 + soldierdata.MemTranscend * 2)
+            if (soldierdata.MemLevel == Common.Define.CharacterLevelMax + soldierdata.MemTranscend * 2)
             {
                 MemExpValue.text = "Max";
                 MemExpPercent.text = string.Empty;
@@ -521,7 +521,7 @@ public class CGUICharInfo
                 break;
 			case "Btn_RandomLvup" :
 				//랜덤 레벨업 할 수 있는 레벨일때 
-				if ( MemInvenWin.ModelData.MemLevel < 30 + MemInvenWin.ModelData.MemTranscend * 2)
+				if ( MemInvenWin.ModelData.MemLevel < Common.Define.CharacterLevelMax + MemInvenWin.ModelData.MemTranscend * 2)
 				{
 					INGUIWinMgr.GetInst.OpenWindow("CNGUIRandomLevelupPopup", MemInvenWin.ModelData.MemServerId);
 				}
@@ -593,7 +593,7 @@ public class CGUICharInfo
 					INGUIWinMgr.GetInst.OpenWindow("CGUISoldierUpgrade", openWin);
 				}
 					//강화,성장,초월 다 불가능 한 상태
-					else if(MemInvenWin.ModelData.MemEnchant >=  MemInvenWin.ModelData.MemMercenaryBase.MemEnchantMax && MemInvenWin.ModelData.MemLevel < 30 + MemInvenWin.ModelData.MemTranscend * 2 
+					else if(MemInvenWin.ModelData.MemEnchant >=  MemInvenWin.ModelData.MemMercenaryBase.MemEnchantMax && MemInvenWin.ModelData.MemLevel < Common.Define.CharacterLevelMax + MemInvenWin.ModelData.MemTranscend * 2 
 					&& (uint)MemInvenWin.ModelData.MemMercenaryBase.MemRank < arousalRank)
 					{
                           CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(1335),
@@ -606,7 +606,7 @@ public class CGUICharInfo
 					&& MemInvenWin.ModelData.MemLevel < 40 && CSingleton<CSoldierDataManager>.GetInst.CheckTransSoldier(MemInvenWin.ModelData.MemServerId) == false)
 					{
 						//성장이 가능한 상태 
-						if(MemInvenWin.ModelData.MemLevel <= 30 + MemInvenWin.ModelData.MemTranscend * 2)
+						if(MemInvenWin.ModelData.MemLevel <= Common.Define.CharacterLevelMax + MemInvenWin.ModelData.MemTranscend * 2)
 						{
 							CSingleton<CPopupManager>.GetInst.OpenPopup(Common.ePopupBtnType.Type_Ok, CSingleton<CStringManager>.GetInst.GetString(1335), CSingleton<CStringManager>.GetInst.GetString(1693),
 							CSingleton<CStringManager>.GetInst.GetString(836), string.Empty, string.Empty, string.Empty, null, null);

@@ -716,7 +716,7 @@ public class CGUIFriendInven : INGUIWin {
 			MemLevel.text								= CSingleton<CStringManager>.GetInst.GetString(155)+SoldierData.SoldierLevel+"/";
 			MemLevel.fontSize							= CSingleton<CStringManager>.GetInst.GetStringSize(155);
 			// 최대 레벨
-			MemMaxLevel.text							= (30+(SoldierData.SoldierTranscend*2)).ToString();
+			MemMaxLevel.text							= (Common.Define.CharacterLevelMax+(SoldierData.SoldierTranscend*2)).ToString();
 			
 			// 직업 이름
 			MemJobName.text								= JobNameSetting(TableXml.MemType);
@@ -751,7 +751,7 @@ public class CGUIFriendInven : INGUIWin {
 					
 					// The level cap uses the same rule as MemMaxLevel. At the cap the bar is shown
 					// full with the text "Max", whatever the experience values are.
-					if(SoldierData.SoldierLevel == (30+(SoldierData.SoldierTranscend*2)))
+					if(SoldierData.SoldierLevel == (Common.Define.CharacterLevelMax+(SoldierData.SoldierTranscend*2)))
 					{
 						MemExpValue.text			= "Max";
 						MemExpPercent.text			= string.Empty;

@@ -112,7 +112,7 @@ public class CGUISoldierInfoPopup : INGUIWin
         MemCharLevel.text = MemSelectSoldierData.MemLevel.ToString() + "/";
         // The level cap is 30 plus 2 per transcend step. For example, a MemTranscend of 3 gives a
         // cap of 36.
-        MemMaxLevel.text = (30 + MemSelectSoldierData.MemTranscend * 2).ToString();
+        MemMaxLevel.text = (Common.Define.CharacterLevelMax + MemSelectSoldierData.MemTranscend * 2).ToString();
         // An enchant of zero shows no label at all, not "+0".
         if (MemSelectSoldierData.MemEnchant != 0)
         {

@@ -224,7 +224,7 @@ public class CGUITranscendence2 : ISoldierUpgradeLeftWin
             CSoldierDataBase cSoldierDataBase = CSingleton<CSoldierDataManager>.GetInst.MemSoldierData[this.SelectPK];
             // The level cap grows by 2 for each transcend step from a base of 30. For example,
             // MemTranscend 2 shows "34 ▶ 36".
-            this.MemLevelText.text = CSingleton<CStringManager>.GetInst.GetString(384)  +" "+ (30 + (cSoldierDataBase.MemTranscend * 2)) + " ▶ " + (30 + ((cSoldierDataBase.MemTranscend + 1) * 2));
+            this.MemLevelText.text = CSingleton<CStringManager>.GetInst.GetString(384)  +" "+ (Common.Define.CharacterLevelMax + (cSoldierDataBase.MemTranscend * 2)) + " ▶ " + (Common.Define.CharacterLevelMax + ((cSoldierDataBase.MemTranscend + 1) * 2));
             this.MemLevelText.fontSize = CSingleton<CStringManager>.GetInst.GetStringSize(384);
             this.MemLevelText.gameObject.SetActive(true);
 

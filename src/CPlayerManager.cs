@@ -733,7 +733,7 @@ public class CPlayerManager : CSingleton<CPlayerManager>
 				// Clear exp panel gets the soldier's old exp from s and the new exp from the
 				// server. It must run before the fields below are overwritten. The first value is
 				// 30 plus 2 per transcend, e.g. transcend 3 gives 36.
-				CBattleManager.Get.SetClearExpSoldier(30 + s.MemTranscend * 2, nCount++, s.MemMercenaryBase.MemName[(int)CStringManager.MemStringType], s.MemMercenaryBase.MemTexture, s.MemExp, (uint)sData_.exp);
+				CBattleManager.Get.SetClearExpSoldier(Common.Define.CharacterLevelMax + s.MemTranscend * 2, nCount++, s.MemMercenaryBase.MemName[(int)CStringManager.MemStringType], s.MemMercenaryBase.MemTexture, s.MemExp, (uint)sData_.exp);
 
 				s.MemLevel = sData_.level;
 				s.MemExp = (uint)sData_.exp;

@@ -2092,7 +2092,7 @@ public partial class ServerManager : CSingleton<ServerManager>
 								// example, transcend 3 gives 36. The old experience is passed
 								// before the fields below overwrite it, so the display can show
 								// the gain.
-								CBattleManager.Get.SetClearExpSoldier(30 + (tempData.MemTranscend * 2), countEnterSoldier++, tempData.MemMercenaryBase.MemName
+								CBattleManager.Get.SetClearExpSoldier(Common.Define.CharacterLevelMax + (tempData.MemTranscend * 2), countEnterSoldier++, tempData.MemMercenaryBase.MemName
 								[(int)CStringManager.MemStringType],
 										tempData.MemMercenaryBase.MemTexture,
 										tempData.MemExp,
