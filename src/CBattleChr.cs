@@ -3861,10 +3861,10 @@ public class CBattleChr : IEffect
 				this.DamageEffect(component, efcID_, dummyName_);
 			}
 			// Hitting an enemy weapon also deals half damage to the unit stored under PK
-			// 9223372036854775806.
+			// Define.PK_DOOR, the gate.
 			if (component.MemBattleInfo.TypeBattleObj == Common.eTypeBattleObj.Weapon && component.MemBattleInfo.AllyType == Common.eTeamType.Enemy)
 			{
-				this.Damege(CCharMngr.Get.MemCharData[9223372036854775806L], num3 * 0.5f, num, num2);
+				this.Damege(CCharMngr.Get.MemCharData[Common.Define.PK_DOOR], num3 * 0.5f, num, num2);
 			}
 			// End-of-attack buffs run only once, on the final hit.
 			if (this.MemLastHit)

@@ -629,7 +629,7 @@ public class CCharMngr
     {
         // The ID is fixed at long.MaxValue - 1, so a second door replaces the first in every
         // table.
-        long serID_ = 9223372036854775806;      //최대값에서 하나작은값
+        long serID_ = Common.Define.PK_DOOR;      //최대값에서 하나작은값
         GameObject mesh_ID;
         GameObject mesh_DAMAGE;
         GameObject createParent = new GameObject("Dummy_R");

@@ -501,12 +501,12 @@ internal class CFrameWarfare : IFrameBattle
             this.MemLostProc = 1;
             // The HP ratio is only read when this key exists. Otherwise num stays 100 and the
             // request reports 0.
-            if (CCharMngr.Get.MemCharData.ContainsKey(0x7ffffffffffffffe))
+            if (CCharMngr.Get.MemCharData.ContainsKey(Common.Define.PK_DOOR))
             {
                 // The percentage of HP left is sent as 100 - num. At 300 of 1200 HP, num is 25 and
                 // 75 is sent.
-                num = (CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemMaxHp) * 100f;
-                num2 = (int)CCharMngr.Get.MemCharData[0x7ffffffffffffffe].MemChrStatus.MemHp;
+                num = (CCharMngr.Get.MemCharData[Common.Define.PK_DOOR].MemChrStatus.MemHp / CCharMngr.Get.MemCharData[Common.Define.PK_DOOR].MemChrStatus.MemMaxHp) * 100f;
+                num2 = (int)CCharMngr.Get.MemCharData[Common.Define.PK_DOOR].MemChrStatus.MemHp;
             }
             FModManager.GetInstance.PlaySoundUI(6003u);
             CSingleton<ServerManager>.GetInst.SendWarfareRewardReq(false, 100f - num, (int)CSingleton<CGUIWarfareControl>.GetInst.MemDieCnt, 0, 0);
