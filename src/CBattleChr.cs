@@ -2890,7 +2890,7 @@ public class CBattleChr : IEffect
 	/// </summary>
 	protected override void Effect(int efcID_)
 	{
-		if (CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic) == 3 || 1600 >= SystemInfo.systemMemorySize)
+		if (CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic) == 3 || Common.Define.MIN_MEMORY >= SystemInfo.systemMemorySize)
 		{
 			return;
 		}
@@ -2922,7 +2922,7 @@ public class CBattleChr : IEffect
 
 	protected void TargetEffect(int efcID_)
 	{
-		if (CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic) == 3 || 1600 >= SystemInfo.systemMemorySize)
+		if (CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic) == 3 || Common.Define.MIN_MEMORY >= SystemInfo.systemMemorySize)
 		{
 			return;
 		}
@@ -2966,7 +2966,7 @@ public class CBattleChr : IEffect
 
 	protected void FirstTargetEffect(int efcID_)
 	{
-		if (CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic) == 3 || 1600 >= SystemInfo.systemMemorySize)
+		if (CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic) == 3 || Common.Define.MIN_MEMORY >= SystemInfo.systemMemorySize)
 		{
 			return;
 		}

@@ -268,7 +268,7 @@ public class CCharMngr
         // SystemInfo.systemMemorySize is in MB, so devices with 1600 MB or less never get shadows.
         // Above that, Raid and Warfare always get one, and other modes only when the graphic
         // setting is not 1.
-        if (1600 < SystemInfo.systemMemorySize)
+        if (Common.Define.MIN_MEMORY < SystemInfo.systemMemorySize)
         {
             if (eBattleType.Raid == CBattleManager.Get.MemBattleType || eBattleType.Warfare == CBattleManager.Get.MemBattleType || CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(eGameSettingType.eGraohic) != 1) //그래픽 옵션에따라 플랫폼에 따라 그림자를 만들지 말지
             {

@@ -137,7 +137,7 @@ class CFrameBattle : IFrameBattle
 
         // Devices with 1600 MB of memory or less always run without shadows; above that, the
         // graphics setting decides.
-        if (1600 < SystemInfo.systemMemorySize)
+        if (Common.Define.MIN_MEMORY < SystemInfo.systemMemorySize)
         {
             switch(CSingleton<CGameSettingMgr>.GetInst.GetGameSettingValue(Common.eGameSettingType.eGraohic))
             {

@@ -556,7 +556,7 @@ internal class CFrameTitle : IFrameBase
                     // Tutorial bit 2 marks the intro as done. Devices with 1600 MB or less that
                     // have not set it get bits 1 and 2 (value 3) sent, so they skip the intro and
                     // go straight to the lobby below.
-                    if (((CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & 2L) != 2L) && 1600 >= SystemInfo.systemMemorySize)
+                    if (((CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & 2L) != 2L) && Common.Define.MIN_MEMORY >= SystemInfo.systemMemorySize)
                     {//튜토리얼을 스킵하고 저사양이면 IntroDialog 강제비트키;
                         CSingleton<ServerManager>.GetInst.SendTutorial(3L);
                     }
@@ -564,7 +564,7 @@ internal class CFrameTitle : IFrameBase
                     // Order of routing: finished intro or low memory goes to the lobby, a tutorial
                     // value of exactly 0 goes to the intro battle, and any other value resumes the
                     // tutorial battle.
-                    if (((CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & 2L) == 2L) || 1600 >= SystemInfo.systemMemorySize)
+                    if (((CSingleton<CPlayerManager>.GetInst.MemPlayerData.Tutorial & 2L) == 2L) || Common.Define.MIN_MEMORY >= SystemInfo.systemMemorySize)
                     {//인트로 전투 종료
                         CSingleton<CFrameManager>.GetInst.ChangeSceneClass<CFrameLoad_Lobby>(Common.eSceneID.Frame_Load, true, Common.eSceneEffectType.FideInOut, 0.1f, 0.0f);
                     }

@@ -14,7 +14,7 @@ public class CGameSettingMgr : CSingleton<CGameSettingMgr>
 	{
 		if(!GameSettingValueCheck(eGameSettingType.eGraohic))
 		{
-			if(UnityEngine.SystemInfo.systemMemorySize <= 1600)
+			if(UnityEngine.SystemInfo.systemMemorySize <= Common.Define.MIN_MEMORY)
 			{
 				GameOptionValueSave(eGameSettingType.eGraohic, (int)eGameSettingGraphic.Low);
 			}
