@@ -57,8 +57,7 @@ public class CFunctionDamage
 	static public ObscuredFloat SkillHeal(ObscuredInt Basefactor_, ObscuredFloat base_, ObscuredFloat buffBase_, ObscuredFloat skillDam_)
 	{
 		// Healing ignores crit, defence and protect; Basefactor_ is added in full without scaling.
-		ObscuredFloat dam = Basefactor_ + (base_ + buffBase_) * (skillDam_ / (ObscuredFloat)10000);
-		return dam;
+		return Basefactor_ + (base_ + buffBase_) * (skillDam_ / (ObscuredFloat)10000);
 	}
 
 	static public ObscuredFloat Defence(ObscuredFloat Def_, ObscuredFloat AtkPenetrate_)
