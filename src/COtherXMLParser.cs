@@ -2966,16 +2966,14 @@ public class COtherXMLParser : CSingleton<COtherXMLParser>
 	public MercenaryBase GetMercenaryData( long code_ )
 	{
 		// Linear search; returns null when no mercenary has this code.
-		MercenaryBase temp = MemMerCenaryBaseData.FirstOrDefault( p => p.MemCode == code_ );
-		return temp;
+		return MemMerCenaryBaseData.FirstOrDefault( p => p.MemCode == code_ );
 	}
 	#endregion
 
 	#region ▤ 코드 값으로 MercenaryBase 구조체 받아오기...(리스트 변경)
 	public MercenaryBase GetMercenaryDataByBoardNum( int boardnum_ )
 	{
-		MercenaryBase temp = MemMerCenaryBaseData.FirstOrDefault( p => p.MemBoardNum == boardnum_ );
-		return temp;
+		return MemMerCenaryBaseData.FirstOrDefault( p => p.MemBoardNum == boardnum_ );
 	}
 	#endregion
 
