@@ -97,8 +97,7 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
     {
         // Digit four gives the map number within the chapter, e.g. 1103001 % 10000 = 3001, / 1000
         // = 3.
-        int num = (int)DungeonNum_ % 10000 / 1000;
-        return num;
+        return (int)DungeonNum_ % 10000 / 1000;
     }
 	
     public int GetDungoenLevel()
@@ -112,8 +111,7 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
 
     public int GetDungeonMapNum()
     {
-        int num = (int)SelectDungeon % 10000 / 1000;
-        return num;
+        return (int)SelectDungeon % 10000 / 1000;
     }
 
     public void DungeonDataManagerInit()
