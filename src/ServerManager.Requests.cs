@@ -799,7 +799,6 @@ public partial class ServerManager : CSingleton<ServerManager>
 	/// </summary>
 	public T Recive<T>(byte[] recvbody_)
 	{
-		T _obj = ProtoLoader.DeserializeProtoObject<T>(recvbody_);
-		return _obj;
+		return ProtoLoader.DeserializeProtoObject<T>(recvbody_);
 	}
 }
