@@ -23,10 +23,10 @@ public class ctest12 : MonoBehaviour {
 		float  offset = (test1.position - test2.position).magnitude;
 		
 		var center = (test1.position + test2.position) * 0.5f;
-		var rri = (center - test1.position);
+		var toCenter = (center - test1.position);
 		// A point 35% of the way from test1 to test2. For example, a 10 unit gap puts it 3.5 units
 		// from test1.
-		var retimr = test1.position + rri.normalized * (offset * 0.35f);
+		var retimr = test1.position + toCenter.normalized * (offset * 0.35f);
 		
 		// The inverse of that 35% distance.
 		var maxlen = 1.0f/(test1.position - retimr).magnitude;
