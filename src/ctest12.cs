@@ -26,11 +26,11 @@ public class ctest12 : MonoBehaviour {
 		var toCenter = (center - test1.position);
 		// A point 35% of the way from test1 to test2. For example, a 10 unit gap puts it 3.5 units
 		// from test1.
-		var retimr = test1.position + toCenter.normalized * (offset * 0.35f);
+		var pivot = test1.position + toCenter.normalized * (offset * 0.35f);
 		
 		// The inverse of that 35% distance.
-		var maxlen = 1.0f/(test1.position - retimr).magnitude;
-		llleeennn = (transform.position - (retimr)).magnitude;
+		var maxlen = 1.0f/(test1.position - pivot).magnitude;
+		llleeennn = (transform.position - (pivot)).magnitude;
 			
 		
 			Vector3 centerddd = (test1.position + test2.position) * (harf);
