@@ -9,7 +9,7 @@ public class ctest12 : MonoBehaviour {
 	public float height = 0.5f;
 	public float ddddd = 0.8f;
 	public float gap = 2.5f;
-	private float llleeennn;
+	private float pivotDistance;
 	
 	// Use this for initialization
 	void Start () {
@@ -30,7 +30,7 @@ public class ctest12 : MonoBehaviour {
 		
 		// The inverse of that 35% distance.
 		var maxlen = 1.0f/(test1.position - pivot).magnitude;
-		llleeennn = (transform.position - (pivot)).magnitude;
+		pivotDistance = (transform.position - (pivot)).magnitude;
 			
 		
 			Vector3 centerddd = (test1.position + test2.position) * (harf);
@@ -42,7 +42,7 @@ public class ctest12 : MonoBehaviour {
 			
 		
 			// The step grows with this object's distance from that point.
-			sum += llleeennn * maxlen *3* Time.deltaTime / (ttIme/ddddd);
+			sum += pivotDistance * maxlen *3* Time.deltaTime / (ttIme/ddddd);
 			
 			transform.position = Vector3.Slerp(riderrreer, ggggggggoooo, sum);
 		
