@@ -33,11 +33,11 @@ public class ctest12 : MonoBehaviour {
 		pivotDistance = (transform.position - (pivot)).magnitude;
 			
 		
-			Vector3 centerddd = (test1.position + test2.position) * (harf);
+			Vector3 arcCenter = (test1.position + test2.position) * (harf);
 			// Lowers the arc centre, and it sinks further as sum grows.
-			centerddd -= new Vector3(0, height + sum * gap, 0);
-			Vector3 riderrreer = test1.position - centerddd;
-			Vector3 ggggggggoooo = test2.position - centerddd;
+			arcCenter -= new Vector3(0, height + sum * gap, 0);
+			Vector3 riderrreer = test1.position - arcCenter;
+			Vector3 ggggggggoooo = test2.position - arcCenter;
 			
 			
 		
@@ -46,7 +46,7 @@ public class ctest12 : MonoBehaviour {
 			
 			transform.position = Vector3.Slerp(riderrreer, ggggggggoooo, sum);
 		
-			transform.position += centerddd;
+			transform.position += arcCenter;
 		
 		// Wraps back to the start after a full pass.
 		if(1.0f <= sum)
