@@ -36,7 +36,7 @@ public class ctest12 : MonoBehaviour {
 			Vector3 arcCenter = (test1.position + test2.position) * (harf);
 			// Lowers the arc centre, and it sinks further as sum grows.
 			arcCenter -= new Vector3(0, height + sum * gap, 0);
-			Vector3 riderrreer = test1.position - arcCenter;
+			Vector3 startFromCenter = test1.position - arcCenter;
 			Vector3 ggggggggoooo = test2.position - arcCenter;
 			
 			
@@ -44,7 +44,7 @@ public class ctest12 : MonoBehaviour {
 			// The step grows with this object's distance from that point.
 			sum += pivotDistance * maxlen *3* Time.deltaTime / (ttIme/ddddd);
 			
-			transform.position = Vector3.Slerp(riderrreer, ggggggggoooo, sum);
+			transform.position = Vector3.Slerp(startFromCenter, ggggggggoooo, sum);
 		
 			transform.position += arcCenter;
 		
