@@ -35,16 +35,16 @@ public class MoveMissile : MonoBehaviour
 		// Centre sits 2.3 below the midpoint, so slerping the offsets around it bows the path.
 		center -= new Vector3(0.0f, 2.3f, 0.0f);
 		Vector3 startFromCenter = sunrise.position - center;
-		Vector3 ggggggggoooo = sunset.position - center;
+		Vector3 endFromCenter = sunset.position - center;
 		
 		Heghit = transform.position.y + 1.0f;
 		
 		// The lower the missile, the faster progress runs. At y = 3, Heghit is 4 and a full flight
 		// takes 2.5 s; at y = 7 it takes 5 s.
 		MemFracComplete += (1f/MemTime)  * (Time.deltaTime /(Heghit/4.0f) );
-		transform.position = Vector3.Slerp(startFromCenter, ggggggggoooo, MemFracComplete);
+		transform.position = Vector3.Slerp(startFromCenter, endFromCenter, MemFracComplete);
 		
-		Vector3 asdf = Vector3.Slerp(startFromCenter, ggggggggoooo,  MemFracComplete + 0.01f);
+		Vector3 asdf = Vector3.Slerp(startFromCenter, endFromCenter,  MemFracComplete + 0.01f);
 		transform.LookAt(asdf);
 		
 		transform.position += center;

@@ -37,14 +37,14 @@ public class ctest12 : MonoBehaviour {
 			// Lowers the arc centre, and it sinks further as sum grows.
 			arcCenter -= new Vector3(0, height + sum * gap, 0);
 			Vector3 startFromCenter = test1.position - arcCenter;
-			Vector3 ggggggggoooo = test2.position - arcCenter;
+			Vector3 endFromCenter = test2.position - arcCenter;
 			
 			
 		
 			// The step grows with this object's distance from that point.
 			sum += pivotDistance * maxlen *3* Time.deltaTime / (ttIme/ddddd);
 			
-			transform.position = Vector3.Slerp(startFromCenter, ggggggggoooo, sum);
+			transform.position = Vector3.Slerp(startFromCenter, endFromCenter, sum);
 		
 			transform.position += arcCenter;
 		
