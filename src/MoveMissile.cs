@@ -44,8 +44,8 @@ public class MoveMissile : MonoBehaviour
 		MemFracComplete += (1f/MemTime)  * (Time.deltaTime /(Heghit/4.0f) );
 		transform.position = Vector3.Slerp(startFromCenter, endFromCenter, MemFracComplete);
 		
-		Vector3 asdf = Vector3.Slerp(startFromCenter, endFromCenter,  MemFracComplete + 0.01f);
-		transform.LookAt(asdf);
+		Vector3 lookAhead = Vector3.Slerp(startFromCenter, endFromCenter,  MemFracComplete + 0.01f);
+		transform.LookAt(lookAhead);
 		
 		transform.position += center;
 		
