@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Scripts the siege tutorial battle as a state machine: each step starts a talk and sets
-/// TurorialState, and Update reacts while a talk is running.
+/// TurorialState, and Update reacts once the talk has been read (IsTalk answers true then).
 /// </summary>
 public class CWarfareTutorialManager : CSingleton<CWarfareTutorialManager>
 {
@@ -121,8 +121,8 @@ public class CWarfareTutorialManager : CSingleton<CWarfareTutorialManager>
     }
 
     /// <summary>
-    /// Acts only while a talk is running; each state's branch runs again every frame until the talk
-    /// ends.
+    /// Acts only when no talk is running (IsTalk answers true once the talk has been read); each
+    /// state's branch runs again every frame until the state changes.
     /// </summary>
     public void Update()
     {

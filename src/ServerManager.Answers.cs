@@ -1207,8 +1207,9 @@ public partial class ServerManager : CSingleton<ServerManager>
 
 							default:
 								{
-									// In other scenes, user data is requested again only once the
-									// battle tutorial has ended. The search flag chooses between
+									// In other scenes, user data is requested again unless the tutorial
+									// battle's own profile is in use (MemBattleTutorialEnd, set once
+									// CTutorialPlayerData has loaded it). The search flag chooses between
 									// the full request and the dungeon request with argument 4.
 									if (CSingleton<CGUITutorialMgr>.GetInst.MemBattleTutorialEnd == false)
 									{
