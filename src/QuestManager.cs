@@ -900,8 +900,8 @@ public class QuestManager : CSingleton<QuestManager>
     }
 
     /// <summary>
-    /// Sends at most one completion request. m_CanSendQuestClear stays false until ClearAllQuest
-    /// resets it, so later calls do nothing until then.
+    /// Sends at most one completion request at a time. m_CanSendQuestClear stays false until the
+    /// server's answer (or ClearAllQuest) resets it, so later calls do nothing until then.
     /// </summary>
     public void QuestCompleteReq(uint _questid)
     {
