@@ -72,8 +72,8 @@ public class CGUIStarCollectionPopup : INGUIWin
     private void ScrollDataSetting()
     {
         MemScrollList.Clear();
-        // Swaps in the parser's list, then sorts it in place, so the parser's own list is left in
-        // the sorted order.
+        // Takes the list that the parser builds anew for the type, then sorts it for the popup; the
+        // parser's own table is left as it is.
         MemScrollList = null;
         MemScrollList = CSingleton<COtherXMLParser>.GetInst.GetStarDataList(MemType);
         MemScrollList.Sort(MemSort);

@@ -75,8 +75,8 @@ public class CGUIStarCollectionPopup2 : INGUIWin
     {
         MemScrollList.Clear();
         MemScrollList = null;
-        // Takes the parser's list rather than a copy; the sort that follows reorders that list in
-        // place.
+        // Takes the list that the parser builds anew for the type, then sorts it for the popup; the
+        // parser's own table is left as it is.
         MemScrollList = CSingleton<COtherXMLParser>.GetInst.GetStarDataList(MemType);
         MemScrollList.Sort(MemSort);
     }
