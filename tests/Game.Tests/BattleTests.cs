@@ -152,14 +152,20 @@ public class BattleTests
         BattleWorld.EnterBattle();
     }
 
-    [Fact]
-    public void AutoModeTakesTheSoldiersTurnAndPicksOneOfItsSkills()
+    /// <summary>As StartBattle with auto off, until the battle waits for the player's command.</summary>
+    static void StartBattleUntilTheManualTurn()
     {
         StartBattle();
         PlayerPrefs.SetInt("AutoSkill", 0);
         for (int i = 0; i < 100 && Battle.MemLoadLv != Common.eBattleProc.ATTACK_Wait; i++)
             BattleWorld.Step(1);
         Assert.Equal(Common.eBattleProc.ATTACK_Wait, Battle.MemLoadLv);
+    }
+
+    [Fact]
+    public void AutoModeTakesTheSoldiersTurnAndPicksOneOfItsSkills()
+    {
+        StartBattleUntilTheManualTurn();
 
         UIEventListener.Click(TopRightButton("1Auto"));
         Assert.Equal(1, PlayerPrefs.GetInt("AutoSkill"));
@@ -178,11 +184,7 @@ public class BattleTests
     [Fact]
     public void ASoldierThatDiedBeforeItsCommandRanEndsTheManualTurn()
     {
-        StartBattle();
-        PlayerPrefs.SetInt("AutoSkill", 0);
-        for (int i = 0; i < 100 && Battle.MemLoadLv != Common.eBattleProc.ATTACK_Wait; i++)
-            BattleWorld.Step(1);
-        Assert.Equal(Common.eBattleProc.ATTACK_Wait, Battle.MemLoadLv);
+        StartBattleUntilTheManualTurn();
 
         // The player picks the normal attack; the knight dies before the command runs.
         CSkillManager.Get.MemReserveManual = new CSkillManager.ReserveManual { ChrPK = 77, Action = (int)Common.eSkillType.NormalAtk };
