@@ -9,12 +9,11 @@ public class CBuildSetting : MonoBehaviour
     public eBuildType BuildType;
 
     /// <summary>
-    /// NonSerialized so the values come from OnValidate and PlayerPrefs and not from saved scene
-    /// data.
+    /// NonSerialized so the values come from Start and PlayerPrefs and not from saved scene data.
+    /// Path is saved with the component: OnValidate sets it in the editor.
     /// </summary>
     [NonSerialized]
     private ePlatformType PlatformType = ePlatformType.Window;
-    [NonSerialized]
     public string Path = string.Empty;
     [NonSerialized]
     public int Port = 0;
