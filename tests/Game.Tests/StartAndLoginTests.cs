@@ -291,6 +291,18 @@ public class StartAndLoginTests : IDisposable
     }
 
     [Fact]
+    public void ACharArrayAppendedToAMessageIsReadBackWholeAndTheNextFieldAfterIt()
+    {
+        ServerNet.Message.CNewMessage message = new ServerNet.Message.CNewMessage();
+        message = message + PACKET.C2G_USER_DATA_REQ;
+        message = message + "Hero".ToCharArray();
+        message = message + 77;
+        Assert.Equal("Hero", new string(ServerNet.Message.CNewMessage.ParserFromUnicode(message.m_buffer, ref message.m_suboffset)));
+        Assert.Equal(77, message - 0);
+        Assert.True(message.GetEnd());
+    }
+
+    [Fact]
     public void TheLanguagePickedInTheSettingsChangesTheTextsTheWindowsShow()
     {
         SettingWindow();

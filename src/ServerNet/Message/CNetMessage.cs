@@ -122,13 +122,13 @@ namespace ServerNet.Message
     }
 
     /// <summary>
-    /// The prefix is the char count while each char takes two bytes, so 3 chars give 8 bytes with
-    /// prefix 3.
+    /// The prefix counts bytes, two a char, as ParserFromUnicode reads it, so 3 chars give 8 bytes
+    /// with prefix 6.
     /// </summary>
     public static byte[] ByteConvert(char[] char_)
     {
       byte[] data = new byte[char_.Length * 2 + 2];
-      byte[] size = System.BitConverter.GetBytes((ushort)char_.Length);
+      byte[] size = System.BitConverter.GetBytes((ushort)(char_.Length * 2));
       data[0] = size[0];
       data[1] = size[1];
       int index = 2;
