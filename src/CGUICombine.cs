@@ -364,8 +364,8 @@ public class CGUICombine : ISoldierUpgradeLeftWin
         }
     }
     /// <summary>
-    /// Tapping a slot icon empties that slot; the icon names must match the "Icon" + index names
-    /// bound in Init.
+    /// Tapping a slot icon empties that slot, and the first one empties the second too, as in the
+    /// list; the icon names must match the "Icon" + index names bound in Init.
     /// </summary>
     void IconDelegate(GameObject obj_, object data_ = null)
     {
@@ -374,6 +374,7 @@ public class CGUICombine : ISoldierUpgradeLeftWin
         {
             case "Icon0":
                 SelectPK[0] = 0;
+                SelectPK[1] = 0;
                 break;
             case "Icon1":
                 SelectPK[1] = 0;

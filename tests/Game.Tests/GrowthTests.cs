@@ -97,6 +97,34 @@ public class GrowthTests
     }
 
     [Fact]
+    public void CombineEmptiesBothSlotsWhenTheFirstSlotIsTappedSoNoPairOfTwoRanksIsSent()
+    {
+        InvenWorld.Open();
+        InvenWorld.SoldierRow(1001, 1);
+        InvenWorld.SoldierRow(1002, 2);
+        foreach (long pk in new long[] { 10, 11 })
+            InvenWorld.Soldier(pk, 1001, Define.CharacterLevelMax, 10);
+        InvenWorld.Soldier(13, 1002, Define.CharacterLevelMax, 10);
+        for (uint rank = 1; rank <= 2; rank++)
+            CSingleton<COtherXMLParser>.GetInst.MemMerCenaryEvolutionCostData.Add(new MercenaryEvolutionCost { MemKind = eMercenaryPlusStarKind.Combine, MemRank = rank, MemExpense = 500 });
+        CSingleton<CPlayerManager>.GetInst.PlayerGold = 1000;
+        OpenGrowth();
+        Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Tap/Tap2"));
+
+        PickSoldier(10);
+        PopupOk();
+        PickSoldier(11);
+        PopupOk();
+        Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Combine/Slot/Icon0"));
+        PickSoldier(13);
+        PopupOk();
+
+        // The rank 2 soldier is alone again: the combine button asks for a second soldier.
+        Clicks.Click(Clicks.Find("CGUISoldierUpgrade", "Combine/Button"));
+        Assert.Equal(Strings.GetString(926), InvenWorld.PopupBody);
+    }
+
+    [Fact]
     public void TheEvolutionTabAwakensARank6SoldierWithItsCopy()
     {
         GameHost host = Host();
