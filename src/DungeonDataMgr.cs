@@ -474,9 +474,9 @@ public class DungeonDataMgr : CSingleton<DungeonDataMgr>
                 }
                 else
                 {
-                    // A clear entry whose ID is not found in the dungeon table sets LastDungeon
-                    // back to zero, which also drops progress from earlier entries in the loop.
-                    LastDungeon = 0;
+                    // A clear entry whose ID is not found in the dungeon table is skipped, so the
+                    // progress taken from the other entries stays.
+                    continue;
                 }
                 
             }

@@ -59,6 +59,19 @@ public class DungeonTests
     }
 
     [Fact]
+    public void AClearOfAStageTheDungeonTableLacksKeepsTheNextStageOfTheClearsBefore()
+    {
+        BattleWorld.Scene();
+        BattleWorld.NormalDungeon(1);
+        World.Answer(PACKET.C2G_REWARD_DUNGEON_CLEAR_ACK, BattleWorld.ClearAnswer(1500, 4, 35));
+        // The cheat window's dungeon field clears any number typed in it, here a stage the table has no row for.
+        World.Answer(PACKET.C2G_CHEAT_DUNGEON_ACK, new C2G_CHEAT_DUNGEON_ACK { DungeonData = new SClearDungoenData { dungeon_pk = 10, mapid = 1100002, star = 3, clearcount = 1 } });
+        Assert.Equal(2, CSingleton<CPlayerManager>.GetInst.MemPlayerData.MemClearDungoenData.Count);
+        Assert.Equal(BattleWorld.Dungeon, (uint)CSingleton<DungeonDataMgr>.GetInst.LastDungeon);
+        Assert.Equal(BattleWorld.Dungeon + 1, (uint)CSingleton<DungeonDataMgr>.GetInst.MemNextStageNum);
+    }
+
+    [Fact]
     public void HellResetAnswerClearsOnlyTheHellMapsCountsAndTakesTheCash()
     {
         BattleWorld.Scene();
