@@ -618,12 +618,8 @@ public class CItemInventoryDataMgr : CSingleton<CItemInventoryDataMgr>
     public void UseSoldierTime(long pk_)
     {
         DateTime CurDate = DateTime.Now;
-        int iValueY = (CurDate.Year * 100000);
-        int iValueM = (CurDate.Month * 10000);
-        int iValueD = (CurDate.Hour * 1000);
-        int iValueH = (CurDate.Minute * 100);
-        int iValueI = CurDate.Second;
-        int iValue = iValueY + iValueM + iValueD + iValueH + iValueI;
+        // Seconds since 2000-01-01, so a later use gives a larger value; an int holds them until January 2068.
+        int iValue = (int)(CurDate - new DateTime(2000, 1, 1)).TotalSeconds;
         PlayerPrefs.SetInt(pk_.ToString(), iValue);
     }
 
