@@ -478,13 +478,14 @@ public class CCharMngr
         }
 
         // Obscured types keep these bonuses hidden in memory. Allies get flat bonuses added after
-        // the hell multipliers. The intro battle gives +100000 HP to both sides, and the ally
-        // attack and defence bonuses remain.
+        // the hell multipliers only in the intro battle or under the invincibility cheat. The
+        // intro battle gives +100000 HP to both sides, and the ally attack and defence bonuses
+        // remain.
         ObscuredInt AddHp = 0;
         ObscuredFloat AddAttack = 0;
         ObscuredFloat AddDefence = 0;
 
-        if (true == ally_)
+        if (true == ally_ && (CBattleManager.Get.MemIntroBattle || CSingleton<CCheatManager>.GetInst.MemInvincible))
         {
             AddHp = 100000;
             AddAttack = 10000;

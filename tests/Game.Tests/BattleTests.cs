@@ -182,6 +182,18 @@ public class BattleTests
     }
 
     [Fact]
+    public void TheSoldierFightsADungeonWithItsTablesHpAttackAndDefence()
+    {
+        StartBattle();
+
+        BattleChrStatus knight = CCharMngr.Get.MemCharData[77].MemChrStatus;
+        Assert.Equal(300f, knight.MemMaxHp);
+        Assert.Equal(300f, knight.MemHp);
+        Assert.Equal(40f, knight.MemAtk);
+        Assert.Equal(1f, knight.MemDef);
+    }
+
+    [Fact]
     public void ASoldierThatDiedBeforeItsCommandRanEndsTheManualTurn()
     {
         StartBattleUntilTheManualTurn();
