@@ -1069,8 +1069,7 @@ public class CBuffManager
 
     /// <summary>
     /// After target_ takes damage, every living character checks its own passives against target_.
-    /// A living non-character ends the whole scan, so characters later in the dictionary are
-    /// skipped.
+    /// A living non-character (a siege weapon or the gate) is passed over.
     /// </summary>
     public void EndDamageBuff(long target_)
     {
@@ -1082,7 +1081,7 @@ public class CBuffManager
 		{
 			if (0.0f < item.Value.MemChrStatus.MemHp)
 			{
-				if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[item.Key].MemBattleInfo.TypeBattleObj) return;
+				if (eTypeBattleObj.Mercenary != CCharMngr.Get.MemCharData[item.Key].MemBattleInfo.TypeBattleObj) continue;
 
 				uint iMercenaryID = CCharMngr.Get.MemCharData[item.Key].MemChrStatus.MemDataID;
 				MercenaryBase mercenaryData = COtherXMLParser.GetInst.GetMercenaryData(iMercenaryID);

@@ -141,6 +141,25 @@ public class WarfareTests
     }
 
     [Fact]
+    public void ADefenderBehindTheSiegeWeaponAndTheGateHealsByItsDeathBuffWhenTheKnightFalls()
+    {
+        Found();
+        World.Answer(PACKET.C2G_SIEGE_STARTBATTLE_ACK, new C2G_SIEGE_STARTBATTLE_ACK());
+        for (int i = 0; i < 200 && !CCharMngr.Get.MemCharData.ContainsKey(501); i++)
+            BattleWorld.Step(1);
+
+        // The siege weapon and the gate stand between the knight and the defender's goblin, whose
+        // death buff gives back half its HP when a soldier of the other side falls.
+        CBattleChr goblin = CCharMngr.Get.MemCharData[501];
+        goblin.MemBuffList.Add(new BuffBase { MemID = (uint)eBuffList.BUFF_DEATH, BuffValue = 5000, MemTurn = 2 });
+        goblin.MemChrStatus.MemHp = 1f;
+        CCharMngr.Get.MemCharData[77].MemChrStatus.MemHp = 0f;
+        CBuffManager.Get.EndDamageBuff(77);
+        // Half of its 10 HP back.
+        Assert.Equal(6f, goblin.MemChrStatus.MemHp);
+    }
+
+    [Fact]
     public void TheMatchLobbySearchesOnlyWithAKeyATownSentOutAndTheGoldForIt()
     {
         GuildTests.Start();
